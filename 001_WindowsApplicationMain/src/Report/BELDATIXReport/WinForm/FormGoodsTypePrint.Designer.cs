@@ -1,0 +1,249 @@
+namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
+{
+    partial class FormGoodsTypePrint
+    {
+        /// <summary>
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region Windows 窗体设计器生成的代码
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            Microsoft.Reporting.WinForms.ReportDataSource reportDataSource1 = new Microsoft.Reporting.WinForms.ReportDataSource();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormGoodsTypePrint));
+            this.商品类别进货信息BindingSource = new System.Windows.Forms.BindingSource(this.components);
+            this.dataSetStockType = new DataSetStockType();
+            this.reportViewer = new Microsoft.Reporting.WinForms.ReportViewer();
+            this.btnprint = new System.Windows.Forms.Button();
+            this.label1 = new System.Windows.Forms.Label();
+            this.DT1 = new System.Windows.Forms.DateTimePicker();
+            this.label2 = new System.Windows.Forms.Label();
+            this.DT2 = new System.Windows.Forms.DateTimePicker();
+            this.button1 = new System.Windows.Forms.Button();
+            this.labelKeyTip = new System.Windows.Forms.Label();
+            this.buttonClose = new System.Windows.Forms.Button();
+            this.buttonHelp = new System.Windows.Forms.Button();
+            this.labelTypeGrade = new System.Windows.Forms.Label();
+            this.comboBoxTypeGrade = new System.Windows.Forms.ComboBox();
+            ((System.ComponentModel.ISupportInitialize)(this.商品类别进货信息BindingSource)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataSetStockType)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // 商品类别进货信息BindingSource
+            // 
+            this.商品类别进货信息BindingSource.DataMember = "商品类别进货信息";
+            this.商品类别进货信息BindingSource.DataSource = this.dataSetStockType;
+            // 
+            // dataSetStockType
+            // 
+            this.dataSetStockType.DataSetName = "DataSetStockType";
+            this.dataSetStockType.SchemaSerializationMode = System.Data.SchemaSerializationMode.IncludeSchema;
+            // 
+            // reportViewer
+            // 
+            reportDataSource1.Name = "DataSetStockType_商品类别进货信息";
+            reportDataSource1.Value = this.商品类别进货信息BindingSource;
+            this.reportViewer.LocalReport.DataSources.Add(reportDataSource1);
+            this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportGoodsType.rdlc";
+            this.reportViewer.Location = new System.Drawing.Point(12, 49);
+            this.reportViewer.Name = "reportViewer";
+            this.reportViewer.ShowPrintButton = false;
+            this.reportViewer.Size = new System.Drawing.Size(776, 377);
+            this.reportViewer.TabIndex = 0;
+            this.reportViewer.Back += new Microsoft.Reporting.WinForms.BackEventHandler(this.reportViewer_Back);
+            this.reportViewer.Drillthrough += new Microsoft.Reporting.WinForms.DrillthroughEventHandler(this.reportViewer_Drillthrough);
+            // 
+            // btnprint
+            // 
+            this.btnprint.Enabled = false;
+            this.btnprint.Location = new System.Drawing.Point(512, 10);
+            this.btnprint.Name = "btnprint";
+            this.btnprint.Size = new System.Drawing.Size(88, 22);
+            this.btnprint.TabIndex = 20;
+            this.btnprint.Text = "打印&P";
+            this.btnprint.UseVisualStyleBackColor = true;
+            this.btnprint.MouseLeave += new System.EventHandler(this.btnprint_MouseLeave);
+            this.btnprint.Click += new System.EventHandler(this.btnprint_Click);
+            this.btnprint.MouseMove += new System.Windows.Forms.MouseEventHandler(this.btnprint_MouseMove);
+            this.btnprint.MouseHover += new System.EventHandler(this.btnprint_MouseHover);
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(37, 16);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(17, 12);
+            this.label1.TabIndex = 0;
+            this.label1.Text = "从";
+            // 
+            // DT1
+            // 
+            this.DT1.Location = new System.Drawing.Point(60, 11);
+            this.DT1.Name = "DT1";
+            this.DT1.Size = new System.Drawing.Size(112, 21);
+            this.DT1.TabIndex = 1;
+            // 
+            // label2
+            // 
+            this.label2.AutoSize = true;
+            this.label2.Location = new System.Drawing.Point(188, 15);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(17, 12);
+            this.label2.TabIndex = 0;
+            this.label2.Text = "到";
+            // 
+            // DT2
+            // 
+            this.DT2.Location = new System.Drawing.Point(211, 15);
+            this.DT2.Name = "DT2";
+            this.DT2.Size = new System.Drawing.Size(134, 21);
+            this.DT2.TabIndex = 5;
+            // 
+            // button1
+            // 
+            this.button1.Location = new System.Drawing.Point(487, 31);
+            this.button1.Name = "button1";
+            this.button1.Size = new System.Drawing.Size(88, 22);
+            this.button1.TabIndex = 15;
+            this.button1.Text = "查看&R";
+            this.button1.UseVisualStyleBackColor = true;
+            this.button1.MouseLeave += new System.EventHandler(this.button1_MouseLeave);
+            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.button1.MouseMove += new System.Windows.Forms.MouseEventHandler(this.button1_MouseMove);
+            this.button1.MouseHover += new System.EventHandler(this.button1_MouseHover);
+            // 
+            // labelKeyTip
+            // 
+            this.labelKeyTip.AutoSize = true;
+            this.labelKeyTip.BackColor = System.Drawing.SystemColors.Info;
+            this.labelKeyTip.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.labelKeyTip.Location = new System.Drawing.Point(418, 36);
+            this.labelKeyTip.Name = "labelKeyTip";
+            this.labelKeyTip.Size = new System.Drawing.Size(55, 14);
+            this.labelKeyTip.TabIndex = 474;
+            this.labelKeyTip.Text = "提示信息";
+            this.labelKeyTip.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.labelKeyTip.Visible = false;
+            // 
+            // buttonClose
+            // 
+            this.buttonClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonClose.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.buttonClose.Location = new System.Drawing.Point(700, 16);
+            this.buttonClose.Name = "buttonClose";
+            this.buttonClose.Size = new System.Drawing.Size(88, 22);
+            this.buttonClose.TabIndex = 30;
+            this.buttonClose.Tag = "60";
+            this.buttonClose.Text = "关闭&Q";
+            this.buttonClose.MouseLeave += new System.EventHandler(this.buttonClose_MouseLeave);
+            this.buttonClose.Click += new System.EventHandler(this.buttonClose_Click);
+            this.buttonClose.MouseMove += new System.Windows.Forms.MouseEventHandler(this.buttonClose_MouseMove);
+            this.buttonClose.MouseHover += new System.EventHandler(this.buttonClose_MouseHover);
+            // 
+            // buttonHelp
+            // 
+            this.buttonHelp.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.buttonHelp.BackColor = System.Drawing.SystemColors.Control;
+            this.buttonHelp.Location = new System.Drawing.Point(606, 15);
+            this.buttonHelp.Name = "buttonHelp";
+            this.buttonHelp.Size = new System.Drawing.Size(88, 22);
+            this.buttonHelp.TabIndex = 25;
+            this.buttonHelp.Tag = "40";
+            this.buttonHelp.Text = "帮助&H";
+            this.buttonHelp.UseVisualStyleBackColor = false;
+            this.buttonHelp.MouseLeave += new System.EventHandler(this.buttonHelp_MouseLeave);
+            this.buttonHelp.Click += new System.EventHandler(this.buttonHelp_Click);
+            this.buttonHelp.MouseMove += new System.Windows.Forms.MouseEventHandler(this.buttonHelp_MouseMove);
+            this.buttonHelp.MouseHover += new System.EventHandler(this.buttonHelp_MouseHover);
+            // 
+            // labelTypeGrade
+            // 
+            this.labelTypeGrade.AutoSize = true;
+            this.labelTypeGrade.Location = new System.Drawing.Point(351, 21);
+            this.labelTypeGrade.Name = "labelTypeGrade";
+            this.labelTypeGrade.Size = new System.Drawing.Size(29, 12);
+            this.labelTypeGrade.TabIndex = 475;
+            this.labelTypeGrade.Text = "等级";
+            // 
+            // comboBoxTypeGrade
+            // 
+            this.comboBoxTypeGrade.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.comboBoxTypeGrade.FormattingEnabled = true;
+            this.comboBoxTypeGrade.Items.AddRange(new object[] {
+            "1",
+            "2",
+            "3",
+            "4",
+            "5"});
+            this.comboBoxTypeGrade.Location = new System.Drawing.Point(386, 17);
+            this.comboBoxTypeGrade.Name = "comboBoxTypeGrade";
+            this.comboBoxTypeGrade.Size = new System.Drawing.Size(43, 20);
+            this.comboBoxTypeGrade.TabIndex = 10;
+            // 
+            // FormGoodsTypePrint
+            // 
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
+            this.CancelButton = this.buttonClose;
+            this.ClientSize = new System.Drawing.Size(800, 438);
+            this.Controls.Add(this.comboBoxTypeGrade);
+            this.Controls.Add(this.labelTypeGrade);
+            this.Controls.Add(this.labelKeyTip);
+            this.Controls.Add(this.buttonClose);
+            this.Controls.Add(this.buttonHelp);
+            this.Controls.Add(this.button1);
+            this.Controls.Add(this.DT2);
+            this.Controls.Add(this.label2);
+            this.Controls.Add(this.DT1);
+            this.Controls.Add(this.label1);
+            this.Controls.Add(this.btnprint);
+            this.Controls.Add(this.reportViewer);
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+            this.MinimumSize = new System.Drawing.Size(770, 0);
+            this.Name = "FormGoodsTypePrint";
+            this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
+            this.Text = "FormGoodsTypePrint";
+            this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.Resize += new System.EventHandler(this.FormStockPrint_Resize);
+            this.Activated += new System.EventHandler(this.FormStockPrint_Activated);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FormStock_KeyDown);
+            this.Load += new System.EventHandler(this.FormStockPrint_Load);
+            ((System.ComponentModel.ISupportInitialize)(this.商品类别进货信息BindingSource)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataSetStockType)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+
+        #endregion
+
+        private Microsoft.Reporting.WinForms.ReportViewer reportViewer;
+        private System.Windows.Forms.Button btnprint;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.DateTimePicker DT1;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.DateTimePicker DT2;
+        private System.Windows.Forms.Button button1;
+        private DataSetStockType dataSetStockType;
+        private System.Windows.Forms.BindingSource 商品类别进货信息BindingSource;
+        private System.Windows.Forms.Label labelKeyTip;
+        private System.Windows.Forms.Button buttonClose;
+        private System.Windows.Forms.Button buttonHelp;
+        private System.Windows.Forms.Label labelTypeGrade;
+        private System.Windows.Forms.ComboBox comboBoxTypeGrade;
+    }
+}
