@@ -9,7 +9,6 @@ using WindowsApplicationMain.ReceivableIncome;
 using WindowsApplicationMain.Report.WinForm;
 using WindowsApplicationMain.Sell;
 using WindowsApplicationMain.Stock;
-using WindowsApplicationMain.User;
 using WindowsApplicationMain.WarehouseInfo;
 using WindowsApplicationMain.MerchandiseStorage;
 using ClassLibraryOperation.Virement;
@@ -26,8 +25,6 @@ using ClassLibraryOperation.MerchandiseStorage;
 using ClassLibraryOperation.PAL;
 using WindowsApplicationMain.PAL;
 using ClassLibraryOperation.WarehouseInfo;
-using ClassWindows.Common;
-using ClassWindows.BargainerInfo;
 using WindowsApplicationMain.BargainerInfo;
 
 namespace WindowsApplicationMain

@@ -1,32 +1,16 @@
 using System;
 using System.Windows.Forms;
-using ClassLibraryTable;
 using System.Data.SqlClient;
 using ClassLibraryOperation;
-using ClassLibraryOperation.Sale;
-using ClassLibraryOperation.Sale.ClassSaleList;
-using ClassLibraryOperation.SaleReturn;
 using ClassLibraryOperation.POS;
-using ClassLibraryOperation.POSSaleReturn;
-using ClassLibraryOperation.Purchase;
-using ClassLibraryOperation.PurchaseReturn;
-using ClassLibraryOperation.Borrow;
-using ClassLibraryOperation.AloneMerchandiseIO;
-using ClassLibraryOperation.AloneDisburse;
-using ClassLibraryOperation.AssemblingDisassembling;
-using ClassLibraryEveryInquire;
 using ClassLibraryMerchandiseInfo;
 using System.Drawing.Printing;
 using System.Net.Sockets;
 using ClassLibraryCommon;
-using ClassLibraryOperation.Common;
-using WindowsApplicationMain.PurchaseReturn.OceanPurchaseReturn;
 using WindowsApplicationMain.MerchandiseStorage;
 using System.Data.SqlTypes;
 using WindowsApplicationMain.Report;
 using WindowsApplicationMain.AccountInfo;
-using WindowsApplicationMain.OceanSale.OceanPOSDay;
-using ClassLibraryOperation.OceanAloneIO;
 
 namespace WindowsApplicationMain
 {

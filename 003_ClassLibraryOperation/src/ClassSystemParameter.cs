@@ -101,7 +101,7 @@ namespace ClassLibraryOperation
                 try
                 {
                     //连接服务器
-                    ServiceUser su = new ServiceUser();
+                    ServiceUser.ServiceUser su = new ServiceUser.ServiceUser();
                     string strServiceUserSetAddress = su.Url;
                     ClassData.SetUrl(ref strServiceUserSetAddress, ServerAddress);
                     su.Url = strServiceUserSetAddress;
@@ -463,7 +463,7 @@ namespace ClassLibraryOperation
             try
             {
                 //连接服务器
-                ServiceUser su = new ServiceUser();
+                ServiceUser.ServiceUser su = new ServiceUser.ServiceUser();
                 string strServiceUserSetAddress = su.Url;
                 ClassData.SetUrl(ref strServiceUserSetAddress, ServerAddress);
                 su.Url = strServiceUserSetAddress;
@@ -525,7 +525,7 @@ namespace ClassLibraryOperation
             try
             {
                 //连接服务器
-                WebServiceMemberBaseInfo MemberBaseInfo = new WebServiceMemberBaseInfo();
+                WebServiceMemberBaseInfo.WebServiceMemberBaseInfo MemberBaseInfo = new WebServiceMemberBaseInfo.WebServiceMemberBaseInfo();
                 string strSetAddress = MemberBaseInfo.Url;
                 ClassData.SetUrl(ref strSetAddress, ServerAddress);
                 MemberBaseInfo.Url = strSetAddress;

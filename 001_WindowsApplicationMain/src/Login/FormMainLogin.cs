@@ -414,6 +414,10 @@ namespace WindowsApplicationMain.Login
 
             FormMain.SystemParameter.ServerAddress = "";
 
+            // 设置文件中有服务器地址时，登录使用该地址
+            string ServerAddress = "", ErrorString = "";
+            if (ClassXML.Read(FormMain.AppConfigFileName, "ServerAddress", ref ServerAddress, ref ErrorString)) textBoxServer.Text = ServerAddress;
+
             checkBoxSaveStaff.Checked = false;
             checkBoxSavePassword.Checked = false;
             checkBoxSavePassword.Enabled = false;

@@ -202,7 +202,7 @@ namespace WindowsApplicationMain.Login
                         break;
                     }
 
-                    if (!File.Exists(realFileName))
+                    if (!System.IO.File.Exists(realFileName))
                     {
                         // 拼出当前文件的下载链接
                         string downloadURL = FileListDS.Tables[0].Rows[i]["下载链接"].ToString();
@@ -218,7 +218,7 @@ namespace WindowsApplicationMain.Login
                         this.EchoMessage("正在下载第 " + (i + 1).ToString() + " 个文件......");
                         if (this.DownloadFile(downloadURL, downFileName, ref strErrorMessage))
                         {
-                            File.Move(downFileName, realFileName);
+                            System.IO.File.Move(downFileName, realFileName);
                             this.EchoMessage("成功\n");
                         }
                         else
@@ -291,9 +291,9 @@ namespace WindowsApplicationMain.Login
             try
             {
                 // 如果文件已经存在，则首先清理掉，防止打开文件失败
-                if (File.Exists(FileName))
+                if (System.IO.File.Exists(FileName))
                 {
-                    File.Delete(FileName);
+                    System.IO.File.Delete(FileName);
                 }
 
                 // 定义接收下载的字节数的变量

@@ -31,7 +31,7 @@ namespace ClassLibraryOperation.Amortize
             private  string UserInfoString = "";
 			//构造函数，根据服务器地址和 UserInfoString ，返回摊销付款单日期段内的摊销预付基本信息的操作集
 			//不装载摊销计划部分，摊销计划需要另外实例化摊销付款计划操作集
-			public ClassAmortize(ClassLibraryCommon.ClassSystemParameter SystemParameter)
+			public ClassAmortize(ClassSystemParameter SystemParameter)
 			{
                 ServerAddress = SystemParameter.ServerAddress;
                 UserInfoString = SystemParameter.UserInfoString;

@@ -34,7 +34,7 @@ namespace ClassLibraryOperation.Member
         /// The address and user string are copied once here. Use the setters below to change them
         /// later.
         /// </summary>
-        public ClassMemberBaseInfo(ClassLibraryCommon.ClassSystemParameter SystemParameter)
+        public ClassMemberBaseInfo(ClassSystemParameter SystemParameter)
         {
             ServerAddress = SystemParameter.ServerAddress ;
             UserInfoString = SystemParameter.UserInfoString ;

@@ -1,0 +1,458 @@
+// Placeholders for classes that FormMain's files need and that are not in the build yet;
+// each part takes its entries out as the real class comes in.
+namespace ClassLibraryMerchandiseInfo
+{
+    public class FormMerchandiseBandInfo : System.Windows.Forms.Form { public FormMerchandiseBandInfo(params object[] args) { } }
+    public class FormMerchandiseColorInfo : System.Windows.Forms.Form { public FormMerchandiseColorInfo(params object[] args) { } }
+    public class FormMerchandiseModelInfo : System.Windows.Forms.Form { public FormMerchandiseModelInfo(params object[] args) { } }
+    public class FormMerchandiseSizeInfo : System.Windows.Forms.Form { public FormMerchandiseSizeInfo(params object[] args) { } }
+    public class FormMerchandiseSpecificationInfo : System.Windows.Forms.Form { public FormMerchandiseSpecificationInfo(params object[] args) { } }
+    public class FormMerchandiseVendorInfo : System.Windows.Forms.Form { public FormMerchandiseVendorInfo(params object[] args) { } }
+}
+namespace ClassLibraryMonitor
+{
+    public class FrmMonitor : System.Windows.Forms.Form { public FrmMonitor(params object[] args) { } }
+}
+namespace ClassLibraryOperation
+{
+    public class ClassMerchandiseInfo { public ClassMerchandiseInfo(params object[] args) { } }
+    public class ClassReport { public ClassReport(params object[] args) { } }
+}
+namespace ClassLibraryOperation.AD
+{
+    public class ClassAD { public ClassAD(params object[] args) { } }
+}
+namespace ClassLibraryOperation.AccountInfo
+{
+    public class ClassAccount { public ClassAccount(params object[] args) { } }
+    public class ClassBank { public ClassBank(params object[] args) { } }
+    public class ClassIncomeCategory { public ClassIncomeCategory(params object[] args) { } }
+    public class ClassPayoutCategory { public ClassPayoutCategory(params object[] args) { } }
+}
+namespace ClassLibraryOperation.Amortize
+{
+    public class ClassAmortize { public ClassAmortize(params object[] args) { } }
+}
+namespace ClassLibraryOperation.BargainerInfo
+{
+    public class ClassBargainer { public ClassBargainer(params object[] args) { } }
+    public class ClassBuyerLevel { public ClassBuyerLevel(params object[] args) { } }
+}
+namespace ClassLibraryOperation.BorrowMoney
+{
+    public class ClassBorrowMoney { public ClassBorrowMoney(params object[] args) { } }
+}
+namespace ClassLibraryOperation.DuePayout
+{
+    public class ClassDuePayout { public ClassDuePayout(params object[] args) { } }
+}
+namespace ClassLibraryOperation.File
+{
+    public class ClassBackup { public ClassBackup(params object[] args) { } }
+}
+namespace ClassLibraryOperation.LoanMoney
+{
+    public class ClassLoanMoney { public ClassLoanMoney(params object[] args) { } }
+}
+namespace ClassLibraryOperation.Member
+{
+    public class ClassMemberBaseInfo { public ClassMemberBaseInfo(params object[] args) { } }
+    public class ClassMemberIntegralDeduct { public ClassMemberIntegralDeduct(params object[] args) { } }
+    public class ClassMemberIntegralPresent { public ClassMemberIntegralPresent(params object[] args) { } }
+    public class ClassMemberPresent { public ClassMemberPresent(params object[] args) { } }
+    public class ClassMemberPrice { public ClassMemberPrice(params object[] args) { } }
+}
+namespace ClassLibraryOperation.MemberLevel
+{
+    public class ClassMemberLevel { public ClassMemberLevel(params object[] args) { } }
+}
+namespace ClassLibraryOperation.MerchandiseBorrow
+{
+    public class ClassMerchandiseBorrowBase { public ClassMerchandiseBorrowBase(params object[] args) { } }
+    public class ClassMerchandiseBorrowReturnBase { public ClassMerchandiseBorrowReturnBase(params object[] args) { } }
+}
+namespace ClassLibraryOperation.MerchandiseCombin
+{
+    public class ClassMerchandiseCombin { public ClassMerchandiseCombin(params object[] args) { } }
+}
+namespace ClassLibraryOperation.MerchandiseInfo
+{
+    public class ClassPALReason { public ClassPALReason(params object[] args) { } }
+}
+namespace ClassLibraryOperation.MerchandiseLoan
+{
+    public class ClassMerchandiseLoanBase { public ClassMerchandiseLoanBase(params object[] args) { } }
+    public class ClassMerchandiseLoanReturnBase { public ClassMerchandiseLoanReturnBase(params object[] args) { } }
+}
+namespace ClassLibraryOperation.MerchandiseSplit
+{
+    public class ClassMerchandiseSplit { public ClassMerchandiseSplit(params object[] args) { } }
+}
+namespace ClassLibraryOperation.MerchandiseStorage
+{
+    public class ClassCheckStorage { public ClassCheckStorage(params object[] args) { } }
+    public class ClassInitStorageBalance { public ClassInitStorageBalance(params object[] args) { } }
+    public class ClassMerchandiseStorage { public ClassMerchandiseStorage(params object[] args) { } }
+}
+namespace ClassLibraryOperation.MerchandiseTransform
+{
+    public class ClassTransformBase { public ClassTransformBase(params object[] args) { } }
+}
+namespace ClassLibraryOperation.MobileMessage
+{
+    public class MobileMessage { public MobileMessage(params object[] args) { } }
+    public class MobileMessageParameter { public MobileMessageParameter(params object[] args) { } }
+}
+namespace ClassLibraryOperation.OtherIncome
+{
+    public class ClassOtherIncome { public ClassOtherIncome(params object[] args) { } }
+}
+namespace ClassLibraryOperation.OtherPayout
+{
+    public class ClassOtherPayout { public ClassOtherPayout(params object[] args) { } }
+}
+namespace ClassLibraryOperation.PAL
+{
+    public class ClassPAL { public ClassPAL(params object[] args) { } }
+}
+namespace ClassLibraryOperation.POS
+{
+    public class ClassPOSCustomPayMethod { public ClassPOSCustomPayMethod(params object[] args) { } }
+}
+namespace ClassLibraryOperation.ReceivableIncome
+{
+    public class ClassReceivableIncome { public ClassReceivableIncome(params object[] args) { } }
+}
+namespace ClassLibraryOperation.Redeploy
+{
+    public class ClassRedeploy { public ClassRedeploy(params object[] args) { } }
+}
+namespace ClassLibraryOperation.ReturnBorrowMoney
+{
+    public class ClassReturnBorrowMoney { public ClassReturnBorrowMoney(params object[] args) { } }
+}
+namespace ClassLibraryOperation.ReturnLoanMoney
+{
+    public class ClassReturnLoanMoney { public ClassReturnLoanMoney(params object[] args) { } }
+}
+namespace ClassLibraryOperation.Sell
+{
+    public class ClassSell { public ClassSell(params object[] args) { } }
+}
+namespace ClassLibraryOperation.Staff
+{
+    public class ClassStaff { public ClassStaff(params object[] args) { } }
+}
+namespace ClassLibraryOperation.Stock
+{
+    public class ClassStock { public ClassStock(params object[] args) { } }
+}
+namespace ClassLibraryOperation.Video
+{
+    public class ClassVideo { public ClassVideo(params object[] args) { } public System.Data.DataSet VideoListDS = new System.Data.DataSet(); public bool LoadVideoList(ref string ErrorMessage) { return false; } }
+}
+namespace ClassLibraryOperation.Virement
+{
+    public class ClassVirement { public ClassVirement(params object[] args) { } }
+}
+namespace ClassLibraryOperation.WarehouseInfo
+{
+    public class ClassPOS { public ClassPOS(params object[] args) { } }
+    public class ClassWarehouse { public ClassWarehouse(params object[] args) { } }
+}
+namespace WindowsApplicationMain
+{
+    public class FormAbout : System.Windows.Forms.Form { public FormAbout(params object[] args) { } }
+    public class FormBargainer : System.Windows.Forms.Form { public FormBargainer(params object[] args) { } }
+    public class FormChangePassword : System.Windows.Forms.Form { public FormChangePassword(params object[] args) { } }
+    public class FormChooseInitBook : System.Windows.Forms.Form { public FormChooseInitBook(params object[] args) { } }
+    public class FormClearBook : System.Windows.Forms.Form { public FormClearBook(params object[] args) { } }
+    public class FormGHSGHHZJMXB : System.Windows.Forms.Form { public FormGHSGHHZJMXB(params object[] args) { } }
+    public class FormHowToBuy : System.Windows.Forms.Form { public FormHowToBuy(params object[] args) { } }
+    public class FormMerchandiseBLBalanceList : System.Windows.Forms.Form { public FormMerchandiseBLBalanceList(params object[] args) { } }
+    public class FormMoneyAccountBook : System.Windows.Forms.Form { public FormMoneyAccountBook(params object[] args) { } }
+    public class FormMoneyBLBook : System.Windows.Forms.Form { public FormMoneyBLBook(params object[] args) { } }
+    public class FormPOSAccounting : System.Windows.Forms.Form { public FormPOSAccounting(params object[] args) { } }
+    public class FormPayoutCategory : System.Windows.Forms.Form { public FormPayoutCategory(params object[] args) { } }
+    public class FormReceivableIncomeBook : System.Windows.Forms.Form { public FormReceivableIncomeBook(params object[] args) { } }
+    public class FormReport_POSSell_Buyer_Merchandise : System.Windows.Forms.Form { public FormReport_POSSell_Buyer_Merchandise(params object[] args) { } }
+    public class FormReport_POSSell_Buyer_SellID : System.Windows.Forms.Form { public FormReport_POSSell_Buyer_SellID(params object[] args) { } }
+    public class FormReport_Sell_Margin_Warehouse : System.Windows.Forms.Form { public FormReport_Sell_Margin_Warehouse(params object[] args) { } }
+    public class FormReport_Stock_UserDefine_Merchandise : System.Windows.Forms.Form { public FormReport_Stock_UserDefine_Merchandise(params object[] args) { } }
+    public class FormRestoreCenter : System.Windows.Forms.Form { public FormRestoreCenter(params object[] args) { } }
+    public class FormSPLBJHHZB : System.Windows.Forms.Form { public FormSPLBJHHZB(params object[] args) { } }
+    public class FormShouRuMingXi : System.Windows.Forms.Form { public FormShouRuMingXi(params object[] args) { } }
+    public class FormSystemParameter : System.Windows.Forms.Form { public FormSystemParameter(params object[] args) { } }
+    public class FormVirement : System.Windows.Forms.Form { public FormVirement(params object[] args) { } }
+    public class FormWfkjhdlb : System.Windows.Forms.Form { public FormWfkjhdlb(params object[] args) { } }
+    public class SurveyStruct { public SurveyStruct(params object[] args) { } }
+}
+namespace WindowsApplicationMain.AD
+{
+    public class FormADMain : System.Windows.Forms.Form { public FormADMain(params object[] args) { } }
+}
+namespace WindowsApplicationMain.AccountInfo
+{
+    public class FormAccountInfo : System.Windows.Forms.Form { public FormAccountInfo(params object[] args) { } }
+    public class FormBank : System.Windows.Forms.Form { public FormBank(params object[] args) { } }
+    public class FormIncomeCategory : System.Windows.Forms.Form { public FormIncomeCategory(params object[] args) { } }
+}
+namespace WindowsApplicationMain.Amortize
+{
+    public class FormAmortize : System.Windows.Forms.Form { public FormAmortize(params object[] args) { } }
+}
+namespace WindowsApplicationMain.BargainerInfo
+{
+    public class FormChooseInitBook : System.Windows.Forms.Form { public FormChooseInitBook(params object[] args) { } }
+    public class FormOtherBargainer : System.Windows.Forms.Form { public FormOtherBargainer(params object[] args) { } }
+}
+namespace WindowsApplicationMain.BorrowMoney
+{
+    public class FormBorrowMoney : System.Windows.Forms.Form { public FormBorrowMoney(params object[] args) { } }
+}
+namespace WindowsApplicationMain.DuePayout
+{
+    public class FormDuePayout : System.Windows.Forms.Form { public FormDuePayout(params object[] args) { } }
+}
+namespace WindowsApplicationMain.File
+{
+    public class FormBackupCenter : System.Windows.Forms.Form { public FormBackupCenter(params object[] args) { } }
+}
+namespace WindowsApplicationMain.LoanMoney
+{
+    public class FormLoanMoney : System.Windows.Forms.Form { public FormLoanMoney(params object[] args) { } }
+}
+namespace WindowsApplicationMain.Member
+{
+    public class FormEnableMemberFunction : System.Windows.Forms.Form { public FormEnableMemberFunction(params object[] args) { } }
+    public class FormMemberIntegralBook : System.Windows.Forms.Form { public FormMemberIntegralBook(params object[] args) { } }
+    public class FormMemberLevel : System.Windows.Forms.Form { public FormMemberLevel(params object[] args) { } }
+    public class FormMemberMessageSender : System.Windows.Forms.Form { public FormMemberMessageSender(params object[] args) { } }
+    public class FormPresent : System.Windows.Forms.Form { public FormPresent(params object[] args) { } }
+    public class FormSetIntegralRate : System.Windows.Forms.Form { public FormSetIntegralRate(params object[] args) { } }
+    public class FormSetMemberLevelAutoGrade : System.Windows.Forms.Form { public FormSetMemberLevelAutoGrade(params object[] args) { } }
+    public class FormSetMerchandiseMemberPrice : System.Windows.Forms.Form { public FormSetMerchandiseMemberPrice(params object[] args) { } }
+    public class FormSetPresent : System.Windows.Forms.Form { public FormSetPresent(params object[] args) { } }
+}
+namespace WindowsApplicationMain.MerchandiseBorrow
+{
+    public class FormMerchandiseBorrow : System.Windows.Forms.Form { public FormMerchandiseBorrow(params object[] args) { } }
+}
+namespace WindowsApplicationMain.MerchandiseBorrowReturn
+{
+    public class FormMerchandiseBorrowReturn : System.Windows.Forms.Form { public FormMerchandiseBorrowReturn(params object[] args) { } }
+}
+namespace WindowsApplicationMain.MerchandiseInfo { }
+namespace WindowsApplicationMain.MerchandiseLoan
+{
+    public class FormMerchandiseLoan : System.Windows.Forms.Form { public FormMerchandiseLoan(params object[] args) { } }
+}
+namespace WindowsApplicationMain.MerchandiseLoanReturn
+{
+    public class FormMerchandiseLoanReturn : System.Windows.Forms.Form { public FormMerchandiseLoanReturn(params object[] args) { } }
+}
+namespace WindowsApplicationMain.MerchandiseStorage
+{
+    public class FormInitWarehouseStorageBalance : System.Windows.Forms.Form { public FormInitWarehouseStorageBalance(params object[] args) { } }
+    public class FormMerchandiseBLBalanceList2 : System.Windows.Forms.Form { public FormMerchandiseBLBalanceList2(params object[] args) { } }
+    public class FormMerchandiseStorage : System.Windows.Forms.Form { public FormMerchandiseStorage(params object[] args) { } }
+    public class FormMerchandiseStorage1 : System.Windows.Forms.Form { public FormMerchandiseStorage1(params object[] args) { } }
+}
+namespace WindowsApplicationMain.MerchandiseTransform
+{
+    public class FormMerchandiseTransform : System.Windows.Forms.Form { public FormMerchandiseTransform(params object[] args) { } }
+}
+namespace WindowsApplicationMain.MobileMessage { }
+namespace WindowsApplicationMain.OceanReport
+{
+    public class FormReport_POSSell_Buyer_Merchandise : System.Windows.Forms.Form { public FormReport_POSSell_Buyer_Merchandise(params object[] args) { } }
+    public class FormReport_POSSell_Buyer_SellID : System.Windows.Forms.Form { public FormReport_POSSell_Buyer_SellID(params object[] args) { } }
+    public class FormReport_Sell_Buyer_Merchandise : System.Windows.Forms.Form { public FormReport_Sell_Buyer_Merchandise(params object[] args) { } }
+    public class FormReport_Sell_Buyer_SellID : System.Windows.Forms.Form { public FormReport_Sell_Buyer_SellID(params object[] args) { } }
+    public class FormReport_Sell_Margin_Warehouse : System.Windows.Forms.Form { public FormReport_Sell_Margin_Warehouse(params object[] args) { } }
+    public class FormReport_Stock_UserDefine_Merchandise : System.Windows.Forms.Form { public FormReport_Stock_UserDefine_Merchandise(params object[] args) { } }
+}
+namespace WindowsApplicationMain.OtherIncome
+{
+    public class FormOtherIncome : System.Windows.Forms.Form { public FormOtherIncome(params object[] args) { } }
+}
+namespace WindowsApplicationMain.OtherPayout
+{
+    public class FormOtherPayout : System.Windows.Forms.Form { public FormOtherPayout(params object[] args) { } }
+}
+namespace WindowsApplicationMain.PAL
+{
+    public class FormPAL : System.Windows.Forms.Form { public FormPAL(params object[] args) { } }
+}
+namespace WindowsApplicationMain.POS
+{
+    public class FormPOSMain : System.Windows.Forms.Form { public FormPOSMain(params object[] args) { } }
+}
+namespace WindowsApplicationMain.ReceivableIncome
+{
+    public class FormReceivableIncome : System.Windows.Forms.Form { public FormReceivableIncome(params object[] args) { } }
+}
+namespace WindowsApplicationMain.Redeploy
+{
+    public class FormRedeploy : System.Windows.Forms.Form { public FormRedeploy(params object[] args) { } }
+}
+namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
+{
+    public class FormOtherStorageDetailPrint : System.Windows.Forms.Form { public FormOtherStorageDetailPrint(params object[] args) { } }
+    public class FormOtherStoragePrint : System.Windows.Forms.Form { public FormOtherStoragePrint(params object[] args) { } }
+    public class FormSaleCustomerAnalysePrint : System.Windows.Forms.Form { public FormSaleCustomerAnalysePrint(params object[] args) { } }
+    public class FormSaleDetailPrint : System.Windows.Forms.Form { public FormSaleDetailPrint(params object[] args) { } }
+    public class FormSaleDiscountDetailPrint : System.Windows.Forms.Form { public FormSaleDiscountDetailPrint(params object[] args) { } }
+    public class FormSaleDiscountPrint : System.Windows.Forms.Form { public FormSaleDiscountPrint(params object[] args) { } }
+    public class FormSaleGoodsAnalysePrint : System.Windows.Forms.Form { public FormSaleGoodsAnalysePrint(params object[] args) { } }
+    public class FormSalePOSOrder : System.Windows.Forms.Form { public FormSalePOSOrder(params object[] args) { } }
+    public class FormSalePrint : System.Windows.Forms.Form { public FormSalePrint(params object[] args) { } }
+    public class FormSaleProfitBillPrint : System.Windows.Forms.Form { public FormSaleProfitBillPrint(params object[] args) { } }
+    public class FormSaleProfitDetailPrint : System.Windows.Forms.Form { public FormSaleProfitDetailPrint(params object[] args) { } }
+    public class FormSaleProfitPrint : System.Windows.Forms.Form { public FormSaleProfitPrint(params object[] args) { } }
+    public class FormSaleTypePrint : System.Windows.Forms.Form { public FormSaleTypePrint(params object[] args) { } }
+    public class FormSaleYearReportPrint : System.Windows.Forms.Form { public FormSaleYearReportPrint(params object[] args) { } }
+    public class FormStorageByGoods : System.Windows.Forms.Form { public FormStorageByGoods(params object[] args) { } }
+    public class FormStorageByWarehouse : System.Windows.Forms.Form { public FormStorageByWarehouse(params object[] args) { } }
+    public class FormStorageDetailPrint : System.Windows.Forms.Form { public FormStorageDetailPrint(params object[] args) { } }
+    public class FormStorageNumPrint : System.Windows.Forms.Form { public FormStorageNumPrint(params object[] args) { } }
+    public class FormStorageNumberDetailPrint : System.Windows.Forms.Form { public FormStorageNumberDetailPrint(params object[] args) { } }
+    public class FormStorageNumberPrint : System.Windows.Forms.Form { public FormStorageNumberPrint(params object[] args) { } }
+    public class FormStoragePrint : System.Windows.Forms.Form { public FormStoragePrint(params object[] args) { } }
+    public class FormStorageTypePrint : System.Windows.Forms.Form { public FormStorageTypePrint(params object[] args) { } }
+    public class FrmSalePOSDetail : System.Windows.Forms.Form { public FrmSalePOSDetail(params object[] args) { } }
+}
+namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
+{
+    public class FormCapitalFlowSummary : System.Windows.Forms.Form { public FormCapitalFlowSummary(params object[] args) { } }
+    public class FormCapitalProfitSummary : System.Windows.Forms.Form { public FormCapitalProfitSummary(params object[] args) { } }
+    public class FormStaffAchievementDetail : System.Windows.Forms.Form { public FormStaffAchievementDetail(params object[] args) { } }
+    public class FormStaffAchievementSummary : System.Windows.Forms.Form { public FormStaffAchievementSummary(params object[] args) { } }
+    public class FrmAccountReceivableDuePayoutBook : System.Windows.Forms.Form { public FrmAccountReceivableDuePayoutBook(params object[] args) { } }
+    public class FrmAccountReceivableDuePayoutDetail : System.Windows.Forms.Form { public FrmAccountReceivableDuePayoutDetail(params object[] args) { } }
+    public class FrmAccountReceivableDuePayoutSummary : System.Windows.Forms.Form { public FrmAccountReceivableDuePayoutSummary(params object[] args) { } }
+    public class FrmMemberIntegralSumary : System.Windows.Forms.Form { public FrmMemberIntegralSumary(params object[] args) { } }
+    public class FrmMemberIntegralSumaryDetail : System.Windows.Forms.Form { public FrmMemberIntegralSumaryDetail(params object[] args) { } }
+}
+namespace WindowsApplicationMain.Report.VELRODEXReport.WinForm
+{
+    public class FormMemberPresentDetail : System.Windows.Forms.Form { public FormMemberPresentDetail(params object[] args) { } }
+    public class FormMemberPresentSummary : System.Windows.Forms.Form { public FormMemberPresentSummary(params object[] args) { } }
+    public class FormPOSDayBusinessSummary : System.Windows.Forms.Form { public FormPOSDayBusinessSummary(params object[] args) { } }
+}
+namespace WindowsApplicationMain.Report.WinForm
+{
+    public class FormAccountBalanceSummary : System.Windows.Forms.Form { public FormAccountBalanceSummary(params object[] args) { } }
+    public class FormCkjhhzb : System.Windows.Forms.Form { public FormCkjhhzb(params object[] args) { } }
+    public class FormCustomerSaleSumDetail : System.Windows.Forms.Form { public FormCustomerSaleSumDetail(params object[] args) { } }
+    public class FormDebtSummary : System.Windows.Forms.Form { public FormDebtSummary(params object[] args) { } }
+    public class FormGHSGHHZJMXB : System.Windows.Forms.Form { public FormGHSGHHZJMXB(params object[] args) { } }
+    public class FormGoodsTypeSaleSum : System.Windows.Forms.Form { public FormGoodsTypeSaleSum(params object[] args) { } }
+    public class FormGoogsSaleSumDetail : System.Windows.Forms.Form { public FormGoogsSaleSumDetail(params object[] args) { } }
+    public class FormIncomeByAccount : System.Windows.Forms.Form { public FormIncomeByAccount(params object[] args) { } }
+    public class FormIncomeByBargainer : System.Windows.Forms.Form { public FormIncomeByBargainer(params object[] args) { } }
+    public class FormIncomeByCategory : System.Windows.Forms.Form { public FormIncomeByCategory(params object[] args) { } }
+    public class FormIncomePayoutSummary : System.Windows.Forms.Form { public FormIncomePayoutSummary(params object[] args) { } }
+    public class FormMerchandiseMargin : System.Windows.Forms.Form { public FormMerchandiseMargin(params object[] args) { } }
+    public class FormMerchandiseMarginTop : System.Windows.Forms.Form { public FormMerchandiseMarginTop(params object[] args) { } }
+    public class FormMerchandiseRevenueTop : System.Windows.Forms.Form { public FormMerchandiseRevenueTop(params object[] args) { } }
+    public class FormMerchandiseSSS : System.Windows.Forms.Form { public FormMerchandiseSSS(params object[] args) { } }
+    public class FormMerchandiseSellAmountTop : System.Windows.Forms.Form { public FormMerchandiseSellAmountTop(params object[] args) { } }
+    public class FormNoPayMoneySale : System.Windows.Forms.Form { public FormNoPayMoneySale(params object[] args) { } }
+    public class FormNoPayMoneySalePOS : System.Windows.Forms.Form { public FormNoPayMoneySalePOS(params object[] args) { } }
+    public class FormPALDetailByMerchandise : System.Windows.Forms.Form { public FormPALDetailByMerchandise(params object[] args) { } }
+    public class FormPALDetailByWarehouse : System.Windows.Forms.Form { public FormPALDetailByWarehouse(params object[] args) { } }
+    public class FormPOSSellDetailByBill : System.Windows.Forms.Form { public FormPOSSellDetailByBill(params object[] args) { } }
+    public class FormPOSSellDetailByBillSummary : System.Windows.Forms.Form { public FormPOSSellDetailByBillSummary(params object[] args) { } }
+    public class FormPOSSellDetailByBuyer : System.Windows.Forms.Form { public FormPOSSellDetailByBuyer(params object[] args) { } }
+    public class FormPOSSellDetailByBuyerSummary : System.Windows.Forms.Form { public FormPOSSellDetailByBuyerSummary(params object[] args) { } }
+    public class FormPOSSellDetailByMerchandise : System.Windows.Forms.Form { public FormPOSSellDetailByMerchandise(params object[] args) { } }
+    public class FormPOSSellDetailByMerchandiseCategory : System.Windows.Forms.Form { public FormPOSSellDetailByMerchandiseCategory(params object[] args) { } }
+    public class FormPayoutByAccount : System.Windows.Forms.Form { public FormPayoutByAccount(params object[] args) { } }
+    public class FormPayoutByBargainer : System.Windows.Forms.Form { public FormPayoutByBargainer(params object[] args) { } }
+    public class FormPayoutByCategory : System.Windows.Forms.Form { public FormPayoutByCategory(params object[] args) { } }
+    public class FormSPLBJHHZB : System.Windows.Forms.Form { public FormSPLBJHHZB(params object[] args) { } }
+    public class FormSaleAmountOrder : System.Windows.Forms.Form { public FormSaleAmountOrder(params object[] args) { } }
+    public class FormSaleProfitSumDetail : System.Windows.Forms.Form { public FormSaleProfitSumDetail(params object[] args) { } }
+    public class FormSaleProfitSumDetail2 : System.Windows.Forms.Form { public FormSaleProfitSumDetail2(params object[] args) { } }
+    public class FormSalerSaleSumDetail : System.Windows.Forms.Form { public FormSalerSaleSumDetail(params object[] args) { } }
+    public class FormSpjhhzjmxb : System.Windows.Forms.Form { public FormSpjhhzjmxb(params object[] args) { } }
+    public class FormStaffMarginTop : System.Windows.Forms.Form { public FormStaffMarginTop(params object[] args) { } }
+    public class FormStaffRevenueTop : System.Windows.Forms.Form { public FormStaffRevenueTop(params object[] args) { } }
+    public class FormStaffSellAmountTop : System.Windows.Forms.Form { public FormStaffSellAmountTop(params object[] args) { } }
+    public class FormStorageByMerchandise : System.Windows.Forms.Form { public FormStorageByMerchandise(params object[] args) { } }
+    public class FormStorageByWarehouse : System.Windows.Forms.Form { public FormStorageByWarehouse(params object[] args) { } }
+    public class FormWarehouseSaleSum : System.Windows.Forms.Form { public FormWarehouseSaleSum(params object[] args) { } }
+    public class FormWfkjhdlb : System.Windows.Forms.Form { public FormWfkjhdlb(params object[] args) { } }
+}
+namespace WindowsApplicationMain.ReturnBorrowMoney
+{
+    public class FormReturnBorrowMoney : System.Windows.Forms.Form { public FormReturnBorrowMoney(params object[] args) { } }
+}
+namespace WindowsApplicationMain.ReturnLoanMoney
+{
+    public class FormReturnLoanMoney : System.Windows.Forms.Form { public FormReturnLoanMoney(params object[] args) { } }
+}
+namespace WindowsApplicationMain.Sell
+{
+    public class FormSell : System.Windows.Forms.Form { public FormSell(params object[] args) { } }
+}
+namespace WindowsApplicationMain.Stock
+{
+    public class FormStock : System.Windows.Forms.Form { public FormStock(params object[] args) { } }
+}
+namespace WindowsApplicationMain.Video { }
+namespace WindowsApplicationMain.Virement { }
+namespace WindowsApplicationMain.WarehouseInfo
+{
+    public class FormPOSInfo : System.Windows.Forms.Form { public FormPOSInfo(params object[] args) { } }
+    public class FormWarehouseInfo : System.Windows.Forms.Form { public FormWarehouseInfo(params object[] args) { } }
+}
+namespace WindowsApplicationMain
+{
+    public partial class FormMain
+    {
+        private void Chat_Click(object sender, System.EventArgs e) { }
+        private void Report库存账明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void Report进货单据列表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void Report销售单列表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void toolStripMenuItem4_Click(object sender, System.EventArgs e) { }
+        private void 仓库销售明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 仓库销售汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 会员基本信息ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 会员消费明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 会员消费汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 会员等级ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 会员赠品明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 供货商供货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 供货商供货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 历史视频录像查阅ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 后退ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 员工基本信息ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 员工进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 员工进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 商品基本信息ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 商品盈亏原因ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 商品盘点关门盘点ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 商品盘点开门盘点ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 商品类别进货表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 商品计量单位ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 商品进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 商品进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 客户销售明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 客户销售汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 库存账汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 库存预警表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 扣除积分ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 收款机POS免收汇总及明细ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 收款机POS顾客结算方式ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 短信费用对账单ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 经营状况流水账ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 考勤短信ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 视频监控参数设置ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 资金账户明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 资金账户汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 赠送积分ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+        private void 进货年报表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
+    }
+}

@@ -1,0 +1,76 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using WindowsApplicationMain;
+
+namespace Tests
+{
+    // Drives the program's own forms: calls their private handlers and answers the modal
+    // windows they open (message boxes, choosers), collecting the message texts.
+    public static class Ui
+    {
+        public static string ServerAddress = Environment.GetEnvironmentVariable("ERP_SERVER") ?? "127.0.0.1:8080";
+
+        static Ui()
+        {
+            FormMain.AppConfigFileName = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "erp-tests-" + Guid.NewGuid().ToString("N") + ".xml");
+            System.IO.File.WriteAllText(FormMain.AppConfigFileName, "<?xml version=\"1.0\" encoding=\"utf-8\"?><Configuration><ServerAddress>" + ServerAddress + "</ServerAddress></Configuration>");
+            FormMain.SystemParameter.ServerAddress = ServerAddress;
+        }
+
+        public static object Call(object target, string method, params object[] args)
+        {
+            MethodInfo m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+            return m.Invoke(target, m.GetParameters().Length == 2 && args.Length == 0 ? new object[] { null, EventArgs.Empty } : args);
+        }
+
+        public static T Get<T>(object target, string field)
+        {
+            return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        public static void Set(object target, string field, object value)
+        {
+            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
+        }
+
+        // Runs the action; each modal window it opens is given to answer (default: close it with
+        // OK / Yes). Returns the texts of the message boxes shown.
+        public static List<string> Run(Action action, Func<Form, bool> answer = null)
+        {
+            List<string> texts = new List<string>();
+            HashSet<Form> seen = new HashSet<Form>();
+            Timer timer = new Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+                {
+                    if (!f.Visible || !f.Modal || seen.Contains(f)) continue;
+                    seen.Add(f);
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    if (text != null)
+                    {
+                        texts.Add((string)text.GetValue(f));
+                        f.DialogResult = DialogResult.Yes;
+                        f.Close();
+                    }
+                    else if (answer == null || !answer(f))
+                    {
+                        f.Close();
+                    }
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return texts;
+        }
+
+        static IEnumerable<Form> Cast(this FormCollection forms)
+        {
+            foreach (Form f in forms) yield return f;
+        }
+    }
+}
