@@ -267,6 +267,7 @@ namespace WindowsApplicationMain
             this.toolStripStatusLabelAD.Name = "toolStripStatusLabelAD";
             this.toolStripStatusLabelAD.Spring = true;
             this.toolStripStatusLabelAD.Click += new EventHandler(this.toolStripStatusLabelAD_Click);
+            this.显示工具栏ToolStripMenuItem.Checked = true;
             this.后退ToolStripMenuItem.Enabled = this.toolStripButtonBack.Enabled = false;
             this.前进ToolStripMenuItem.Enabled = this.toolStripButtonForward.Enabled = false;
 

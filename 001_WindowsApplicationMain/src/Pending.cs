@@ -164,7 +164,6 @@ namespace WindowsApplicationMain
 {
     public class FormAbout : System.Windows.Forms.Form { public FormAbout(params object[] args) { } }
     public class FormBargainer : System.Windows.Forms.Form { public FormBargainer(params object[] args) { } }
-    public class FormChangePassword : System.Windows.Forms.Form { public FormChangePassword(params object[] args) { } }
     public class FormChooseInitBook : System.Windows.Forms.Form { public FormChooseInitBook(params object[] args) { } }
     public class FormClearBook : System.Windows.Forms.Form { public FormClearBook(params object[] args) { } }
     public class FormGHSGHHZJMXB : System.Windows.Forms.Form { public FormGHSGHHZJMXB(params object[] args) { } }
@@ -182,7 +181,6 @@ namespace WindowsApplicationMain
     public class FormRestoreCenter : System.Windows.Forms.Form { public FormRestoreCenter(params object[] args) { } }
     public class FormSPLBJHHZB : System.Windows.Forms.Form { public FormSPLBJHHZB(params object[] args) { } }
     public class FormShouRuMingXi : System.Windows.Forms.Form { public FormShouRuMingXi(params object[] args) { } }
-    public class FormSystemParameter : System.Windows.Forms.Form { public FormSystemParameter(params object[] args) { } }
     public class FormVirement : System.Windows.Forms.Form { public FormVirement(params object[] args) { } }
     public class FormWfkjhdlb : System.Windows.Forms.Form { public FormWfkjhdlb(params object[] args) { } }
     public class SurveyStruct { public SurveyStruct(params object[] args) { } }
@@ -427,7 +425,6 @@ namespace WindowsApplicationMain
         private void 供货商供货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 供货商供货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 历史视频录像查阅ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 后退ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 员工基本信息ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 员工进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 员工进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }

@@ -138,6 +138,23 @@ namespace Server
             return true;
         }
 
+        // Changes the caller's own login password after checking the old one.
+        [WebMethod]
+        public bool ChangePassword(string UserInfoString, string OldPassword, string NewPassword, ref string ErrorMessage)
+        {
+            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
+            {
+                if (db == null)
+                    return false;
+                if (db.Staff["登录密码"].ToString() != OldPassword)
+                {
+                    ErrorMessage = "原密码错误。\n";
+                    return false;
+                }
+                return db.Execute("UPDATE 员工基本信息 SET 登录密码 = @0 WHERE 员工姓名 = @1", NewPassword, db.Staff["员工姓名"]) > 0;
+            }
+        }
+
         [WebMethod]
         public DataSet GetSystemParametersList(string UserInfoString, ref string ErrorMessage)
         {

@@ -521,9 +521,9 @@ namespace WindowsApplicationMain.Login
             {
                 if (!this.LocalMode)
                 {
-                    if (!ClassLibraryCommon.ClassXML.GetAppConfigSetting(AppConfigFile, "ServerAddress", ref Value, ref ErrorMessage))
+                    if (!ClassLibraryCommon.ClassXML.Read(FormMain.AppConfigFileName, "ServerAddress", ref Value, ref ErrorMessage))
                     {
-                        ClassLibraryCommon.ClassXML.Read(FormMain.AppConfigFileName, "ServerAddress", ref Value, ref ErrorMessage);
+                        ClassLibraryCommon.ClassXML.GetAppConfigSetting(AppConfigFile, "ServerAddress", ref Value, ref ErrorMessage);
                     }
                 }
                 else

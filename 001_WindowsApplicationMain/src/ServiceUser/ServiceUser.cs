@@ -120,6 +120,17 @@ namespace WindowsApplicationMain.ServiceUser {
             ErrorMessage = ((string)(results[1]));
             return ((bool)(results[0]));
         }
+        
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ChangePassword", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public bool ChangePassword(string UserInfoString, string OldPassword, string NewPassword, ref string ErrorMessage) {
+            object[] results = this.Invoke("ChangePassword", new object[] {
+                        UserInfoString,
+                        OldPassword,
+                        NewPassword,
+                        ErrorMessage});
+            ErrorMessage = ((string)(results[1]));
+            return ((bool)(results[0]));
+        }
     }
     
     // Event argument types named by the delegates in Reference.cs; no asynchronous call is made.
