@@ -9,10 +9,6 @@ namespace ClassLibraryMerchandiseInfo
     public class FormMerchandiseSpecificationInfo : System.Windows.Forms.Form { public FormMerchandiseSpecificationInfo(params object[] args) { } }
     public class FormMerchandiseVendorInfo : System.Windows.Forms.Form { public FormMerchandiseVendorInfo(params object[] args) { } }
 }
-namespace ClassLibraryMonitor
-{
-    public class FrmMonitor : System.Windows.Forms.Form { public FrmMonitor(params object[] args) { } }
-}
 namespace ClassLibraryOperation
 {
     public class ClassMerchandiseInfo { public ClassMerchandiseInfo(params object[] args) { } }
@@ -162,12 +158,10 @@ namespace ClassLibraryOperation.WarehouseInfo
 }
 namespace WindowsApplicationMain
 {
-    public class FormAbout : System.Windows.Forms.Form { public FormAbout(params object[] args) { } }
     public class FormBargainer : System.Windows.Forms.Form { public FormBargainer(params object[] args) { } }
     public class FormChooseInitBook : System.Windows.Forms.Form { public FormChooseInitBook(params object[] args) { } }
     public class FormClearBook : System.Windows.Forms.Form { public FormClearBook(params object[] args) { } }
     public class FormGHSGHHZJMXB : System.Windows.Forms.Form { public FormGHSGHHZJMXB(params object[] args) { } }
-    public class FormHowToBuy : System.Windows.Forms.Form { public FormHowToBuy(params object[] args) { } }
     public class FormMerchandiseBLBalanceList : System.Windows.Forms.Form { public FormMerchandiseBLBalanceList(params object[] args) { } }
     public class FormMoneyAccountBook : System.Windows.Forms.Form { public FormMoneyAccountBook(params object[] args) { } }
     public class FormMoneyBLBook : System.Windows.Forms.Form { public FormMoneyBLBook(params object[] args) { } }

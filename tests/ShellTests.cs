@@ -1,0 +1,142 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using WindowsApplicationMain;
+using WindowsApplicationMain.Login;
+using Xunit;
+
+namespace Tests
+{
+    [Collection("ui")]
+    public class ShellTests
+    {
+        static string LoggedIn(string password)
+        {
+            string merchant = LoginTests.Register(password);
+            Assert.Empty(LoginTests.Login(merchant, "管理员", password));
+            FormMain.CreateOperationObjects();
+            return merchant;
+        }
+
+        [Fact]
+        public void SystemParametersAreSavedAndShownAgain()
+        {
+            LoggedIn("pw12");
+            FormMain main = new FormMain();
+            Form opened = null;
+            Ui.Run(() => Ui.Call(main, "系统参数ToolStripMenuItem_Click"), f => (opened = f) == null);
+            Assert.IsType<FormSystemParameter>(opened);
+            opened.Dispose();
+            main.Dispose();
+            FormSystemParameter form = new FormSystemParameter();
+            Ui.Call(form, "FormSystemParameter_Load");
+            ((CheckBox)form.Controls["是否允许赊账"]).Checked = true;
+            form.Controls["票据字号"].Text = "便民小店";
+            form.Controls["条形码位数"].Text = "13";
+            Assert.Contains(Ui.Run(() => Ui.Call(form, "buttonSave_Click")), t => t == "系统参数已经保存。");
+            Assert.Equal("便民小店", FormMain.SystemParameter.CompanyName);
+            Assert.Equal(13, FormMain.SystemParameter.BarCodeLength);
+
+            FormSystemParameter again = new FormSystemParameter();
+            Ui.Call(again, "FormSystemParameter_Load");
+            Assert.True(((CheckBox)again.Controls["是否允许赊账"]).Checked);
+            Assert.False(((CheckBox)again.Controls["自动打印小票"]).Checked);
+            Assert.Equal("便民小店", again.Controls["票据字号"].Text);
+            again.Controls["条形码位数"].Text = "十三";
+            Assert.Contains(Ui.Run(() => Ui.Call(again, "buttonSave_Click")), t => t.Contains("“条形码位数”必须是整数"));
+        }
+
+        [Fact]
+        public void PasswordChangeTakesEffectAtNextLogin()
+        {
+            string merchant = LoggedIn("old1");
+            Func<string, string, string, System.Collections.Generic.List<string>> change = (oldPassword, newPassword, again) =>
+            {
+                FormChangePassword form = new FormChangePassword();
+                Ui.Get<TextBox>(form, "textBoxOldPassword").Text = oldPassword;
+                Ui.Get<TextBox>(form, "textBoxNewPassword").Text = newPassword;
+                Ui.Get<TextBox>(form, "textBoxNewPasswordVer").Text = again;
+                return Ui.Run(() => Ui.Call(form, "buttonOK_Click"));
+            };
+            Assert.Contains(change("old1", "", ""), t => t.StartsWith("新密码不能为空"));
+            Assert.Contains(change("old1", "new2", "new3"), t => t.StartsWith("两次输入的新密码不一致"));
+            Assert.Contains(change("wrong", "new2", "new2"), t => t.StartsWith("原密码错误"));
+            Assert.Contains(change("old1", "new2", "new2"), t => t.StartsWith("修改密码成功"));
+            Assert.Equal("new2", new ClassLibraryUserInfo.ClassUserInfo(FormMain.SystemParameter.UserInfoString).Password);
+
+            Assert.Contains(LoginTests.Login(merchant, "管理员", "old1"), t => t.Contains("密码"));
+            Assert.Empty(LoginTests.Login(merchant, "管理员", "new2"));
+        }
+
+        [Fact]
+        public void WindowMenuArrangesWindowsAndGoesBackAndForward()
+        {
+            LoggedIn("pw12");
+            FormMain main = new FormMain();
+            main.Show();
+            try
+            {
+                Ui.Run(() => Ui.Call(main, "摄像机购买及安装方法ToolStripMenuItem_Click"));
+                Ui.Run(() => Ui.Call(main, "店面视频监视ToolStripMenuItem_Click_1"));
+                Assert.Equal(new[] { "FormHowToBuy", "FrmMonitor" }, main.MdiChildren.Select(f => f.Name).OrderBy(n => n).ToArray());
+                ToolStripMenuItem back = Ui.Get<ToolStripMenuItem>(main, "后退ToolStripMenuItem"), forward = Ui.Get<ToolStripMenuItem>(main, "前进ToolStripMenuItem");
+                Assert.True(back.Enabled);
+                Assert.False(forward.Enabled);
+
+                Ui.Run(() => Ui.Call(main, "后退ToolStripMenuItem_Click"));
+                Assert.Equal("FormHowToBuy", main.ActiveMdiChild.Name);
+                Assert.False(back.Enabled);
+                Assert.True(forward.Enabled);
+                Ui.Run(() => Ui.Call(main, "toolStripButtonForward_Click"));
+                Assert.Equal("FrmMonitor", main.ActiveMdiChild.Name);
+                Assert.True(back.Enabled);
+                Assert.False(forward.Enabled);
+
+                Ui.Run(() => Ui.Call(main, "刷新ToolStripMenuItem_Click"));
+                Assert.Equal(2, main.MdiChildren.Length);
+                Assert.Equal("FrmMonitor", main.ActiveMdiChild.Name);
+
+                Ui.Call(main, "垂直平铺ToolStripMenuItem_Click");
+                Assert.Equal(main.MdiChildren[0].Height, main.MdiChildren[1].Height);
+                Ui.Call(main, "显示工具栏ToolStripMenuItem_Click");
+                Assert.False(Ui.Get<ToolStrip>(main, "toolStrip").Visible);
+                Assert.False(Ui.Get<ToolStripMenuItem>(main, "显示工具栏ToolStripMenuItem").Checked);
+                Ui.Call(main, "退出ToolStripMenuItem_Click");
+                Assert.False(main.Visible);
+            }
+            finally
+            {
+                main.Dispose();
+            }
+        }
+
+        [Fact]
+        public void OlderLoginRegistersChoosesTheMerchantAndLogsIn()
+        {
+            FormLogin login = new FormLogin();
+            Ui.Call(login, "FormLogin_Load");
+            FormRegister register = new FormRegister(login);
+            string merchant = "旧登录" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Ui.Get<TextBox>(register, "textBoxUserID").Text = merchant;
+            Ui.Get<TextBox>(register, "textBoxAdminPassword").Text = "pw";
+            Ui.Get<TextBox>(register, "textBoxAdminPasswordVer").Text = "px";
+            Assert.Contains(Ui.Run(() => Ui.Call(register, "buttonOK_Click")), t => t.StartsWith("管理员密码不能为空"));
+            Ui.Get<TextBox>(register, "textBoxAdminPasswordVer").Text = "pw";
+            Assert.Contains(Ui.Run(() => Ui.Call(register, "buttonOK_Click")), t => t.StartsWith("恭喜您"));
+            Assert.Equal(merchant, FormLogin.RegistedUserID);
+
+            FormInputUserID input = new FormInputUserID(login);
+            Ui.Get<TextBox>(input, "textBoxUserID").Text = "";
+            Assert.Contains(Ui.Run(() => Ui.Call(input, "buttonOK_Click")), t => t.Contains("不能为空"));
+            Ui.Get<TextBox>(input, "textBoxUserID").Text = merchant;
+            Ui.Call(input, "buttonOK_Click");
+            Assert.Equal(merchant, login.UserID);
+
+            FormMain.ApplicationName = "";
+            Ui.Get<TextBox>(login, "textBoxStaffName").Text = "管理员";
+            Ui.Get<TextBox>(login, "textBoxPassword").Text = "pw";
+            Assert.Empty(Ui.Run(() => Ui.Call(login, "buttonLogin_Click")));
+            Assert.Equal("Management", FormMain.ApplicationName);
+        }
+    }
+}
