@@ -44,6 +44,8 @@ namespace Tests
             Assert.Equal("便民小店", again.Controls["票据字号"].Text);
             again.Controls["条形码位数"].Text = "十三";
             Assert.Contains(Ui.Run(() => Ui.Call(again, "buttonSave_Click")), t => t.Contains("“条形码位数”必须是整数"));
+            form.Dispose();
+            again.Dispose();
         }
 
         [Fact]
@@ -52,11 +54,13 @@ namespace Tests
             string merchant = LoggedIn("old1");
             Func<string, string, string, System.Collections.Generic.List<string>> change = (oldPassword, newPassword, again) =>
             {
-                FormChangePassword form = new FormChangePassword();
-                Ui.Get<TextBox>(form, "textBoxOldPassword").Text = oldPassword;
-                Ui.Get<TextBox>(form, "textBoxNewPassword").Text = newPassword;
-                Ui.Get<TextBox>(form, "textBoxNewPasswordVer").Text = again;
-                return Ui.Run(() => Ui.Call(form, "buttonOK_Click"));
+                using (FormChangePassword form = new FormChangePassword())
+                {
+                    Ui.Get<TextBox>(form, "textBoxOldPassword").Text = oldPassword;
+                    Ui.Get<TextBox>(form, "textBoxNewPassword").Text = newPassword;
+                    Ui.Get<TextBox>(form, "textBoxNewPasswordVer").Text = again;
+                    return Ui.Run(() => Ui.Call(form, "buttonOK_Click"));
+                }
             };
             Assert.Contains(change("old1", "", ""), t => t.StartsWith("新密码不能为空"));
             Assert.Contains(change("old1", "new2", "new3"), t => t.StartsWith("两次输入的新密码不一致"));
@@ -137,6 +141,9 @@ namespace Tests
             Ui.Get<TextBox>(login, "textBoxPassword").Text = "pw";
             Assert.Empty(Ui.Run(() => Ui.Call(login, "buttonLogin_Click")));
             Assert.Equal("Management", FormMain.ApplicationName);
+            register.Dispose();
+            input.Dispose();
+            login.Dispose();
         }
     }
 }
