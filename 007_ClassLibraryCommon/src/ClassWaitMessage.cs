@@ -31,7 +31,8 @@ namespace ClassLibraryCommon
         {
             if (form != null)
             {
-                form.Close();
+                form.Hide();
+                form.Dispose();
                 form = null;
             }
         }
