@@ -113,6 +113,35 @@ namespace Server
             }
         }
 
+        // Ledgers shared by every bill (schema.sql): a bill's save books its rows, its delete or
+        // change first unbooks them. Stock, bargainer and account balances are the sums of these rows.
+        public void BookStock(string BillType, string BillID, DateTime Date, string Warehouse, string MerchandiseID, decimal Quantity, decimal Amount)
+        {
+            Execute("INSERT INTO 商品出入库明细 VALUES (@0, @1, @2, @3, @4, @5, @6, @7)", User == null ? "" : User.UserID, BillType, BillID, Date, Warehouse, MerchandiseID, Quantity, Amount);
+        }
+
+        public void BookBargainer(string BillType, string BillID, DateTime Date, string BargainerName, decimal Receivable, decimal Due)
+        {
+            Execute("INSERT INTO 往来账明细 VALUES (@0, @1, @2, @3, @4, @5, @6)", User == null ? "" : User.UserID, BillType, BillID, Date, BargainerName, Receivable, Due);
+        }
+
+        public void BookAccount(string BillType, string BillID, DateTime Date, string Account, decimal Income, decimal Payout)
+        {
+            Execute("INSERT INTO 资金账户明细 VALUES (@0, @1, @2, @3, @4, @5, @6)", User == null ? "" : User.UserID, BillType, BillID, Date, Account, Income, Payout);
+        }
+
+        public void Unbook(string BillType, string BillID)
+        {
+            foreach (string table in new string[] { "商品出入库明细", "往来账明细", "资金账户明细" })
+                Execute("DELETE FROM " + table + " WHERE 单据类型 = @0 AND 单据编号 = @1", BillType, BillID);
+        }
+
+        public decimal Sum(string sql, params object[] args)
+        {
+            object o = Scalar(sql, args);
+            return o == null || o is DBNull ? 0 : Convert.ToDecimal(o);
+        }
+
         SqliteCommand Command(string sql, object[] args)
         {
             SqliteCommand command = new SqliteCommand(sql, Connection);

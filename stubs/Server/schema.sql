@@ -4,3 +4,7 @@ CREATE TABLE 员工基本信息 (用户编号 TEXT, 员工姓名 TEXT PRIMARY KE
     岗位 TEXT, 身份证号 TEXT, 性别 TEXT, 生日 DATETIME, 住址 TEXT, 电话 TEXT, 是否在职 TEXT, 备注 TEXT);
 CREATE TABLE 员工功能权限 (用户编号 TEXT, 员工姓名 TEXT, 登录名称 TEXT, 功能名称 TEXT, PRIMARY KEY (员工姓名, 功能名称));
 CREATE TABLE 系统参数信息 (用户编号 TEXT, 参数名称 TEXT PRIMARY KEY, 参数值 TEXT);
+-- Ledgers shared by every bill (ServerDb.BookStock/BookBargainer/BookAccount/Unbook): + in, - out.
+CREATE TABLE 商品出入库明细 (用户编号 TEXT, 单据类型 TEXT, 单据编号 TEXT, 日期 DATETIME, 仓库 TEXT, 商品内码 TEXT, 数量 DECIMAL, 金额 DECIMAL);
+CREATE TABLE 往来账明细 (用户编号 TEXT, 单据类型 TEXT, 单据编号 TEXT, 日期 DATETIME, 往来单位名称 TEXT, 应收增加 DECIMAL, 应付增加 DECIMAL);
+CREATE TABLE 资金账户明细 (用户编号 TEXT, 单据类型 TEXT, 单据编号 TEXT, 日期 DATETIME, 资金账户 TEXT, 收入 DECIMAL, 支出 DECIMAL);
