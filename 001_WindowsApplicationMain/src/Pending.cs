@@ -33,11 +33,6 @@ namespace ClassLibraryOperation.Amortize
 {
     public class ClassAmortize { public ClassAmortize(params object[] args) { } }
 }
-namespace ClassLibraryOperation.BargainerInfo
-{
-    public class ClassBargainer { public ClassBargainer(params object[] args) { } }
-    public class ClassBuyerLevel { public ClassBuyerLevel(params object[] args) { } }
-}
 namespace ClassLibraryOperation.BorrowMoney
 {
     public class ClassBorrowMoney { public ClassBorrowMoney(params object[] args) { } }

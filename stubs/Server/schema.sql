@@ -4,3 +4,12 @@ CREATE TABLE 员工基本信息 (用户编号 TEXT, 员工姓名 TEXT PRIMARY KE
     岗位 TEXT, 身份证号 TEXT, 性别 TEXT, 生日 DATETIME, 住址 TEXT, 电话 TEXT, 是否在职 TEXT, 备注 TEXT);
 CREATE TABLE 员工功能权限 (用户编号 TEXT, 员工姓名 TEXT, 登录名称 TEXT, 功能名称 TEXT, PRIMARY KEY (员工姓名, 功能名称));
 CREATE TABLE 系统参数信息 (用户编号 TEXT, 参数名称 TEXT PRIMARY KEY, 参数值 TEXT);
+CREATE TABLE 往来单位基本信息 (用户编号 TEXT, 往来单位名称 TEXT PRIMARY KEY, 往来单位简称 TEXT, 往来单位编号 TEXT, 往来单位助记码 TEXT,
+    是否为供货商 TEXT DEFAULT '否', 应付账款初始化余额 DECIMAL DEFAULT 0, 是否为顾客 TEXT DEFAULT '否', 应收账款初始化余额 DECIMAL DEFAULT 0,
+    是否有资金往来 TEXT DEFAULT '否', 资金往来初始化余额 DECIMAL DEFAULT 0, 是否有商品往来 TEXT DEFAULT '否', 商品往来初始化余额 DECIMAL DEFAULT 0,
+    负责人 TEXT, 开户行 TEXT, 账号 TEXT, 税号 TEXT, 联系电话 TEXT, 手机电话 TEXT, 传真 TEXT, Email TEXT, 网址 TEXT, 邮政地址 TEXT,
+    邮政编码 TEXT, 说明 TEXT, 姓名 TEXT, 密码 TEXT, 称谓 TEXT, 性别 TEXT, 入会日期 DATETIME, 生日 DATETIME, 身份证号 TEXT, MSN TEXT, QQ TEXT,
+    当前总积分 DECIMAL DEFAULT 0, 当前可用积分 DECIMAL DEFAULT 0, 当前等级 TEXT, 是否为会员 TEXT DEFAULT '否', 有效 TEXT DEFAULT '是');
+CREATE TABLE 其他往来单位 (用户编号 TEXT, 往来单位名称 TEXT PRIMARY KEY, 往来单位助记码 TEXT, 负责人 TEXT, 开户行 TEXT, 账号 TEXT, 税号 TEXT,
+    联系电话 TEXT, 传真 TEXT, Email TEXT, MSN TEXT, QQ TEXT, 网址 TEXT, 邮政地址 TEXT, 邮政编码 TEXT, 说明 TEXT, 有效 TEXT DEFAULT '是');
+CREATE TABLE 客户等级 (用户编号 TEXT, 等级 INTEGER, 等级名称 TEXT PRIMARY KEY, 说明 TEXT);
