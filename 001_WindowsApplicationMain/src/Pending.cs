@@ -56,15 +56,9 @@ namespace ClassLibraryOperation.LoanMoney
 }
 namespace ClassLibraryOperation.Member
 {
-    public class ClassMemberBaseInfo { public ClassMemberBaseInfo(params object[] args) { } }
     public class ClassMemberIntegralDeduct { public ClassMemberIntegralDeduct(params object[] args) { } }
     public class ClassMemberIntegralPresent { public ClassMemberIntegralPresent(params object[] args) { } }
     public class ClassMemberPresent { public ClassMemberPresent(params object[] args) { } }
-    public class ClassMemberPrice { public ClassMemberPrice(params object[] args) { } }
-}
-namespace ClassLibraryOperation.MemberLevel
-{
-    public class ClassMemberLevel { public ClassMemberLevel(params object[] args) { } }
 }
 namespace ClassLibraryOperation.MerchandiseBorrow
 {

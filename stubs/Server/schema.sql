@@ -4,3 +4,11 @@ CREATE TABLE 员工基本信息 (用户编号 TEXT, 员工姓名 TEXT PRIMARY KE
     岗位 TEXT, 身份证号 TEXT, 性别 TEXT, 生日 DATETIME, 住址 TEXT, 电话 TEXT, 是否在职 TEXT, 备注 TEXT);
 CREATE TABLE 员工功能权限 (用户编号 TEXT, 员工姓名 TEXT, 登录名称 TEXT, 功能名称 TEXT, PRIMARY KEY (员工姓名, 功能名称));
 CREATE TABLE 系统参数信息 (用户编号 TEXT, 参数名称 TEXT PRIMARY KEY, 参数值 TEXT);
+CREATE TABLE 会员基本信息 (用户编号 TEXT, 往来单位名称 TEXT PRIMARY KEY, 往来单位助记码 TEXT, 姓名 TEXT, 密码 TEXT, 身份证号 TEXT, 性别 TEXT, 称谓 TEXT,
+    入会日期 DATETIME, 生日 DATETIME, email TEXT, QQ TEXT, MSN TEXT, 联系电话 TEXT, 手机电话 TEXT, 邮政编码 TEXT, 邮政地址 TEXT,
+    当前总积分 NUMERIC DEFAULT 0, 当前可用积分 NUMERIC DEFAULT 0, 当前等级 TEXT, 说明 TEXT, 有效 TEXT, 是否为会员 TEXT, 应收账款初始化余额 NUMERIC DEFAULT 0);
+CREATE TABLE 会员积分规则 (用户编号 TEXT PRIMARY KEY, 积分方式 TEXT, 开始日期 DATETIME, 是否自动升级会员等级 TEXT, 积分比率 NUMERIC, 积分功能状态 TEXT);
+CREATE TABLE 会员积分明细 (用户编号 TEXT, 往来单位名称 TEXT, 单据日期 DATETIME, 业务类别 TEXT, 单据编号 TEXT, 摘要 TEXT,
+    增加总积分 NUMERIC, 减少总积分 NUMERIC, 增加可用积分 NUMERIC, 减少可用积分 NUMERIC);
+CREATE TABLE 会员等级 (用户编号 TEXT, 序号 INTEGER, 等级名称 TEXT PRIMARY KEY, 积分线 NUMERIC, 积分比例 NUMERIC, 说明 TEXT);
+CREATE TABLE 商品会员价格信息 (用户编号 TEXT, 商品内码 TEXT, 商品名称 TEXT, 会员等级 TEXT, 会员价 NUMERIC, PRIMARY KEY (商品内码, 会员等级));
