@@ -46,10 +46,6 @@ namespace ClassLibraryOperation.DuePayout
 {
     public class ClassDuePayout { public ClassDuePayout(params object[] args) { } }
 }
-namespace ClassLibraryOperation.File
-{
-    public class ClassBackup { public ClassBackup(params object[] args) { } }
-}
 namespace ClassLibraryOperation.LoanMoney
 {
     public class ClassLoanMoney { public ClassLoanMoney(params object[] args) { } }
