@@ -37,25 +37,15 @@ namespace ClassLibraryOperation.DuePayout
 {
     public class ClassDuePayout { public ClassDuePayout(params object[] args) { } }
 }
-namespace ClassLibraryOperation.File
-{
-    public class ClassBackup { public ClassBackup(params object[] args) { } }
-}
 namespace ClassLibraryOperation.LoanMoney
 {
     public class ClassLoanMoney { public ClassLoanMoney(params object[] args) { } }
 }
 namespace ClassLibraryOperation.Member
 {
-    public class ClassMemberBaseInfo { public ClassMemberBaseInfo(params object[] args) { } }
     public class ClassMemberIntegralDeduct { public ClassMemberIntegralDeduct(params object[] args) { } }
     public class ClassMemberIntegralPresent { public ClassMemberIntegralPresent(params object[] args) { } }
     public class ClassMemberPresent { public ClassMemberPresent(params object[] args) { } }
-    public class ClassMemberPrice { public ClassMemberPrice(params object[] args) { } }
-}
-namespace ClassLibraryOperation.MemberLevel
-{
-    public class ClassMemberLevel { public ClassMemberLevel(params object[] args) { } }
 }
 namespace ClassLibraryOperation.MerchandiseBorrow
 {
