@@ -29,11 +29,6 @@ namespace ClassLibraryOperation.Amortize
 {
     public class ClassAmortize { public ClassAmortize(params object[] args) { } }
 }
-namespace ClassLibraryOperation.BargainerInfo
-{
-    public class ClassBargainer { public ClassBargainer(params object[] args) { } }
-    public class ClassBuyerLevel { public ClassBuyerLevel(params object[] args) { } }
-}
 namespace ClassLibraryOperation.BorrowMoney
 {
     public class ClassBorrowMoney { public ClassBorrowMoney(params object[] args) { } }
@@ -42,25 +37,15 @@ namespace ClassLibraryOperation.DuePayout
 {
     public class ClassDuePayout { public ClassDuePayout(params object[] args) { } }
 }
-namespace ClassLibraryOperation.File
-{
-    public class ClassBackup { public ClassBackup(params object[] args) { } }
-}
 namespace ClassLibraryOperation.LoanMoney
 {
     public class ClassLoanMoney { public ClassLoanMoney(params object[] args) { } }
 }
 namespace ClassLibraryOperation.Member
 {
-    public class ClassMemberBaseInfo { public ClassMemberBaseInfo(params object[] args) { } }
     public class ClassMemberIntegralDeduct { public ClassMemberIntegralDeduct(params object[] args) { } }
     public class ClassMemberIntegralPresent { public ClassMemberIntegralPresent(params object[] args) { } }
     public class ClassMemberPresent { public ClassMemberPresent(params object[] args) { } }
-    public class ClassMemberPrice { public ClassMemberPrice(params object[] args) { } }
-}
-namespace ClassLibraryOperation.MemberLevel
-{
-    public class ClassMemberLevel { public ClassMemberLevel(params object[] args) { } }
 }
 namespace ClassLibraryOperation.MerchandiseBorrow
 {
