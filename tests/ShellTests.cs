@@ -145,5 +145,32 @@ namespace Tests
             input.Dispose();
             login.Dispose();
         }
+
+        [Fact]
+        public void NewVersionIsOfferedAndDownloadedForCopyFiles()
+        {
+            string folder = System.IO.Path.Combine(Environment.GetEnvironmentVariable("ERP_DATA"), "Update", "2099.1.0");
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "新功能.txt"), "新版本");
+            FormMain.SystemParameter.ServerAddress = Ui.ServerAddress;
+            try
+            {
+                object[] args = { "", "", "" };
+                Assert.True((bool)Ui.Call(new FormMainLogin(), "ExistNewVersion", args));
+                Assert.Equal("2099.1.0", args[0]);
+                using (FormUpdateSoftware update = new FormUpdateSoftware("2099.1.0"))
+                {
+                    DialogResult result = DialogResult.None;
+                    Assert.Empty(Ui.Run(() => result = update.ShowDialog(), f => f is FormUpdateSoftware && Ui.Call(f, "FormUpdateSoftware_Activated") == null));
+                    Assert.Equal(DialogResult.Yes, result);
+                }
+                Assert.Equal("新版本", System.IO.File.ReadAllText("DownloadTemp/新功能.txt"));
+            }
+            finally
+            {
+                System.IO.Directory.Delete(folder, true);
+                if (System.IO.Directory.Exists("DownloadTemp")) System.IO.Directory.Delete("DownloadTemp", true);
+            }
+        }
     }
 }

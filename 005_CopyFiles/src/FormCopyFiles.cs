@@ -177,8 +177,8 @@ namespace CopyFiles
 							{
 								string filename = file.Name;
 
-								string tempFileName = tempPath + @"\" + filename;
-								string movedFileName = Application.StartupPath + @"\" + filename;
+								string tempFileName = Path.Combine(tempPath, filename);
+								string movedFileName = Path.Combine(Application.StartupPath, filename);
 								try
 								{
 									System.IO.File.Delete(movedFileName);									

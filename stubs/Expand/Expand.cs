@@ -11,6 +11,9 @@ class Expand
 		string source = args[0].Replace('\\', '/'), destination = args[args.Length - 1].Replace('\\', '/'), filter = "*";
 		foreach (string arg in args)
 			if (arg.StartsWith("-F:", StringComparison.OrdinalIgnoreCase) && arg != "-F:*.*") filter = arg.Substring(3);
+		// Mono passes the arguments through shell quoting, which drops the backslash of "DownloadTemp\*.*".
+		if (source.IndexOf('/') < 0 && source.IndexOf('*') > 0 && Directory.Exists(source.Substring(0, source.IndexOf('*'))))
+			source = source.Insert(source.IndexOf('*'), "/");
 		int slash = source.LastIndexOf('/');
 		foreach (string file in Directory.GetFiles(slash < 0 ? "." : source.Substring(0, slash), source.Substring(slash + 1)))
 		{

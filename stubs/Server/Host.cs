@@ -32,6 +32,16 @@ namespace Server
             while (true)
             {
                 HttpListenerContext context = listener.GetContext();
+                string file = Path.GetFullPath(Path.Combine(data, Uri.UnescapeDataString(context.Request.Url.AbsolutePath).TrimStart('/')));
+                if (file.StartsWith(Path.Combine(data, "Update") + Path.DirectorySeparatorChar) && File.Exists(file))
+                {
+                    // Update files for the client's FormUpdateSoftware (see ServiceUser.GetUpdateFileList)
+                    byte[] bytes = File.ReadAllBytes(file);
+                    context.Response.ContentLength64 = bytes.Length;
+                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                    context.Response.Close();
+                    continue;
+                }
                 ThreadPool.QueueUserWorkItem(delegate { HttpRuntime.ProcessRequest(new Request(context)); });
             }
         }

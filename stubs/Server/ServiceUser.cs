@@ -9,18 +9,39 @@ namespace Server
     [WebService(Namespace = "http://tempuri.org/")]
     public class ServiceUser : WebService
     {
-        // There is never a newer version here, so the client does not update.
+        // A newer version is offered when the data folder holds Update/<VersionID>/: its files, and 说明.txt as the abstract.
         [WebMethod]
         public bool ExistNewVersion(string SoftwareVersion, ref string VersionID, ref string ForceUpdate, ref string Abstract)
         {
-            return false;
+            string folder = Path.Combine(ServerDb.DataFolder, "Update");
+            Version mine = new Version(SoftwareVersion), best = mine, v;
+            foreach (string dir in Directory.Exists(folder) ? Directory.GetDirectories(folder) : new string[0])
+                if (Version.TryParse(Path.GetFileName(dir), out v) && v > best)
+                {
+                    best = v;
+                    VersionID = Path.GetFileName(dir);
+                }
+            if (best == mine)
+                return false;
+            string abstractFile = Path.Combine(Path.Combine(folder, VersionID), "说明.txt");
+            Abstract = File.Exists(abstractFile) ? File.ReadAllText(abstractFile) : "发现新版本 " + VersionID + "，是否升级？";
+            ForceUpdate = "否";
+            return true;
         }
 
+        // The files of Update/<VersionID>/, each with its link below the server (served by Host).
         [WebMethod]
         public DataSet GetUpdateFileList(string VersionID, ref string ErrorMessage)
         {
             DataSet ds = new DataSet();
             ds.Tables.Add().Columns.AddRange(new DataColumn[] { new DataColumn("文件名"), new DataColumn("下载链接") });
+            string folder = Path.Combine(Path.Combine(ServerDb.DataFolder, "Update"), VersionID);
+            if (!ServerDb.ValidName(VersionID) || !Directory.Exists(folder))
+                ErrorMessage = "没有版本“" + VersionID + "”的升级文件。\n";
+            else
+                foreach (string file in Directory.GetFiles(folder))
+                    if (Path.GetFileName(file) != "说明.txt")
+                        ds.Tables[0].Rows.Add(Path.GetFileName(file), "Update/" + VersionID + "/" + Path.GetFileName(file));
             return ds;
         }
 

@@ -531,7 +531,7 @@ namespace WindowsApplicationMain.Login
         /// </summary>
         private void StartCopy()
         {
-            System.Diagnostics.Process.Start(Application.StartupPath + "\\CopyFiles.exe");
+            System.Diagnostics.Process.Start(System.IO.Path.Combine(Application.StartupPath, "CopyFiles.exe"));
         }
 
        // 判断是否有新版本
