@@ -22,13 +22,6 @@ namespace ClassLibraryOperation.AD
 {
     public class ClassAD { public ClassAD(params object[] args) { } }
 }
-namespace ClassLibraryOperation.AccountInfo
-{
-    public class ClassAccount { public ClassAccount(params object[] args) { } }
-    public class ClassBank { public ClassBank(params object[] args) { } }
-    public class ClassIncomeCategory { public ClassIncomeCategory(params object[] args) { } }
-    public class ClassPayoutCategory { public ClassPayoutCategory(params object[] args) { } }
-}
 namespace ClassLibraryOperation.Amortize
 {
     public class ClassAmortize { public ClassAmortize(params object[] args) { } }
@@ -139,10 +132,6 @@ namespace ClassLibraryOperation.Sell
 {
     public class ClassSell { public ClassSell(params object[] args) { } }
 }
-namespace ClassLibraryOperation.Staff
-{
-    public class ClassStaff { public ClassStaff(params object[] args) { } }
-}
 namespace ClassLibraryOperation.Stock
 {
     public class ClassStock { public ClassStock(params object[] args) { } }
@@ -158,7 +147,6 @@ namespace ClassLibraryOperation.Virement
 namespace ClassLibraryOperation.WarehouseInfo
 {
     public class ClassPOS { public ClassPOS(params object[] args) { } }
-    public class ClassWarehouse { public ClassWarehouse(params object[] args) { } }
 }
 namespace WindowsApplicationMain
 {

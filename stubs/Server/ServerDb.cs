@@ -27,7 +27,7 @@ namespace Server
                 return null;
             db.User = user;
             bool byName = user.StaffName.Trim() != "";
-            DataTable staff = db.Query("SELECT * FROM 员工基本信息 WHERE " + (byName ? "员工姓名" : "登录名称") + " = @0",
+            DataTable staff = db.Query("SELECT * FROM 员工基本信息 WHERE 是否在职 <> '否' AND " + (byName ? "员工姓名" : "登录名称") + " = @0",
                 byName ? user.StaffName.Trim() : user.LoginName).Tables[0];
             if (staff.Rows.Count == 0)
                 ErrorMessage = "登录名称无效，员工“" + (byName ? user.StaffName.Trim() : user.LoginName) + "”不存在。\n";
