@@ -146,7 +146,6 @@ namespace ClassLibraryOperation.Virement
 }
 namespace ClassLibraryOperation.WarehouseInfo
 {
-    public class ClassPOS { public ClassPOS(params object[] args) { } }
 }
 namespace WindowsApplicationMain
 {
