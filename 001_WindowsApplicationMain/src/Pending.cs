@@ -9,10 +9,6 @@ namespace ClassLibraryMerchandiseInfo
     public class FormMerchandiseSpecificationInfo : System.Windows.Forms.Form { public FormMerchandiseSpecificationInfo(params object[] args) { } }
     public class FormMerchandiseVendorInfo : System.Windows.Forms.Form { public FormMerchandiseVendorInfo(params object[] args) { } }
 }
-namespace ClassLibraryMonitor
-{
-    public class FrmMonitor : System.Windows.Forms.Form { public FrmMonitor(params object[] args) { } }
-}
 namespace ClassLibraryOperation
 {
     public class ClassMerchandiseInfo { public ClassMerchandiseInfo(params object[] args) { } }
@@ -26,11 +22,6 @@ namespace ClassLibraryOperation.Amortize
 {
     public class ClassAmortize { public ClassAmortize(params object[] args) { } }
 }
-namespace ClassLibraryOperation.BargainerInfo
-{
-    public class ClassBargainer { public ClassBargainer(params object[] args) { } }
-    public class ClassBuyerLevel { public ClassBuyerLevel(params object[] args) { } }
-}
 namespace ClassLibraryOperation.BorrowMoney
 {
     public class ClassBorrowMoney { public ClassBorrowMoney(params object[] args) { } }
@@ -39,25 +30,15 @@ namespace ClassLibraryOperation.DuePayout
 {
     public class ClassDuePayout { public ClassDuePayout(params object[] args) { } }
 }
-namespace ClassLibraryOperation.File
-{
-    public class ClassBackup { public ClassBackup(params object[] args) { } }
-}
 namespace ClassLibraryOperation.LoanMoney
 {
     public class ClassLoanMoney { public ClassLoanMoney(params object[] args) { } }
 }
 namespace ClassLibraryOperation.Member
 {
-    public class ClassMemberBaseInfo { public ClassMemberBaseInfo(params object[] args) { } }
     public class ClassMemberIntegralDeduct { public ClassMemberIntegralDeduct(params object[] args) { } }
     public class ClassMemberIntegralPresent { public ClassMemberIntegralPresent(params object[] args) { } }
     public class ClassMemberPresent { public ClassMemberPresent(params object[] args) { } }
-    public class ClassMemberPrice { public ClassMemberPrice(params object[] args) { } }
-}
-namespace ClassLibraryOperation.MemberLevel
-{
-    public class ClassMemberLevel { public ClassMemberLevel(params object[] args) { } }
 }
 namespace ClassLibraryOperation.MerchandiseBorrow
 {
@@ -149,13 +130,10 @@ namespace ClassLibraryOperation.WarehouseInfo
 }
 namespace WindowsApplicationMain
 {
-    public class FormAbout : System.Windows.Forms.Form { public FormAbout(params object[] args) { } }
     public class FormBargainer : System.Windows.Forms.Form { public FormBargainer(params object[] args) { } }
-    public class FormChangePassword : System.Windows.Forms.Form { public FormChangePassword(params object[] args) { } }
     public class FormChooseInitBook : System.Windows.Forms.Form { public FormChooseInitBook(params object[] args) { } }
     public class FormClearBook : System.Windows.Forms.Form { public FormClearBook(params object[] args) { } }
     public class FormGHSGHHZJMXB : System.Windows.Forms.Form { public FormGHSGHHZJMXB(params object[] args) { } }
-    public class FormHowToBuy : System.Windows.Forms.Form { public FormHowToBuy(params object[] args) { } }
     public class FormMerchandiseBLBalanceList : System.Windows.Forms.Form { public FormMerchandiseBLBalanceList(params object[] args) { } }
     public class FormMoneyAccountBook : System.Windows.Forms.Form { public FormMoneyAccountBook(params object[] args) { } }
     public class FormMoneyBLBook : System.Windows.Forms.Form { public FormMoneyBLBook(params object[] args) { } }
@@ -169,7 +147,6 @@ namespace WindowsApplicationMain
     public class FormRestoreCenter : System.Windows.Forms.Form { public FormRestoreCenter(params object[] args) { } }
     public class FormSPLBJHHZB : System.Windows.Forms.Form { public FormSPLBJHHZB(params object[] args) { } }
     public class FormShouRuMingXi : System.Windows.Forms.Form { public FormShouRuMingXi(params object[] args) { } }
-    public class FormSystemParameter : System.Windows.Forms.Form { public FormSystemParameter(params object[] args) { } }
     public class FormVirement : System.Windows.Forms.Form { public FormVirement(params object[] args) { } }
     public class FormWfkjhdlb : System.Windows.Forms.Form { public FormWfkjhdlb(params object[] args) { } }
     public class SurveyStruct { public SurveyStruct(params object[] args) { } }
@@ -414,7 +391,6 @@ namespace WindowsApplicationMain
         private void 供货商供货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 供货商供货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 历史视频录像查阅ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 后退ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 员工基本信息ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 员工进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 员工进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
