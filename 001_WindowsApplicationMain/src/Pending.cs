@@ -15,7 +15,6 @@ namespace ClassLibraryMonitor
 }
 namespace ClassLibraryOperation
 {
-    public class ClassMerchandiseInfo { public ClassMerchandiseInfo(params object[] args) { } }
     public class ClassReport { public ClassReport(params object[] args) { } }
 }
 namespace ClassLibraryOperation.AD

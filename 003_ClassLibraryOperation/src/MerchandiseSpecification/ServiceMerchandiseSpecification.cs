@@ -321,3 +321,10 @@ namespace ClassLibraryOperation.MerchandiseSpecification {
         }
     }
 }
+
+namespace ClassLibraryOperation.MerchandiseSpecification {
+    public delegate void GetMerchandiseSpecificationCompletedEventHandler(object sender, GetMerchandiseSpecificationCompletedEventArgs e);
+    public delegate void InsertMerchandiseSpecificationCompletedEventHandler(object sender, InsertMerchandiseSpecificationCompletedEventArgs e);
+    public delegate void UpdateMerchandiseSpecificationInfoCompletedEventHandler(object sender, UpdateMerchandiseSpecificationInfoCompletedEventArgs e);
+    public delegate void DeleteMerchandiseSpecificationCompletedEventHandler(object sender, DeleteMerchandiseSpecificationCompletedEventArgs e);
+}
