@@ -1,14 +1,5 @@
 // Placeholders for classes that FormMain's files need and that are not in the build yet;
 // each part takes its entries out as the real class comes in.
-namespace ClassLibraryMerchandiseInfo
-{
-    public class FormMerchandiseBandInfo : System.Windows.Forms.Form { public FormMerchandiseBandInfo(params object[] args) { } }
-    public class FormMerchandiseColorInfo : System.Windows.Forms.Form { public FormMerchandiseColorInfo(params object[] args) { } }
-    public class FormMerchandiseModelInfo : System.Windows.Forms.Form { public FormMerchandiseModelInfo(params object[] args) { } }
-    public class FormMerchandiseSizeInfo : System.Windows.Forms.Form { public FormMerchandiseSizeInfo(params object[] args) { } }
-    public class FormMerchandiseSpecificationInfo : System.Windows.Forms.Form { public FormMerchandiseSpecificationInfo(params object[] args) { } }
-    public class FormMerchandiseVendorInfo : System.Windows.Forms.Form { public FormMerchandiseVendorInfo(params object[] args) { } }
-}
 namespace ClassLibraryMonitor
 {
     public class FrmMonitor : System.Windows.Forms.Form { public FrmMonitor(params object[] args) { } }
@@ -430,12 +421,10 @@ namespace WindowsApplicationMain
         private void 员工基本信息ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 员工进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 员工进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 商品基本信息ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品盈亏原因ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品盘点关门盘点ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品盘点开门盘点ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品类别进货表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 商品计量单位ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 客户销售明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }

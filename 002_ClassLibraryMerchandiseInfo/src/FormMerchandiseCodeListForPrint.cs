@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using System.Drawing.Printing;
 using ClassLibraryCommon;
 using ClassLibraryOperation;
 using ClassLibraryUserInfo;
