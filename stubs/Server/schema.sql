@@ -19,6 +19,18 @@ INSERT INTO 核算类别信息 VALUES ('收入', '主营业务收入', '销售�
     ('支出', '其他业务支出', '其他业务收入对应的支出'), ('支出', '营业外支出', '与经营无直接关系的支出，如罚款、捐赠');
 CREATE TABLE 收入分类信息 (用户编号 TEXT, 收入分类 TEXT PRIMARY KEY, 核算类别 TEXT, 状态 TEXT, 说明 TEXT);
 CREATE TABLE 支出分类信息 (用户编号 TEXT, 支出分类 TEXT PRIMARY KEY, 核算类别 TEXT, 状态 TEXT, 说明 TEXT);
+CREATE TABLE 商品基本信息 (用户编号 TEXT, 商品内码 TEXT PRIMARY KEY, 商品编号 TEXT, 商品名称 TEXT, 简称 TEXT, 店内码 TEXT, 助记码 TEXT, 商品类别 TEXT,
+    主子类别 TEXT DEFAULT '主', 计量单位 TEXT, 规格 TEXT, 型号 TEXT, 尺码 TEXT, 颜色 TEXT, 品牌 TEXT, 厂商 TEXT, 参考进价 DECIMAL DEFAULT 0, 零售价 DECIMAL DEFAULT 0,
+    最低售价 DECIMAL DEFAULT 0, 是否为赠品 TEXT DEFAULT '否', 抵扣积分 DECIMAL DEFAULT 0, 是否积分 TEXT DEFAULT '是', 积分单价 DECIMAL DEFAULT 0,
+    是否正在经营 TEXT DEFAULT '是', 说明 TEXT);
+CREATE TABLE 商品类别 (用户编号 TEXT, 类别编号 TEXT PRIMARY KEY, 商品类别 TEXT, 分类全称 TEXT, 说明 TEXT);
+CREATE TABLE 商品计量单位 (用户编号 TEXT, 商品计量单位 TEXT PRIMARY KEY, 说明 TEXT);
+CREATE TABLE 商品尺码 (用户编号 TEXT, 商品尺码 TEXT PRIMARY KEY, 说明 TEXT);
+CREATE TABLE 商品颜色 (用户编号 TEXT, 商品颜色 TEXT PRIMARY KEY, 说明 TEXT);
+CREATE TABLE 商品规格 (用户编号 TEXT, 商品规格 TEXT PRIMARY KEY, 说明 TEXT);
+CREATE TABLE 商品型号 (用户编号 TEXT, 商品型号 TEXT PRIMARY KEY, 说明 TEXT);
+CREATE TABLE 商品厂商 (用户编号 TEXT, 商品厂商 TEXT PRIMARY KEY, 说明 TEXT);
+CREATE TABLE 商品品牌 (用户编号 TEXT, 商品品牌 TEXT PRIMARY KEY, 说明 TEXT);
 -- Ledgers shared by every bill (ServerDb.BookStock/BookBargainer/BookAccount/Unbook): + in, - out.
 CREATE TABLE 商品出入库明细 (用户编号 TEXT, 单据类型 TEXT, 单据编号 TEXT, 日期 DATETIME, 仓库 TEXT, 商品内码 TEXT, 数量 DECIMAL, 金额 DECIMAL);
 CREATE TABLE 往来账明细 (用户编号 TEXT, 单据类型 TEXT, 单据编号 TEXT, 日期 DATETIME, 往来单位名称 TEXT, 应收增加 DECIMAL, 应付增加 DECIMAL);
