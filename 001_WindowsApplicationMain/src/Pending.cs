@@ -158,9 +158,7 @@ namespace ClassLibraryOperation.WarehouseInfo
 namespace WindowsApplicationMain
 {
     public class FormAbout : System.Windows.Forms.Form { public FormAbout(params object[] args) { } }
-    public class FormBargainer : System.Windows.Forms.Form { public FormBargainer(params object[] args) { } }
     public class FormChangePassword : System.Windows.Forms.Form { public FormChangePassword(params object[] args) { } }
-    public class FormChooseInitBook : System.Windows.Forms.Form { public FormChooseInitBook(params object[] args) { } }
     public class FormClearBook : System.Windows.Forms.Form { public FormClearBook(params object[] args) { } }
     public class FormGHSGHHZJMXB : System.Windows.Forms.Form { public FormGHSGHHZJMXB(params object[] args) { } }
     public class FormHowToBuy : System.Windows.Forms.Form { public FormHowToBuy(params object[] args) { } }
@@ -198,7 +196,7 @@ namespace WindowsApplicationMain.Amortize
 }
 namespace WindowsApplicationMain.BargainerInfo
 {
-    public class FormChooseInitBook : System.Windows.Forms.Form { public FormChooseInitBook(params object[] args) { } }
+    public class FormBargainerMoneyBookInit : System.Windows.Forms.Form { public FormBargainerMoneyBookInit(params object[] args) { } }
     public class FormOtherBargainer : System.Windows.Forms.Form { public FormOtherBargainer(params object[] args) { } }
 }
 namespace WindowsApplicationMain.BorrowMoney
