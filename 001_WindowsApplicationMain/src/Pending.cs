@@ -178,7 +178,6 @@ namespace WindowsApplicationMain.Amortize
 }
 namespace WindowsApplicationMain.BargainerInfo
 {
-    public class FormBargainerMoneyBookInit : System.Windows.Forms.Form { public FormBargainerMoneyBookInit(params object[] args) { } }
     public class FormOtherBargainer : System.Windows.Forms.Form { public FormOtherBargainer(params object[] args) { } }
 }
 namespace WindowsApplicationMain.BorrowMoney
@@ -199,6 +198,7 @@ namespace WindowsApplicationMain.LoanMoney
 }
 namespace WindowsApplicationMain.Member
 {
+    public class FormMemberBaseInfo : System.Windows.Forms.Form { public FormMemberBaseInfo(params object[] args) { } }
     public class FormEnableMemberFunction : System.Windows.Forms.Form { public FormEnableMemberFunction(params object[] args) { } }
     public class FormMemberIntegralBook : System.Windows.Forms.Form { public FormMemberIntegralBook(params object[] args) { } }
     public class FormMemberLevel : System.Windows.Forms.Form { public FormMemberLevel(params object[] args) { } }
@@ -261,6 +261,7 @@ namespace WindowsApplicationMain.PAL
 }
 namespace WindowsApplicationMain.POS
 {
+    public class FormPOSAddMember : System.Windows.Forms.Form { public FormPOSAddMember(params object[] args) { } }
     public class FormPOSMain : System.Windows.Forms.Form { public FormPOSMain(params object[] args) { } }
 }
 namespace WindowsApplicationMain.ReceivableIncome
