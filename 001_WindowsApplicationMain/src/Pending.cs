@@ -120,8 +120,6 @@ namespace ClassLibraryOperation.WarehouseInfo
 }
 namespace WindowsApplicationMain
 {
-    public class FormBargainer : System.Windows.Forms.Form { public FormBargainer(params object[] args) { } }
-    public class FormChooseInitBook : System.Windows.Forms.Form { public FormChooseInitBook(params object[] args) { } }
     public class FormClearBook : System.Windows.Forms.Form { public FormClearBook(params object[] args) { } }
     public class FormGHSGHHZJMXB : System.Windows.Forms.Form { public FormGHSGHHZJMXB(params object[] args) { } }
     public class FormMerchandiseBLBalanceList : System.Windows.Forms.Form { public FormMerchandiseBLBalanceList(params object[] args) { } }
@@ -157,7 +155,6 @@ namespace WindowsApplicationMain.Amortize
 }
 namespace WindowsApplicationMain.BargainerInfo
 {
-    public class FormChooseInitBook : System.Windows.Forms.Form { public FormChooseInitBook(params object[] args) { } }
     public class FormOtherBargainer : System.Windows.Forms.Form { public FormOtherBargainer(params object[] args) { } }
 }
 namespace WindowsApplicationMain.BorrowMoney
@@ -178,6 +175,7 @@ namespace WindowsApplicationMain.LoanMoney
 }
 namespace WindowsApplicationMain.Member
 {
+    public class FormMemberBaseInfo : System.Windows.Forms.Form { public FormMemberBaseInfo(params object[] args) { } }
     public class FormEnableMemberFunction : System.Windows.Forms.Form { public FormEnableMemberFunction(params object[] args) { } }
     public class FormMemberIntegralBook : System.Windows.Forms.Form { public FormMemberIntegralBook(params object[] args) { } }
     public class FormMemberLevel : System.Windows.Forms.Form { public FormMemberLevel(params object[] args) { } }
@@ -240,6 +238,7 @@ namespace WindowsApplicationMain.PAL
 }
 namespace WindowsApplicationMain.POS
 {
+    public class FormPOSAddMember : System.Windows.Forms.Form { public FormPOSAddMember(params object[] args) { } }
     public class FormPOSMain : System.Windows.Forms.Form { public FormPOSMain(params object[] args) { } }
 }
 namespace WindowsApplicationMain.ReceivableIncome
