@@ -159,7 +159,7 @@ namespace CopyFiles
 
 					System.Diagnostics.Process p = new System.Diagnostics.Process();
 					p.StartInfo.FileName = Application.StartupPath + "\\expand";
-					p.StartInfo.Arguments = downloadPath + @"\*.* -F:*.* " + tempPath;
+					p.StartInfo.Arguments = Path.Combine(downloadPath, "*.*") + " -F:*.* " + tempPath;
 					p.StartInfo.ErrorDialog = true;
 					p.Start();
 					
@@ -177,8 +177,8 @@ namespace CopyFiles
 							{
 								string filename = file.Name;
 
-								string tempFileName = tempPath + @"\" + filename;
-								string movedFileName = Application.StartupPath + @"\" + filename;
+								string tempFileName = Path.Combine(tempPath, filename);
+								string movedFileName = Path.Combine(Application.StartupPath, filename);
 								try
 								{
 									System.IO.File.Delete(movedFileName);									
