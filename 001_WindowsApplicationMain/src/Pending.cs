@@ -65,12 +65,12 @@ namespace ClassLibraryOperation.MerchandiseSplit
 namespace ClassLibraryOperation.MerchandiseStorage
 {
     public class ClassCheckStorage { public ClassCheckStorage(params object[] args) { } }
-    public class ClassInitStorageBalance { public ClassInitStorageBalance(params object[] args) { } }
-    public class ClassMerchandiseStorage { public ClassMerchandiseStorage(params object[] args) { } }
+    public class ClassInitStorageBalance { public ClassInitStorageBalance(params object[] args) { } public ClassInitStorageBalance(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
+    public class ClassMerchandiseStorage { public ClassMerchandiseStorage(params object[] args) { } public ClassMerchandiseStorage(ClassLibraryOperation.ClassSystemParameter p) { } public bool MerchandiseStorageListLoaded; }
 }
 namespace ClassLibraryOperation.MerchandiseTransform
 {
-    public class ClassTransformBase { public ClassTransformBase(params object[] args) { } }
+    public class ClassTransformBase { public ClassTransformBase(params object[] args) { } public ClassTransformBase(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
 }
 namespace ClassLibraryOperation.MobileMessage
 {
@@ -87,7 +87,7 @@ namespace ClassLibraryOperation.OtherPayout
 }
 namespace ClassLibraryOperation.PAL
 {
-    public class ClassPAL { public ClassPAL(params object[] args) { } }
+    public class ClassPAL { public ClassPAL(params object[] args) { } public ClassPAL(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
 }
 namespace ClassLibraryOperation.POS
 {
@@ -99,7 +99,7 @@ namespace ClassLibraryOperation.ReceivableIncome
 }
 namespace ClassLibraryOperation.Redeploy
 {
-    public class ClassRedeploy { public ClassRedeploy(params object[] args) { } }
+    public class ClassRedeploy { public ClassRedeploy(params object[] args) { } public ClassRedeploy(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
 }
 namespace ClassLibraryOperation.ReturnBorrowMoney
 {
@@ -111,11 +111,11 @@ namespace ClassLibraryOperation.ReturnLoanMoney
 }
 namespace ClassLibraryOperation.Sell
 {
-    public class ClassSell { public ClassSell(params object[] args) { } }
+    public class ClassSell { public ClassSell(params object[] args) { } public ClassSell(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
 }
 namespace ClassLibraryOperation.Stock
 {
-    public class ClassStock { public ClassStock(params object[] args) { } }
+    public class ClassStock { public ClassStock(params object[] args) { } public ClassStock(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
 }
 namespace ClassLibraryOperation.Video
 {
@@ -124,9 +124,6 @@ namespace ClassLibraryOperation.Video
 namespace ClassLibraryOperation.Virement
 {
     public class ClassVirement { public ClassVirement(params object[] args) { } }
-}
-namespace ClassLibraryOperation.WarehouseInfo
-{
 }
 namespace WindowsApplicationMain
 {
@@ -138,7 +135,6 @@ namespace WindowsApplicationMain
     public class FormMoneyAccountBook : System.Windows.Forms.Form { public FormMoneyAccountBook(params object[] args) { } }
     public class FormMoneyBLBook : System.Windows.Forms.Form { public FormMoneyBLBook(params object[] args) { } }
     public class FormPOSAccounting : System.Windows.Forms.Form { public FormPOSAccounting(params object[] args) { } }
-    public class FormPayoutCategory : System.Windows.Forms.Form { public FormPayoutCategory(params object[] args) { } }
     public class FormReceivableIncomeBook : System.Windows.Forms.Form { public FormReceivableIncomeBook(params object[] args) { } }
     public class FormReport_POSSell_Buyer_Merchandise : System.Windows.Forms.Form { public FormReport_POSSell_Buyer_Merchandise(params object[] args) { } }
     public class FormReport_POSSell_Buyer_SellID : System.Windows.Forms.Form { public FormReport_POSSell_Buyer_SellID(params object[] args) { } }
@@ -154,12 +150,6 @@ namespace WindowsApplicationMain
 namespace WindowsApplicationMain.AD
 {
     public class FormADMain : System.Windows.Forms.Form { public FormADMain(params object[] args) { } }
-}
-namespace WindowsApplicationMain.AccountInfo
-{
-    public class FormAccountInfo : System.Windows.Forms.Form { public FormAccountInfo(params object[] args) { } }
-    public class FormBank : System.Windows.Forms.Form { public FormBank(params object[] args) { } }
-    public class FormIncomeCategory : System.Windows.Forms.Form { public FormIncomeCategory(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Amortize
 {
@@ -367,11 +357,6 @@ namespace WindowsApplicationMain.Stock
 }
 namespace WindowsApplicationMain.Video { }
 namespace WindowsApplicationMain.Virement { }
-namespace WindowsApplicationMain.WarehouseInfo
-{
-    public class FormPOSInfo : System.Windows.Forms.Form { public FormPOSInfo(params object[] args) { } }
-    public class FormWarehouseInfo : System.Windows.Forms.Form { public FormWarehouseInfo(params object[] args) { } }
-}
 namespace WindowsApplicationMain
 {
     public partial class FormMain
@@ -391,7 +376,6 @@ namespace WindowsApplicationMain
         private void 供货商供货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 供货商供货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 历史视频录像查阅ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 员工基本信息ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 员工进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 员工进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品基本信息ToolStripMenuItem_Click(object sender, System.EventArgs e) { }

@@ -1,6 +1,6 @@
 // Stand-in server (stubs/Server): ServiceAccountInfo.asmx, money accounts (资金账户信息), banks (金融机构信息),
 // income and payout categories (收入分类信息, 支出分类信息) and their summary categories (核算类别信息).
-// An account's 当前余额 starts at its 开户余额; bills that move money change it too.
+// An account's 当前余额 is its 开户余额 plus what bills booked into 资金账户明细 (ServerDb.BookAccount).
 using System;
 using System.Data;
 using System.Web.Services;
@@ -10,13 +10,14 @@ namespace Server
     [WebService(Namespace = "http://tempuri.org/")]
     public class ServiceAccountInfo : WebService
     {
-        const string AccountColumns = "用户编号, 账户名称, 资金账户全称, 开户日期, 开户余额, 开户行, 账号, 联系人, 联系电话, 说明, 当前余额, 有效";
+        const string AccountColumns = "用户编号, 账户名称, 资金账户全称, 开户日期, 开户余额, 开户行, 账号, 联系人, 联系电话, 说明, 有效";
+        const string Balance = "CAST(开户余额 + IFNULL((SELECT SUM(收入 - 支出) FROM 资金账户明细 d WHERE d.资金账户 = 资金账户信息.账户名称), 0) AS REAL)";
 
         // State: 是 (in use), 否 (deleted) or % (all).
         [WebMethod]
         public DataSet GetAccountList(string UserInfoString, string State, ref string ErrorMessage)
         {
-            return Query(UserInfoString, ref ErrorMessage, "SELECT " + AccountColumns + " FROM 资金账户信息 WHERE 有效 LIKE @0 ORDER BY rowid", State);
+            return Query(UserInfoString, ref ErrorMessage, "SELECT " + AccountColumns + ", " + Balance + " AS 当前余额 FROM 资金账户信息 WHERE 有效 LIKE @0 ORDER BY rowid", State);
         }
 
         [WebMethod]
@@ -29,18 +30,17 @@ namespace Server
                     return false;
                 if (State(db, ShortName) != "")
                     return ServiceStaff.Fail(ref ErrorMessage, "账户名称“" + ShortName + "”已经存在。\n");
-                return db.Execute("INSERT INTO 资金账户信息 (" + AccountColumns + ") VALUES (@0, @1, @2, @3, @4, @5, @6, @7, @8, @9, @10, '是')",
-                    db.User.UserID, ShortName, FullName, OpenDate, OpenBalance, OpenBank, Account, LinkMan, TelNo, Memo, CurrentBalance) > 0;
+                return db.Execute("INSERT INTO 资金账户信息 (" + AccountColumns + ") VALUES (@0, @1, @2, @3, @4, @5, @6, @7, @8, @9, '是')",
+                    db.User.UserID, ShortName, FullName, OpenDate, OpenBalance, OpenBank, Account, LinkMan, TelNo, Memo) > 0;
             }
         }
 
-        // A changed opening balance moves the current balance by the same amount.
         [WebMethod]
         public bool UpdateAccountInfo(string UserInfoString, string ShortName, string FullName, DateTime OpenDate, decimal OpenBalance, string OpenBank, string Account,
             string LinkMan, string TelNo, string Memo, ref string ErrorMessage)
         {
             using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db != null && (db.Execute("UPDATE 资金账户信息 SET 当前余额 = 当前余额 + @3 - 开户余额, 资金账户全称 = @1, 开户日期 = @2, 开户余额 = @3, 开户行 = @4, 账号 = @5, 联系人 = @6, 联系电话 = @7, 说明 = @8 WHERE 账户名称 = @0",
+                return db != null && (db.Execute("UPDATE 资金账户信息 SET 资金账户全称 = @1, 开户日期 = @2, 开户余额 = @3, 开户行 = @4, 账号 = @5, 联系人 = @6, 联系电话 = @7, 说明 = @8 WHERE 账户名称 = @0",
                     ShortName, FullName, OpenDate, OpenBalance, OpenBank, Account, LinkMan, TelNo, Memo) > 0 || ServiceStaff.Fail(ref ErrorMessage, "资金账户“" + ShortName + "”不存在。\n"));
         }
 
@@ -81,7 +81,7 @@ namespace Server
         [WebMethod]
         public DataSet GetMoneyAccountBalanceList(string UserInfoString, ref string ErrorMessage)
         {
-            return Query(UserInfoString, ref ErrorMessage, "SELECT 账户名称, 当前余额 AS 余额 FROM 资金账户信息 WHERE 有效 = '是' ORDER BY rowid");
+            return Query(UserInfoString, ref ErrorMessage, "SELECT 账户名称, " + Balance + " AS 余额 FROM 资金账户信息 WHERE 有效 = '是' ORDER BY rowid");
         }
 
         [WebMethod]

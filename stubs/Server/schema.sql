@@ -9,8 +9,8 @@ CREATE TABLE POS机信息 (用户编号 TEXT, POS机编号 TEXT PRIMARY KEY, 仓
     对应资金账户 TEXT, 不转焦点 TEXT, 合并数量 TEXT, 负责人 TEXT, 打印机型号 TEXT, 打印机端口 TEXT, 顾显端口 TEXT, 说明 TEXT, H1 TEXT, H2 TEXT, H3 TEXT, H4 TEXT, T1 TEXT, T2 TEXT,
     低价密码 TEXT, 票据格式 TEXT, 计算机编号 TEXT, 有效 TEXT);
 CREATE TABLE 资金账户信息 (用户编号 TEXT, 账户名称 TEXT PRIMARY KEY, 资金账户全称 TEXT, 开户日期 DATETIME, 开户余额 NUMERIC, 开户行 TEXT, 账号 TEXT, 联系人 TEXT, 联系电话 TEXT,
-    说明 TEXT, 当前余额 NUMERIC, 有效 TEXT);
-INSERT INTO 资金账户信息 VALUES ('', '现金', '现金', '2000-01-01', 0, '', '', '', '', '系统保留的资金账户', 0, '是');
+    说明 TEXT, 有效 TEXT);
+INSERT INTO 资金账户信息 VALUES ('', '现金', '现金', '2000-01-01', 0, '', '', '', '', '系统保留的资金账户', '是');
 CREATE TABLE 金融机构信息 (用户编号 TEXT, 金融机构名称 TEXT PRIMARY KEY, 说明 TEXT);
 CREATE TABLE 核算类别信息 (类型 TEXT, 核算类别 TEXT, 说明 TEXT, PRIMARY KEY (类型, 核算类别));
 INSERT INTO 核算类别信息 VALUES ('收入', '主营业务收入', '销售商品、提供劳务等日常经营的收入'), ('收入', '其他业务收入', '出租、转让等主营业务以外的收入'),
@@ -40,3 +40,5 @@ CREATE TABLE 会员积分明细 (用户编号 TEXT, 往来单位名称 TEXT, 单
     增加总积分 NUMERIC, 减少总积分 NUMERIC, 增加可用积分 NUMERIC, 减少可用积分 NUMERIC);
 CREATE TABLE 会员等级 (用户编号 TEXT, 序号 INTEGER, 等级名称 TEXT PRIMARY KEY, 积分线 NUMERIC, 积分比例 NUMERIC, 说明 TEXT);
 CREATE TABLE 商品会员价格信息 (用户编号 TEXT, 商品内码 TEXT, 商品名称 TEXT, 会员等级 TEXT, 会员价 NUMERIC, PRIMARY KEY (商品内码, 会员等级));
+CREATE TABLE POS打印机 (打印机型号 TEXT PRIMARY KEY, 开钱箱指令 TEXT);
+INSERT INTO POS打印机 VALUES ('通用58毫米热敏小票打印机', '27,112,0,60,255'), ('通用76毫米针式小票打印机', '27,112,0,60,255'), ('通用80毫米热敏小票打印机', '27,112,0,60,255');
