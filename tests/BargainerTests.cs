@@ -1,58 +1,128 @@
 using System;
-using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using WindowsApplicationMain;
+using WindowsApplicationMain.BargainerInfo;
 using Xunit;
 
 namespace Tests
 {
-    // 业务往来单位、其他往来单位、客户等级 and the opening books, against the server stand-in.
+    // 业务往来单位 (list and picker), 往来账务初始化, 其他往来单位 and 客户等级, against the server stand-in.
     [Collection("ui")]
     public class BargainerTests
     {
-        static void NewMerchant()
+        static void LoggedIn()
         {
             string merchant = LoginTests.Register("pw1234");
             Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
             FormMain.CreateOperationObjects();
         }
 
-        [Fact]
-        public void BargainerIsAddedFoundDeletedAndRestored()
+        static FormBargainer Open(string mode, string kind)
         {
-            NewMerchant();
+            FormBargainer form = new FormBargainer("往来单位模式", mode, kind);
+            Ui.Call(form, "FormBargainer_Activated");
+            return form;
+        }
+
+        // Fills the edit fields of the list window and saves; returns the messages shown.
+        static System.Collections.Generic.List<string> Save(FormBargainer form, string name, bool vendor, bool buyer)
+        {
+            Ui.Get<TextBox>(form, "textBoxBargainerName").Text = name;
+            Ui.Get<CheckBox>(form, "checkBoxVendor").Checked = vendor;
+            Ui.Get<CheckBox>(form, "checkBoxBuyer").Checked = buyer;
+            return Ui.Run(() => Ui.Call(form, "buttonSave_Click"));
+        }
+
+        [Fact]
+        public void BargainerIsAddedFromTheMenuAndChosenInThePicker()
+        {
+            LoggedIn();
+            FormMain main = new FormMain();
+            Ui.Call(main, "toolStripMenuItem2_Click");
+            FormBargainer list = (FormBargainer)main.MdiChildren.Single(f => f.Name == "FormBargainer");
+            Ui.Call(list, "FormBargainer_Activated");
+            Ui.Call(list, "buttonNew_Click");
+            Ui.Get<TextBox>(list, "textBoxPhone").Text = "010-66668888";
+            Assert.Empty(Save(list, "华联商行", true, false));
+            main.Dispose();
+
+            FormBargainer picker = Open("选择", "供货商");
+            DataGridView grid = Ui.Get<DataGridView>(picker, "dataGridViewList");
+            Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells[0].Value == "华联商行" && (string)r.Cells["联系电话"].Value == "010-66668888");
+            picker.SelectRow("华联商行");
+            Ui.Call(picker, "buttonChoose_Click");
+            Assert.Equal("华联商行", FormMain.ChoosedBargainerName);
+        }
+
+        [Fact]
+        public void SavingChecksNameRolesAndDuplicatesAndDeletedNamesCanBeRestored()
+        {
+            LoggedIn();
+            FormBargainer form = Open("管理", "");
+            Assert.Contains(Save(form, "", true, false), t => t.Contains("往来单位名称不能为空"));
+            Assert.Contains(Save(form, "东方超市", false, false), t => t.Contains("请至少选择一种往来属性"));
+            Assert.Empty(Save(form, "东方超市", false, true));
+            Ui.Call(form, "buttonNew_Click");
+            Assert.Contains(Save(form, "东方超市", true, false), t => t.Contains("已经存在"));
+
+            form.SelectRow("东方超市");
+            Assert.Contains(Ui.Run(() => Ui.Call(form, "buttonDelete_Click")), t => t.Contains("您确定要删除往来单位“东方超市”吗"));
+            Assert.DoesNotContain(Ui.Get<DataGridView>(form, "dataGridViewList").Rows.Cast<DataGridViewRow>(), r => (string)r.Cells[0].Value == "东方超市");
+            Ui.Call(form, "buttonNew_Click");
+            Assert.Contains(Save(form, "东方超市", false, true), t => t.Contains("曾经使用过"));
             string e = "";
-            Assert.True(FormMain.Bargainer.Add("华联商行", "是", "否", "否", "是", "", "", DateTime.Today, DateTime.Today, "", "", "", "", "HLSH", "王五", "", "", "", "010-1", "", "", "", "", "", ref e), e);
-            Assert.True(FormMain.Bargainer.Load("是", "%", "%", "%", ref e), e);
-            Assert.Equal("华联商行", FormMain.Bargainer.Decode("hlsh")["往来单位名称"]);
-            Assert.Equal("供货商商品往来单位", FormMain.Bargainer.BargainerNameState("华联商行", ref e));
-            Assert.True(FormMain.Bargainer.InitDueMoney("华联商行", 100m, ref e), e);
+            Assert.Equal("客户失效", FormMain.Bargainer.BargainerNameState("东方超市", ref e));
+            Assert.True(FormMain.Bargainer.ActiveBargainer("东方超市", ref e), e);
+            Assert.Equal("客户", FormMain.Bargainer.BargainerNameState("东方超市", ref e));
+        }
+
+        [Fact]
+        public void OpeningBookIsSavedAndGivesTheBalance()
+        {
+            LoggedIn();
+            FormMain main = new FormMain();
+            Form chooser = null;
+            Ui.Run(() => Ui.Call(main, "往来账务初始化ToolStripMenuItem_Click"), f => (chooser = f) == null);
+            Assert.IsType<FormChooseInitBook>(chooser);
+            main.Dispose();
+            Assert.Empty(Save(Open("管理", ""), "华联商行", true, false));
+
+            FormBargainerMoneyBookInit book = new FormBargainerMoneyBookInit(0);
+            Ui.Call(book, "FormBargainerMoneyBookInit_Load");
+            Ui.Call(book, "FormBargainerMoneyBookInit_Activated");
+            ComboBox combo = Ui.Get<ComboBox>(book, "comboBoxBargainer");
+            combo.SelectedItem = "华联商行";
+            TextBox money = Ui.Get<TextBox>(book, "textBoxMoney");
+            money.Text = "12x";
+            Assert.Contains(Ui.Run(() => Ui.Call(book, "buttonSaveNew_Click")), t => t.Contains("数字"));
+            money.Text = "150.5";
+            Assert.Empty(Ui.Run(() => Ui.Call(book, "buttonSaveNew_Click")));
             decimal balance = 0;
-            Assert.True(FormMain.Bargainer.GetBargainerBalance("华联商行", ref balance, ref e));
-            Assert.Equal(100m, balance);
-            Assert.True(FormMain.Bargainer.Delete("华联商行", ref e), e);
-            Assert.Null(FormMain.Bargainer.Decode("华联商行"));
-            Assert.Equal("供货商商品往来单位失效", FormMain.Bargainer.BargainerNameState("华联商行", ref e));
-            Assert.True(FormMain.Bargainer.ActiveBargainer("华联商行", ref e), e);
-            Assert.NotNull(FormMain.Bargainer.Decode("华联商行"));
-            Assert.False(FormMain.Bargainer.Add("华联商行", "是", "否", "否", "否", "", "", DateTime.Today, DateTime.Today, "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", ref e));
-            Assert.Contains("已经存在", e);
+            string e = "";
+            Assert.True(FormMain.Bargainer.GetBargainerBalance("华联商行", ref balance, ref e), e);
+            Assert.Equal(150.5m, balance);
         }
 
         [Fact]
         public void OtherBargainersAndBuyerLevels()
         {
-            NewMerchant();
+            LoggedIn();
             string e = "";
             Assert.True(FormMain.Bargainer.AddOther("物业公司", "", "", "", "", "", "", "", "", "", "", "", "", "WYGS", ref e), e);
             Assert.Equal("物业公司", FormMain.Bargainer.OtherDecode("wy")["往来单位名称"]);
             Assert.True(FormMain.Bargainer.OtherBargainerDelete("物业公司", ref e), e);
             Assert.Equal(0, FormMain.Bargainer.OtherRowCount);
-            Assert.True(FormMain.BuyerLevel.Add(1, "金牌", "", ref e), e);
-            Assert.True(FormMain.BuyerLevel.BuyerLevelNameExist("金牌"));
-            Assert.True(FormMain.BuyerLevel.Update("金牌", "钻石", "最高", ref e), e);
-            Assert.Equal("钻石", FormMain.BuyerLevel.BuyerLevelListDS.Tables[0].Rows[0]["等级名称"]);
+
+            FormBuyerLevel levels = new FormBuyerLevel();
+            levels.RefreshBuyerLevelList();
+            FormInputBuyerLevel input = new FormInputBuyerLevel(levels, 1, "");
+            Ui.Get<TextBox>(input, "textBoxShortName").Text = "金牌";
+            Assert.Empty(Ui.Run(() => Ui.Call(input, "buttonSaveQuit_Click")));
+            input = new FormInputBuyerLevel(levels, 2, "");
+            Ui.Get<TextBox>(input, "textBoxShortName").Text = "金牌";
+            Assert.Contains(Ui.Run(() => Ui.Call(input, "buttonSaveQuit_Click")), t => t.Contains("已经存在"));
+            Assert.Equal("金牌", Ui.Get<DataGridView>(levels, "dataGridViewList")[0, 0].Value);
         }
     }
 }

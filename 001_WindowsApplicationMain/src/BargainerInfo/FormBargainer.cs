@@ -148,6 +148,7 @@ namespace WindowsApplicationMain.BargainerInfo
 				if (dataGridViewList[0, Row].Value.ToString().Trim().ToUpper() == BargainerName.Trim().ToUpper())
 				{
 					dataGridViewList.CurrentCell = dataGridViewList[0, Row];
+					dataGridViewList_CurrentCellChanged(null, null);
 					break;
 				}
 			}
