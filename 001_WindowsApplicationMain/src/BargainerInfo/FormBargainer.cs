@@ -44,7 +44,7 @@ namespace WindowsApplicationMain.BargainerInfo
 			this.Text = (BargainerKind == "" ? "业务往来单位" : BargainerKind) + "基本信息管理";
 			this.ClientSize = new System.Drawing.Size(760, 520);
 			this.KeyPreview = true;
-			dataGridViewList.SetBounds(8, 8, 744, 270);
+			dataGridViewList.SetBounds(8, 8, 744, 246);
 			dataGridViewList.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			dataGridViewList.ReadOnly = true;
 			dataGridViewList.AllowUserToAddRows = false;
@@ -60,7 +60,7 @@ namespace WindowsApplicationMain.BargainerInfo
 			this.Controls.Add(dataGridViewList);
 
 			Panel Edit = new Panel();
-			Edit.SetBounds(8, 284, 744, 228);
+			Edit.SetBounds(8, 260, 744, 252);
 			Edit.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			this.Controls.Add(Edit);
 			object[] Fields = { "往来单位名称", textBoxBargainerName, "助记码", textBoxAidCode, "负责人", textBoxLeader, "联系电话", textBoxPhone,
@@ -86,7 +86,7 @@ namespace WindowsApplicationMain.BargainerInfo
 			{
 				Button Button = (Button)Buttons[i];
 				Button.Text = (string)Buttons[i + 1];
-				Button.SetBounds(82 + i / 2 * 100, 196, 90, 26);
+				Button.SetBounds(82 + i / 2 * 100, 218, 90, 26);
 				Edit.Controls.Add(Button);
 			}
 			buttonChoose.Visible = OperatingMode == "选择";
