@@ -105,15 +105,36 @@ namespace Tests
         }
 
         [Fact]
-        public void OtherBargainersAndBuyerLevels()
+        public void OtherBargainerIsAddedFromTheMenuAndDeleted()
         {
             LoggedIn();
-            string e = "";
-            Assert.True(FormMain.Bargainer.AddOther("物业公司", "", "", "", "", "", "", "", "", "", "", "", "", "WYGS", ref e), e);
-            Assert.Equal("物业公司", FormMain.Bargainer.OtherDecode("wy")["往来单位名称"]);
-            Assert.True(FormMain.Bargainer.OtherBargainerDelete("物业公司", ref e), e);
-            Assert.Equal(0, FormMain.Bargainer.OtherRowCount);
+            FormMain main = new FormMain();
+            Ui.Call(main, "toolStripMenuItem13_Click");
+            FormOtherBargainer list = (FormOtherBargainer)main.MdiChildren.Single(f => f.Name == "FormOtherBargainer");
+            Ui.Call(list, "FormOtherBargainer_Activated");
+            FormInputOtherBargainer input = new FormInputOtherBargainer(list, "");
+            Ui.Call(input, "FormInputOtherBargainer_Activated");
+            Ui.Get<TextBox>(input, "textBoxBargainerName").Text = "物业公司";
+            Ui.Get<TextBox>(input, "textBoxPhone").Text = "88886666";
+            Assert.Empty(Ui.Run(() => Ui.Call(input, "buttonSaveQuit_Click")));
+            DataGridView grid = Ui.Get<DataGridView>(list, "dataGridViewList");
+            Assert.Equal(new[] { "其他往来单位", "物业公司" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).OrderBy(n => n));
+            input = new FormInputOtherBargainer(list, "");
+            Ui.Call(input, "FormInputOtherBargainer_Activated");
+            Ui.Get<TextBox>(input, "textBoxBargainerName").Text = "物业公司";
+            Assert.Contains(Ui.Run(() => Ui.Call(input, "buttonSaveQuit_Click")), t => t.Contains("物业公司"));
 
+            list.SelectRow("物业公司");
+            Assert.Contains(Ui.Run(() => Ui.Call(list, "buttonDelete_Click")), t => t.Contains("是否删除"));
+            string e = "";
+            Assert.True(FormMain.Bargainer.LoadOther(ref e), e);
+            Assert.Null(FormMain.Bargainer.OtherDecode("物业公司"));
+        }
+
+        [Fact]
+        public void BuyerLevelsAreAddedAndDuplicatesRefused()
+        {
+            LoggedIn();
             FormBuyerLevel levels = new FormBuyerLevel();
             levels.RefreshBuyerLevelList();
             FormInputBuyerLevel input = new FormInputBuyerLevel(levels, 1, "");

@@ -153,10 +153,6 @@ namespace WindowsApplicationMain.Amortize
 {
     public class FormAmortize : System.Windows.Forms.Form { public FormAmortize(params object[] args) { } }
 }
-namespace WindowsApplicationMain.BargainerInfo
-{
-    public class FormOtherBargainer : System.Windows.Forms.Form { public FormOtherBargainer(params object[] args) { } }
-}
 namespace WindowsApplicationMain.BorrowMoney
 {
     public class FormBorrowMoney : System.Windows.Forms.Form { public FormBorrowMoney(params object[] args) { } }

@@ -199,7 +199,10 @@ namespace Server
         {
             using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
             {
-                return db == null ? new DataSet() : db.Query("SELECT * FROM 其他往来单位 WHERE 有效 = '是' ORDER BY 往来单位名称");
+                if (db == null)
+                    return new DataSet();
+                db.Execute("INSERT OR IGNORE INTO 其他往来单位 (用户编号, 往来单位名称, 说明) VALUES (@0, '其他往来单位', '系统保留')", db.User.UserID);
+                return db.Query("SELECT * FROM 其他往来单位 WHERE 有效 = '是' ORDER BY 往来单位名称");
             }
         }
 
