@@ -1,5 +1,5 @@
 // Stand-in server (stubs/Server): ServiceBargainer.asmx, business bargainers (往来单位基本信息: suppliers,
-// customers, money and goods partners; members are rows with 是否为会员 = 是) and other bargainers (其他往来单位).
+// customers, money and goods partners; members, in 会员基本信息, share their names) and other bargainers (其他往来单位).
 // Deleting sets 有效 = 否, so a deleted name stays taken and can be restored.
 using System;
 using System.Data;
@@ -26,15 +26,20 @@ namespace Server
             }
         }
 
-        // "" when the name is unused; the roles of a bargainer (or 往来单位 without any), or 会员; 失效 appended when deleted.
+        // "" when the name is unused; the roles of a bargainer (or 往来单位 without any), or 会员 (also from 会员基本信息); 失效 appended when deleted.
         [WebMethod]
         public string BargainerNameState(string UserInfoString, string BargainerName, ref string ErrorMessage)
         {
             using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
             {
                 DataTable t = db == null ? null : db.Query("SELECT * FROM 往来单位基本信息 WHERE 往来单位名称 = @0", BargainerName).Tables[0];
-                if (t == null || t.Rows.Count == 0)
+                if (t == null)
                     return "";
+                if (t.Rows.Count == 0)
+                {
+                    object valid = db.Scalar("SELECT IFNULL(有效, '是') FROM 会员基本信息 WHERE 往来单位名称 = @0", BargainerName);
+                    return valid == null ? "" : valid.ToString() == "否" ? "会员失效" : "会员";
+                }
                 DataRow r = t.Rows[0];
                 string s = "";
                 if (r["是否为会员"].ToString() == "是")
@@ -91,7 +96,7 @@ namespace Server
             {
                 if (db == null)
                     return false;
-                if (Convert.ToInt32(db.Scalar("SELECT COUNT(*) FROM 往来单位基本信息 WHERE 往来单位名称 = @0", BargainerName)) > 0)
+                if (Convert.ToInt32(db.Scalar("SELECT (SELECT COUNT(*) FROM 往来单位基本信息 WHERE 往来单位名称 = @0) + (SELECT COUNT(*) FROM 会员基本信息 WHERE 往来单位名称 = @0)", BargainerName)) > 0)
                 {
                     ErrorMessage = "往来单位名称“" + BargainerName + "”已经存在（包括曾经使用过的往来单位名称和会员编号）。\n";
                     return false;
@@ -131,20 +136,21 @@ namespace Server
                 }
                 if (db.Execute("UPDATE 往来单位基本信息 SET 往来单位名称 = @1 WHERE 往来单位名称 = @0", OperatingBargainerName, NewBargainerName) == 0)
                     return false;
-                foreach (DataRow table in db.Query("SELECT DISTINCT m.name FROM sqlite_master m, pragma_table_info(m.name) p WHERE m.type = 'table' AND p.name = '往来单位名称' AND m.name NOT IN ('往来单位基本信息', '其他往来单位')").Tables[0].Rows)
+                foreach (DataRow table in db.Query("SELECT DISTINCT m.name FROM sqlite_master m, pragma_table_info(m.name) p WHERE m.type = 'table' AND p.name = '往来单位名称' AND m.name NOT IN ('往来单位基本信息', '其他往来单位', '会员基本信息')").Tables[0].Rows)
                     db.Execute("UPDATE \"" + table[0] + "\" SET 往来单位名称 = @1 WHERE 往来单位名称 = @0", OperatingBargainerName, NewBargainerName);
                 return true;
             }
         }
 
-        // What we owe the bargainer (negative: what it owes us), from the opening books.
+        // What we owe the bargainer or member (negative: what it owes us): the opening books and the bills booked in 往来账明细.
         [WebMethod]
         public bool GetBargainerBalance(string UserInfoString, string BargainerName, ref decimal balance, ref string ErrorMessage)
         {
             using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
             {
-                object o = db == null ? null : db.Scalar("SELECT 应付账款初始化余额 - 应收账款初始化余额 + 资金往来初始化余额 FROM 往来单位基本信息 WHERE 往来单位名称 = @0", BargainerName);
-                if (o == null)
+                object o = db == null ? null : db.Scalar("SELECT IFNULL((SELECT 应付账款初始化余额 - 应收账款初始化余额 + 资金往来初始化余额 FROM 往来单位基本信息 WHERE 往来单位名称 = @0),"
+                    + " (SELECT -应收账款初始化余额 FROM 会员基本信息 WHERE 往来单位名称 = @0)) + IFNULL((SELECT SUM(应付增加 - 应收增加) FROM 往来账明细 WHERE 往来单位名称 = @0), 0)", BargainerName);
+                if (o == null || o is DBNull)
                 {
                     if (db != null)
                         ErrorMessage = "往来单位“" + BargainerName + "”不存在。\n";
@@ -164,7 +170,16 @@ namespace Server
         [WebMethod]
         public bool InitReceivableMoney(string UserInfoString, string BuyerName, decimal InitMoney, ref string ErrorMessage)
         {
-            return Change(UserInfoString, ref ErrorMessage, "UPDATE 往来单位基本信息 SET 应收账款初始化余额 = @1 WHERE 往来单位名称 = @0", BuyerName, InitMoney);
+            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
+            {
+                if (db == null)
+                    return false;
+                if (db.Execute("UPDATE 往来单位基本信息 SET 应收账款初始化余额 = @1 WHERE 往来单位名称 = @0", BuyerName, InitMoney)
+                    + db.Execute("UPDATE 会员基本信息 SET 应收账款初始化余额 = @1 WHERE 往来单位名称 = @0", BuyerName, InitMoney) > 0)
+                    return true;
+                ErrorMessage = "客户“" + BuyerName + "”不存在。\n";
+                return false;
+            }
         }
 
         [WebMethod]
@@ -179,7 +194,7 @@ namespace Server
         {
             using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
             {
-                return db == null ? "" : (Convert.ToInt64(db.Scalar("SELECT IFNULL(MAX(CAST(往来单位名称 AS INTEGER)), 0) FROM 往来单位基本信息 WHERE 是否为会员 = '是'")) + 1).ToString("00000000");
+                return db == null ? "" : (Convert.ToInt64(db.Scalar("SELECT IFNULL(MAX(CAST(往来单位名称 AS INTEGER)), 0) FROM 会员基本信息")) + 1).ToString("00000000");
             }
         }
 
