@@ -102,7 +102,7 @@ namespace ClassLibraryOperation.BargainerInfo
 				DataSet DS = Service().GetBargainerList(UserInfoString, Filter[0], Filter[1], Filter[2], Filter[3], Filter[4], ref e);
 				if (e == "")
 				{
-					BargainerListDS.Reset();
+					BargainerListDS.Clear();
 					BargainerListDS.Merge(DS);
 					RowCount = BargainerListDS.Tables[0].Rows.Count;
 					LoadFilter = Filter;
@@ -138,7 +138,7 @@ namespace ClassLibraryOperation.BargainerInfo
 				DataSet DS = Service().GetOtherBargainerList(UserInfoString, ref e);
 				if (e == "")
 				{
-					OtherBargainerListDS.Reset();
+					OtherBargainerListDS.Clear();
 					OtherBargainerListDS.Merge(DS);
 					OtherRowCount = OtherBargainerListDS.Tables[0].Rows.Count;
 					return true;

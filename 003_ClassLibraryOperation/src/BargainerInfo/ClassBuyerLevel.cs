@@ -45,7 +45,7 @@ namespace ClassLibraryOperation.BargainerInfo
 				DataSet DS = Service().GetBuyerLevel(UserInfoString, ref e);
 				if (e == "")
 				{
-					BuyerLevelListDS.Reset();
+					BuyerLevelListDS.Clear();
 					BuyerLevelListDS.Merge(DS);
 					RowCount = BuyerLevelListDS.Tables[0].Rows.Count;
 					return true;
