@@ -119,6 +119,12 @@ namespace Tests
             Assert.Empty(Ui.Run(() => Ui.Call(input, "buttonSaveQuit_Click")));
             DataGridView grid = Ui.Get<DataGridView>(list, "dataGridViewList");
             Assert.Equal(new[] { "其他往来单位", "物业公司" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value).OrderBy(n => n));
+            input = new FormInputOtherBargainer(list, "物业公司");
+            Ui.Call(input, "FormInputOtherBargainer_Activated");
+            Assert.Equal("88886666", Ui.Get<TextBox>(input, "textBoxPhone").Text);
+            Ui.Get<TextBox>(input, "textBoxPhone").Text = "88887777";
+            Assert.Empty(Ui.Run(() => Ui.Call(input, "buttonSaveQuit_Click")));
+            Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells[0].Value == "物业公司" && (string)r.Cells[2].Value == "88887777");
             input = new FormInputOtherBargainer(list, "");
             Ui.Call(input, "FormInputOtherBargainer_Activated");
             Ui.Get<TextBox>(input, "textBoxBargainerName").Text = "物业公司";
