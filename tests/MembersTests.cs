@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using WindowsApplicationMain;
+using WindowsApplicationMain.Member;
 using Xunit;
 
 namespace Tests
@@ -10,11 +11,45 @@ namespace Tests
     [Collection("ui")]
     public class MembersTests
     {
-        static void Start()
+        static FormMain Start()
         {
             string merchant = LoginTests.Register("pw1234");
             Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
             FormMain.CreateOperationObjects();
+            return new FormMain();
+        }
+
+        // Opens a FormMain menu's modal dialog, lets fill set it up and presses its OK button (posted, so that
+        // the messages it shows are answered too); returns the messages shown.
+        static System.Collections.Generic.List<string> Dialog<T>(FormMain main, string handler, Action<T> fill, string ok = "buttonOK_Click") where T : Form
+        {
+            return Ui.Run(() => Ui.Call(main, handler), f =>
+            {
+                if (!(f is T)) return false;
+                f.BeginInvoke(new Action(() =>
+                {
+                    fill((T)f);
+                    Ui.Call(f, ok);
+                    if (f.Visible) f.Close();
+                }));
+                return true;
+            });
+        }
+
+        // 开通会员管理功能, 设置积分率 and 设置自动晋级 are kept by the server and read again at the next login.
+        [Fact]
+        public void MemberRulesAreSavedAndReadAgain()
+        {
+            FormMain main = Start();
+            Assert.Contains("尚未开通会员管理功能", Ui.Run(() => Ui.Call(main, "设置积分率ToolStripMenuItem_Click")).Single());
+            Dialog<FormEnableMemberFunction>(main, "开通停用会员管理功能ToolStripMenuItem_Click", f => Ui.Get<CheckBox>(f, "checkBoxEnable").Checked = true);
+            var texts = Dialog<FormSetIntegralRate>(main, "设置积分率ToolStripMenuItem_Click", f => Ui.Get<TextBox>(f, "textBoxIntegralRate").Text = "abc");
+            Assert.Contains(texts, t => t.StartsWith("“积分率”必须是大于0的数字"));
+            Dialog<FormSetIntegralRate>(main, "设置积分率ToolStripMenuItem_Click", f => Ui.Get<TextBox>(f, "textBoxIntegralRate").Text = "2.5");
+            Dialog<FormSetMemberLevelAutoGrade>(main, "设置自动晋级ToolStripMenuItem_Click", f => Ui.Get<CheckBox>(f, "checkBoxAutoGrade").Checked = false);
+            string state = "", grade = "", e = ""; decimal rate = 0;
+            Assert.True(FormMain.SystemParameter.GetMemberFunctionState(ref state, ref grade, ref rate, ref e), e);
+            Assert.Equal(("开启", "否", 2.5m), (state, grade, rate));
         }
 
         static void AddMember(string mid, string level, int integral)

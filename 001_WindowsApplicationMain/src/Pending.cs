@@ -156,7 +156,6 @@ namespace WindowsApplicationMain
     public class FormBargainer : System.Windows.Forms.Form { public FormBargainer(params object[] args) { } }
     public class FormChangePassword : System.Windows.Forms.Form { public FormChangePassword(params object[] args) { } }
     public class FormChooseInitBook : System.Windows.Forms.Form { public FormChooseInitBook(params object[] args) { } }
-    public class FormClearBook : System.Windows.Forms.Form { public FormClearBook(params object[] args) { } }
     public class FormGHSGHHZJMXB : System.Windows.Forms.Form { public FormGHSGHHZJMXB(params object[] args) { } }
     public class FormHowToBuy : System.Windows.Forms.Form { public FormHowToBuy(params object[] args) { } }
     public class FormMerchandiseBLBalanceList : System.Windows.Forms.Form { public FormMerchandiseBLBalanceList(params object[] args) { } }
@@ -169,7 +168,6 @@ namespace WindowsApplicationMain
     public class FormReport_POSSell_Buyer_SellID : System.Windows.Forms.Form { public FormReport_POSSell_Buyer_SellID(params object[] args) { } }
     public class FormReport_Sell_Margin_Warehouse : System.Windows.Forms.Form { public FormReport_Sell_Margin_Warehouse(params object[] args) { } }
     public class FormReport_Stock_UserDefine_Merchandise : System.Windows.Forms.Form { public FormReport_Stock_UserDefine_Merchandise(params object[] args) { } }
-    public class FormRestoreCenter : System.Windows.Forms.Form { public FormRestoreCenter(params object[] args) { } }
     public class FormSPLBJHHZB : System.Windows.Forms.Form { public FormSPLBJHHZB(params object[] args) { } }
     public class FormShouRuMingXi : System.Windows.Forms.Form { public FormShouRuMingXi(params object[] args) { } }
     public class FormSystemParameter : System.Windows.Forms.Form { public FormSystemParameter(params object[] args) { } }
@@ -206,7 +204,6 @@ namespace WindowsApplicationMain.DuePayout
 }
 namespace WindowsApplicationMain.File
 {
-    public class FormBackupCenter : System.Windows.Forms.Form { public FormBackupCenter(params object[] args) { } }
 }
 namespace WindowsApplicationMain.LoanMoney
 {
@@ -214,13 +211,9 @@ namespace WindowsApplicationMain.LoanMoney
 }
 namespace WindowsApplicationMain.Member
 {
-    public class FormEnableMemberFunction : System.Windows.Forms.Form { public FormEnableMemberFunction(params object[] args) { } }
     public class FormMemberIntegralBook : System.Windows.Forms.Form { public FormMemberIntegralBook(params object[] args) { } }
-    public class FormMemberLevel : System.Windows.Forms.Form { public FormMemberLevel(params object[] args) { } }
     public class FormMemberMessageSender : System.Windows.Forms.Form { public FormMemberMessageSender(params object[] args) { } }
     public class FormPresent : System.Windows.Forms.Form { public FormPresent(params object[] args) { } }
-    public class FormSetIntegralRate : System.Windows.Forms.Form { public FormSetIntegralRate(params object[] args) { } }
-    public class FormSetMemberLevelAutoGrade : System.Windows.Forms.Form { public FormSetMemberLevelAutoGrade(params object[] args) { } }
     public class FormSetMerchandiseMemberPrice : System.Windows.Forms.Form { public FormSetMerchandiseMemberPrice(params object[] args) { } }
     public class FormSetPresent : System.Windows.Forms.Form { public FormSetPresent(params object[] args) { } }
 }
@@ -409,7 +402,6 @@ namespace WindowsApplicationMain
         private void toolStripMenuItem4_Click(object sender, System.EventArgs e) { }
         private void 仓库销售明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 仓库销售汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 会员基本信息ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 会员消费明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 会员消费汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 会员等级ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
