@@ -23,7 +23,12 @@ namespace Tests
         // the messages it shows are answered too); returns the messages shown.
         static System.Collections.Generic.List<string> Dialog<T>(FormMain main, string handler, Action<T> fill, string ok = "buttonOK_Click") where T : Form
         {
-            return Ui.Run(() => Ui.Call(main, handler), f =>
+            return Modal(() => Ui.Call(main, handler), fill, ok);
+        }
+
+        static System.Collections.Generic.List<string> Modal<T>(Action action, Action<T> fill, string ok = "buttonOK_Click") where T : Form
+        {
+            return Ui.Run(action, f =>
             {
                 if (!(f is T)) return false;
                 f.BeginInvoke(new Action(() =>
@@ -56,6 +61,44 @@ namespace Tests
         {
             string e = "";
             Assert.True(FormMain.MemberBaseInfo.Add(mid, "王五", "", "", "男", "先生", DateTime.Today, DateTime.Today, "", "", "", "", "13900000000", "", "", integral, integral, level, "", "", ref e), e);
+        }
+
+        static T Child<T>(FormMain main, string handler) where T : Form
+        {
+            FormMain.SystemParameter.MemberFunctionState = "开启";
+            Ui.Call(main, handler);
+            return main.MdiChildren.OfType<T>().Single();
+        }
+
+        // Levels are added, changed, moved and deleted in 设置会员等级 and listed again when it reopens.
+        [Fact]
+        public void MemberLevelsAreKeptInTheirOrder()
+        {
+            using (FormMain main = Start())
+            {
+                FormMemberLevel form = Child<FormMemberLevel>(main, "设置会员等级ToolStripMenuItem_Click");
+                form.RefreshMemberLevelList();
+                foreach (string[] level in new[] { new[] { "金卡", "1000" }, new[] { "普通", "0" } })
+                    Modal<FormInputMemberLevel>(() => Ui.Call(form, "buttonNew_Click"), f => { Ui.Get<TextBox>(f, "textBoxName").Text = level[0]; Ui.Get<TextBox>(f, "textBoxIntegral").Text = level[1]; });
+                var texts = Modal<FormInputMemberLevel>(() => Ui.Call(form, "buttonNew_Click"), f => { Ui.Get<TextBox>(f, "textBoxName").Text = "金卡"; Ui.Get<TextBox>(f, "textBoxIntegral").Text = "x"; });
+                Assert.Contains("等级名称 “金卡” 已经存在", texts.Single());
+                Assert.Contains("“积分线”必须是有效的数字", texts.Single());
+                DataGridView grid = Ui.Get<DataGridView>(form, "dataGridViewList");
+                grid.CurrentCell = grid[0, 1];
+                Ui.Call(form, "buttonMoveUp_Click");
+                grid.CurrentCell = grid[0, 1];
+                Modal<FormInputMemberLevel>(() => Ui.Call(form, "buttonModify_Click"), f => Ui.Get<TextBox>(f, "textBoxName").Text = "金卡会员");
+                Ui.Run(form.Close);
+                FormMain.MemberLevel.Loaded = false;
+                form = Child<FormMemberLevel>(main, "设置会员等级ToolStripMenuItem_Click");
+                form.RefreshMemberLevelList();
+                grid = Ui.Get<DataGridView>(form, "dataGridViewList");
+                Assert.Equal(new[] { "普通", "金卡会员" }, Enumerable.Range(0, grid.RowCount).Select(i => grid[0, i].Value.ToString()));
+                grid.CurrentCell = grid[0, 0];
+                Ui.Run(() => Ui.Call(form, "buttonDelete_Click"));
+                Assert.Equal(1, grid.RowCount);
+                Ui.Run(form.Close);
+            }
         }
 
         // Integral booked on a member moves its totals; with auto grading its level follows the levels' 积分线.

@@ -534,7 +534,7 @@ namespace WindowsApplicationMain.Member
                 DeleteDS(MemberLevelName);
 
                 int Index = dataGridViewList.CurrentCellAddress.Y;
-                if (Index >= 0)
+                if (Index >= 0 && Index < dataGridViewList.RowCount)
                 {
                     dataGridViewList.Rows[Index].Selected = true;
                 }
