@@ -52,32 +52,10 @@ namespace ClassLibraryOperation.MerchandiseBorrow
     public class ClassMerchandiseBorrowBase { public ClassMerchandiseBorrowBase(params object[] args) { } }
     public class ClassMerchandiseBorrowReturnBase { public ClassMerchandiseBorrowReturnBase(params object[] args) { } }
 }
-namespace ClassLibraryOperation.MerchandiseCombin
-{
-    public class ClassMerchandiseCombin { public ClassMerchandiseCombin(params object[] args) { } }
-}
-namespace ClassLibraryOperation.MerchandiseInfo
-{
-    public class ClassPALReason { public ClassPALReason(params object[] args) { } }
-}
 namespace ClassLibraryOperation.MerchandiseLoan
 {
     public class ClassMerchandiseLoanBase { public ClassMerchandiseLoanBase(params object[] args) { } }
     public class ClassMerchandiseLoanReturnBase { public ClassMerchandiseLoanReturnBase(params object[] args) { } }
-}
-namespace ClassLibraryOperation.MerchandiseSplit
-{
-    public class ClassMerchandiseSplit { public ClassMerchandiseSplit(params object[] args) { } }
-}
-namespace ClassLibraryOperation.MerchandiseStorage
-{
-    public class ClassCheckStorage { public ClassCheckStorage(params object[] args) { } }
-    public class ClassInitStorageBalance { public ClassInitStorageBalance(params object[] args) { } }
-    public class ClassMerchandiseStorage { public ClassMerchandiseStorage(params object[] args) { } }
-}
-namespace ClassLibraryOperation.MerchandiseTransform
-{
-    public class ClassTransformBase { public ClassTransformBase(params object[] args) { } }
 }
 namespace ClassLibraryOperation.MobileMessage
 {
@@ -92,10 +70,6 @@ namespace ClassLibraryOperation.OtherPayout
 {
     public class ClassOtherPayout { public ClassOtherPayout(params object[] args) { } }
 }
-namespace ClassLibraryOperation.PAL
-{
-    public class ClassPAL { public ClassPAL(params object[] args) { } }
-}
 namespace ClassLibraryOperation.POS
 {
     public class ClassPOSCustomPayMethod { public ClassPOSCustomPayMethod(params object[] args) { } }
@@ -103,10 +77,6 @@ namespace ClassLibraryOperation.POS
 namespace ClassLibraryOperation.ReceivableIncome
 {
     public class ClassReceivableIncome { public ClassReceivableIncome(params object[] args) { } }
-}
-namespace ClassLibraryOperation.Redeploy
-{
-    public class ClassRedeploy { public ClassRedeploy(params object[] args) { } }
 }
 namespace ClassLibraryOperation.ReturnBorrowMoney
 {

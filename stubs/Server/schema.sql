@@ -25,3 +25,18 @@ CREATE TABLE 会员积分明细 (用户编号 TEXT, 往来单位名称 TEXT, 单
     增加总积分 NUMERIC, 减少总积分 NUMERIC, 增加可用积分 NUMERIC, 减少可用积分 NUMERIC);
 CREATE TABLE 会员等级 (用户编号 TEXT, 序号 INTEGER, 等级名称 TEXT PRIMARY KEY, 积分线 NUMERIC, 积分比例 NUMERIC, 说明 TEXT);
 CREATE TABLE 商品会员价格信息 (用户编号 TEXT, 商品内码 TEXT, 商品名称 TEXT, 会员等级 TEXT, 会员价 NUMERIC, PRIMARY KEY (商品内码, 会员等级));
+-- Stock bills (ServiceStorage.cs): header and detail tables; 库存初始化 is one bill per warehouse.
+CREATE TABLE 库存初始化 (用户编号 TEXT, 仓库 TEXT PRIMARY KEY, 初始化日期 DATETIME, 经手人 TEXT);
+CREATE TABLE 库存初始化明细 (用户编号 TEXT, 仓库 TEXT, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 单价 DECIMAL, 数量 DECIMAL);
+CREATE TABLE 盘点表 (用户编号 TEXT, 盘点表编号 TEXT PRIMARY KEY, 盘点日期 DATETIME, 业务类型 TEXT, 仓库 TEXT, 经手人 TEXT, 记账状态 TEXT DEFAULT '否');
+CREATE TABLE 盘点表明细 (用户编号 TEXT, 盘点表编号 TEXT, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 账面数量 DECIMAL, 盘点数量 DECIMAL, 盈亏数量 DECIMAL,
+    盘点状态 TEXT DEFAULT '是', 记账状态 TEXT DEFAULT '否', 盈亏单编号 TEXT DEFAULT '', 单内序号 INTEGER DEFAULT 0);
+CREATE TABLE 盈亏单 (用户编号 TEXT, 盈亏单编号 TEXT PRIMARY KEY, 日期 DATETIME, 仓库 TEXT, 经手人 TEXT, 说明 TEXT);
+CREATE TABLE 盈亏单明细 (用户编号 TEXT, 盈亏单编号 TEXT, 单内序号 INTEGER, 盈亏种类 TEXT, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 报盈数量 DECIMAL, 报亏数量 DECIMAL, 盈亏原因 TEXT);
+CREATE TABLE 商品盈亏原因 (用户编号 TEXT, 盈亏原因 TEXT PRIMARY KEY, 说明 TEXT);
+INSERT INTO 商品盈亏原因 VALUES ('', '盘点', '盘点差异'), ('', '损坏', ''), ('', '丢失', ''), ('', '赠送', ''), ('', '其他', '');
+CREATE TABLE 调拨单 (用户编号 TEXT, 调拨单编号 TEXT PRIMARY KEY, 调拨日期 DATETIME, 调出仓库 TEXT, 调入仓库 TEXT, 调拨总金额 DECIMAL, 经手人 TEXT);
+CREATE TABLE 调拨单明细 (用户编号 TEXT, 调拨单编号 TEXT, 单内序号 INTEGER, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 调拨单价 DECIMAL, 调拨数量 DECIMAL, 调拨金额 DECIMAL);
+CREATE TABLE 商品变幻单 (用户编号 TEXT, 变幻单编号 TEXT PRIMARY KEY, 变幻日期 DATETIME, 仓库 TEXT, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 商品变幻单明细 (用户编号 TEXT, 变幻单编号 TEXT, 单内序号 INTEGER, 变幻类型 TEXT, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 单价 DECIMAL, 数量 DECIMAL, 金额 DECIMAL, 建议价 DECIMAL);
+CREATE TABLE 商品变幻模板 (用户编号 TEXT, 模板名称 TEXT, 备注 TEXT, 单内序号 INTEGER, 变幻类型 TEXT, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 单价 DECIMAL, 数量 DECIMAL, 金额 DECIMAL, 建议价 DECIMAL);
