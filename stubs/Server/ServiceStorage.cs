@@ -12,16 +12,16 @@ namespace Server
     [WebService(Namespace = "http://tempuri.org/")]
     public class WebServiceMerchandiseStorage : WebService
     {
-        const string Goods = "SELECT m.商品内码, m.商品编号, m.商品名称, m.商品类别, c.类别编号, m.计量单位, '' AS 条形码, m.店内码, m.助记码, ";
+        const string Goods = "SELECT m.商品内码, m.商品编号, m.商品名称, m.商品类别, m.商品类别 AS 类别编号, m.计量单位, '' AS 条形码, m.店内码, m.助记码, ";
 
-        // Balance of every item (Warehouse "" = all warehouses): 数量余额, 金额余额, 平均价.
+        // Balance of every item (Warehouse "" or % = all warehouses): 数量余额, 金额余额, 平均价.
         [WebMethod]
         public DataSet GetMerchandiseStorageBalanceList(string UserInfoString, string Warehouse, ref string ErrorMessage)
         {
             using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query(Goods + "@0 AS 仓库, IFNULL(SUM(l.数量), 0) AS 数量余额, IFNULL(SUM(l.金额), 0) AS 金额余额,"
-                    + " CASE WHEN IFNULL(SUM(l.数量), 0) = 0 THEN 0 ELSE ROUND(SUM(l.金额) / SUM(l.数量), 4) END AS 平均价 FROM 商品基本信息 m"
-                    + " LEFT JOIN 商品类别 c ON c.商品类别 = m.商品类别 LEFT JOIN 商品出入库明细 l ON l.商品内码 = m.商品内码 AND (@0 = '' OR l.仓库 = @0)"
+                return db == null ? new DataSet() : db.Query(Goods + "@0 AS 仓库, CAST(IFNULL(SUM(l.数量), 0) AS REAL) AS 数量余额, CAST(IFNULL(SUM(l.金额), 0) AS REAL) AS 金额余额,"
+                    + " CAST(CASE WHEN IFNULL(SUM(l.数量), 0) = 0 THEN 0 ELSE ROUND(SUM(l.金额) / SUM(l.数量), 4) END AS REAL) AS 平均价 FROM 商品基本信息 m"
+                    + " LEFT JOIN 商品出入库明细 l ON l.商品内码 = m.商品内码 AND (@0 IN ('', '%') OR l.仓库 = @0)"
                     + " WHERE m.是否正在经营 <> '否' GROUP BY m.商品内码 ORDER BY m.商品编号", Warehouse);
         }
 
@@ -30,7 +30,7 @@ namespace Server
         public DataSet LoadMerchandiseStorageBalanceList(string UserInfoString, string MerchandiseID, ref string ErrorMessage)
         {
             using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT w.仓库简称 AS 仓库, @0 AS 商品内码, IFNULL(SUM(l.数量), 0) AS 数量余额, IFNULL(SUM(l.金额), 0) AS 金额余额"
+                return db == null ? new DataSet() : db.Query("SELECT w.仓库简称 AS 仓库, @0 AS 商品内码, CAST(IFNULL(SUM(l.数量), 0) AS REAL) AS 数量余额, CAST(IFNULL(SUM(l.金额), 0) AS REAL) AS 金额余额"
                     + " FROM 仓库信息 w LEFT JOIN 商品出入库明细 l ON l.仓库 = w.仓库简称 AND l.商品内码 = @0 WHERE w.有效 = '是' GROUP BY w.仓库简称 ORDER BY w.rowid", MerchandiseID);
         }
 
