@@ -35,33 +35,14 @@ namespace ClassLibraryOperation.MerchandiseBorrow
     public class ClassMerchandiseBorrowBase { public ClassMerchandiseBorrowBase(params object[] args) { } }
     public class ClassMerchandiseBorrowReturnBase { public ClassMerchandiseBorrowReturnBase(params object[] args) { } }
 }
-namespace ClassLibraryOperation.MerchandiseCombin
-{
-    public class ClassMerchandiseCombin { public ClassMerchandiseCombin(params object[] args) { } }
-}
-namespace ClassLibraryOperation.MerchandiseInfo
-{
-    public class ClassPALReason { public ClassPALReason(params object[] args) { } }
-}
 namespace ClassLibraryOperation.MerchandiseLoan
 {
     public class ClassMerchandiseLoanBase { public ClassMerchandiseLoanBase(params object[] args) { } }
     public class ClassMerchandiseLoanReturnBase { public ClassMerchandiseLoanReturnBase(params object[] args) { } }
 }
-namespace ClassLibraryOperation.MerchandiseSplit
-{
-    public class ClassMerchandiseSplit { public ClassMerchandiseSplit(params object[] args) { } }
-}
-namespace ClassLibraryOperation.MerchandiseStorage
-{
-    public class ClassCheckStorage { public ClassCheckStorage(params object[] args) { } }
     public class ClassInitStorageBalance { public ClassInitStorageBalance(params object[] args) { } public ClassInitStorageBalance(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
     public class ClassMerchandiseStorage { public ClassMerchandiseStorage(params object[] args) { } public ClassMerchandiseStorage(ClassLibraryOperation.ClassSystemParameter p) { } public bool MerchandiseStorageListLoaded; }
-}
-namespace ClassLibraryOperation.MerchandiseTransform
-{
     public class ClassTransformBase { public ClassTransformBase(params object[] args) { } public ClassTransformBase(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
-}
 namespace ClassLibraryOperation.MobileMessage
 {
     public class MobileMessage { public MobileMessage(params object[] args) { } }
@@ -75,10 +56,7 @@ namespace ClassLibraryOperation.OtherPayout
 {
     public class ClassOtherPayout { public ClassOtherPayout(params object[] args) { } }
 }
-namespace ClassLibraryOperation.PAL
-{
     public class ClassPAL { public ClassPAL(params object[] args) { } public ClassPAL(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
-}
 namespace ClassLibraryOperation.POS
 {
     public class ClassPOSCustomPayMethod { public ClassPOSCustomPayMethod(params object[] args) { } }
@@ -87,10 +65,7 @@ namespace ClassLibraryOperation.ReceivableIncome
 {
     public class ClassReceivableIncome { public ClassReceivableIncome(params object[] args) { } }
 }
-namespace ClassLibraryOperation.Redeploy
-{
     public class ClassRedeploy { public ClassRedeploy(params object[] args) { } public ClassRedeploy(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
-}
 namespace ClassLibraryOperation.ReturnBorrowMoney
 {
     public class ClassReturnBorrowMoney { public ClassReturnBorrowMoney(params object[] args) { } }

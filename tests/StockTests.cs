@@ -1,0 +1,84 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using ClassLibraryOperation;
+using WindowsApplicationMain;
+using Xunit;
+
+namespace Tests
+{
+    // Opening stock, stock list and ledger, stocktaking, profit and loss, transfers and transforms.
+    [Collection("ui")]
+    public class StockTests
+    {
+        // A fresh merchant with warehouses 总仓 and 一号店 and the merchandise 可乐 (6901) and 雪碧 (6902); returns their IDs.
+        static string[] Setup()
+        {
+            string merchant = LoginTests.Register("pw1234");
+            Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
+            FormMain.CreateOperationObjects();
+            string e = "";
+            Assert.True(FormMain.Warehouse.Add("总仓", "仓库", "", "", "", "", "", ref e) && FormMain.Warehouse.Add("一号店", "店铺", "", "", "", "", "", ref e), e);
+            ClassMerchandiseInfo m = FormMain.MerchandiseInfo;
+            Assert.True(m.CategoryListLoad(ref e) && m.MerchandiseListLoad("是", ref e), e);
+            Assert.True(m.CategoryListAdd("饮料", m.GetNewCategoryCode(m.merchandiseTreeRootNodeName), "", "饮料", ref e), e);
+            return new[] { "6901 可乐", "6902 雪碧" }.Select(n =>
+            {
+                DataRow row = m.MerchandiseListDS.Tables[0].NewRow();
+                row["商品编号"] = n.Split(' ')[0]; row["商品名称"] = n.Split(' ')[1]; row["商品类别"] = "01"; row["计量单位"] = "瓶"; row["零售价"] = 3m; row["参考进价"] = 2m;
+                Assert.True(m.MerchandiseListAdd(row, ref e), e);
+                return m.ChoosedMerchandiseID;
+            }).ToArray();
+        }
+
+        static decimal Stock(string warehouse, string id)
+        {
+            decimal q = 0, m = 0;
+            string e = "";
+            FormMain.MerchandiseStorage.MerchandiseStorageListLoaded = false;
+            Assert.True(FormMain.MerchandiseStorage.GetMerchandiseStorageBalance(warehouse, id, ref q, ref m, ref e), e);
+            return q;
+        }
+
+        [Fact]
+        public void BillsBookTheStockLedger()
+        {
+            string[] id = Setup();
+            string e = "";
+            var init = FormMain.InitStorageBalance;
+            Assert.True(init.Load(ref e) && init.Add("总仓", new DateTime(2026, 1, 1), "管理员", ref e), e);
+            var initDetail = (ClassLibraryOperation.MerchandiseStorage.ClassInitStorageBalanceDetail)init.InitStorageBalanceDetail[0];
+            Assert.True(initDetail.Add(id[0], "可乐", "瓶", 2m, 100m, ref e) && initDetail.Add(id[1], "雪碧", "瓶", 2.5m, 40m, ref e), e);
+            Assert.Equal(100m, Stock("总仓", id[0]));
+
+            var pal = FormMain.PAL;
+            string palID = pal.GetNewPALID(ref e);
+            Assert.True(pal.Load(DateTime.Today.AddDays(-1), DateTime.Today.AddDays(1), ref e) && pal.Add(palID, DateTime.Now, "总仓", "管理员", "", ref e), e);
+            Assert.True(((ClassLibraryOperation.PAL.ClassPALDetail)pal.PALDetail[0]).Add(1, "报亏", id[0], "可乐", "瓶", 0, 5m, "损坏", ref e), e);
+            Assert.Equal(95m, Stock("总仓", id[0]));
+
+            var rd = FormMain.Redeploy;
+            string rdID = rd.GetNewRedeployID(ref e);
+            Assert.True(rd.Load(DateTime.Today.AddDays(-1), DateTime.Today.AddDays(1), ref e) && rd.Add(rdID, DateTime.Now, "总仓", "一号店", 0, "管理员", ref e), e);
+            Assert.True(((ClassLibraryOperation.Redeploy.ClassRedeployDetail)rd.RedeployDetail[0]).Add(1, id[0], "可乐", "瓶", 2m, 20m, 40m, ref e), e);
+            Assert.Equal(new[] { 75m, 20m }, new[] { Stock("总仓", id[0]), Stock("一号店", id[0]) });
+
+            var tf = FormMain.MerchandiseTransform;
+            string tfID = tf.GetNewTransformID(ref e);
+            Assert.True(tf.Load(DateTime.Today.AddDays(-1), DateTime.Today.AddDays(1), ref e) && tf.Add(tfID, DateTime.Now, "总仓", "管理员", "", ref e), e);
+            var td = (ClassLibraryOperation.MerchandiseTransform.ClassTransformDetail)tf.TransformDetail[0];
+            Assert.True(td.Add(1, "变出", id[1], "雪碧", "瓶", 2.5m, 10m, 25m, 3m, ref e) && td.Add(1, "变入", id[0], "可乐", "瓶", 2.5m, 10m, 25m, 3m, ref e), e);
+            Assert.Equal(new[] { 85m, 30m }, new[] { Stock("总仓", id[0]), Stock("总仓", id[1]) });
+            Assert.Equal(25m, td.TargetTotalMoney());
+
+            Assert.True(FormMain.MerchandiseStorage.Load("总仓", id[0], new DateTime(2026, 1, 1), DateTime.Now.AddDays(1), ref e), e);
+            var ledger = FormMain.MerchandiseStorage.MerchandiseStorageListDS.Tables[0].Rows.Cast<DataRow>().ToList();
+            Assert.Equal(new[] { "库存初始化", "库存商品盈亏", "商品调拨", "商品变幻" }, ledger.Select(r => r["业务类型"].ToString()));
+            Assert.Equal(85m, Convert.ToDecimal(ledger.Last()["数量余额"]));
+
+            Assert.True(rd.Delete(rdID, ref e), e);
+            Assert.Equal(0m, Stock("一号店", id[0]));
+        }
+    }
+}
