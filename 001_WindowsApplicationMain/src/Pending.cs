@@ -133,7 +133,6 @@ namespace WindowsApplicationMain.LoanMoney
 }
 namespace WindowsApplicationMain.Member
 {
-    public class FormMemberBaseInfo : System.Windows.Forms.Form { public FormMemberBaseInfo(params object[] args) { } }
     public class FormMemberIntegralBook : System.Windows.Forms.Form { public FormMemberIntegralBook(params object[] args) { } }
     public class FormMemberMessageSender : System.Windows.Forms.Form { public FormMemberMessageSender(params object[] args) { } }
     public class FormPresent : System.Windows.Forms.Form { public FormPresent(params object[] args) { } }
