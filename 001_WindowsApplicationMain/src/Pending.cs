@@ -96,10 +96,6 @@ namespace ClassLibraryOperation.PAL
 {
     public class ClassPAL { public ClassPAL(params object[] args) { } }
 }
-namespace ClassLibraryOperation.POS
-{
-    public class ClassPOSCustomPayMethod { public ClassPOSCustomPayMethod(params object[] args) { } }
-}
 namespace ClassLibraryOperation.ReceivableIncome
 {
     public class ClassReceivableIncome { public ClassReceivableIncome(params object[] args) { } }
@@ -116,17 +112,9 @@ namespace ClassLibraryOperation.ReturnLoanMoney
 {
     public class ClassReturnLoanMoney { public ClassReturnLoanMoney(params object[] args) { } }
 }
-namespace ClassLibraryOperation.Sell
-{
-    public class ClassSell { public ClassSell(params object[] args) { } }
-}
 namespace ClassLibraryOperation.Staff
 {
     public class ClassStaff { public ClassStaff(params object[] args) { } }
-}
-namespace ClassLibraryOperation.Stock
-{
-    public class ClassStock { public ClassStock(params object[] args) { } }
 }
 namespace ClassLibraryOperation.Video
 {
@@ -138,7 +126,6 @@ namespace ClassLibraryOperation.Virement
 }
 namespace ClassLibraryOperation.WarehouseInfo
 {
-    public class ClassPOS { public ClassPOS(params object[] args) { } }
     public class ClassWarehouse { public ClassWarehouse(params object[] args) { } }
 }
 namespace WindowsApplicationMain

@@ -143,7 +143,7 @@ namespace Server
         {
             using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
             {
-                object o = db == null ? null : db.Scalar("SELECT 应付账款初始化余额 - 应收账款初始化余额 + 资金往来初始化余额 FROM 往来单位基本信息 WHERE 往来单位名称 = @0", BargainerName);
+                object o = db == null ? null : db.Scalar("SELECT 应付账款初始化余额 - 应收账款初始化余额 + 资金往来初始化余额 + (SELECT COALESCE(SUM(应付增加 - 应收增加), 0) FROM 往来账明细 WHERE 往来单位名称 = @0) FROM 往来单位基本信息 WHERE 往来单位名称 = @0", BargainerName);
                 if (o == null)
                 {
                     if (db != null)

@@ -25,3 +25,12 @@ CREATE TABLE 会员积分明细 (用户编号 TEXT, 往来单位名称 TEXT, 单
     增加总积分 NUMERIC, 减少总积分 NUMERIC, 增加可用积分 NUMERIC, 减少可用积分 NUMERIC);
 CREATE TABLE 会员等级 (用户编号 TEXT, 序号 INTEGER, 等级名称 TEXT PRIMARY KEY, 积分线 NUMERIC, 积分比例 NUMERIC, 说明 TEXT);
 CREATE TABLE 商品会员价格信息 (用户编号 TEXT, 商品内码 TEXT, 商品名称 TEXT, 会员等级 TEXT, 会员价 NUMERIC, PRIMARY KEY (商品内码, 会员等级));
+CREATE TABLE 进货单基本信息 (用户编号 TEXT, 进货单编号 TEXT PRIMARY KEY, 进货日期 DATETIME, 业务类型 TEXT, 供货商 TEXT, 总金额 DECIMAL, 结算状态 TEXT,
+  付款金额 DECIMAL, 货款支出账户 TEXT, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 进货单详细信息 (用户编号 TEXT, 进货单编号 TEXT, 单内序号 INTEGER, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 进货单价 DECIMAL,
+  进货数量 DECIMAL, 金额 DECIMAL, 仓库 TEXT, 备注 TEXT, PRIMARY KEY (进货单编号, 单内序号));
+CREATE TABLE 销售单基本信息 (用户编号 TEXT, 销售单编号 TEXT PRIMARY KEY, 销售日期 DATETIME, 业务类型 TEXT, 顾客 TEXT, 仓库 TEXT, 总金额 DECIMAL,
+  结算状态 TEXT, 收款金额 DECIMAL, 货款收款账户 TEXT, 收款员 TEXT, 备注 TEXT);
+CREATE TABLE 销售单详细信息 (用户编号 TEXT, 销售单编号 TEXT, 单内序号 INTEGER, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 零售价 DECIMAL,
+  销售单价 DECIMAL, 销售数量 DECIMAL, 金额 DECIMAL, 备注 TEXT, PRIMARY KEY (销售单编号, 单内序号));
+CREATE TABLE POS自定义付款方式 (用户编号 TEXT, 结算方式 TEXT PRIMARY KEY, 收款账户 TEXT, 说明 TEXT);
