@@ -357,14 +357,8 @@ namespace WindowsApplicationMain.ReturnLoanMoney
 {
     public class FormReturnLoanMoney : System.Windows.Forms.Form { public FormReturnLoanMoney(params object[] args) { } }
 }
-namespace WindowsApplicationMain.Sell
-{
-    public class FormSell : System.Windows.Forms.Form { public FormSell(params object[] args) { } }
-}
-namespace WindowsApplicationMain.Stock
-{
-    public class FormStock : System.Windows.Forms.Form { public FormStock(params object[] args) { } }
-}
+namespace WindowsApplicationMain.Sell { }
+namespace WindowsApplicationMain.Stock { }
 namespace WindowsApplicationMain.Video { }
 namespace WindowsApplicationMain.Virement { }
 namespace WindowsApplicationMain.WarehouseInfo

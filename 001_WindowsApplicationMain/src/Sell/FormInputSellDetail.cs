@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using ClassLibraryCommon;
 using ClassLibraryMonitor;
 using WindowsApplicationMain;
-using ClassLibraryMerchandiseInfo.MerchandiseInfo;
-using ClassLibraryMerchandiseInfo.Price;
 
 namespace WindowsApplicationMain.Sell
 {

@@ -6,10 +6,9 @@ using ClassLibraryCommon;
 
 using ClassLibraryOperation;
 
-using WindowsApplicationMain.FormMain;
+using static WindowsApplicationMain.FormMain;
 
 using WindowsApplicationMain.Report.TALREFENReport.DS;
-using WindowsApplicationMain.FormOperation;
 
 namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
 {
