@@ -1,29 +1,12 @@
 // Placeholders for classes that FormMain's files need and that are not in the build yet;
 // each part takes its entries out as the real class comes in.
-namespace ClassLibraryMerchandiseInfo
-{
-    public class FormMerchandiseBandInfo : System.Windows.Forms.Form { public FormMerchandiseBandInfo(params object[] args) { } }
-    public class FormMerchandiseColorInfo : System.Windows.Forms.Form { public FormMerchandiseColorInfo(params object[] args) { } }
-    public class FormMerchandiseModelInfo : System.Windows.Forms.Form { public FormMerchandiseModelInfo(params object[] args) { } }
-    public class FormMerchandiseSizeInfo : System.Windows.Forms.Form { public FormMerchandiseSizeInfo(params object[] args) { } }
-    public class FormMerchandiseSpecificationInfo : System.Windows.Forms.Form { public FormMerchandiseSpecificationInfo(params object[] args) { } }
-    public class FormMerchandiseVendorInfo : System.Windows.Forms.Form { public FormMerchandiseVendorInfo(params object[] args) { } }
-}
 namespace ClassLibraryOperation
 {
-    public class ClassMerchandiseInfo { public ClassMerchandiseInfo(params object[] args) { } }
     public class ClassReport { public ClassReport(params object[] args) { } }
 }
 namespace ClassLibraryOperation.AD
 {
     public class ClassAD { public ClassAD(params object[] args) { } }
-}
-namespace ClassLibraryOperation.AccountInfo
-{
-    public class ClassAccount { public ClassAccount(params object[] args) { } }
-    public class ClassBank { public ClassBank(params object[] args) { } }
-    public class ClassIncomeCategory { public ClassIncomeCategory(params object[] args) { } }
-    public class ClassPayoutCategory { public ClassPayoutCategory(params object[] args) { } }
 }
 namespace ClassLibraryOperation.Amortize
 {
@@ -67,13 +50,13 @@ namespace ClassLibraryOperation.MerchandiseLoan
 }
 namespace ClassLibraryOperation.MerchandiseSplit
 {
-    public class ClassMerchandiseSplit { public ClassMerchandiseSplit(params object[] args) { } }
+    public class ClassMerchandiseSplit { public ClassMerchandiseSplit(params object[] args) { } public bool GetSplitIDListByStock(string StockID, ref System.Data.DataSet SplitDS, ref string ErrorMessage) { return true; } }
 }
 namespace ClassLibraryOperation.MerchandiseStorage
 {
+    public class ClassMerchandiseStorage { public ClassMerchandiseStorage(params object[] args) { } public bool GetMerchandiseStorageBalanceList(string MerchandiseID, ref System.Data.DataSet DS, ref string ErrorMessage) { DS = new System.Data.DataSet(); DS.Tables.Add().Columns.AddRange(new[] { new System.Data.DataColumn("仓库"), new System.Data.DataColumn("数量余额") }); return true; } }
     public class ClassCheckStorage { public ClassCheckStorage(params object[] args) { } }
     public class ClassInitStorageBalance { public ClassInitStorageBalance(params object[] args) { } }
-    public class ClassMerchandiseStorage { public ClassMerchandiseStorage(params object[] args) { } }
 }
 namespace ClassLibraryOperation.MerchandiseTransform
 {
@@ -112,10 +95,6 @@ namespace ClassLibraryOperation.ReturnLoanMoney
 {
     public class ClassReturnLoanMoney { public ClassReturnLoanMoney(params object[] args) { } }
 }
-namespace ClassLibraryOperation.Staff
-{
-    public class ClassStaff { public ClassStaff(params object[] args) { } }
-}
 namespace ClassLibraryOperation.Video
 {
     public class ClassVideo { public ClassVideo(params object[] args) { } public System.Data.DataSet VideoListDS = new System.Data.DataSet(); public bool LoadVideoList(ref string ErrorMessage) { return false; } }
@@ -126,12 +105,9 @@ namespace ClassLibraryOperation.Virement
 }
 namespace ClassLibraryOperation.WarehouseInfo
 {
-    public class ClassWarehouse { public ClassWarehouse(params object[] args) { } }
 }
 namespace WindowsApplicationMain
 {
-    public class FormBargainer : System.Windows.Forms.Form { public FormBargainer(params object[] args) { } }
-    public class FormChooseInitBook : System.Windows.Forms.Form { public FormChooseInitBook(params object[] args) { } }
     public class FormClearBook : System.Windows.Forms.Form { public FormClearBook(params object[] args) { } }
     public class FormGHSGHHZJMXB : System.Windows.Forms.Form { public FormGHSGHHZJMXB(params object[] args) { } }
     public class FormMerchandiseBLBalanceList : System.Windows.Forms.Form { public FormMerchandiseBLBalanceList(params object[] args) { } }
@@ -167,7 +143,6 @@ namespace WindowsApplicationMain.Amortize
 }
 namespace WindowsApplicationMain.BargainerInfo
 {
-    public class FormChooseInitBook : System.Windows.Forms.Form { public FormChooseInitBook(params object[] args) { } }
     public class FormOtherBargainer : System.Windows.Forms.Form { public FormOtherBargainer(params object[] args) { } }
 }
 namespace WindowsApplicationMain.BorrowMoney
@@ -188,6 +163,7 @@ namespace WindowsApplicationMain.LoanMoney
 }
 namespace WindowsApplicationMain.Member
 {
+    public class FormMemberBaseInfo : System.Windows.Forms.Form { public FormMemberBaseInfo(params object[] args) { } }
     public class FormEnableMemberFunction : System.Windows.Forms.Form { public FormEnableMemberFunction(params object[] args) { } }
     public class FormMemberIntegralBook : System.Windows.Forms.Form { public FormMemberIntegralBook(params object[] args) { } }
     public class FormMemberLevel : System.Windows.Forms.Form { public FormMemberLevel(params object[] args) { } }
@@ -206,7 +182,10 @@ namespace WindowsApplicationMain.MerchandiseBorrowReturn
 {
     public class FormMerchandiseBorrowReturn : System.Windows.Forms.Form { public FormMerchandiseBorrowReturn(params object[] args) { } }
 }
-namespace WindowsApplicationMain.MerchandiseInfo { }
+namespace WindowsApplicationMain.MerchandiseInfo
+{
+    public class FormMerchandiseSetSellPrice : System.Windows.Forms.Form { public FormMerchandiseSetSellPrice(params object[] args) { } }
+}
 namespace WindowsApplicationMain.MerchandiseLoan
 {
     public class FormMerchandiseLoan : System.Windows.Forms.Form { public FormMerchandiseLoan(params object[] args) { } }
@@ -250,6 +229,7 @@ namespace WindowsApplicationMain.PAL
 }
 namespace WindowsApplicationMain.POS
 {
+    public class FormPOSAddMember : System.Windows.Forms.Form { public FormPOSAddMember(params object[] args) { } }
     public class FormPOSMain : System.Windows.Forms.Form { public FormPOSMain(params object[] args) { } }
 }
 namespace WindowsApplicationMain.ReceivableIncome
@@ -361,8 +341,13 @@ namespace WindowsApplicationMain.Sell { }
 namespace WindowsApplicationMain.Stock { }
 namespace WindowsApplicationMain.Video { }
 namespace WindowsApplicationMain.Virement { }
+namespace WindowsApplicationMain.StaffInfo
+{
+    public class FormStaffInfo : System.Windows.Forms.Form { public FormStaffInfo(params object[] args) { } }
+}
 namespace WindowsApplicationMain.WarehouseInfo
 {
+    public class FormChooseMode : System.Windows.Forms.Form { public FormChooseMode(params object[] args) { } }
     public class FormPOSInfo : System.Windows.Forms.Form { public FormPOSInfo(params object[] args) { } }
     public class FormWarehouseInfo : System.Windows.Forms.Form { public FormWarehouseInfo(params object[] args) { } }
 }
@@ -388,12 +373,10 @@ namespace WindowsApplicationMain
         private void 员工基本信息ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 员工进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 员工进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 商品基本信息ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品盈亏原因ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品盘点关门盘点ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品盘点开门盘点ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品类别进货表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 商品计量单位ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 客户销售明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }

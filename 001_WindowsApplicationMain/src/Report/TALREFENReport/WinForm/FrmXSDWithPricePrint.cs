@@ -6,7 +6,7 @@ using ClassLibraryCommon;
 
 using ClassLibraryOperation;
 
-using static WindowsApplicationMain.FormMain;
+
 
 using WindowsApplicationMain.Report.TALREFENReport.DS;
 
@@ -194,7 +194,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
         private void btPrint_Click(object sender, EventArgs e)
         {
             PrintReport pr = new PrintReport();
-            pr.printReport(reportViewer.LocalReport, SystemParameter.BillMode);
+            pr.printReport(reportViewer.LocalReport, FormMain.SystemParameter.BillMode);
             Close();
         }
 
