@@ -43,6 +43,8 @@ namespace ClassLibraryOperation.MerchandiseLoan
     public class ClassInitStorageBalance { public ClassInitStorageBalance(params object[] args) { } public ClassInitStorageBalance(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
     public class ClassMerchandiseStorage { public ClassMerchandiseStorage(params object[] args) { } public ClassMerchandiseStorage(ClassLibraryOperation.ClassSystemParameter p) { } public bool MerchandiseStorageListLoaded; }
     public class ClassTransformBase { public ClassTransformBase(params object[] args) { } public ClassTransformBase(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
+    public class ClassMerchandiseSplit { public ClassMerchandiseSplit(params object[] args) { } public bool GetSplitIDListByStock(string StockID, ref System.Data.DataSet SplitDS, ref string ErrorMessage) { return true; } }
+    public class ClassMerchandiseStorage { public ClassMerchandiseStorage(params object[] args) { } public bool GetMerchandiseStorageBalanceList(string MerchandiseID, ref System.Data.DataSet DS, ref string ErrorMessage) { DS = new System.Data.DataSet(); DS.Tables.Add().Columns.AddRange(new[] { new System.Data.DataColumn("仓库"), new System.Data.DataColumn("数量余额") }); return true; } }
 namespace ClassLibraryOperation.MobileMessage
 {
     public class MobileMessage { public MobileMessage(params object[] args) { } }
@@ -57,9 +59,7 @@ namespace ClassLibraryOperation.OtherPayout
     public class ClassOtherPayout { public ClassOtherPayout(params object[] args) { } }
 }
     public class ClassPAL { public ClassPAL(params object[] args) { } public ClassPAL(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
-namespace ClassLibraryOperation.POS
 {
-    public class ClassPOSCustomPayMethod { public ClassPOSCustomPayMethod(params object[] args) { } }
 }
 namespace ClassLibraryOperation.ReceivableIncome
 {
@@ -74,14 +74,8 @@ namespace ClassLibraryOperation.ReturnLoanMoney
 {
     public class ClassReturnLoanMoney { public ClassReturnLoanMoney(params object[] args) { } }
 }
-namespace ClassLibraryOperation.Sell
-{
     public class ClassSell { public ClassSell(params object[] args) { } public ClassSell(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
-}
-namespace ClassLibraryOperation.Stock
-{
     public class ClassStock { public ClassStock(params object[] args) { } public ClassStock(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
-}
 namespace ClassLibraryOperation.Video
 {
     public class ClassVideo { public ClassVideo(params object[] args) { } public System.Data.DataSet VideoListDS = new System.Data.DataSet(); public bool LoadVideoList(ref string ErrorMessage) { return false; } }
@@ -147,7 +141,10 @@ namespace WindowsApplicationMain.MerchandiseBorrowReturn
 {
     public class FormMerchandiseBorrowReturn : System.Windows.Forms.Form { public FormMerchandiseBorrowReturn(params object[] args) { } }
 }
-namespace WindowsApplicationMain.MerchandiseInfo { }
+namespace WindowsApplicationMain.MerchandiseInfo
+{
+    public class FormMerchandiseSetSellPrice : System.Windows.Forms.Form { public FormMerchandiseSetSellPrice(params object[] args) { } }
+}
 namespace WindowsApplicationMain.MerchandiseLoan
 {
     public class FormMerchandiseLoan : System.Windows.Forms.Form { public FormMerchandiseLoan(params object[] args) { } }
@@ -299,16 +296,13 @@ namespace WindowsApplicationMain.ReturnLoanMoney
 {
     public class FormReturnLoanMoney : System.Windows.Forms.Form { public FormReturnLoanMoney(params object[] args) { } }
 }
-namespace WindowsApplicationMain.Sell
-{
-    public class FormSell : System.Windows.Forms.Form { public FormSell(params object[] args) { } }
-}
-namespace WindowsApplicationMain.Stock
-{
-    public class FormStock : System.Windows.Forms.Form { public FormStock(params object[] args) { } }
-}
+namespace WindowsApplicationMain.Sell { }
+namespace WindowsApplicationMain.Stock { }
 namespace WindowsApplicationMain.Video { }
 namespace WindowsApplicationMain.Virement { }
+namespace WindowsApplicationMain.StaffInfo
+    public class FormStaffInfo : System.Windows.Forms.Form { public FormStaffInfo(params object[] args) { } }
+    public class FormChooseMode : System.Windows.Forms.Form { public FormChooseMode(params object[] args) { } }
 namespace WindowsApplicationMain
 {
     public partial class FormMain

@@ -69,3 +69,12 @@ CREATE TABLE 调拨单明细 (用户编号 TEXT, 调拨单编号 TEXT, 单内序
 CREATE TABLE 商品变幻单 (用户编号 TEXT, 变幻单编号 TEXT PRIMARY KEY, 变幻日期 DATETIME, 仓库 TEXT, 经手人 TEXT, 备注 TEXT);
 CREATE TABLE 商品变幻单明细 (用户编号 TEXT, 变幻单编号 TEXT, 单内序号 INTEGER, 变幻类型 TEXT, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 单价 DECIMAL, 数量 DECIMAL, 金额 DECIMAL, 建议价 DECIMAL);
 CREATE TABLE 商品变幻模板 (用户编号 TEXT, 模板名称 TEXT, 备注 TEXT, 单内序号 INTEGER, 变幻类型 TEXT, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 单价 DECIMAL, 数量 DECIMAL, 金额 DECIMAL, 建议价 DECIMAL);
+CREATE TABLE 进货单基本信息 (用户编号 TEXT, 进货单编号 TEXT PRIMARY KEY, 进货日期 DATETIME, 业务类型 TEXT, 供货商 TEXT, 总金额 DECIMAL, 结算状态 TEXT,
+  付款金额 DECIMAL, 货款支出账户 TEXT, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 进货单详细信息 (用户编号 TEXT, 进货单编号 TEXT, 单内序号 INTEGER, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 进货单价 DECIMAL,
+  进货数量 DECIMAL, 金额 DECIMAL, 仓库 TEXT, 备注 TEXT, PRIMARY KEY (进货单编号, 单内序号));
+CREATE TABLE 销售单基本信息 (用户编号 TEXT, 销售单编号 TEXT PRIMARY KEY, 销售日期 DATETIME, 业务类型 TEXT, 顾客 TEXT, 仓库 TEXT, 总金额 DECIMAL,
+  结算状态 TEXT, 收款金额 DECIMAL, 货款收款账户 TEXT, 收款员 TEXT, 备注 TEXT);
+CREATE TABLE 销售单详细信息 (用户编号 TEXT, 销售单编号 TEXT, 单内序号 INTEGER, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 零售价 DECIMAL,
+  销售单价 DECIMAL, 销售数量 DECIMAL, 金额 DECIMAL, 备注 TEXT, PRIMARY KEY (销售单编号, 单内序号));
+CREATE TABLE POS自定义付款方式 (用户编号 TEXT, 结算方式 TEXT PRIMARY KEY, 收款账户 TEXT, 说明 TEXT);
