@@ -39,12 +39,9 @@ namespace ClassLibraryOperation.MerchandiseLoan
 {
     public class ClassMerchandiseLoanBase { public ClassMerchandiseLoanBase(params object[] args) { } }
     public class ClassMerchandiseLoanReturnBase { public ClassMerchandiseLoanReturnBase(params object[] args) { } }
-}
     public class ClassInitStorageBalance { public ClassInitStorageBalance(params object[] args) { } public ClassInitStorageBalance(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
-    public class ClassMerchandiseStorage { public ClassMerchandiseStorage(params object[] args) { } public ClassMerchandiseStorage(ClassLibraryOperation.ClassSystemParameter p) { } public bool MerchandiseStorageListLoaded; }
     public class ClassTransformBase { public ClassTransformBase(params object[] args) { } public ClassTransformBase(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
-    public class ClassMerchandiseSplit { public ClassMerchandiseSplit(params object[] args) { } public bool GetSplitIDListByStock(string StockID, ref System.Data.DataSet SplitDS, ref string ErrorMessage) { return true; } }
-    public class ClassMerchandiseStorage { public ClassMerchandiseStorage(params object[] args) { } public bool GetMerchandiseStorageBalanceList(string MerchandiseID, ref System.Data.DataSet DS, ref string ErrorMessage) { DS = new System.Data.DataSet(); DS.Tables.Add().Columns.AddRange(new[] { new System.Data.DataColumn("仓库"), new System.Data.DataColumn("数量余额") }); return true; } }
+}
 namespace ClassLibraryOperation.MobileMessage
 {
     public class MobileMessage { public MobileMessage(params object[] args) { } }
@@ -57,15 +54,13 @@ namespace ClassLibraryOperation.OtherIncome
 namespace ClassLibraryOperation.OtherPayout
 {
     public class ClassOtherPayout { public ClassOtherPayout(params object[] args) { } }
-}
     public class ClassPAL { public ClassPAL(params object[] args) { } public ClassPAL(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
-{
 }
 namespace ClassLibraryOperation.ReceivableIncome
 {
     public class ClassReceivableIncome { public ClassReceivableIncome(params object[] args) { } }
-}
     public class ClassRedeploy { public ClassRedeploy(params object[] args) { } public ClassRedeploy(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
+}
 namespace ClassLibraryOperation.ReturnBorrowMoney
 {
     public class ClassReturnBorrowMoney { public ClassReturnBorrowMoney(params object[] args) { } }
@@ -74,8 +69,12 @@ namespace ClassLibraryOperation.ReturnLoanMoney
 {
     public class ClassReturnLoanMoney { public ClassReturnLoanMoney(params object[] args) { } }
 }
-    public class ClassSell { public ClassSell(params object[] args) { } public ClassSell(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
-    public class ClassStock { public ClassStock(params object[] args) { } public ClassStock(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
+namespace ClassLibraryOperation.Sell
+{
+}
+namespace ClassLibraryOperation.Stock
+{
+}
 namespace ClassLibraryOperation.Video
 {
     public class ClassVideo { public ClassVideo(params object[] args) { } public System.Data.DataSet VideoListDS = new System.Data.DataSet(); public bool LoadVideoList(ref string ErrorMessage) { return false; } }
@@ -118,9 +117,6 @@ namespace WindowsApplicationMain.DuePayout
 {
     public class FormDuePayout : System.Windows.Forms.Form { public FormDuePayout(params object[] args) { } }
 }
-namespace WindowsApplicationMain.File
-{
-}
 namespace WindowsApplicationMain.LoanMoney
 {
     public class FormLoanMoney : System.Windows.Forms.Form { public FormLoanMoney(params object[] args) { } }
@@ -140,10 +136,6 @@ namespace WindowsApplicationMain.MerchandiseBorrow
 namespace WindowsApplicationMain.MerchandiseBorrowReturn
 {
     public class FormMerchandiseBorrowReturn : System.Windows.Forms.Form { public FormMerchandiseBorrowReturn(params object[] args) { } }
-}
-namespace WindowsApplicationMain.MerchandiseInfo
-{
-    public class FormMerchandiseSetSellPrice : System.Windows.Forms.Form { public FormMerchandiseSetSellPrice(params object[] args) { } }
 }
 namespace WindowsApplicationMain.MerchandiseLoan
 {
@@ -296,13 +288,27 @@ namespace WindowsApplicationMain.ReturnLoanMoney
 {
     public class FormReturnLoanMoney : System.Windows.Forms.Form { public FormReturnLoanMoney(params object[] args) { } }
 }
-namespace WindowsApplicationMain.Sell { }
-namespace WindowsApplicationMain.Stock { }
 namespace WindowsApplicationMain.Video { }
 namespace WindowsApplicationMain.Virement { }
+namespace ClassLibraryOperation.MerchandiseSplit
+{
+    public class ClassMerchandiseSplit { public ClassMerchandiseSplit(params object[] args) { } public bool GetSplitIDListByStock(string StockID, ref System.Data.DataSet SplitDS, ref string ErrorMessage) { return true; } }
+}
+namespace ClassLibraryOperation.MerchandiseStorage
+{
+}
+namespace WindowsApplicationMain.MerchandiseInfo
+{
+    public class FormMerchandiseSetSellPrice : System.Windows.Forms.Form { public FormMerchandiseSetSellPrice(params object[] args) { } }
+}
+namespace WindowsApplicationMain.Sell { }
+namespace WindowsApplicationMain.Stock { }
 namespace WindowsApplicationMain.StaffInfo
-    public class FormStaffInfo : System.Windows.Forms.Form { public FormStaffInfo(params object[] args) { } }
-    public class FormChooseMode : System.Windows.Forms.Form { public FormChooseMode(params object[] args) { } }
+{
+}
+namespace WindowsApplicationMain.WarehouseInfo
+{
+}
 namespace WindowsApplicationMain
 {
     public partial class FormMain
