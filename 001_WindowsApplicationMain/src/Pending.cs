@@ -8,22 +8,6 @@ namespace ClassLibraryOperation.AD
 {
     public class ClassAD { public ClassAD(params object[] args) { } }
 }
-namespace ClassLibraryOperation.Amortize
-{
-    public class ClassAmortize { public ClassAmortize(params object[] args) { } }
-}
-namespace ClassLibraryOperation.BorrowMoney
-{
-    public class ClassBorrowMoney { public ClassBorrowMoney(params object[] args) { } }
-}
-namespace ClassLibraryOperation.DuePayout
-{
-    public class ClassDuePayout { public ClassDuePayout(params object[] args) { } }
-}
-namespace ClassLibraryOperation.LoanMoney
-{
-    public class ClassLoanMoney { public ClassLoanMoney(params object[] args) { } }
-}
 namespace ClassLibraryOperation.Member
 {
     public class ClassMemberIntegralDeduct { public ClassMemberIntegralDeduct(params object[] args) { } }
@@ -67,14 +51,6 @@ namespace ClassLibraryOperation.MobileMessage
     public class MobileMessage { public MobileMessage(params object[] args) { } }
     public class MobileMessageParameter { public MobileMessageParameter(params object[] args) { } }
 }
-namespace ClassLibraryOperation.OtherIncome
-{
-    public class ClassOtherIncome { public ClassOtherIncome(params object[] args) { } }
-}
-namespace ClassLibraryOperation.OtherPayout
-{
-    public class ClassOtherPayout { public ClassOtherPayout(params object[] args) { } }
-}
 namespace ClassLibraryOperation.PAL
 {
     public class ClassPAL { public ClassPAL(params object[] args) { } }
@@ -83,21 +59,9 @@ namespace ClassLibraryOperation.POS
 {
     public class ClassPOSCustomPayMethod { public ClassPOSCustomPayMethod(params object[] args) { } }
 }
-namespace ClassLibraryOperation.ReceivableIncome
-{
-    public class ClassReceivableIncome { public ClassReceivableIncome(params object[] args) { } }
-}
 namespace ClassLibraryOperation.Redeploy
 {
     public class ClassRedeploy { public ClassRedeploy(params object[] args) { } }
-}
-namespace ClassLibraryOperation.ReturnBorrowMoney
-{
-    public class ClassReturnBorrowMoney { public ClassReturnBorrowMoney(params object[] args) { } }
-}
-namespace ClassLibraryOperation.ReturnLoanMoney
-{
-    public class ClassReturnLoanMoney { public ClassReturnLoanMoney(params object[] args) { } }
 }
 namespace ClassLibraryOperation.Sell
 {
@@ -110,10 +74,6 @@ namespace ClassLibraryOperation.Stock
 namespace ClassLibraryOperation.Video
 {
     public class ClassVideo { public ClassVideo(params object[] args) { } public System.Data.DataSet VideoListDS = new System.Data.DataSet(); public bool LoadVideoList(ref string ErrorMessage) { return false; } }
-}
-namespace ClassLibraryOperation.Virement
-{
-    public class ClassVirement { public ClassVirement(params object[] args) { } }
 }
 namespace ClassLibraryOperation.WarehouseInfo
 {

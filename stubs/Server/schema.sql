@@ -52,3 +52,14 @@ CREATE TABLE 会员积分明细 (用户编号 TEXT, 往来单位名称 TEXT, 单
     增加总积分 NUMERIC, 减少总积分 NUMERIC, 增加可用积分 NUMERIC, 减少可用积分 NUMERIC);
 CREATE TABLE 会员等级 (用户编号 TEXT, 序号 INTEGER, 等级名称 TEXT PRIMARY KEY, 积分线 NUMERIC, 积分比例 NUMERIC, 说明 TEXT);
 CREATE TABLE 商品会员价格信息 (用户编号 TEXT, 商品内码 TEXT, 商品名称 TEXT, 会员等级 TEXT, 会员价 NUMERIC, PRIMARY KEY (商品内码, 会员等级));
+CREATE TABLE 其他收款单 (用户编号 TEXT, 收款单编号 TEXT PRIMARY KEY, 收款日期 DATETIME, 业务分类 TEXT, 交款单位 TEXT, 收入分类 TEXT, 核算类别 TEXT, 收款金额 DECIMAL, 摘要 TEXT, 收款账户 TEXT, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 其他付款单 (用户编号 TEXT, 付款单编号 TEXT PRIMARY KEY, 付款日期 DATETIME, 业务分类 TEXT, 收款单位 TEXT, 支出分类 TEXT, 核算类别 TEXT, 付款金额 DECIMAL, 摘要 TEXT, 支出账户 TEXT, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 应收账款收款单 (用户编号 TEXT, 应收账款收款单编号 TEXT PRIMARY KEY, 收款日期 DATETIME, 顾客 TEXT, 收款金额 DECIMAL, 摘要 TEXT, 收款账户名称 TEXT, 经手人 TEXT);
+CREATE TABLE 应付账款付款单 (用户编号 TEXT, 应付账款付款单编号 TEXT PRIMARY KEY, 付款日期 DATETIME, 供货商简称 TEXT, 付款金额 DECIMAL, 摘要 TEXT, 支出账户名称 TEXT, 经手人 TEXT);
+CREATE TABLE 借入资金单 (用户编号 TEXT, 借入资金单编号 TEXT PRIMARY KEY, 借款日期 DATETIME, 债权人 TEXT, 借款金额 DECIMAL, 摘要 TEXT, 收款账户 TEXT, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 借入资金归还单 (用户编号 TEXT, 借入资金归还单编号 TEXT PRIMARY KEY, 归还日期 DATETIME, 债权人 TEXT, 归还金额 DECIMAL, 摘要 TEXT, 支出账户 TEXT, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 借出资金单 (用户编号 TEXT, 借出资金单编号 TEXT PRIMARY KEY, 借款日期 DATETIME, 债务人 TEXT, 借款金额 DECIMAL, 摘要 TEXT, 支出账户 TEXT, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 借出资金归还单 (用户编号 TEXT, 借出资金归还单编号 TEXT PRIMARY KEY, 归还日期 DATETIME, 债务人 TEXT, 归还金额 DECIMAL, 摘要 TEXT, 收款账户 TEXT, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 转账单 (用户编号 TEXT, 转账单编号 TEXT PRIMARY KEY, 转账日期 DATETIME, 转出账户 TEXT, 转入账户 TEXT, 转账金额 DECIMAL, 摘要 TEXT, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 摊销付款单 (用户编号 TEXT, 摊销付款单编号 TEXT PRIMARY KEY, 付款日期 DATETIME, 收款单位 TEXT, 支出分类 TEXT, 核算类别 TEXT, 付款金额 DECIMAL, 摘要 TEXT, 支出账户 TEXT, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 摊销付款计划 (用户编号 TEXT, 摊销付款单编号 TEXT, 付款单编号 TEXT PRIMARY KEY, 付款日期 DATETIME, 业务分类 TEXT, 收款单位 TEXT, 支出分类 TEXT, 核算类别 TEXT, 付款金额 DECIMAL, 摘要 TEXT, 支出账户 TEXT, 经手人 TEXT, 备注 TEXT);
