@@ -86,7 +86,6 @@ namespace WindowsApplicationMain
     public class FormMoneyAccountBook : System.Windows.Forms.Form { public FormMoneyAccountBook(params object[] args) { } }
     public class FormMoneyBLBook : System.Windows.Forms.Form { public FormMoneyBLBook(params object[] args) { } }
     public class FormPOSAccounting : System.Windows.Forms.Form { public FormPOSAccounting(params object[] args) { } }
-    public class FormPayoutCategory : System.Windows.Forms.Form { public FormPayoutCategory(params object[] args) { } }
     public class FormReceivableIncomeBook : System.Windows.Forms.Form { public FormReceivableIncomeBook(params object[] args) { } }
     public class FormReport_POSSell_Buyer_Merchandise : System.Windows.Forms.Form { public FormReport_POSSell_Buyer_Merchandise(params object[] args) { } }
     public class FormReport_POSSell_Buyer_SellID : System.Windows.Forms.Form { public FormReport_POSSell_Buyer_SellID(params object[] args) { } }
@@ -95,7 +94,6 @@ namespace WindowsApplicationMain
     public class FormRestoreCenter : System.Windows.Forms.Form { public FormRestoreCenter(params object[] args) { } }
     public class FormSPLBJHHZB : System.Windows.Forms.Form { public FormSPLBJHHZB(params object[] args) { } }
     public class FormShouRuMingXi : System.Windows.Forms.Form { public FormShouRuMingXi(params object[] args) { } }
-    public class FormVirement : System.Windows.Forms.Form { public FormVirement(params object[] args) { } }
     public class FormWfkjhdlb : System.Windows.Forms.Form { public FormWfkjhdlb(params object[] args) { } }
     public class SurveyStruct { public SurveyStruct(params object[] args) { } }
 }
@@ -108,30 +106,15 @@ namespace WindowsApplicationMain.AccountInfo
     public class FormAccountInfo : System.Windows.Forms.Form { public FormAccountInfo(params object[] args) { } }
     public class FormBank : System.Windows.Forms.Form { public FormBank(params object[] args) { } }
     public class FormIncomeCategory : System.Windows.Forms.Form { public FormIncomeCategory(params object[] args) { } }
-}
-namespace WindowsApplicationMain.Amortize
-{
-    public class FormAmortize : System.Windows.Forms.Form { public FormAmortize(params object[] args) { } }
+    public class FormPayoutCategory : System.Windows.Forms.Form { public FormPayoutCategory(params object[] args) { } }
 }
 namespace WindowsApplicationMain.BargainerInfo
 {
     public class FormOtherBargainer : System.Windows.Forms.Form { public FormOtherBargainer(params object[] args) { } }
 }
-namespace WindowsApplicationMain.BorrowMoney
-{
-    public class FormBorrowMoney : System.Windows.Forms.Form { public FormBorrowMoney(params object[] args) { } }
-}
-namespace WindowsApplicationMain.DuePayout
-{
-    public class FormDuePayout : System.Windows.Forms.Form { public FormDuePayout(params object[] args) { } }
-}
 namespace WindowsApplicationMain.File
 {
     public class FormBackupCenter : System.Windows.Forms.Form { public FormBackupCenter(params object[] args) { } }
-}
-namespace WindowsApplicationMain.LoanMoney
-{
-    public class FormLoanMoney : System.Windows.Forms.Form { public FormLoanMoney(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Member
 {
@@ -184,14 +167,6 @@ namespace WindowsApplicationMain.OceanReport
     public class FormReport_Sell_Margin_Warehouse : System.Windows.Forms.Form { public FormReport_Sell_Margin_Warehouse(params object[] args) { } }
     public class FormReport_Stock_UserDefine_Merchandise : System.Windows.Forms.Form { public FormReport_Stock_UserDefine_Merchandise(params object[] args) { } }
 }
-namespace WindowsApplicationMain.OtherIncome
-{
-    public class FormOtherIncome : System.Windows.Forms.Form { public FormOtherIncome(params object[] args) { } }
-}
-namespace WindowsApplicationMain.OtherPayout
-{
-    public class FormOtherPayout : System.Windows.Forms.Form { public FormOtherPayout(params object[] args) { } }
-}
 namespace WindowsApplicationMain.PAL
 {
     public class FormPAL : System.Windows.Forms.Form { public FormPAL(params object[] args) { } }
@@ -200,10 +175,6 @@ namespace WindowsApplicationMain.POS
 {
     public class FormPOSAddMember : System.Windows.Forms.Form { public FormPOSAddMember(params object[] args) { } }
     public class FormPOSMain : System.Windows.Forms.Form { public FormPOSMain(params object[] args) { } }
-}
-namespace WindowsApplicationMain.ReceivableIncome
-{
-    public class FormReceivableIncome : System.Windows.Forms.Form { public FormReceivableIncome(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Redeploy
 {
@@ -298,14 +269,6 @@ namespace WindowsApplicationMain.Report.WinForm
     public class FormWarehouseSaleSum : System.Windows.Forms.Form { public FormWarehouseSaleSum(params object[] args) { } }
     public class FormWfkjhdlb : System.Windows.Forms.Form { public FormWfkjhdlb(params object[] args) { } }
 }
-namespace WindowsApplicationMain.ReturnBorrowMoney
-{
-    public class FormReturnBorrowMoney : System.Windows.Forms.Form { public FormReturnBorrowMoney(params object[] args) { } }
-}
-namespace WindowsApplicationMain.ReturnLoanMoney
-{
-    public class FormReturnLoanMoney : System.Windows.Forms.Form { public FormReturnLoanMoney(params object[] args) { } }
-}
 namespace WindowsApplicationMain.Sell
 {
     public class FormSell : System.Windows.Forms.Form { public FormSell(params object[] args) { } }
@@ -315,7 +278,6 @@ namespace WindowsApplicationMain.Stock
     public class FormStock : System.Windows.Forms.Form { public FormStock(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Video { }
-namespace WindowsApplicationMain.Virement { }
 namespace WindowsApplicationMain.WarehouseInfo
 {
     public class FormPOSInfo : System.Windows.Forms.Form { public FormPOSInfo(params object[] args) { } }
@@ -365,4 +327,8 @@ namespace WindowsApplicationMain
         private void 赠送积分ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 进货年报表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
     }
+}
+namespace WindowsApplicationMain.StaffInfo
+{
+    public class FormStaffInfo : System.Windows.Forms.Form { public FormStaffInfo(params object[] args) { } }
 }

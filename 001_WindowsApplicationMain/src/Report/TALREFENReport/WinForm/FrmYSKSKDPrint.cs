@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using WindowsApplicationMain.FormMain;
+
 using System.Data;
 using ClassLibraryCommon;
 using WindowsApplicationMain.Report.TALREFENReport.DS;
@@ -36,7 +36,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
         private void button1_Click(object sender, EventArgs e)
         {
             PrintReport pr = new PrintReport();
-            pr.printReport(reportViewer.LocalReport, SystemParameter.BillMode);
+            pr.printReport(reportViewer.LocalReport, FormMain.SystemParameter.BillMode);
             Close();
         }
 
@@ -67,7 +67,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             this.dataSetYSKSKD = new DataSetYSKSKD();
             this.reportViewer = new ReportViewer();
             this.btPrint = new Button();
-            this.应收账款收款信息BindingSource.BeginInit();
+            ((ISupportInitialize)this.应收账款收款信息BindingSource).BeginInit();
             this.dataSetYSKSKD.BeginInit();
             base.SuspendLayout();
             this.应收账款收款信息BindingSource.DataMember = "应收账款收款信息";
@@ -107,7 +107,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             this.Text = "应收款收款单";
             base.Resize += new EventHandler(this.FrmPrintPreview_Resize);
             base.Load += new EventHandler(this.FrmPrintPreview_Load);
-            this.应收账款收款信息BindingSource.EndInit();
+            ((ISupportInitialize)this.应收账款收款信息BindingSource).EndInit();
             this.dataSetYSKSKD.EndInit();
             base.ResumeLayout(false);
         }

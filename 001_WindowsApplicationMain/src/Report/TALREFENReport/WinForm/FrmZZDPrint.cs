@@ -8,7 +8,6 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
     using System.Windows.Forms;
     using WindowsApplicationMain;
     using ClassLibraryCommon;
-    using WindowsApplicationMain.Report.TALREFENReport.ClassTALREFEN;
     using WindowsApplicationMain.Report.TALREFENReport.DS;
 
     public class FrmZZDPrint : Form
@@ -80,7 +79,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             this.dataSetTXFKD = new DataSetTXFKD();
             this.reportViewer = new ReportViewer();
             this.btPrint = new System.Windows.Forms.Button();
-            this.付款单信息BindingSource.BeginInit();
+            ((ISupportInitialize)this.付款单信息BindingSource).BeginInit();
             this.dataSetTXFKD.BeginInit();
             base.SuspendLayout();
             this.付款单信息BindingSource.DataMember = "付款单信息";
@@ -120,7 +119,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             this.Text = "转账单";
             base.Resize += new EventHandler(this.FrmZZDPrint_Resize);
             base.Load += new EventHandler(this.FrmZZDPrint_Load);
-            this.付款单信息BindingSource.EndInit();
+            ((ISupportInitialize)this.付款单信息BindingSource).EndInit();
             this.dataSetTXFKD.EndInit();
             base.ResumeLayout(false);
         }
