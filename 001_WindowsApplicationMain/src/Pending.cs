@@ -8,22 +8,6 @@ namespace ClassLibraryOperation.AD
 {
     public class ClassAD { public ClassAD(params object[] args) { } }
 }
-namespace ClassLibraryOperation.Amortize
-{
-    public class ClassAmortize { public ClassAmortize(params object[] args) { } }
-}
-namespace ClassLibraryOperation.BorrowMoney
-{
-    public class ClassBorrowMoney { public ClassBorrowMoney(params object[] args) { } }
-}
-namespace ClassLibraryOperation.DuePayout
-{
-    public class ClassDuePayout { public ClassDuePayout(params object[] args) { } }
-}
-namespace ClassLibraryOperation.LoanMoney
-{
-    public class ClassLoanMoney { public ClassLoanMoney(params object[] args) { } }
-}
 namespace ClassLibraryOperation.Member
 {
     public class ClassMemberIntegralDeduct { public ClassMemberIntegralDeduct(params object[] args) { } }
@@ -47,41 +31,17 @@ namespace ClassLibraryOperation.MobileMessage
     public class MobileMessage { public MobileMessage(params object[] args) { } }
     public class MobileMessageParameter { public MobileMessageParameter(params object[] args) { } }
 }
-namespace ClassLibraryOperation.OtherIncome
-{
-    public class ClassOtherIncome { public ClassOtherIncome(params object[] args) { } }
-}
 namespace ClassLibraryOperation.OtherPayout
 {
-    public class ClassOtherPayout { public ClassOtherPayout(params object[] args) { } }
     public class ClassPAL { public ClassPAL(params object[] args) { } public ClassPAL(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
 }
 namespace ClassLibraryOperation.ReceivableIncome
 {
-    public class ClassReceivableIncome { public ClassReceivableIncome(params object[] args) { } }
     public class ClassRedeploy { public ClassRedeploy(params object[] args) { } public ClassRedeploy(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
-}
-namespace ClassLibraryOperation.ReturnBorrowMoney
-{
-    public class ClassReturnBorrowMoney { public ClassReturnBorrowMoney(params object[] args) { } }
-}
-namespace ClassLibraryOperation.ReturnLoanMoney
-{
-    public class ClassReturnLoanMoney { public ClassReturnLoanMoney(params object[] args) { } }
-}
-namespace ClassLibraryOperation.Sell
-{
-}
-namespace ClassLibraryOperation.Stock
-{
 }
 namespace ClassLibraryOperation.Video
 {
     public class ClassVideo { public ClassVideo(params object[] args) { } public System.Data.DataSet VideoListDS = new System.Data.DataSet(); public bool LoadVideoList(ref string ErrorMessage) { return false; } }
-}
-namespace ClassLibraryOperation.Virement
-{
-    public class ClassVirement { public ClassVirement(params object[] args) { } }
 }
 namespace WindowsApplicationMain
 {
@@ -97,29 +57,12 @@ namespace WindowsApplicationMain
     public class FormReport_Stock_UserDefine_Merchandise : System.Windows.Forms.Form { public FormReport_Stock_UserDefine_Merchandise(params object[] args) { } }
     public class FormSPLBJHHZB : System.Windows.Forms.Form { public FormSPLBJHHZB(params object[] args) { } }
     public class FormShouRuMingXi : System.Windows.Forms.Form { public FormShouRuMingXi(params object[] args) { } }
-    public class FormVirement : System.Windows.Forms.Form { public FormVirement(params object[] args) { } }
     public class FormWfkjhdlb : System.Windows.Forms.Form { public FormWfkjhdlb(params object[] args) { } }
     public class SurveyStruct { public SurveyStruct(params object[] args) { } }
 }
 namespace WindowsApplicationMain.AD
 {
     public class FormADMain : System.Windows.Forms.Form { public FormADMain(params object[] args) { } }
-}
-namespace WindowsApplicationMain.Amortize
-{
-    public class FormAmortize : System.Windows.Forms.Form { public FormAmortize(params object[] args) { } }
-}
-namespace WindowsApplicationMain.BorrowMoney
-{
-    public class FormBorrowMoney : System.Windows.Forms.Form { public FormBorrowMoney(params object[] args) { } }
-}
-namespace WindowsApplicationMain.DuePayout
-{
-    public class FormDuePayout : System.Windows.Forms.Form { public FormDuePayout(params object[] args) { } }
-}
-namespace WindowsApplicationMain.LoanMoney
-{
-    public class FormLoanMoney : System.Windows.Forms.Form { public FormLoanMoney(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Member
 {
@@ -166,14 +109,6 @@ namespace WindowsApplicationMain.OceanReport
     public class FormReport_Sell_Margin_Warehouse : System.Windows.Forms.Form { public FormReport_Sell_Margin_Warehouse(params object[] args) { } }
     public class FormReport_Stock_UserDefine_Merchandise : System.Windows.Forms.Form { public FormReport_Stock_UserDefine_Merchandise(params object[] args) { } }
 }
-namespace WindowsApplicationMain.OtherIncome
-{
-    public class FormOtherIncome : System.Windows.Forms.Form { public FormOtherIncome(params object[] args) { } }
-}
-namespace WindowsApplicationMain.OtherPayout
-{
-    public class FormOtherPayout : System.Windows.Forms.Form { public FormOtherPayout(params object[] args) { } }
-}
 namespace WindowsApplicationMain.PAL
 {
     public class FormPAL : System.Windows.Forms.Form { public FormPAL(params object[] args) { } }
@@ -182,10 +117,6 @@ namespace WindowsApplicationMain.POS
 {
     public class FormPOSAddMember : System.Windows.Forms.Form { public FormPOSAddMember(params object[] args) { } }
     public class FormPOSMain : System.Windows.Forms.Form { public FormPOSMain(params object[] args) { } }
-}
-namespace WindowsApplicationMain.ReceivableIncome
-{
-    public class FormReceivableIncome : System.Windows.Forms.Form { public FormReceivableIncome(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Redeploy
 {
@@ -280,22 +211,10 @@ namespace WindowsApplicationMain.Report.WinForm
     public class FormWarehouseSaleSum : System.Windows.Forms.Form { public FormWarehouseSaleSum(params object[] args) { } }
     public class FormWfkjhdlb : System.Windows.Forms.Form { public FormWfkjhdlb(params object[] args) { } }
 }
-namespace WindowsApplicationMain.ReturnBorrowMoney
-{
-    public class FormReturnBorrowMoney : System.Windows.Forms.Form { public FormReturnBorrowMoney(params object[] args) { } }
-}
-namespace WindowsApplicationMain.ReturnLoanMoney
-{
-    public class FormReturnLoanMoney : System.Windows.Forms.Form { public FormReturnLoanMoney(params object[] args) { } }
-}
 namespace WindowsApplicationMain.Video { }
-namespace WindowsApplicationMain.Virement { }
 namespace ClassLibraryOperation.MerchandiseSplit
 {
     public class ClassMerchandiseSplit { public ClassMerchandiseSplit(params object[] args) { } public bool GetSplitIDListByStock(string StockID, ref System.Data.DataSet SplitDS, ref string ErrorMessage) { return true; } }
-}
-namespace ClassLibraryOperation.MerchandiseStorage
-{
 }
 namespace WindowsApplicationMain.MerchandiseInfo
 {
@@ -303,11 +222,13 @@ namespace WindowsApplicationMain.MerchandiseInfo
 }
 namespace WindowsApplicationMain.Sell { }
 namespace WindowsApplicationMain.Stock { }
+namespace WindowsApplicationMain.AccountInfo
+{
+    public class FormPayoutCategory : System.Windows.Forms.Form { public FormPayoutCategory(params object[] args) { } }
+}
 namespace WindowsApplicationMain.StaffInfo
 {
-}
-namespace WindowsApplicationMain.WarehouseInfo
-{
+    public class FormStaffInfo : System.Windows.Forms.Form { public FormStaffInfo(params object[] args) { } }
 }
 namespace WindowsApplicationMain
 {

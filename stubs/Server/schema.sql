@@ -78,3 +78,14 @@ CREATE TABLE 销售单基本信息 (用户编号 TEXT, 销售单编号 TEXT PRIM
 CREATE TABLE 销售单详细信息 (用户编号 TEXT, 销售单编号 TEXT, 单内序号 INTEGER, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 零售价 DECIMAL,
   销售单价 DECIMAL, 销售数量 DECIMAL, 金额 DECIMAL, 备注 TEXT, PRIMARY KEY (销售单编号, 单内序号));
 CREATE TABLE POS自定义付款方式 (用户编号 TEXT, 结算方式 TEXT PRIMARY KEY, 收款账户 TEXT, 说明 TEXT);
+CREATE TABLE 其他收款单 (用户编号 TEXT, 收款单编号 TEXT PRIMARY KEY, 收款日期 DATETIME, 业务分类 TEXT, 交款单位 TEXT, 收入分类 TEXT, 核算类别 TEXT, 收款金额 DECIMAL, 摘要 TEXT, 收款账户 TEXT, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 其他付款单 (用户编号 TEXT, 付款单编号 TEXT PRIMARY KEY, 付款日期 DATETIME, 业务分类 TEXT, 收款单位 TEXT, 支出分类 TEXT, 核算类别 TEXT, 付款金额 DECIMAL, 摘要 TEXT, 支出账户 TEXT, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 应收账款收款单 (用户编号 TEXT, 应收账款收款单编号 TEXT PRIMARY KEY, 收款日期 DATETIME, 顾客 TEXT, 收款金额 DECIMAL, 摘要 TEXT, 收款账户名称 TEXT, 经手人 TEXT);
+CREATE TABLE 应付账款付款单 (用户编号 TEXT, 应付账款付款单编号 TEXT PRIMARY KEY, 付款日期 DATETIME, 供货商简称 TEXT, 付款金额 DECIMAL, 摘要 TEXT, 支出账户名称 TEXT, 经手人 TEXT);
+CREATE TABLE 借入资金单 (用户编号 TEXT, 借入资金单编号 TEXT PRIMARY KEY, 借款日期 DATETIME, 债权人 TEXT, 借款金额 DECIMAL, 摘要 TEXT, 收款账户 TEXT, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 借入资金归还单 (用户编号 TEXT, 借入资金归还单编号 TEXT PRIMARY KEY, 归还日期 DATETIME, 债权人 TEXT, 归还金额 DECIMAL, 摘要 TEXT, 支出账户 TEXT, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 借出资金单 (用户编号 TEXT, 借出资金单编号 TEXT PRIMARY KEY, 借款日期 DATETIME, 债务人 TEXT, 借款金额 DECIMAL, 摘要 TEXT, 支出账户 TEXT, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 借出资金归还单 (用户编号 TEXT, 借出资金归还单编号 TEXT PRIMARY KEY, 归还日期 DATETIME, 债务人 TEXT, 归还金额 DECIMAL, 摘要 TEXT, 收款账户 TEXT, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 转账单 (用户编号 TEXT, 转账单编号 TEXT PRIMARY KEY, 转账日期 DATETIME, 转出账户 TEXT, 转入账户 TEXT, 转账金额 DECIMAL, 摘要 TEXT, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 摊销付款单 (用户编号 TEXT, 摊销付款单编号 TEXT PRIMARY KEY, 付款日期 DATETIME, 收款单位 TEXT, 支出分类 TEXT, 核算类别 TEXT, 付款金额 DECIMAL, 摘要 TEXT, 支出账户 TEXT, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 摊销付款计划 (用户编号 TEXT, 摊销付款单编号 TEXT, 付款单编号 TEXT PRIMARY KEY, 付款日期 DATETIME, 业务分类 TEXT, 收款单位 TEXT, 支出分类 TEXT, 核算类别 TEXT, 付款金额 DECIMAL, 摘要 TEXT, 支出账户 TEXT, 经手人 TEXT, 备注 TEXT);
