@@ -224,11 +224,9 @@ namespace WindowsApplicationMain.Sell { }
 namespace WindowsApplicationMain.Stock { }
 namespace WindowsApplicationMain.AccountInfo
 {
-    public class FormPayoutCategory : System.Windows.Forms.Form { public FormPayoutCategory(params object[] args) { } }
 }
 namespace WindowsApplicationMain.StaffInfo
 {
-    public class FormStaffInfo : System.Windows.Forms.Form { public FormStaffInfo(params object[] args) { } }
 }
 namespace WindowsApplicationMain
 {
