@@ -159,7 +159,7 @@ namespace CopyFiles
 
 					System.Diagnostics.Process p = new System.Diagnostics.Process();
 					p.StartInfo.FileName = Application.StartupPath + "\\expand";
-					p.StartInfo.Arguments = downloadPath + @"\*.* -F:*.* " + tempPath;
+					p.StartInfo.Arguments = Path.Combine(downloadPath, "*.*") + " -F:*.* " + tempPath;
 					p.StartInfo.ErrorDialog = true;
 					p.Start();
 					
