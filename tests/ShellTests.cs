@@ -172,5 +172,52 @@ namespace Tests
                 if (System.IO.Directory.Exists("DownloadTemp")) System.IO.Directory.Delete("DownloadTemp", true);
             }
         }
+
+        [Fact]
+        public void UserPermissionsAreSavedAndCopiedToAnotherStaff()
+        {
+            LoggedIn("pw12");
+            string e = "";
+            Assert.True(FormMain.Staff.Load(ref e), e);
+            foreach (string name in new[] { "张三", "李四" })
+                Assert.True(FormMain.Staff.Add(name, name + "1", "1234", "否", "否", "否", "售货员", "", "男", DateTime.Today, "", "", "是", "", ref e), e);
+            FormMain main = new FormMain();
+            FormUserPermission form = new FormUserPermission(main);
+            form.Show();
+            try
+            {
+                Assert.Empty(Ui.Run(() => Ui.Call(form, "FormUserPermission_Activated")));
+                TreeView tree = Ui.Get<TreeView>(form, "treeView");
+                TreeNode node = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "商品管理").Nodes[0];
+                Ui.Call(form, "SelectStaffName", "管理员");
+                Assert.Contains(Ui.Run(() => node.Checked = false), t => t == "您不能修改管理员的权限。");
+                Assert.True(node.Checked);
+
+                Ui.Call(form, "SelectStaffName", "张三");
+                node.Checked = true;
+                Ui.Call(form, "treeView_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
+                Assert.Empty(Ui.Run(() => Ui.Call(form, "buttonSave_Click")));
+                Assert.True(FormMain.Staff.LoadStaffPermission(ref e), e);
+                Func<string, string[]> rights = staff => FormMain.Staff.StaffPermissionListDS.Tables[0].Select("员工姓名 = '" + staff + "'").Select(r => r["功能名称"].ToString()).OrderBy(t => t).ToArray();
+                Assert.Equal(new[] { node.Text, node.Parent.Text, tree.Nodes[0].Text }.OrderBy(t => t), rights("张三"));
+
+                var texts = Ui.Run(() => Ui.Call(form, "buttonCopyTo_Click"), f =>
+                {
+                    if (!(f is FormCopyPermissionTo)) return false;
+                    Ui.Get<ComboBox>(f, "comboBoxStaff").Text = "李四";
+                    Ui.Call(f, "buttonOK_Click");
+                    return true;
+                });
+                Assert.Contains(texts, t => t.StartsWith("您要将张三所有权限设置复制到李四"));
+                Assert.True(FormMain.Staff.LoadStaffPermission(ref e), e);
+                Assert.Equal(rights("张三"), rights("李四"));
+                Assert.True(node.Checked);
+            }
+            finally
+            {
+                form.Dispose();
+                main.Dispose();
+            }
+        }
     }
 }
