@@ -105,6 +105,14 @@ namespace Tests
                 Ui.Call(main, "显示工具栏ToolStripMenuItem_Click");
                 Assert.False(Ui.Get<ToolStrip>(main, "toolStrip").Visible);
                 Assert.False(Ui.Get<ToolStripMenuItem>(main, "显示工具栏ToolStripMenuItem").Checked);
+                ToolStripStatusLabel ad = Ui.Get<ToolStripStatusLabel>(main, "toolStripStatusLabelAD");
+                main.ShowAD("新品上市", "红", "www.example.com");
+                Assert.Equal("新品上市", ad.Text);
+                Assert.Equal(System.Drawing.Color.Red, ad.ForeColor);
+                Ui.Call(main, "toolStripStatusLabelAD_Click");
+                Ui.Call(main, "帮助ToolStripMenuItem1_Click");
+                main.HideAD();
+                Assert.NotEqual("新品上市", ad.Text);
                 Ui.Call(main, "退出ToolStripMenuItem_Click");
                 Assert.False(main.Visible);
             }
