@@ -36,6 +36,9 @@ namespace Tests
             Assert.Contains(Ui.Run(() => Ui.Call(form, "buttonSave_Click")), t => t == "系统参数已经保存。");
             Assert.Equal("便民小店", FormMain.SystemParameter.CompanyName);
             Assert.Equal(13, FormMain.SystemParameter.BarCodeLength);
+            FormMain.SystemParameter.CompanyName = "";
+            using (FormMain next = new FormMain()) Ui.Call(next, "FormMain_Load");
+            Assert.Equal("便民小店", FormMain.SystemParameter.CompanyName);
 
             FormSystemParameter again = new FormSystemParameter();
             Ui.Call(again, "FormSystemParameter_Load");

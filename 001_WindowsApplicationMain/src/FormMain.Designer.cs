@@ -294,6 +294,8 @@ namespace WindowsApplicationMain
 
         private void FormMain_Load(object sender, EventArgs e)
         {
+            string ErrorMessage = "";
+            SystemParameter.LoadAllParameters(ref ErrorMessage);
             HideAD();
             SetMenuPermission(menuStrip1.Items);
             SetToolBarState();
