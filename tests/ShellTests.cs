@@ -147,6 +147,17 @@ namespace Tests
             Ui.Call(input, "buttonOK_Click");
             Assert.Equal(merchant, login.UserID);
 
+            using (FormNetworkSetup setup = new FormNetworkSetup(merchant, false))
+            {
+                TextBox address = Ui.Get<TextBox>(setup, "textBoxServerAddress");
+                Assert.Equal(Ui.ServerAddress, address.Text);
+                address.Text = "";
+                Assert.Contains(Ui.Run(() => Ui.Call(setup, "buttonOK_Click")), t => t.Contains("不能为空"));
+                address.Text = Ui.ServerAddress;
+                Ui.Call(setup, "buttonOK_Click");
+                Assert.Equal(DialogResult.OK, setup.DialogResult);
+            }
+
             FormMain.ApplicationName = "";
             Ui.Get<TextBox>(login, "textBoxStaffName").Text = "管理员";
             Ui.Get<TextBox>(login, "textBoxPassword").Text = "pw";
