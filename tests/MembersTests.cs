@@ -20,7 +20,7 @@ namespace Tests
         }
 
         // Opens a FormMain menu's modal dialog, lets fill set it up and presses its OK button (posted, so that
-        // the messages it shows are answered too); returns the messages shown.
+        // the messages it shows are answered too), then closes it unsaved if it is still open; returns the messages shown.
         static System.Collections.Generic.List<string> Dialog<T>(FormMain main, string handler, Action<T> fill, string ok = "buttonOK_Click") where T : Form
         {
             return Modal(() => Ui.Call(main, handler), fill, ok);
@@ -35,7 +35,10 @@ namespace Tests
                 {
                     fill((T)f);
                     Ui.Call(f, ok);
-                    if (f.Visible) f.Close();
+                    if (!f.Visible) return;
+                    if (f.GetType().GetField("DataModified", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic) != null)
+                        Ui.Set(f, "DataModified", false);
+                    f.Close();
                 }));
                 return true;
             });
@@ -97,6 +100,42 @@ namespace Tests
                 grid.CurrentCell = grid[0, 0];
                 Ui.Run(() => Ui.Call(form, "buttonDelete_Click"));
                 Assert.Equal(1, grid.RowCount);
+                Ui.Run(form.Close);
+            }
+        }
+
+        // A member is added in 会员基本信息 (a wrong card number is refused), gets a new card number and is deleted.
+        [Fact]
+        public void MembersAreAddedRenumberedAndDeleted()
+        {
+            using (FormMain main = Start())
+            {
+                string e = "";
+                Assert.True(FormMain.MemberLevel.Add("普通会员", 0, 1, "", ref e), e);
+                FormMemberBaseInfo form = Child<FormMemberBaseInfo>(main, "会员基本信息ToolStripMenuItem_Click");
+                form.RefreshMemberBaseInfoList();
+                Action<FormInputMemberBaseInfo, string> fill = (f, mid) =>
+                {
+                    Ui.Get<TextBox>(f, "textBoxMID").Text = mid;
+                    Ui.Get<TextBox>(f, "textBoxMemberName").Text = "赵六";
+                    Ui.Get<TextBox>(f, "textBoxMobTel").Text = "13800000000";
+                };
+                var texts = Modal<FormInputMemberBaseInfo>(() => Ui.Call(form, "buttonNew_Click"), f => fill(f, "123"), "buttonSaveQuit_Click");
+                Assert.Contains(texts, t => t.Contains("您输入的会员编号尚未开通"));
+                Assert.Empty(Modal<FormInputMemberBaseInfo>(() => Ui.Call(form, "buttonNew_Click"), f => fill(f, "00000007"), "buttonSaveQuit_Click"));
+                DataGridView grid = Ui.Get<DataGridView>(form, "dataGridViewList");
+                grid.CurrentCell = grid[0, 0];
+                Modal<FormChangeMemberID>(() => Ui.Call(form, "buttonChangeMemberID_Click"), f => Ui.Get<TextBox>(f, "textBoxNewMemberID").Text = "12345678");
+                Ui.Run(form.Close);
+                form = Child<FormMemberBaseInfo>(main, "会员基本信息ToolStripMenuItem_Click");
+                form.RefreshMemberBaseInfoList();
+                grid = Ui.Get<DataGridView>(form, "dataGridViewList");
+                Assert.Equal(("12345678", "赵六", "普通会员"), (grid[0, 0].Value.ToString(), grid[1, 0].Value.ToString(), ((DataRowView)grid.Rows[0].DataBoundItem)["当前等级"].ToString()));
+                grid.CurrentCell = grid[0, 0];
+                Ui.Run(() => Ui.Call(form, "buttonDelete_Click"));
+                FormMain.MemberBaseInfo.Loaded = false;
+                Assert.True(FormMain.MemberBaseInfo.Load(ref e), e);
+                Assert.Equal(0, FormMain.MemberBaseInfo.RowCount);
                 Ui.Run(form.Close);
             }
         }
