@@ -16,7 +16,9 @@ namespace Tests
             string merchant = LoginTests.Register("pw1234");
             Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
             FormMain.CreateOperationObjects();
-            return new FormMain();
+            FormMain main = new FormMain();
+            Ui.Call(main, "FormMain_Load");
+            return main;
         }
 
         // Opens a FormMain menu's modal dialog, lets fill set it up and presses its OK button (posted, so that
@@ -116,6 +118,7 @@ namespace Tests
                 form.RefreshMemberBaseInfoList();
                 Action<FormInputMemberBaseInfo, string> fill = (f, mid) =>
                 {
+                    Ui.Call(f, "FormInputMemberBaseInfo_Activated");
                     Ui.Get<TextBox>(f, "textBoxMID").Text = mid;
                     Ui.Get<TextBox>(f, "textBoxMemberName").Text = "赵六";
                     Ui.Get<TextBox>(f, "textBoxMobTel").Text = "13800000000";

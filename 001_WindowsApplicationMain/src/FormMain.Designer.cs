@@ -294,6 +294,8 @@ namespace WindowsApplicationMain
         private void FormMain_Load(object sender, EventArgs e)
         {
             HideAD();
+            string ErrorMessage = "";
+            SystemParameter.GetMemberFunctionState(ref SystemParameter.MemberFunctionState, ref SystemParameter.MemberAutoGrade, ref SystemParameter.MemberIntegralRate, ref ErrorMessage);
             SetMenuPermission(menuStrip1.Items);
             SetToolBarState();
         }
