@@ -1,54 +1,12 @@
 // Placeholders for classes that FormMain's files need and that are not in the build yet;
 // each part takes its entries out as the real class comes in.
-namespace ClassLibraryMerchandiseInfo
-{
-    public class FormMerchandiseBandInfo : System.Windows.Forms.Form { public FormMerchandiseBandInfo(params object[] args) { } }
-    public class FormMerchandiseColorInfo : System.Windows.Forms.Form { public FormMerchandiseColorInfo(params object[] args) { } }
-    public class FormMerchandiseModelInfo : System.Windows.Forms.Form { public FormMerchandiseModelInfo(params object[] args) { } }
-    public class FormMerchandiseSizeInfo : System.Windows.Forms.Form { public FormMerchandiseSizeInfo(params object[] args) { } }
-    public class FormMerchandiseSpecificationInfo : System.Windows.Forms.Form { public FormMerchandiseSpecificationInfo(params object[] args) { } }
-    public class FormMerchandiseVendorInfo : System.Windows.Forms.Form { public FormMerchandiseVendorInfo(params object[] args) { } }
-}
-namespace ClassLibraryMonitor
-{
-    public class FrmMonitor : System.Windows.Forms.Form { public FrmMonitor(params object[] args) { } }
-}
 namespace ClassLibraryOperation
 {
-    public class ClassMerchandiseInfo { public ClassMerchandiseInfo(params object[] args) { } }
     public class ClassReport { public ClassReport(params object[] args) { } }
 }
 namespace ClassLibraryOperation.AD
 {
     public class ClassAD { public ClassAD(params object[] args) { } }
-}
-namespace ClassLibraryOperation.AccountInfo
-{
-    public class ClassAccount { public ClassAccount(params object[] args) { } }
-    public class ClassBank { public ClassBank(params object[] args) { } }
-    public class ClassIncomeCategory { public ClassIncomeCategory(params object[] args) { } }
-    public class ClassPayoutCategory { public ClassPayoutCategory(params object[] args) { } }
-}
-namespace ClassLibraryOperation.Amortize
-{
-    public class ClassAmortize { public ClassAmortize(params object[] args) { } }
-}
-namespace ClassLibraryOperation.BargainerInfo
-{
-    public class ClassBargainer { public ClassBargainer(params object[] args) { } }
-    public class ClassBuyerLevel { public ClassBuyerLevel(params object[] args) { } }
-}
-namespace ClassLibraryOperation.BorrowMoney
-{
-    public class ClassBorrowMoney { public ClassBorrowMoney(params object[] args) { } }
-}
-namespace ClassLibraryOperation.DuePayout
-{
-    public class ClassDuePayout { public ClassDuePayout(params object[] args) { } }
-}
-namespace ClassLibraryOperation.LoanMoney
-{
-    public class ClassLoanMoney { public ClassLoanMoney(params object[] args) { } }
 }
 namespace ClassLibraryOperation.Member
 {
@@ -61,108 +19,37 @@ namespace ClassLibraryOperation.MerchandiseBorrow
     public class ClassMerchandiseBorrowBase { public ClassMerchandiseBorrowBase(params object[] args) { } }
     public class ClassMerchandiseBorrowReturnBase { public ClassMerchandiseBorrowReturnBase(params object[] args) { } }
 }
-namespace ClassLibraryOperation.MerchandiseCombin
-{
-    public class ClassMerchandiseCombin { public ClassMerchandiseCombin(params object[] args) { } }
-}
-namespace ClassLibraryOperation.MerchandiseInfo
-{
-    public class ClassPALReason { public ClassPALReason(params object[] args) { } }
-}
 namespace ClassLibraryOperation.MerchandiseLoan
 {
     public class ClassMerchandiseLoanBase { public ClassMerchandiseLoanBase(params object[] args) { } }
     public class ClassMerchandiseLoanReturnBase { public ClassMerchandiseLoanReturnBase(params object[] args) { } }
-}
-namespace ClassLibraryOperation.MerchandiseSplit
-{
-    public class ClassMerchandiseSplit { public ClassMerchandiseSplit(params object[] args) { } }
-}
-namespace ClassLibraryOperation.MerchandiseStorage
-{
-    public class ClassCheckStorage { public ClassCheckStorage(params object[] args) { } }
-    public class ClassInitStorageBalance { public ClassInitStorageBalance(params object[] args) { } }
-    public class ClassMerchandiseStorage { public ClassMerchandiseStorage(params object[] args) { } }
-}
-namespace ClassLibraryOperation.MerchandiseTransform
-{
-    public class ClassTransformBase { public ClassTransformBase(params object[] args) { } }
+    public class ClassInitStorageBalance { public ClassInitStorageBalance(params object[] args) { } public ClassInitStorageBalance(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
+    public class ClassTransformBase { public ClassTransformBase(params object[] args) { } public ClassTransformBase(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
 }
 namespace ClassLibraryOperation.MobileMessage
 {
     public class MobileMessage { public MobileMessage(params object[] args) { } }
     public class MobileMessageParameter { public MobileMessageParameter(params object[] args) { } }
 }
-namespace ClassLibraryOperation.OtherIncome
-{
-    public class ClassOtherIncome { public ClassOtherIncome(params object[] args) { } }
-}
 namespace ClassLibraryOperation.OtherPayout
 {
-    public class ClassOtherPayout { public ClassOtherPayout(params object[] args) { } }
-}
-namespace ClassLibraryOperation.PAL
-{
-    public class ClassPAL { public ClassPAL(params object[] args) { } }
-}
-namespace ClassLibraryOperation.POS
-{
-    public class ClassPOSCustomPayMethod { public ClassPOSCustomPayMethod(params object[] args) { } }
+    public class ClassPAL { public ClassPAL(params object[] args) { } public ClassPAL(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
 }
 namespace ClassLibraryOperation.ReceivableIncome
 {
-    public class ClassReceivableIncome { public ClassReceivableIncome(params object[] args) { } }
-}
-namespace ClassLibraryOperation.Redeploy
-{
-    public class ClassRedeploy { public ClassRedeploy(params object[] args) { } }
-}
-namespace ClassLibraryOperation.ReturnBorrowMoney
-{
-    public class ClassReturnBorrowMoney { public ClassReturnBorrowMoney(params object[] args) { } }
-}
-namespace ClassLibraryOperation.ReturnLoanMoney
-{
-    public class ClassReturnLoanMoney { public ClassReturnLoanMoney(params object[] args) { } }
-}
-namespace ClassLibraryOperation.Sell
-{
-    public class ClassSell { public ClassSell(params object[] args) { } }
-}
-namespace ClassLibraryOperation.Staff
-{
-    public class ClassStaff { public ClassStaff(params object[] args) { } }
-}
-namespace ClassLibraryOperation.Stock
-{
-    public class ClassStock { public ClassStock(params object[] args) { } }
+    public class ClassRedeploy { public ClassRedeploy(params object[] args) { } public ClassRedeploy(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
 }
 namespace ClassLibraryOperation.Video
 {
     public class ClassVideo { public ClassVideo(params object[] args) { } public System.Data.DataSet VideoListDS = new System.Data.DataSet(); public bool LoadVideoList(ref string ErrorMessage) { return false; } }
 }
-namespace ClassLibraryOperation.Virement
-{
-    public class ClassVirement { public ClassVirement(params object[] args) { } }
-}
-namespace ClassLibraryOperation.WarehouseInfo
-{
-    public class ClassPOS { public ClassPOS(params object[] args) { } }
-    public class ClassWarehouse { public ClassWarehouse(params object[] args) { } }
-}
 namespace WindowsApplicationMain
 {
-    public class FormAbout : System.Windows.Forms.Form { public FormAbout(params object[] args) { } }
-    public class FormBargainer : System.Windows.Forms.Form { public FormBargainer(params object[] args) { } }
-    public class FormChangePassword : System.Windows.Forms.Form { public FormChangePassword(params object[] args) { } }
-    public class FormChooseInitBook : System.Windows.Forms.Form { public FormChooseInitBook(params object[] args) { } }
     public class FormGHSGHHZJMXB : System.Windows.Forms.Form { public FormGHSGHHZJMXB(params object[] args) { } }
-    public class FormHowToBuy : System.Windows.Forms.Form { public FormHowToBuy(params object[] args) { } }
     public class FormMerchandiseBLBalanceList : System.Windows.Forms.Form { public FormMerchandiseBLBalanceList(params object[] args) { } }
     public class FormMoneyAccountBook : System.Windows.Forms.Form { public FormMoneyAccountBook(params object[] args) { } }
     public class FormMoneyBLBook : System.Windows.Forms.Form { public FormMoneyBLBook(params object[] args) { } }
     public class FormPOSAccounting : System.Windows.Forms.Form { public FormPOSAccounting(params object[] args) { } }
-    public class FormPayoutCategory : System.Windows.Forms.Form { public FormPayoutCategory(params object[] args) { } }
     public class FormReceivableIncomeBook : System.Windows.Forms.Form { public FormReceivableIncomeBook(params object[] args) { } }
     public class FormReport_POSSell_Buyer_Merchandise : System.Windows.Forms.Form { public FormReport_POSSell_Buyer_Merchandise(params object[] args) { } }
     public class FormReport_POSSell_Buyer_SellID : System.Windows.Forms.Form { public FormReport_POSSell_Buyer_SellID(params object[] args) { } }
@@ -170,44 +57,12 @@ namespace WindowsApplicationMain
     public class FormReport_Stock_UserDefine_Merchandise : System.Windows.Forms.Form { public FormReport_Stock_UserDefine_Merchandise(params object[] args) { } }
     public class FormSPLBJHHZB : System.Windows.Forms.Form { public FormSPLBJHHZB(params object[] args) { } }
     public class FormShouRuMingXi : System.Windows.Forms.Form { public FormShouRuMingXi(params object[] args) { } }
-    public class FormSystemParameter : System.Windows.Forms.Form { public FormSystemParameter(params object[] args) { } }
-    public class FormVirement : System.Windows.Forms.Form { public FormVirement(params object[] args) { } }
     public class FormWfkjhdlb : System.Windows.Forms.Form { public FormWfkjhdlb(params object[] args) { } }
     public class SurveyStruct { public SurveyStruct(params object[] args) { } }
 }
 namespace WindowsApplicationMain.AD
 {
     public class FormADMain : System.Windows.Forms.Form { public FormADMain(params object[] args) { } }
-}
-namespace WindowsApplicationMain.AccountInfo
-{
-    public class FormAccountInfo : System.Windows.Forms.Form { public FormAccountInfo(params object[] args) { } }
-    public class FormBank : System.Windows.Forms.Form { public FormBank(params object[] args) { } }
-    public class FormIncomeCategory : System.Windows.Forms.Form { public FormIncomeCategory(params object[] args) { } }
-}
-namespace WindowsApplicationMain.Amortize
-{
-    public class FormAmortize : System.Windows.Forms.Form { public FormAmortize(params object[] args) { } }
-}
-namespace WindowsApplicationMain.BargainerInfo
-{
-    public class FormChooseInitBook : System.Windows.Forms.Form { public FormChooseInitBook(params object[] args) { } }
-    public class FormOtherBargainer : System.Windows.Forms.Form { public FormOtherBargainer(params object[] args) { } }
-}
-namespace WindowsApplicationMain.BorrowMoney
-{
-    public class FormBorrowMoney : System.Windows.Forms.Form { public FormBorrowMoney(params object[] args) { } }
-}
-namespace WindowsApplicationMain.DuePayout
-{
-    public class FormDuePayout : System.Windows.Forms.Form { public FormDuePayout(params object[] args) { } }
-}
-namespace WindowsApplicationMain.File
-{
-}
-namespace WindowsApplicationMain.LoanMoney
-{
-    public class FormLoanMoney : System.Windows.Forms.Form { public FormLoanMoney(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Member
 {
@@ -225,7 +80,6 @@ namespace WindowsApplicationMain.MerchandiseBorrowReturn
 {
     public class FormMerchandiseBorrowReturn : System.Windows.Forms.Form { public FormMerchandiseBorrowReturn(params object[] args) { } }
 }
-namespace WindowsApplicationMain.MerchandiseInfo { }
 namespace WindowsApplicationMain.MerchandiseLoan
 {
     public class FormMerchandiseLoan : System.Windows.Forms.Form { public FormMerchandiseLoan(params object[] args) { } }
@@ -255,25 +109,14 @@ namespace WindowsApplicationMain.OceanReport
     public class FormReport_Sell_Margin_Warehouse : System.Windows.Forms.Form { public FormReport_Sell_Margin_Warehouse(params object[] args) { } }
     public class FormReport_Stock_UserDefine_Merchandise : System.Windows.Forms.Form { public FormReport_Stock_UserDefine_Merchandise(params object[] args) { } }
 }
-namespace WindowsApplicationMain.OtherIncome
-{
-    public class FormOtherIncome : System.Windows.Forms.Form { public FormOtherIncome(params object[] args) { } }
-}
-namespace WindowsApplicationMain.OtherPayout
-{
-    public class FormOtherPayout : System.Windows.Forms.Form { public FormOtherPayout(params object[] args) { } }
-}
 namespace WindowsApplicationMain.PAL
 {
     public class FormPAL : System.Windows.Forms.Form { public FormPAL(params object[] args) { } }
 }
 namespace WindowsApplicationMain.POS
 {
+    public class FormPOSAddMember : System.Windows.Forms.Form { public FormPOSAddMember(params object[] args) { } }
     public class FormPOSMain : System.Windows.Forms.Form { public FormPOSMain(params object[] args) { } }
-}
-namespace WindowsApplicationMain.ReceivableIncome
-{
-    public class FormReceivableIncome : System.Windows.Forms.Form { public FormReceivableIncome(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Redeploy
 {
@@ -368,28 +211,22 @@ namespace WindowsApplicationMain.Report.WinForm
     public class FormWarehouseSaleSum : System.Windows.Forms.Form { public FormWarehouseSaleSum(params object[] args) { } }
     public class FormWfkjhdlb : System.Windows.Forms.Form { public FormWfkjhdlb(params object[] args) { } }
 }
-namespace WindowsApplicationMain.ReturnBorrowMoney
-{
-    public class FormReturnBorrowMoney : System.Windows.Forms.Form { public FormReturnBorrowMoney(params object[] args) { } }
-}
-namespace WindowsApplicationMain.ReturnLoanMoney
-{
-    public class FormReturnLoanMoney : System.Windows.Forms.Form { public FormReturnLoanMoney(params object[] args) { } }
-}
-namespace WindowsApplicationMain.Sell
-{
-    public class FormSell : System.Windows.Forms.Form { public FormSell(params object[] args) { } }
-}
-namespace WindowsApplicationMain.Stock
-{
-    public class FormStock : System.Windows.Forms.Form { public FormStock(params object[] args) { } }
-}
 namespace WindowsApplicationMain.Video { }
-namespace WindowsApplicationMain.Virement { }
-namespace WindowsApplicationMain.WarehouseInfo
+namespace ClassLibraryOperation.MerchandiseSplit
 {
-    public class FormPOSInfo : System.Windows.Forms.Form { public FormPOSInfo(params object[] args) { } }
-    public class FormWarehouseInfo : System.Windows.Forms.Form { public FormWarehouseInfo(params object[] args) { } }
+    public class ClassMerchandiseSplit { public ClassMerchandiseSplit(params object[] args) { } public bool GetSplitIDListByStock(string StockID, ref System.Data.DataSet SplitDS, ref string ErrorMessage) { return true; } }
+}
+namespace WindowsApplicationMain.MerchandiseInfo
+{
+    public class FormMerchandiseSetSellPrice : System.Windows.Forms.Form { public FormMerchandiseSetSellPrice(params object[] args) { } }
+}
+namespace WindowsApplicationMain.Sell { }
+namespace WindowsApplicationMain.Stock { }
+namespace WindowsApplicationMain.AccountInfo
+{
+}
+namespace WindowsApplicationMain.StaffInfo
+{
 }
 namespace WindowsApplicationMain
 {
@@ -409,16 +246,12 @@ namespace WindowsApplicationMain
         private void 供货商供货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 供货商供货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 历史视频录像查阅ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 后退ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 员工基本信息ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 员工进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 员工进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 商品基本信息ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品盈亏原因ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品盘点关门盘点ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品盘点开门盘点ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品类别进货表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 商品计量单位ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 客户销售明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
