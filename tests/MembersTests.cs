@@ -11,7 +11,7 @@ namespace Tests
     [Collection("ui")]
     public class MembersTests
     {
-        static FormMain Start()
+        public static FormMain Start()
         {
             string merchant = LoginTests.Register("pw1234");
             Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
@@ -28,7 +28,7 @@ namespace Tests
             return Modal(() => Ui.Call(main, handler), fill, ok);
         }
 
-        static System.Collections.Generic.List<string> Modal<T>(Action action, Action<T> fill, string ok = "buttonOK_Click") where T : Form
+        public static System.Collections.Generic.List<string> Modal<T>(Action action, Action<T> fill, string ok = "buttonOK_Click") where T : Form
         {
             return Ui.Run(action, f =>
             {

@@ -7,7 +7,7 @@ namespace WindowsApplicationMain
     public partial class FormMain
     {
         // Activates the open MDI child of that name, or shows the new one from Create; registers the window.
-        private void OpenMemberWindow(string FormName, Func<Form> Create, string Handler)
+        private void OpenChildWindow(string FormName, Func<Form> Create, string Handler)
         {
             bool blExist = false;
             for (int i = 0; i < this.MdiChildren.Length; i++)
@@ -42,7 +42,17 @@ namespace WindowsApplicationMain
         private void 会员基本信息ToolStripMenuItem_Click(object sender, EventArgs e)
         {
             if (MemberFunctionOpened("管理会员基本信息"))
-                OpenMemberWindow("FormMemberBaseInfo", () => new Member.FormMemberBaseInfo("管理"), "会员基本信息ToolStripMenuItem_Click");
+                OpenChildWindow("FormMemberBaseInfo", () => new Member.FormMemberBaseInfo("管理"), "会员基本信息ToolStripMenuItem_Click");
+        }
+
+        private void 视频监控参数设置ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenChildWindow("FormVidiconInfo", () => new Video.FormVidiconInfo(), "视频监控参数设置ToolStripMenuItem_Click");
+        }
+
+        private void 历史视频录像查阅ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenChildWindow("FormHistory", () => new video.FormHistory(), "历史视频录像查阅ToolStripMenuItem_Click");
         }
     }
 }

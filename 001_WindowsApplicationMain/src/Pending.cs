@@ -39,10 +39,6 @@ namespace ClassLibraryOperation.ReceivableIncome
 {
     public class ClassRedeploy { public ClassRedeploy(params object[] args) { } public ClassRedeploy(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
 }
-namespace ClassLibraryOperation.Video
-{
-    public class ClassVideo { public ClassVideo(params object[] args) { } public System.Data.DataSet VideoListDS = new System.Data.DataSet(); public bool LoadVideoList(ref string ErrorMessage) { return false; } }
-}
 namespace WindowsApplicationMain
 {
     public class FormGHSGHHZJMXB : System.Windows.Forms.Form { public FormGHSGHHZJMXB(params object[] args) { } }
@@ -245,7 +241,6 @@ namespace WindowsApplicationMain
         private void 会员赠品明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 供货商供货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 供货商供货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 历史视频录像查阅ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 员工进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 员工进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品盈亏原因ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
@@ -264,7 +259,6 @@ namespace WindowsApplicationMain
         private void 短信费用对账单ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 经营状况流水账ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 考勤短信ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 视频监控参数设置ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 资金账户明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 资金账户汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 赠送积分ToolStripMenuItem_Click(object sender, System.EventArgs e) { }

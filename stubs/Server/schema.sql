@@ -89,3 +89,6 @@ CREATE TABLE 借出资金归还单 (用户编号 TEXT, 借出资金归还单编�
 CREATE TABLE 转账单 (用户编号 TEXT, 转账单编号 TEXT PRIMARY KEY, 转账日期 DATETIME, 转出账户 TEXT, 转入账户 TEXT, 转账金额 DECIMAL, 摘要 TEXT, 经手人 TEXT, 备注 TEXT);
 CREATE TABLE 摊销付款单 (用户编号 TEXT, 摊销付款单编号 TEXT PRIMARY KEY, 付款日期 DATETIME, 收款单位 TEXT, 支出分类 TEXT, 核算类别 TEXT, 付款金额 DECIMAL, 摘要 TEXT, 支出账户 TEXT, 经手人 TEXT, 备注 TEXT);
 CREATE TABLE 摊销付款计划 (用户编号 TEXT, 摊销付款单编号 TEXT, 付款单编号 TEXT PRIMARY KEY, 付款日期 DATETIME, 业务分类 TEXT, 收款单位 TEXT, 支出分类 TEXT, 核算类别 TEXT, 付款金额 DECIMAL, 摘要 TEXT, 支出账户 TEXT, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 摄像机信息 (用户编号 TEXT, 摄像机机身编号 TEXT PRIMARY KEY, 摄像机名称 TEXT, 设备类型 TEXT, 设备生产厂家 TEXT, 监控窗口号 INTEGER, 内网IP TEXT, 端口号 INTEGER,
+    账户 TEXT, 密码 TEXT, 开机自动录像 TEXT, 录像模式 TEXT, 录像时间间隔 INTEGER, 录像维护方式 TEXT, 维护时间 INTEGER, 维护容量 INTEGER, 保存路径 TEXT,
+    绑定的cpu号 TEXT, 翻转图像 TEXT, 摄像机描述 TEXT);

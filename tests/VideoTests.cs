@@ -1,0 +1,34 @@
+using System.Linq;
+using System.Windows.Forms;
+using WindowsApplicationMain;
+using WindowsApplicationMain.Video;
+using Xunit;
+
+namespace Tests
+{
+    [Collection("ui")]
+    public class VideoTests
+    {
+        // A camera entered in 视频监控参数设置 is listed again when the screen reopens; a bad number is refused.
+        [Fact]
+        public void CamerasAreSavedAndListedAgain()
+        {
+            using (FormMain main = MembersTests.Start())
+            {
+                Ui.Call(main, "视频监控参数设置ToolStripMenuItem_Click");
+                FormVidiconInfo form = main.MdiChildren.OfType<FormVidiconInfo>().Single();
+                Ui.Call(form, "FormVidiconInfo_Activated");
+                var texts = MembersTests.Modal<FormInputVidiconInfo>(() => Ui.Call(form, "buttonNew_Click"), f => { f.Controls["摄像机机身编号"].Text = "CAM01"; f.Controls["监控窗口号"].Text = "x"; });
+                Assert.Contains("“摄像机名称”不能为空。\n“监控窗口号”必须是整数。", texts.Single());
+                Assert.Empty(MembersTests.Modal<FormInputVidiconInfo>(() => Ui.Call(form, "buttonNew_Click"), f => { f.Controls["摄像机机身编号"].Text = "CAM01"; f.Controls["摄像机名称"].Text = "收银台"; f.checkBoxAutoStartRecord.Checked = true; }));
+                form.Close();
+                Ui.Call(main, "视频监控参数设置ToolStripMenuItem_Click");
+                form = main.MdiChildren.OfType<FormVidiconInfo>().Single();
+                form.RefreshVidiconIDList();
+                DataGridView grid = Ui.Get<DataGridView>(form, "dataGridViewList");
+                Assert.Equal(("CAM01", "收银台", "是"), (grid["摄像机机身编号", 0].Value, grid["摄像机名称", 0].Value, grid["开机自动录像", 0].Value));
+                form.Close();
+            }
+        }
+    }
+}
