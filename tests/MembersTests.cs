@@ -143,6 +143,49 @@ namespace Tests
             }
         }
 
+        static (decimal, decimal) Integral(string mid)
+        {
+            string name = "", level = "", e = ""; decimal total = 0, usage = 0;
+            Assert.True(FormMain.MemberBaseInfo.GetMemberIntegralInfo(mid, ref name, ref level, ref total, ref usage, ref e), e);
+            return (total, usage);
+        }
+
+        // 赠送积分 adds to a member's total and usable integral; 扣除积分 takes usable integral (not more than it has)
+        // and gives it back when its slip is deleted.
+        [Fact]
+        public void IntegralIsPresentedAndDeducted()
+        {
+            using (FormMain main = Start())
+            {
+                string e = "";
+                Assert.True(FormMain.MemberLevel.Add("普通会员", 0, 1, "", ref e), e);
+                AddMember("00000002", "普通会员", 100);
+                FormPresentIntegral present = Child<FormPresentIntegral>(main, "赠送积分ToolStripMenuItem_Click");
+                Ui.Call(present, "RefreshPresentIntegralList");
+                Assert.Empty(Modal<FormInputPresentIntegral>(() => Ui.Call(present, "buttonNew_Click"), f =>
+                {
+                    Ui.Call(f, "FormInputPresentIntegral_Activated");
+                    Ui.Get<TextBox>(f, "textBoxMemberID").Text = "00000002";
+                    Ui.Get<TextBox>(f, "textBoxIntegral").Text = "50";
+                }, "buttonSaveClose_Click"));
+                Assert.Equal((150m, 150m), Integral("00000002"));
+                Assert.Equal(1, Ui.Get<DataGridView>(present, "dataGridViewList").RowCount);
+
+                FormDeductIntegral deduct = Child<FormDeductIntegral>(main, "扣除积分ToolStripMenuItem_Click");
+                Ui.Call(deduct, "RefreshDeductIntegralList");
+                Action<FormInputDeductIntegral, string> fill = (f, integral) => { Ui.Get<TextBox>(f, "textBoxMemberID").Text = "00000002"; Ui.Get<TextBox>(f, "textBoxIntegral").Text = integral; };
+                Assert.Contains("可用积分只有 150，不够扣除", Modal<FormInputDeductIntegral>(() => Ui.Call(deduct, "buttonNew_Click"), f => fill(f, "500")).Single());
+                Assert.Empty(Modal<FormInputDeductIntegral>(() => Ui.Call(deduct, "buttonNew_Click"), f => fill(f, "30")));
+                Assert.Equal((150m, 120m), Integral("00000002"));
+                DataGridView grid = Ui.Get<DataGridView>(deduct, "dataGridViewList");
+                grid.CurrentCell = grid[0, 0];
+                Ui.Run(() => Ui.Call(deduct, "buttonDelete_Click"));
+                Assert.Equal((150m, 150m), Integral("00000002"));
+                Ui.Run(present.Close);
+                Ui.Run(deduct.Close);
+            }
+        }
+
         // Integral booked on a member moves its totals; with auto grading its level follows the levels' 积分线.
         [Fact]
         public void IntegralMovesTotalsAndGradesTheMember()

@@ -54,5 +54,28 @@ namespace WindowsApplicationMain
         {
             OpenChildWindow("FormHistory", () => new video.FormHistory(), "历史视频录像查阅ToolStripMenuItem_Click");
         }
+
+        private void 赠送积分ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (MemberFunctionOpened("赠送积分"))
+                OpenChildWindow("FormPresentIntegral", () => new Member.FormPresentIntegral(), "赠送积分ToolStripMenuItem_Click");
+        }
+
+        // The menu item's field is 赠送积分ToolStripMenuItem1; the window history names the handler above.
+        private void 赠送积分ToolStripMenuItem1_Click(object sender, EventArgs e)
+        {
+            赠送积分ToolStripMenuItem_Click(sender, e);
+        }
+
+        private void 扣除积分ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (MemberFunctionOpened("扣除积分"))
+                OpenChildWindow("FormDeductIntegral", () => new Member.FormDeductIntegral(), "扣除积分ToolStripMenuItem_Click");
+        }
+
+        private void 从Excel文件导入业务往来单位基本信息ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new File.FormImportBargainerInfo().ShowDialog(this);
+        }
     }
 }

@@ -10,8 +10,6 @@ namespace ClassLibraryOperation.AD
 }
 namespace ClassLibraryOperation.Member
 {
-    public class ClassMemberIntegralDeduct { public ClassMemberIntegralDeduct(params object[] args) { } }
-    public class ClassMemberIntegralPresent { public ClassMemberIntegralPresent(params object[] args) { } }
     public class ClassMemberPresent { public ClassMemberPresent(params object[] args) { } }
 }
 namespace ClassLibraryOperation.MerchandiseBorrow
@@ -65,7 +63,6 @@ namespace WindowsApplicationMain.Member
     public class FormMemberIntegralBook : System.Windows.Forms.Form { public FormMemberIntegralBook(params object[] args) { } }
     public class FormMemberMessageSender : System.Windows.Forms.Form { public FormMemberMessageSender(params object[] args) { } }
     public class FormPresent : System.Windows.Forms.Form { public FormPresent(params object[] args) { } }
-    public class FormSetMerchandiseMemberPrice : System.Windows.Forms.Form { public FormSetMerchandiseMemberPrice(params object[] args) { } }
     public class FormSetPresent : System.Windows.Forms.Form { public FormSetPresent(params object[] args) { } }
 }
 namespace WindowsApplicationMain.MerchandiseBorrow
@@ -253,7 +250,6 @@ namespace WindowsApplicationMain
         private void 客户销售汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 库存账汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 库存预警表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 扣除积分ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 收款机POS免收汇总及明细ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 收款机POS顾客结算方式ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 短信费用对账单ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
@@ -261,7 +257,6 @@ namespace WindowsApplicationMain
         private void 考勤短信ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 资金账户明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 资金账户汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 赠送积分ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 进货年报表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
     }
 }

@@ -223,7 +223,7 @@ namespace Server
             return Convert.ToInt32(db.Scalar("SELECT COUNT(*) FROM 会员基本信息 WHERE 往来单位名称 = @0", MID)) > 0;
         }
 
-        static bool Found(ServerDb db, string MID, ref string ErrorMessage)
+        internal static bool Found(ServerDb db, string MID, ref string ErrorMessage)
         {
             if (Exists(db, MID))
                 return true;
@@ -231,7 +231,7 @@ namespace Server
             return false;
         }
 
-        static bool AddIntegral(ServerDb db, string MID, DateTime BillDate, string Category, string BillID, string Abstract, decimal IncTotal, decimal DecTotal, decimal IncUsage, decimal DecUsage, string AutoGrade)
+        internal static bool AddIntegral(ServerDb db, string MID, DateTime BillDate, string Category, string BillID, string Abstract, decimal IncTotal, decimal DecTotal, decimal IncUsage, decimal DecUsage, string AutoGrade)
         {
             db.Execute("INSERT INTO 会员积分明细 (用户编号, 往来单位名称, 单据日期, 业务类别, 单据编号, 摘要, 增加总积分, 减少总积分, 增加可用积分, 减少可用积分) VALUES (@0, @1, @2, @3, @4, @5, @6, @7, @8, @9)",
                 db.User.UserID, MID, BillDate, Category, BillID, Abstract, IncTotal, DecTotal, IncUsage, DecUsage);
@@ -239,7 +239,7 @@ namespace Server
             return true;
         }
 
-        static void RemoveIntegral(ServerDb db, string MID, string Category, string BillID, string AutoGrade)
+        internal static void RemoveIntegral(ServerDb db, string MID, string Category, string BillID, string AutoGrade)
         {
             db.Execute("DELETE FROM 会员积分明细 WHERE 往来单位名称 = @0 AND 业务类别 = @1 AND 单据编号 = @2", MID, Category, BillID);
             Total(db, MID, AutoGrade);

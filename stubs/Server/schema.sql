@@ -92,3 +92,5 @@ CREATE TABLE 摊销付款计划 (用户编号 TEXT, 摊销付款单编号 TEXT, 
 CREATE TABLE 摄像机信息 (用户编号 TEXT, 摄像机机身编号 TEXT PRIMARY KEY, 摄像机名称 TEXT, 设备类型 TEXT, 设备生产厂家 TEXT, 监控窗口号 INTEGER, 内网IP TEXT, 端口号 INTEGER,
     账户 TEXT, 密码 TEXT, 开机自动录像 TEXT, 录像模式 TEXT, 录像时间间隔 INTEGER, 录像维护方式 TEXT, 维护时间 INTEGER, 维护容量 INTEGER, 保存路径 TEXT,
     绑定的cpu号 TEXT, 翻转图像 TEXT, 摄像机描述 TEXT);
+CREATE TABLE 会员赠送积分单 (用户编号 TEXT, 赠送积分单编号 TEXT PRIMARY KEY, 赠送日期 DATETIME, 会员编号 TEXT, 赠送积分 NUMERIC, 经手人 TEXT, 说明 TEXT);
+CREATE TABLE 会员扣除积分单 (用户编号 TEXT, 扣除积分单编号 TEXT PRIMARY KEY, 扣除日期 DATETIME, 会员编号 TEXT, 扣除积分 NUMERIC, 经手人 TEXT, 说明 TEXT);

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
-using WindowsApplicationMain.FormMain;
 using WindowsApplicationMain.Report.TALREFENReport.DS;
 using ClassLibraryCommon;
 using System.Data;
@@ -34,7 +33,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             this.dataSetYFKFKD = new DataSetYFKFKD();
             this.btPrint = new Button();
             this.reportViewer = new ReportViewer();
-            this.应付账款付款信息BindingSource.BeginInit();
+            ((ISupportInitialize) this.应付账款付款信息BindingSource).BeginInit();
             this.dataSetYFKFKD.BeginInit();
             base.SuspendLayout();
             this.应付账款付款信息BindingSource.DataMember = "应付账款付款信息";
@@ -75,7 +74,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             this.Text = "会员积分单打印";
             base.Resize += new EventHandler(this.FrmMemberPresentDeductIntegralPrint_Resize);
             base.Load += new EventHandler(this.FrmMemberPresentDeductIntegralPrint_Load);
-            this.应付账款付款信息BindingSource.EndInit();
+            ((ISupportInitialize) this.应付账款付款信息BindingSource).EndInit();
             this.dataSetYFKFKD.EndInit();
             base.ResumeLayout(false);
         }
