@@ -23,7 +23,7 @@ namespace Tests
 
         // Opens a FormMain menu's modal dialog, lets fill set it up and presses its OK button (posted, so that
         // the messages it shows are answered too), then closes it unsaved if it is still open; returns the messages shown.
-        static System.Collections.Generic.List<string> Dialog<T>(FormMain main, string handler, Action<T> fill, string ok = "buttonOK_Click") where T : Form
+        public static System.Collections.Generic.List<string> Dialog<T>(FormMain main, string handler, Action<T> fill, string ok = "buttonOK_Click") where T : Form
         {
             return Modal(() => Ui.Call(main, handler), fill, ok);
         }
@@ -62,7 +62,7 @@ namespace Tests
             Assert.Equal(("开启", "否", 2.5m), (state, grade, rate));
         }
 
-        static void AddMember(string mid, string level, int integral)
+        public static void AddMember(string mid, string level, int integral)
         {
             string e = "";
             Assert.True(FormMain.MemberBaseInfo.Add(mid, "王五", "", "", "男", "先生", DateTime.Today, DateTime.Today, "", "", "", "", "13900000000", "", "", integral, integral, level, "", "", ref e), e);
@@ -143,7 +143,7 @@ namespace Tests
             }
         }
 
-        static (decimal, decimal) Integral(string mid)
+        public static (decimal, decimal) Integral(string mid)
         {
             string name = "", level = "", e = ""; decimal total = 0, usage = 0;
             Assert.True(FormMain.MemberBaseInfo.GetMemberIntegralInfo(mid, ref name, ref level, ref total, ref usage, ref e), e);

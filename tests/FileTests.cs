@@ -1,0 +1,39 @@
+using System.Linq;
+using System.Windows.Forms;
+using WindowsApplicationMain;
+using WindowsApplicationMain.File;
+using Xunit;
+
+namespace Tests
+{
+    [Collection("ui")]
+    public class FileTests
+    {
+        // 数据备份 writes the server's tables to a file, 数据恢复 brings them back, 清空账套 empties the books.
+        [Fact]
+        public void BackupRestoreAndClearBooks()
+        {
+            using (FormMain main = MembersTests.Start())
+            {
+                string e = "";
+                Assert.True(FormMain.MemberLevel.Add("普通会员", 0, 1, "", ref e), e);
+                MembersTests.AddMember("00000003", "普通会员", 80);
+                var texts = MembersTests.Dialog<FormBackupCenter>(main, "toolStripMenuItem7_Click", f =>
+                {
+                    Ui.Call(f, "FormBackupCenter_Load");
+                    Ui.Get<CheckBox>(f, "checkBoxAutoName").Checked = true;
+                    Ui.Get<RadioButton>(f, "radioButtonAll").Checked = true;
+                });
+                string file = texts.Single().Split('\n')[2];
+                Assert.True(System.IO.File.Exists(file), file);
+                Assert.True(FormMain.MemberBaseInfo.Load(ref e) && FormMain.MemberBaseInfo.Delete("00000003", ref e), e);
+                Assert.False(FormMain.MemberBaseInfo.MemberIDExistInNetwork("00000003", ref e));
+                Assert.Contains("数据恢复成功", MembersTests.Dialog<FormRestoreCenter>(main, "toolStripMenuItem8_Click", f => Ui.Get<TextBox>(f, "textBoxFileName").Text = file).Last());
+                Assert.Equal((80m, 80m), MembersTests.Integral("00000003"));
+                Assert.Contains("账套已经清空。", MembersTests.Dialog<FormClearBook>(main, "toolStripMenuItem5_Click", f => { }));
+                Assert.Equal((0m, 0m), MembersTests.Integral("00000003"));
+                Assert.Contains("不存在", MembersTests.Dialog<FormRestoreCenter>(main, "toolStripMenuItem8_Click", f => Ui.Get<TextBox>(f, "textBoxFileName").Text = file + ".none").Single());
+            }
+        }
+    }
+}
