@@ -35,5 +35,19 @@ namespace Tests
                 Assert.Contains("不存在", MembersTests.Dialog<FormRestoreCenter>(main, "toolStripMenuItem8_Click", f => Ui.Get<TextBox>(f, "textBoxFileName").Text = file + ".none").Single());
             }
         }
+
+        // 从Excel文件导入业务往来单位基本信息: no file name, and a spreadsheet the OleDb stand-in cannot read, get the program's messages.
+        [Fact]
+        public void ImportBargainersFromExcelReportsWhatItCannotRead()
+        {
+            using (FormMain main = MembersTests.Start())
+            {
+                Assert.Contains("请您先输入或选择导入的Excel文件。", MembersTests.Dialog<FormImportBargainerInfo>(main, "从Excel文件导入业务往来单位基本信息ToolStripMenuItem_Click", f => { }, "buttonStart_Click"));
+                string xls = System.IO.Path.GetTempFileName() + ".xls";
+                System.IO.File.WriteAllText(xls, "x");
+                var texts = MembersTests.Dialog<FormImportBargainerInfo>(main, "从Excel文件导入业务往来单位基本信息ToolStripMenuItem_Click", f => Ui.Get<TextBox>(f, "textBoxFileName").Text = xls, "buttonStart_Click");
+                Assert.Contains(texts, t => t.StartsWith("从Excel文件导入数据失败"));
+            }
+        }
     }
 }
