@@ -8,10 +8,6 @@ namespace ClassLibraryOperation.AD
 {
     public class ClassAD { public ClassAD(params object[] args) { } }
 }
-namespace ClassLibraryOperation.Member
-{
-    public class ClassMemberPresent { public ClassMemberPresent(params object[] args) { } }
-}
 namespace ClassLibraryOperation.MerchandiseBorrow
 {
     public class ClassMerchandiseBorrowBase { public ClassMerchandiseBorrowBase(params object[] args) { } }
@@ -62,8 +58,6 @@ namespace WindowsApplicationMain.Member
 {
     public class FormMemberIntegralBook : System.Windows.Forms.Form { public FormMemberIntegralBook(params object[] args) { } }
     public class FormMemberMessageSender : System.Windows.Forms.Form { public FormMemberMessageSender(params object[] args) { } }
-    public class FormPresent : System.Windows.Forms.Form { public FormPresent(params object[] args) { } }
-    public class FormSetPresent : System.Windows.Forms.Form { public FormSetPresent(params object[] args) { } }
 }
 namespace WindowsApplicationMain.MerchandiseBorrow
 {

@@ -94,3 +94,6 @@ CREATE TABLE 摄像机信息 (用户编号 TEXT, 摄像机机身编号 TEXT PRIM
     绑定的cpu号 TEXT, 翻转图像 TEXT, 摄像机描述 TEXT);
 CREATE TABLE 会员赠送积分单 (用户编号 TEXT, 赠送积分单编号 TEXT PRIMARY KEY, 赠送日期 DATETIME, 会员编号 TEXT, 赠送积分 NUMERIC, 经手人 TEXT, 说明 TEXT);
 CREATE TABLE 会员扣除积分单 (用户编号 TEXT, 扣除积分单编号 TEXT PRIMARY KEY, 扣除日期 DATETIME, 会员编号 TEXT, 扣除积分 NUMERIC, 经手人 TEXT, 说明 TEXT);
+CREATE TABLE 会员赠品单 (用户编号 TEXT, 赠品单编号 TEXT PRIMARY KEY, 会员编号 TEXT, 赠送日期 DATETIME, 仓库 TEXT, 会员姓名 TEXT, 抵扣积分总数 NUMERIC, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 会员赠品单详细信息 (用户编号 TEXT, 赠品单编号 TEXT, 单内序号 INTEGER, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 单品抵扣积分 NUMERIC, 数量 NUMERIC,
+    抵扣积分小计 NUMERIC, PRIMARY KEY (赠品单编号, 单内序号));

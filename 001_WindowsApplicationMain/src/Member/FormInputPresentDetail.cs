@@ -1,7 +1,6 @@
 namespace WindowsApplicationMain.Member
 {
     using ClassLibraryCommon;
-    using ClassLibraryMerchandiseInfo.Storage;
     using ClassLibraryOperation.Member;
     using System;
     using System.ComponentModel;
