@@ -186,6 +186,29 @@ namespace Tests
             }
         }
 
+        // A present slip takes its lines' 抵扣积分小计 from the member's usable integral; deleting it gives it back.
+        [Fact]
+        public void PresentSlipTakesUsableIntegral()
+        {
+            using (FormMain main = Start())
+            {
+                string e = "";
+                Assert.True(FormMain.MemberLevel.Add("普通会员", 0, 1, "", ref e), e);
+                AddMember("00000004", "普通会员", 100);
+                Assert.True(FormMain.MemberPresent.Load(DateTime.Today, DateTime.Today, ref e), e);
+                string id = FormMain.MemberPresent.GetNewMemberPresentID(ref e);
+                Assert.True(FormMain.MemberPresent.Add(id, "00000004", DateTime.Today, "", "王五", 0, "管理员", "", "是", ref e), e);
+                var detail = (ClassLibraryOperation.Member.ClassMemberPresentDetail)FormMain.MemberPresent.MemberPresentDetail[FormMain.MemberPresent.RowCount - 1];
+                Assert.True(detail.Add(detail.GetNewNumber(), "M1", "水杯", "个", 30, 2, 60, ref e), e);
+                Assert.True(FormMain.MemberPresent.Update(id, DateTime.Today, "", "00000004", "王五", detail.TotalMoney(), "管理员", "", "是", ref e), e);
+                Assert.Equal((100m, 40m), Integral("00000004"));
+                Assert.True(FormMain.MemberPresent.MemberPresentIDExist(id, ref e));
+                Assert.True(FormMain.MemberPresent.Delete(id, "是", ref e), e);
+                Assert.Equal((100m, 100m), Integral("00000004"));
+                Assert.Equal(0, FormMain.MemberPresent.RowCount);
+            }
+        }
+
         // Integral booked on a member moves its totals; with auto grading its level follows the levels' 积分线.
         [Fact]
         public void IntegralMovesTotalsAndGradesTheMember()
