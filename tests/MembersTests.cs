@@ -209,6 +209,32 @@ namespace Tests
             }
         }
 
+        // 会员手机短信群发 sends to the chosen members that have a mobile phone (the gateway stand-in records it) and names the others.
+        [Fact]
+        public void MessagesGoToTheChosenMembers()
+        {
+            using (FormMain main = Start())
+            {
+                string e = "";
+                Assert.True(FormMain.MemberLevel.Add("普通会员", 0, 1, "", ref e), e);
+                AddMember("00000005", "普通会员", 0);
+                Assert.True(FormMain.MemberBaseInfo.Add("00000006", "无手机", "", "", "男", "", DateTime.Today, DateTime.Today, "", "", "", "", "", "", "", 0, 0, "普通会员", "", "", ref e), e);
+                Ui.Call(main, "会员手机短信群发ToolStripMenuItem_Click");
+                FormMemberMessageSender form = main.MdiChildren.OfType<FormMemberMessageSender>().Single();
+                Assert.Contains("请先选择接收短信的会员。", Ui.Run(() => Ui.Call(form, "buttonSend_Click")));
+                Modal<FormMermberMobilemessaeSenderSelect>(() => Ui.Call(form, "buttonSelect_Click"), f =>
+                {
+                    Ui.Call(f, "FormMermberMobilemessaeSenderSelect_Activated");
+                    Ui.Call(f, "buttonShowAllMember_Click");
+                    Ui.Get<DataGridView>(f, "dataGridViewList").SelectAll();
+                }, "BtSelect_Click");
+                Assert.Equal(2, form.ReceiveMemberArray.Count);
+                Ui.Get<TextBox>(form, "textBoxMessage").Text = "周末会员日，全场九折。";
+                Assert.Equal("已经发送 1 条短信。\n\n以下会员没有发送：\n00000006：没有手机电话\n", Ui.Run(() => Ui.Call(form, "buttonSend_Click")).Single());
+                form.Close();
+            }
+        }
+
         // Integral booked on a member moves its totals; with auto grading its level follows the levels' 积分线.
         [Fact]
         public void IntegralMovesTotalsAndGradesTheMember()

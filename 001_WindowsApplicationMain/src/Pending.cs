@@ -20,11 +20,6 @@ namespace ClassLibraryOperation.MerchandiseLoan
     public class ClassInitStorageBalance { public ClassInitStorageBalance(params object[] args) { } public ClassInitStorageBalance(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
     public class ClassTransformBase { public ClassTransformBase(params object[] args) { } public ClassTransformBase(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
 }
-namespace ClassLibraryOperation.MobileMessage
-{
-    public class MobileMessage { public MobileMessage(params object[] args) { } }
-    public class MobileMessageParameter { public MobileMessageParameter(params object[] args) { } }
-}
 namespace ClassLibraryOperation.OtherPayout
 {
     public class ClassPAL { public ClassPAL(params object[] args) { } public ClassPAL(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
@@ -57,7 +52,6 @@ namespace WindowsApplicationMain.AD
 namespace WindowsApplicationMain.Member
 {
     public class FormMemberIntegralBook : System.Windows.Forms.Form { public FormMemberIntegralBook(params object[] args) { } }
-    public class FormMemberMessageSender : System.Windows.Forms.Form { public FormMemberMessageSender(params object[] args) { } }
 }
 namespace WindowsApplicationMain.MerchandiseBorrow
 {

@@ -97,3 +97,6 @@ CREATE TABLE 会员扣除积分单 (用户编号 TEXT, 扣除积分单编号 TEX
 CREATE TABLE 会员赠品单 (用户编号 TEXT, 赠品单编号 TEXT PRIMARY KEY, 会员编号 TEXT, 赠送日期 DATETIME, 仓库 TEXT, 会员姓名 TEXT, 抵扣积分总数 NUMERIC, 经手人 TEXT, 备注 TEXT);
 CREATE TABLE 会员赠品单详细信息 (用户编号 TEXT, 赠品单编号 TEXT, 单内序号 INTEGER, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 单品抵扣积分 NUMERIC, 数量 NUMERIC,
     抵扣积分小计 NUMERIC, PRIMARY KEY (赠品单编号, 单内序号));
+CREATE TABLE 短信发送记录 (用户编号 TEXT, 发送时间 DATETIME, 手机号码 TEXT, 接收人 TEXT, 短信内容 TEXT);
+CREATE TABLE 短信参数 (用户编号 TEXT, 参数名称 TEXT PRIMARY KEY, 参数值 TEXT);
+CREATE TABLE 考勤员工 (用户编号 TEXT, 员工姓名 TEXT PRIMARY KEY, 考勤手机 TEXT);
