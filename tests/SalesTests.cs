@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using WindowsApplicationMain;
+using WindowsApplicationMain.Stock;
 using Xunit;
 
 namespace Tests
@@ -30,6 +31,72 @@ namespace Tests
             return b;
         }
 
+
+        // The basic data a bill needs: a supplier and a customer, a warehouse, a cash account and one merchandise; returns its 商品内码.
+        static string BasicData()
+        {
+            string e = "";
+            AddBargainer("华联商行", "是", "否");
+            AddBargainer("张三", "否", "是");
+            Assert.True(FormMain.Warehouse.Add("总仓", "仓库", "", "", "", "", "", ref e), e);
+            Assert.True(FormMain.Account.Add("工行", "工行", DateTime.Today, 0m, "", "", "", "", "", 0m, ref e), e);
+            ClassLibraryOperation.ClassMerchandiseInfo m = FormMain.MerchandiseInfo;
+            Assert.True(m.CategoryListLoad(ref e) && m.MerchandiseListLoad("是", ref e), e);
+            Assert.True(m.CategoryListAdd("食品", m.GetNewCategoryCode(m.merchandiseTreeRootNodeName), "", "食品", ref e), e);
+            DataRow row = m.MerchandiseListDS.Tables[0].NewRow();
+            row["商品名称"] = "可乐"; row["商品编号"] = "6901"; row["商品类别"] = "01"; row["计量单位"] = "瓶"; row["零售价"] = 3.5m; row["参考进价"] = 2m;
+            Assert.True(m.MerchandiseListAdd(row, ref e), e);
+            return m.ChoosedMerchandiseID;
+        }
+
+        static FormMain Main()
+        {
+            FormMain main = new FormMain();
+            Ui.Call(main, "FormMain_Load");
+            return main;
+        }
+
+        // 商品进货 → 新增 → 新增商品: a purchase bill entered through the screens is saved, raises the supplier's due, and shows in the list again.
+        [Fact]
+        public void PurchaseBillEnteredOnTheScreens()
+        {
+            Start();
+            string mid = BasicData();
+            FormMain main = Main();
+            Ui.Call(main, "商品进货ToolStripMenuItem_Click");
+            FormStock list = (FormStock)main.MdiChildren.First(f => f.Name == "FormStock");
+            Ui.Call(list, "FormStock_Activated");
+            FormInputStock input = new FormInputStock(list, "");
+            input.Show();
+            Ui.Call(input, "FormInputStock_Activated");
+            Ui.Get<ComboBox>(input, "comboBoxVendor").Text = "华联商行";
+            Ui.Get<ComboBox>(input, "comboBoxAccount").Text = "工行";
+            var texts = Ui.Run(() => Ui.Call(input, "buttonNewDetail_Click"), f =>
+            {
+                if (!(f is FormInputStockDetail)) return false;
+                f.BeginInvoke((Action)(() =>
+                {
+                    Ui.Call(f, "FormInputStockDetail_Activated");
+                    Ui.Get<TextBox>(f, "textBoxShortName").Text = "6901";
+                    Ui.Call(f, "textBoxShortName_Leave");
+                    Ui.Get<ComboBox>(f, "comboBoxWarehouse").SelectedItem = "总仓";
+                    Ui.Get<TextBox>(f, "textBoxPrice").Text = "2.5";
+                    Ui.Get<TextBox>(f, "textBoxAmount").Text = "40";
+                    Ui.Call(f, "buttonSaveClose_Click");
+                    f.Close();
+                }));
+                return true;
+            });
+            Assert.Empty(texts);
+            string id = Ui.Get<TextBox>(input, "textBoxStockID").Text;
+            Assert.Equal("100.00", Ui.Get<TextBox>(input, "textBoxMoney").Text);
+            Ui.Get<TextBox>(input, "textBoxPaiedMoney").Text = "30";
+            Assert.Empty(Ui.Run(() => Ui.Call(input, "buttonSaveClose_Click")));
+            Assert.Equal(70m, Balance("华联商行"));
+            Assert.Contains(Ui.Get<DataSet>(list, "DS").Tables[0].Rows.Cast<DataRow>(), r => r["进货单编号"].ToString() == id && Convert.ToDecimal(r["总金额"]) == 100);
+            main.Close();
+        }
+
         // A purchase bill and its lines, saved, found again and deleted; the supplier's due follows 总金额 - 付款金额.
         [Fact]
         public void PurchaseBillRaisesTheSuppliersDue()
@@ -40,7 +107,7 @@ namespace Tests
             string id = FormMain.Stock.GetNewStockID(ref e);
             Assert.StartsWith("JH" + DateTime.Today.ToString("yyyyMMdd"), id);
             Assert.True(FormMain.Stock.Load(DateTime.Today, DateTime.Today, ref e), e);
-            Assert.True(FormMain.Stock.Add(id, DateTime.Today, "进货", "华联商行", 100, "", 30, "现金", "管理员", "", ref e), e);
+            Assert.True(FormMain.Stock.Add(id, DateTime.Today, "进货", "华联商行", 100, "", 30, "工行", "管理员", "", ref e), e);
             var lines = (ClassLibraryOperation.Stock.ClassStockDetail)FormMain.Stock.StockDetail[FormMain.Stock.StockListDS.Tables[0].Rows.Count - 1];
             Assert.True(lines.Load(ref e), e);
             Assert.True(lines.Add(lines.GetNewNumber(), "M1", "可乐", "瓶", 2.5m, 40, 100, "总仓", "", ref e), e);

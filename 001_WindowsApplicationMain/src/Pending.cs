@@ -50,11 +50,11 @@ namespace ClassLibraryOperation.MerchandiseLoan
 }
 namespace ClassLibraryOperation.MerchandiseSplit
 {
-    public class ClassMerchandiseSplit { public ClassMerchandiseSplit(params object[] args) { } public bool GetSplitIDListByStock(string StockID, ref System.Data.DataSet SplitDS, ref string ErrorMessage) { return true; } }
+    public class ClassMerchandiseSplit { public ClassMerchandiseSplit(ClassLibraryOperation.ClassSystemParameter SystemParameter) { } public bool GetSplitIDListByStock(string StockID, ref System.Data.DataSet SplitDS, ref string ErrorMessage) { return true; } }
 }
 namespace ClassLibraryOperation.MerchandiseStorage
 {
-    public class ClassMerchandiseStorage { public ClassMerchandiseStorage(params object[] args) { } public bool GetMerchandiseStorageBalanceList(string MerchandiseID, ref System.Data.DataSet DS, ref string ErrorMessage) { DS = new System.Data.DataSet(); DS.Tables.Add().Columns.AddRange(new[] { new System.Data.DataColumn("仓库"), new System.Data.DataColumn("数量余额") }); return true; } }
+    public class ClassMerchandiseStorage { public ClassMerchandiseStorage(ClassLibraryOperation.ClassSystemParameter SystemParameter) { } public bool GetMerchandiseStorageBalanceList(string MerchandiseID, ref System.Data.DataSet DS, ref string ErrorMessage) { DS = new System.Data.DataSet(); DS.Tables.Add().Columns.AddRange(new[] { new System.Data.DataColumn("仓库"), new System.Data.DataColumn("数量余额") }); return true; } }
     public class ClassCheckStorage { public ClassCheckStorage(params object[] args) { } }
     public class ClassInitStorageBalance { public ClassInitStorageBalance(params object[] args) { } }
 }
