@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using WindowsApplicationMain;
+using WindowsApplicationMain.Sell;
 using WindowsApplicationMain.Stock;
 using Xunit;
 
@@ -94,6 +95,50 @@ namespace Tests
             Assert.Empty(Ui.Run(() => Ui.Call(input, "buttonSaveClose_Click")));
             Assert.Equal(70m, Balance("华联商行"));
             Assert.Contains(Ui.Get<DataSet>(list, "DS").Tables[0].Rows.Cast<DataRow>(), r => r["进货单编号"].ToString() == id && Convert.ToDecimal(r["总金额"]) == 100);
+            main.Close();
+        }
+
+        // 商品销售 → 新增 → 新增商品: a sales bill entered through the screens is saved, raises the customer's receivable, and is found again on reopening.
+        [Fact]
+        public void SalesBillEnteredOnTheScreens()
+        {
+            Start();
+            BasicData();
+            FormMain main = Main();
+            Ui.Call(main, "商品销售ToolStripMenuItem_Click");
+            FormSell list = (FormSell)main.MdiChildren.First(f => f.Name == "FormSell");
+            Ui.Call(list, "FormSell_Activated");
+            FormInputSell input = new FormInputSell(list, "");
+            input.Show();
+            Ui.Get<ComboBox>(input, "comboBoxBuyer").Text = "张三";
+            Ui.Get<ComboBox>(input, "comboBoxWarehouse").Text = "总仓";
+            var texts = Ui.Run(() => Ui.Call(input, "buttonAdd_Click"), f =>
+            {
+                if (!(f is FormInputSellDetail)) return false;
+                f.BeginInvoke((Action)(() =>
+                {
+                    Ui.Call(f, "FormInputSellDetail_Activated");
+                    Ui.Get<TextBox>(f, "textBoxShortName").Text = "6901";
+                    Ui.Call(f, "textBoxShortName_Leave");
+                    Ui.Get<TextBox>(f, "textBoxPrice").Text = "3.5";
+                    Ui.Get<TextBox>(f, "textBoxAmount").Text = "10";
+                    Ui.Call(f, "buttonSaveClose_Click");
+                    f.Close();
+                }));
+                return true;
+            });
+            Assert.Empty(texts);
+            string id = Ui.Get<TextBox>(input, "textBoxSellID").Text;
+            Assert.Equal("35.00", Ui.Get<TextBox>(input, "textBoxMoney").Text);
+            Ui.Get<TextBox>(input, "textBoxGatherMoney").Text = "5";
+            Ui.Get<ComboBox>(input, "comboBoxAccount").Text = "工行";
+            Assert.Contains("已经保存", Ui.Run(() => Ui.Call(input, "buttonSave_Click")).Single());
+            input.Close();
+            Assert.Equal(-30m, Balance("张三"));
+            FormInputSell again = new FormInputSell(list, id);
+            again.Show();
+            Assert.Equal(("张三", "5.00", "35.00", 1), (Ui.Get<ComboBox>(again, "comboBoxBuyer").Text, Ui.Get<TextBox>(again, "textBoxGatherMoney").Text, Ui.Get<TextBox>(again, "textBoxMoney").Text, Ui.Get<DataGridView>(again, "dataGridView").RowCount));
+            again.Close();
             main.Close();
         }
 
