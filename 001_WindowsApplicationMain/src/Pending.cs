@@ -90,6 +90,7 @@ namespace WindowsApplicationMain.MerchandiseLoanReturn
 }
 namespace WindowsApplicationMain.MerchandiseStorage
 {
+    public class FormInputInitStorageBalanceByCurrentBalancePOS : System.Windows.Forms.Form { public FormInputInitStorageBalanceByCurrentBalancePOS(params object[] args) { } }
     public class FormInitWarehouseStorageBalance : System.Windows.Forms.Form { public FormInitWarehouseStorageBalance(params object[] args) { } }
     public class FormMerchandiseBLBalanceList2 : System.Windows.Forms.Form { public FormMerchandiseBLBalanceList2(params object[] args) { } }
     public class FormMerchandiseStorage : System.Windows.Forms.Form { public FormMerchandiseStorage(params object[] args) { } }
@@ -116,7 +117,6 @@ namespace WindowsApplicationMain.PAL
 namespace WindowsApplicationMain.POS
 {
     public class FormPOSAddMember : System.Windows.Forms.Form { public FormPOSAddMember(params object[] args) { } }
-    public class FormPOSMain : System.Windows.Forms.Form { public FormPOSMain(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Redeploy
 {

@@ -170,6 +170,7 @@ namespace System.Data.OleDb
         public bool IsDBNull(int ordinal) { return reader.IsDBNull(ordinal); }
         public object GetValue(int ordinal) { return JetValue(reader.GetValue(ordinal)); }
         public decimal GetDecimal(int ordinal) { return Convert.ToDecimal(reader.GetValue(ordinal)); }
+        public int GetInt32(int ordinal) { return Convert.ToInt32(reader.GetValue(ordinal)); }
 
         public void Close()
         {

@@ -606,7 +606,7 @@ namespace WindowsApplicationMain.POS
             {
                 this.toolStripStatusLabelAD.ForeColor = Color.Black;
             }
-            this.CurrentLink = Link;
+            CurrentLink = Link;
         }
         /// <summary>
         /// 隐藏广告信息
@@ -615,7 +615,7 @@ namespace WindowsApplicationMain.POS
         {
             this.toolStripStatusLabelAD.Text = "浩莲生财宝  全心全意为小商户服务";
             this.toolStripStatusLabelAD.ForeColor = Color.Red;
-            this.CurrentLink = this.NonLinkPage;
+            CurrentLink = NonLinkPage;
         }
         /// <summary>
         /// 在广告栏上点击鼠标则执行的方法
@@ -624,13 +624,13 @@ namespace WindowsApplicationMain.POS
         {
             System.Diagnostics.Process PP = new System.Diagnostics.Process();
             PP.StartInfo.FileName = "iexplore.exe";
-            if (this.CurrentLink.ToUpper().IndexOf("HTTP://") >= 0)
+            if (CurrentLink.ToUpper().IndexOf("HTTP://") >= 0)
             {
-                PP.StartInfo.Arguments = this.CurrentLink;
+                PP.StartInfo.Arguments = CurrentLink;
             }
             else
             {
-                PP.StartInfo.Arguments = "http://" + this.CurrentLink;
+                PP.StartInfo.Arguments = "http://" + CurrentLink;
             }
             PP.Start();
         }

@@ -110,36 +110,11 @@ namespace WindowsApplicationMain.POS
 			public string LocalDatabaseFileName="";
 		}
 
-		private System.Windows.Forms.Button buttonPrint;
-		public System.Windows.Forms.TextBox textBoxCustom;
-		private System.Windows.Forms.TextBox textBoxMerchandiseCode;
-		public System.Windows.Forms.TextBox textBoxSellID;
-		private System.Windows.Forms.Label labelReturn;
-		private System.Windows.Forms.Label labelOnCer;
-		private System.Windows.Forms.DataGridViewTextBoxColumn 商品名称;
-		private System.Windows.Forms.DataGridViewTextBoxColumn 零售价;
-		private System.Windows.Forms.DataGridViewTextBoxColumn 销售单价;
-		private System.Windows.Forms.DataGridViewTextBoxColumn 销售数量;
-		private System.Windows.Forms.DataGridViewTextBoxColumn 金额;
 		private System.Data.DataSet DS;
-		/// <summary>
-		/// 当前的是会员销售状态
-		/// </summary>
-		public System.Windows.Forms.Label labelMemberInfo;
-		private System.Windows.Forms.Button buttonChangeUser;
 		public static string NonLinkPage="http://www.calnetra.example";
 		public static string CurrentLink=NonLinkPage;
-		public bool  IsMemberBuying;
 		public POSParametersClass POSParameters;
 		public POSRunningStateClass POSRunningState;
-		/// <summary>
-		/// 新版POS小票
-		/// </summary>
-		private FrmNewPOSBillPrint frmNewPOSBillPrint ;
-		/// <summary>
-		/// 新版小票,带零售价
-		/// </summary>
-		private FrmNewPOSBillWithPricePrint frmNewPOSBillWithPricePrint;
 		#region 生成打印小票的相关报表参数
 		private void generateNoRetailPriceReportParas(System.Data.DataSet paraDS,decimal fkMoney,decimal returnMoney)
 		{
