@@ -71,6 +71,7 @@ namespace WindowsApplicationMain.MerchandiseLoanReturn
 }
 namespace WindowsApplicationMain.MerchandiseStorage
 {
+    public class FormInputInitStorageBalanceByCurrentBalancePOS : System.Windows.Forms.Form { public FormInputInitStorageBalanceByCurrentBalancePOS(params object[] args) { } }
     public class FormInitWarehouseStorageBalance : System.Windows.Forms.Form { public FormInitWarehouseStorageBalance(params object[] args) { } }
     public class FormMerchandiseBLBalanceList2 : System.Windows.Forms.Form { public FormMerchandiseBLBalanceList2(params object[] args) { } }
     public class FormMerchandiseStorage : System.Windows.Forms.Form { public FormMerchandiseStorage(params object[] args) { } }
@@ -97,7 +98,6 @@ namespace WindowsApplicationMain.PAL
 namespace WindowsApplicationMain.POS
 {
     public class FormPOSAddMember : System.Windows.Forms.Form { public FormPOSAddMember(params object[] args) { } }
-    public class FormPOSMain : System.Windows.Forms.Form { public FormPOSMain(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Redeploy
 {
@@ -195,7 +195,7 @@ namespace WindowsApplicationMain.Report.WinForm
 namespace WindowsApplicationMain.Video { }
 namespace ClassLibraryOperation.MerchandiseSplit
 {
-    public class ClassMerchandiseSplit { public ClassMerchandiseSplit(params object[] args) { } public bool GetSplitIDListByStock(string StockID, ref System.Data.DataSet SplitDS, ref string ErrorMessage) { return true; } }
+    public class ClassMerchandiseSplit { public ClassMerchandiseSplit(ClassLibraryOperation.ClassSystemParameter SystemParameter) { } public bool GetSplitIDListByStock(string StockID, ref System.Data.DataSet SplitDS, ref string ErrorMessage) { return true; } }
 }
 namespace WindowsApplicationMain.MerchandiseInfo
 {
