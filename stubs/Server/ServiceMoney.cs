@@ -294,10 +294,10 @@ namespace Server
         [WebMethod] public bool VirementIDExist(string UserInfoString, string ID, ref string ErrorMessage) { return B.Exist(UserInfoString, ID, ref ErrorMessage); }
         [WebMethod] public bool DeleteVirement(string UserInfoString, string ID, ref string ErrorMessage) { return B.Delete(UserInfoString, ID, ref ErrorMessage); }
         [WebMethod]
-        public bool InsertVirementBaseInfo(string UserInfoString, string ID, DateTime Date, string InAccount, string OutAccount, decimal Money, string Abstract, string Staff, string Memo, ref string ErrorMessage)
+        public bool InsertVirementBaseInfo(string UserInfoString, string ID, DateTime Date, string OutAccount, string InAccount, decimal Money, string Abstract, string Staff, string Memo, ref string ErrorMessage)
         { return B.Save(UserInfoString, false, ref ErrorMessage, ID, Date, OutAccount, InAccount, Money, Abstract, Staff, Memo); }
         [WebMethod]
-        public bool UpdateVirementBaseInfo(string UserInfoString, string ID, DateTime Date, string InAccount, string OutAccount, decimal Money, string Abstract, string Staff, string Memo, ref string ErrorMessage)
+        public bool UpdateVirementBaseInfo(string UserInfoString, string ID, DateTime Date, string OutAccount, string InAccount, decimal Money, string Abstract, string Staff, string Memo, ref string ErrorMessage)
         { return B.Save(UserInfoString, true, ref ErrorMessage, ID, Date, OutAccount, InAccount, Money, Abstract, Staff, Memo); }
     }
 

@@ -227,9 +227,9 @@ namespace WindowsApplicationMain.Amortize
                     this.comboBoxStaff.Text = wcUserInfo.StaffName;
                     // Index 0 requires each list to hold at least one item. LoadBargainerList
                     // guards this, but the other lists are not checked.
-                    this.comboBoxBargainer.SelectedIndex = 0;
+                    if (this.comboBoxBargainer.Items.Count > 0) this.comboBoxBargainer.SelectedIndex = 0;
                     this.comboBoxAccount.SelectedIndex = 0;
-                    this.comboBoxPayoutCategory.SelectedIndex = 0;
+                    if (this.comboBoxPayoutCategory.Items.Count > 0) this.comboBoxPayoutCategory.SelectedIndex = 0;
                     this.buttonNewAmortizeID_Click(sender, e);
                     this.DataModified = false;
                     // A new entry starts unsaved, so the first plan action or save inserts the

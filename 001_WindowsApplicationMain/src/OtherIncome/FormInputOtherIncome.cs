@@ -631,7 +631,7 @@ namespace WindowsApplicationMain.OtherIncome
 					comboBoxStaff.Text = UserInfo.StaffName;
 
 					//交款单位及账户缺省选择第一个
-					comboBoxBargainer.SelectedIndex = 0;
+					if (comboBoxBargainer.Items.Count > 0) comboBoxBargainer.SelectedIndex = 0;
 					comboBoxAccount.SelectedIndex = 0;
 
 					//收入分类缺省选择第一个

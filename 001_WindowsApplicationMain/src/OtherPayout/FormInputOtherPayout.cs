@@ -588,9 +588,9 @@ namespace WindowsApplicationMain.OtherPayout
 
 					// Setting index 0 assumes each list holds at least one item. On an empty list
 					// this assignment throws ArgumentOutOfRangeException.
-					comboBoxBargainer.SelectedIndex = 0;
+					if (comboBoxBargainer.Items.Count > 0) comboBoxBargainer.SelectedIndex = 0;
 					comboBoxAccount.SelectedIndex = 0;
-					comboBoxPayoutCategory.SelectedIndex = 0;
+					if (comboBoxPayoutCategory.Items.Count > 0) comboBoxPayoutCategory.SelectedIndex = 0;
 
                     // This is the same routine as the button. It fills in the ID and moves focus
                     // to the category box.

@@ -69,7 +69,7 @@ namespace WindowsApplicationMain.Virement
                 DS = FormMain.Virement.VirementListDS.Copy();
                 dataGridViewList.DataSource = DS.Tables[0];
                 if (dataGridViewList.Columns.Contains("用户编号"))
-                    dataGridViewList.Columns["用户编号"].Visible = false;
+                    dataGridViewList.Columns.Remove("用户编号");
                 ShowSummary();
             }
             else

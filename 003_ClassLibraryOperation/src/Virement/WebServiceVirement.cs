@@ -37,15 +37,15 @@ namespace ClassLibraryOperation.Virement {
         }
 
         [SoapDocumentMethodAttribute("http://tempuri.org/InsertVirementBaseInfo", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
-        public bool InsertVirementBaseInfo(string UserInfoString, string ID, DateTime Date, string InAccount, string OutAccount, decimal Money, string Abstract, string Staff, string Memo, ref string ErrorMessage) {
-            object[] r = this.Invoke("InsertVirementBaseInfo", new object[] { UserInfoString, ID, Date, InAccount, OutAccount, Money, Abstract, Staff, Memo, ErrorMessage });
+        public bool InsertVirementBaseInfo(string UserInfoString, string ID, DateTime Date, string OutAccount, string InAccount, decimal Money, string Abstract, string Staff, string Memo, ref string ErrorMessage) {
+            object[] r = this.Invoke("InsertVirementBaseInfo", new object[] { UserInfoString, ID, Date, OutAccount, InAccount, Money, Abstract, Staff, Memo, ErrorMessage });
             ErrorMessage = (string)r[1];
             return (bool)r[0];
         }
 
         [SoapDocumentMethodAttribute("http://tempuri.org/UpdateVirementBaseInfo", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=SoapParameterStyle.Wrapped)]
-        public bool UpdateVirementBaseInfo(string UserInfoString, string ID, DateTime Date, string InAccount, string OutAccount, decimal Money, string Abstract, string Staff, string Memo, ref string ErrorMessage) {
-            object[] r = this.Invoke("UpdateVirementBaseInfo", new object[] { UserInfoString, ID, Date, InAccount, OutAccount, Money, Abstract, Staff, Memo, ErrorMessage });
+        public bool UpdateVirementBaseInfo(string UserInfoString, string ID, DateTime Date, string OutAccount, string InAccount, decimal Money, string Abstract, string Staff, string Memo, ref string ErrorMessage) {
+            object[] r = this.Invoke("UpdateVirementBaseInfo", new object[] { UserInfoString, ID, Date, OutAccount, InAccount, Money, Abstract, Staff, Memo, ErrorMessage });
             ErrorMessage = (string)r[1];
             return (bool)r[0];
         }
