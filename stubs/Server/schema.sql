@@ -89,3 +89,11 @@ CREATE TABLE 借出资金归还单 (用户编号 TEXT, 借出资金归还单编�
 CREATE TABLE 转账单 (用户编号 TEXT, 转账单编号 TEXT PRIMARY KEY, 转账日期 DATETIME, 转出账户 TEXT, 转入账户 TEXT, 转账金额 DECIMAL, 摘要 TEXT, 经手人 TEXT, 备注 TEXT);
 CREATE TABLE 摊销付款单 (用户编号 TEXT, 摊销付款单编号 TEXT PRIMARY KEY, 付款日期 DATETIME, 收款单位 TEXT, 支出分类 TEXT, 核算类别 TEXT, 付款金额 DECIMAL, 摘要 TEXT, 支出账户 TEXT, 经手人 TEXT, 备注 TEXT);
 CREATE TABLE 摊销付款计划 (用户编号 TEXT, 摊销付款单编号 TEXT, 付款单编号 TEXT PRIMARY KEY, 付款日期 DATETIME, 业务分类 TEXT, 收款单位 TEXT, 支出分类 TEXT, 核算类别 TEXT, 付款金额 DECIMAL, 摘要 TEXT, 支出账户 TEXT, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 借入单基本信息 (用户编号 TEXT, 借入单编号 TEXT PRIMARY KEY, 借入日期 DATETIME, 债务人 TEXT, 总金额 DECIMAL, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 借入单详细信息 (用户编号 TEXT, 借入单编号 TEXT, 单内序号 INTEGER, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 借入单价 DECIMAL, 借入数量 DECIMAL, 金额 DECIMAL, 仓库 TEXT, PRIMARY KEY (借入单编号, 单内序号));
+CREATE TABLE 还出单基本信息 (用户编号 TEXT, 还出单编号 TEXT PRIMARY KEY, 还出日期 DATETIME, 债务人 TEXT, 总金额 DECIMAL, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 还出单详细信息 (用户编号 TEXT, 还出单编号 TEXT, 单内序号 INTEGER, 借入单编号 TEXT, 借入单单内序号 INTEGER, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 还出单价 DECIMAL, 还出数量 DECIMAL, 金额 DECIMAL, 仓库 TEXT, PRIMARY KEY (还出单编号, 单内序号));
+CREATE TABLE 借出单基本信息 (用户编号 TEXT, 借出单编号 TEXT PRIMARY KEY, 借出日期 DATETIME, 债务人 TEXT, 总金额 DECIMAL, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 借出单详细信息 (用户编号 TEXT, 借出单编号 TEXT, 单内序号 INTEGER, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 借出单价 DECIMAL, 借出数量 DECIMAL, 金额 DECIMAL, 仓库 TEXT, PRIMARY KEY (借出单编号, 单内序号));
+CREATE TABLE 还入单基本信息 (用户编号 TEXT, 还入单编号 TEXT PRIMARY KEY, 还入日期 DATETIME, 债务人 TEXT, 总金额 DECIMAL, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 还入单详细信息 (用户编号 TEXT, 还入单编号 TEXT, 单内序号 INTEGER, 借出单编号 TEXT, 借出单单内序号 INTEGER, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 还入单价 DECIMAL, 还入数量 DECIMAL, 金额 DECIMAL, 仓库 TEXT, PRIMARY KEY (还入单编号, 单内序号));
