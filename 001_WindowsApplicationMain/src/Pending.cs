@@ -65,22 +65,6 @@ namespace WindowsApplicationMain.Member
     public class FormSetMerchandiseMemberPrice : System.Windows.Forms.Form { public FormSetMerchandiseMemberPrice(params object[] args) { } }
     public class FormSetPresent : System.Windows.Forms.Form { public FormSetPresent(params object[] args) { } }
 }
-namespace WindowsApplicationMain.MerchandiseBorrow
-{
-    public class FormMerchandiseBorrow : System.Windows.Forms.Form { public FormMerchandiseBorrow(params object[] args) { } }
-}
-namespace WindowsApplicationMain.MerchandiseBorrowReturn
-{
-    public class FormMerchandiseBorrowReturn : System.Windows.Forms.Form { public FormMerchandiseBorrowReturn(params object[] args) { } }
-}
-namespace WindowsApplicationMain.MerchandiseLoan
-{
-    public class FormMerchandiseLoan : System.Windows.Forms.Form { public FormMerchandiseLoan(params object[] args) { } }
-}
-namespace WindowsApplicationMain.MerchandiseLoanReturn
-{
-    public class FormMerchandiseLoanReturn : System.Windows.Forms.Form { public FormMerchandiseLoanReturn(params object[] args) { } }
-}
 namespace WindowsApplicationMain.MerchandiseStorage
 {
     public class FormInitWarehouseStorageBalance : System.Windows.Forms.Form { public FormInitWarehouseStorageBalance(params object[] args) { } }

@@ -126,7 +126,7 @@ namespace Server
                 }
                 db.Execute("DELETE FROM " + Kind + "单详细信息 WHERE " + Kind + "单编号 = @0", BillID);
                 db.Execute("DELETE FROM " + Kind + "单基本信息 WHERE " + Kind + "单编号 = @0", BillID);
-                db.Unbook(Kind + "单", BillID);
+                db.Unbook("商品" + Kind, BillID);
                 return true;
             }
         }
@@ -217,14 +217,14 @@ namespace Server
 
         static void Book(ServerDb db, string Kind, string BillID)
         {
-            db.Unbook(Kind + "单", BillID);
+            db.Unbook("商品" + Kind, BillID);
             DataTable H = db.Query("SELECT * FROM " + Kind + "单基本信息 WHERE " + Kind + "单编号 = @0", BillID).Tables[0];
             if (H.Rows.Count == 0)
                 return;
             DateTime Date = Convert.ToDateTime(H.Rows[0][Kind + "日期"]);
             int Sign = Kind == "借入" || Kind == "还入" ? 1 : -1;
             foreach (DataRow d in db.Query("SELECT * FROM " + Kind + "单详细信息 WHERE " + Kind + "单编号 = @0", BillID).Tables[0].Rows)
-                db.BookStock(Kind + "单", BillID, Date, d["仓库"].ToString(), d["商品内码"].ToString(), Sign * Convert.ToDecimal(d[Kind + "数量"]), Sign * Convert.ToDecimal(d["金额"]));
+                db.BookStock("商品" + Kind, BillID, Date, d["仓库"].ToString(), d["商品内码"].ToString(), Sign * Convert.ToDecimal(d[Kind + "数量"]), Sign * Convert.ToDecimal(d["金额"]));
         }
     }
 }
