@@ -6,6 +6,7 @@ using ClassLibraryOperation;
 using ClassLibraryOperation.MerchandiseBorrow;
 using ClassLibraryOperation.MerchandiseLoan;
 using WindowsApplicationMain;
+using WindowsApplicationMain.MerchandiseBorrow;
 using Xunit;
 
 namespace Tests
@@ -85,6 +86,49 @@ namespace Tests
             Assert.Equal(0m, Stock(id));
             Assert.True(l.Load(DateTime.Today, DateTime.Today, ref e), e);
             Assert.Equal("全部归还", l.LoanListDS.Tables[0].Rows[0]["归还状态"]);
+        }
+    
+        [Fact]
+        public void BorrowBillIsEnteredFromTheMenuListedAndPrinted()
+        {
+            string id = Setup();
+            FormMain main = new FormMain();
+            Ui.Call(main, "商品借入ToolStripMenuItem_Click");
+            var list = (FormMerchandiseBorrow)main.MdiChildren.Single(f => f.Name == "FormMerchandiseBorrow");
+            Ui.Call(list, "FormMerchandiseBorrow_Activated");
+            string bid = null;
+            DataTable printed = null;
+            var texts = Ui.Run(() => Ui.Call(list, "buttonNew_Click"), f =>
+            {
+                if (f is FormInputMerchandiseBorrow input)
+                {
+                    Ui.Call(input, "FormInputMerchandiseBorrow_Activated");
+                    Ui.Call(input, "buttonNewBorrowID_Click");
+                    bid = Ui.Get<TextBox>(input, "textBoxBorrowID").Text;
+                    Ui.Get<ComboBox>(input, "comboBoxVendor").Text = "华联商行";
+                    input.BeginInvoke((Action)(() => { Ui.Call(input, "buttonNewDetail_Click"); Ui.Call(input, "buttonPrintPreview_Click"); Ui.Call(input, "buttonSaveClose_Click"); }));
+                    return true;
+                }
+                else if (f is FormInputMerchandiseBorrowDetail d)
+                {
+                    Ui.Call(d, "FormInputMerchandiseBorrowDetail_Activated");
+                    Ui.Get<TextBox>(d, "textBoxShortName").Text = "6901";
+                    Ui.Call(d, "textBoxShortName_Leave");
+                    Ui.Get<TextBox>(d, "textBoxAmount").Text = "10";
+                    Ui.Call(d, "textBoxAmount_Leave");
+                    Ui.Get<ComboBox>(d, "comboBoxWarehouse").Text = "总仓";
+                    Ui.Call(d, "buttonSaveClose_Click");
+                }
+                else if (f is WindowsApplicationMain.Report.TALREFENReport.WinForm.FormSPJRDPrint p)
+                    printed = Ui.Get<DataSet>(p, "dataSetSPJRD").Tables[0];
+                return false;
+            });
+            Assert.Empty(texts);
+            Assert.Equal(10m, Stock(id));
+            DataGridView grid = Ui.Get<DataGridView>(list, "dataGridViewList");
+            Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["借入单编号"].Value == bid && (string)r.Cells["商品往来单位"].Value == "华联商行");
+            Assert.Equal(new object[] { "6901 可乐", "10" }, new object[] { printed.Rows[0]["商品名称"], printed.Rows[0]["借入数量"] });
+            main.Dispose();
         }
     }
 }
