@@ -8,15 +8,8 @@ namespace ClassLibraryOperation.AD
 {
     public class ClassAD { public ClassAD(params object[] args) { } }
 }
-namespace ClassLibraryOperation.MerchandiseBorrow
-{
-    public class ClassMerchandiseBorrowBase { public ClassMerchandiseBorrowBase(params object[] args) { } }
-    public class ClassMerchandiseBorrowReturnBase { public ClassMerchandiseBorrowReturnBase(params object[] args) { } }
-}
 namespace ClassLibraryOperation.MerchandiseLoan
 {
-    public class ClassMerchandiseLoanBase { public ClassMerchandiseLoanBase(params object[] args) { } }
-    public class ClassMerchandiseLoanReturnBase { public ClassMerchandiseLoanReturnBase(params object[] args) { } }
     public class ClassInitStorageBalance { public ClassInitStorageBalance(params object[] args) { } public ClassInitStorageBalance(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
     public class ClassTransformBase { public ClassTransformBase(params object[] args) { } public ClassTransformBase(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
 }
@@ -52,22 +45,6 @@ namespace WindowsApplicationMain.AD
 namespace WindowsApplicationMain.Member
 {
     public class FormMemberIntegralBook : System.Windows.Forms.Form { public FormMemberIntegralBook(params object[] args) { } }
-}
-namespace WindowsApplicationMain.MerchandiseBorrow
-{
-    public class FormMerchandiseBorrow : System.Windows.Forms.Form { public FormMerchandiseBorrow(params object[] args) { } }
-}
-namespace WindowsApplicationMain.MerchandiseBorrowReturn
-{
-    public class FormMerchandiseBorrowReturn : System.Windows.Forms.Form { public FormMerchandiseBorrowReturn(params object[] args) { } }
-}
-namespace WindowsApplicationMain.MerchandiseLoan
-{
-    public class FormMerchandiseLoan : System.Windows.Forms.Form { public FormMerchandiseLoan(params object[] args) { } }
-}
-namespace WindowsApplicationMain.MerchandiseLoanReturn
-{
-    public class FormMerchandiseLoanReturn : System.Windows.Forms.Form { public FormMerchandiseLoanReturn(params object[] args) { } }
 }
 namespace WindowsApplicationMain.MerchandiseStorage
 {
@@ -203,12 +180,6 @@ namespace WindowsApplicationMain.MerchandiseInfo
 }
 namespace WindowsApplicationMain.Sell { }
 namespace WindowsApplicationMain.Stock { }
-namespace WindowsApplicationMain.AccountInfo
-{
-}
-namespace WindowsApplicationMain.StaffInfo
-{
-}
 namespace WindowsApplicationMain
 {
     public partial class FormMain

@@ -100,3 +100,11 @@ CREATE TABLE 会员赠品单详细信息 (用户编号 TEXT, 赠品单编号 TEX
 CREATE TABLE 短信发送记录 (用户编号 TEXT, 发送时间 DATETIME, 手机号码 TEXT, 接收人 TEXT, 短信内容 TEXT);
 CREATE TABLE 短信参数 (用户编号 TEXT, 参数名称 TEXT PRIMARY KEY, 参数值 TEXT);
 CREATE TABLE 考勤员工 (用户编号 TEXT, 员工姓名 TEXT PRIMARY KEY, 考勤手机 TEXT);
+CREATE TABLE 借入单基本信息 (用户编号 TEXT, 借入单编号 TEXT PRIMARY KEY, 借入日期 DATETIME, 债务人 TEXT, 总金额 DECIMAL, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 借入单详细信息 (用户编号 TEXT, 借入单编号 TEXT, 单内序号 INTEGER, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 借入单价 DECIMAL, 借入数量 DECIMAL, 金额 DECIMAL, 仓库 TEXT, PRIMARY KEY (借入单编号, 单内序号));
+CREATE TABLE 还出单基本信息 (用户编号 TEXT, 还出单编号 TEXT PRIMARY KEY, 还出日期 DATETIME, 债务人 TEXT, 总金额 DECIMAL, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 还出单详细信息 (用户编号 TEXT, 还出单编号 TEXT, 单内序号 INTEGER, 借入单编号 TEXT, 借入单单内序号 INTEGER, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 还出单价 DECIMAL, 还出数量 DECIMAL, 金额 DECIMAL, 仓库 TEXT, PRIMARY KEY (还出单编号, 单内序号));
+CREATE TABLE 借出单基本信息 (用户编号 TEXT, 借出单编号 TEXT PRIMARY KEY, 借出日期 DATETIME, 债务人 TEXT, 总金额 DECIMAL, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 借出单详细信息 (用户编号 TEXT, 借出单编号 TEXT, 单内序号 INTEGER, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 借出单价 DECIMAL, 借出数量 DECIMAL, 金额 DECIMAL, 仓库 TEXT, PRIMARY KEY (借出单编号, 单内序号));
+CREATE TABLE 还入单基本信息 (用户编号 TEXT, 还入单编号 TEXT PRIMARY KEY, 还入日期 DATETIME, 债务人 TEXT, 总金额 DECIMAL, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 还入单详细信息 (用户编号 TEXT, 还入单编号 TEXT, 单内序号 INTEGER, 借出单编号 TEXT, 借出单单内序号 INTEGER, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 还入单价 DECIMAL, 还入数量 DECIMAL, 金额 DECIMAL, 仓库 TEXT, PRIMARY KEY (还入单编号, 单内序号));
