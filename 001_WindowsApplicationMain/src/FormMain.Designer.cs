@@ -297,6 +297,8 @@ namespace WindowsApplicationMain
             string ErrorMessage = "";
             SystemParameter.LoadAllParameters(ref ErrorMessage);
             HideAD();
+            string ErrorMessage = "";
+            SystemParameter.GetMemberFunctionState(ref SystemParameter.MemberFunctionState, ref SystemParameter.MemberAutoGrade, ref SystemParameter.MemberIntegralRate, ref ErrorMessage);
             SetMenuPermission(menuStrip1.Items);
             SetToolBarState();
         }
