@@ -297,8 +297,6 @@ namespace WindowsApplicationMain
             string ErrorMessage = "";
             SystemParameter.LoadAllParameters(ref ErrorMessage);
             HideAD();
-            string ErrorMessage = "";
-            SystemParameter.GetMemberFunctionState(ref SystemParameter.MemberFunctionState, ref SystemParameter.MemberAutoGrade, ref SystemParameter.MemberIntegralRate, ref ErrorMessage);
             SetMenuPermission(menuStrip1.Items);
             SetToolBarState();
         }
