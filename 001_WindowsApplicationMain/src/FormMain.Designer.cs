@@ -294,9 +294,9 @@ namespace WindowsApplicationMain
 
         private void FormMain_Load(object sender, EventArgs e)
         {
-            HideAD();
             string ErrorMessage = "";
-            SystemParameter.GetMemberFunctionState(ref SystemParameter.MemberFunctionState, ref SystemParameter.MemberAutoGrade, ref SystemParameter.MemberIntegralRate, ref ErrorMessage);
+            SystemParameter.LoadAllParameters(ref ErrorMessage);
+            HideAD();
             SetMenuPermission(menuStrip1.Items);
             SetToolBarState();
         }
