@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using WindowsApplicationMain;
 using WindowsApplicationMain.StaffInfo;
+using WindowsApplicationMain.WarehouseInfo;
 using Xunit;
 
 namespace Tests
@@ -24,7 +25,7 @@ namespace Tests
         static T Open<T>(FormMain main, string handler) where T : Form
         {
             Ui.Run(() => Ui.Call(main, handler));
-            T form = main.MdiChildren.OfType<T>().Single();
+            T form = (T)main.ActiveMdiChild;
             Ui.Run(() => Ui.Call(form, form.Name + "_Activated"));
             return form;
         }
@@ -114,10 +115,90 @@ namespace Tests
             Assert.True(FormMain.Staff.Load(ref e) && FormMain.Warehouse.Load(ref e) && FormMain.Account.Load(ref e) && FormMain.Bank.Load(ref e)
                 && FormMain.IncomeCategory.Load(ref e) && FormMain.PayoutCategory.Load(ref e), e);
             Assert.True(FormMain.Staff.NameExist("张三"));
-            Assert.Equal(new[] { "一号店" }, FormMain.Warehouse.SListDS.Tables[0].Rows.Cast<DataRow>().Select(r => r["仓库简称"].ToString()));
+            Assert.Equal(new[] { "我的店铺", "一号店" }, FormMain.Warehouse.SListDS.Tables[0].Rows.Cast<DataRow>().Select(r => r["仓库简称"].ToString()));
             Assert.Equal(new[] { "总仓" }, FormMain.Warehouse.WListDS.Tables[0].Rows.Cast<DataRow>().Select(r => r["仓库简称"].ToString()));
             Assert.Equal(new[] { "现金", "工行" }, FormMain.Account.AccountListDS.Tables[0].Rows.Cast<DataRow>().Select(r => r["账户名称"].ToString()));
             Assert.True(FormMain.Bank.RowCount == 1 && FormMain.IncomeCategory.IncomeNameExist("租金") && FormMain.PayoutCategory.PayoutNameExist("水电"));
+        }
+    
+        static bool Has(Form list, string name)
+        {
+            return Ui.Get<DataGridView>(list, "dataGridViewList").Rows.Cast<DataGridViewRow>().Any(r => r.Cells[0].Value.ToString() == name);
+        }
+
+        [Fact]
+        public void ShopsWarehousesAndPOSTerminals()
+        {
+            LoggedIn();
+            FormMain main = new FormMain();
+            main.Show();
+            try
+            {
+                FormWarehouseInfo shops = Open<FormWarehouseInfo>(main, "店铺基本信息ToolStripMenuItem_Click");
+                Assert.True(Has(shops, "我的店铺"));
+                Assert.Empty(Dialog<FormInputWarehouseInfo>(() => Ui.Call(shops, "buttonNew_Click"), f =>
+                {
+                    Ui.Get<TextBox>(f, "textBoxWarehouseName").Text = "一号店";
+                    Ui.Get<TextBox>(f, "textBoxFullName").Text = "一号店全称";
+                    Ui.Get<TextBox>(f, "textBoxTelNo").Text = "010-2";
+                    Ui.Call(f, "buttonSaveQuit_Click");
+                }));
+                Assert.True(Has(shops, "一号店"));
+                shops.SelectRow("一号店");
+                Assert.Empty(Dialog<FormInputWarehouseInfo>(() => Ui.Call(shops, "buttonModify_Click"), f =>
+                {
+                    Ui.Get<TextBox>(f, "textBoxWarehouseName").Text = "东门店";
+                    Ui.Call(f, "buttonSaveQuit_Click");
+                }));
+                Assert.True(Has(shops, "东门店") && !Has(shops, "一号店"));
+
+                FormWarehouseInfo warehouses = Open<FormWarehouseInfo>(main, "仓库基本信息ToolStripMenuItem_Click");
+                Assert.False(Has(warehouses, "东门店"));
+                var texts = Dialog<FormInputWarehouseInfo>(() => Ui.Call(warehouses, "buttonNew_Click"), f =>
+                {
+                    Ui.Get<TextBox>(f, "textBoxWarehouseName").Text = "东门店";
+                    Ui.Call(f, "buttonSaveQuit_Click");
+                    Ui.Get<TextBox>(f, "textBoxWarehouseName").Text = "总仓";
+                    Ui.Call(f, "buttonSaveQuit_Click");
+                });
+                Assert.Contains(texts, t => t.Contains("已经被系统中的一个店铺使用"));
+                Assert.True(Has(warehouses, "总仓"));
+
+                FormPOSInfo pos = Open<FormPOSInfo>(main, "收款机基本信息ToolStripMenuItem_Click");
+                texts = Dialog<FormInputPOSInfo>(() => Ui.Call(pos, "buttonNew_Click"), f =>
+                {
+                    Ui.Get<TextBox>(f, "textBoxPOSID").Text = "POS01";
+                    Ui.Call(f, "buttonOK_Click");
+                    Ui.Get<ComboBox>(f, "comboBoxWarehouse").Text = "东门店";
+                    Ui.Get<ComboBox>(f, "comboBoxAccount").Text = "现金";
+                    Ui.Get<TextBox[]>(f, "textBoxHeadTail")[0].Text = "欢迎光临";
+                    Ui.Call(f, "buttonOK_Click");
+                });
+                Assert.Equal(new[] { "请选择收款机所在的店铺。\n请选择收款机对应的资金账户。\n" }, texts);
+                Assert.True(Has(pos, "POS01"));
+                string e = "";
+                FormMain.POS.Loaded = false;
+                Assert.True(FormMain.POS.Load(ref e), e);
+                DataRow row = FormMain.POS.POSListDS.Tables[0].Rows[0];
+                Assert.Equal(new[] { "POS01", "东门店", "现金", "欢迎光临", "是" }, new[] { row["POS机编号"], row["仓库"], row["对应资金账户"], row["H1"], row["在线模式"] });
+
+                shops.SelectRow("东门店");
+                Assert.Contains(Ui.Run(() => Ui.Call(shops, "buttonDelete_Click")), t => t.Contains("还有正在使用的收款机"));
+                Assert.Contains(Ui.Run(() => Ui.Call(pos, "buttonDelete_Click")), t => t.Contains("是否删除收款机编号为 “POS01”"));
+                Assert.False(Has(pos, "POS01"));
+                Ui.Run(() => Ui.Call(shops, "buttonDelete_Click"));
+                Assert.False(Has(shops, "东门店"));
+                Assert.Equal("店铺失效", FormMain.Warehouse.WarehouseNameState("东门店", ref e));
+
+                Dialog<FormActiveWarehouse>(() => Ui.Call(shops, "ViewDeletedWarehouseInfo"), f => { f.Controls.OfType<Button>().First().PerformClick(); f.Close(); });
+                Assert.True(Has(shops, "东门店"));
+                Dialog<FormActivePOSID>(() => Ui.Call(pos, "ViewDeletedPOSInfo"), f => { f.Controls.OfType<Button>().First().PerformClick(); f.Close(); });
+                Assert.True(Has(pos, "POS01"));
+            }
+            finally
+            {
+                main.Close();
+            }
         }
     }
 }

@@ -42,3 +42,4 @@ CREATE TABLE 会员等级 (用户编号 TEXT, 序号 INTEGER, 等级名称 TEXT 
 CREATE TABLE 商品会员价格信息 (用户编号 TEXT, 商品内码 TEXT, 商品名称 TEXT, 会员等级 TEXT, 会员价 NUMERIC, PRIMARY KEY (商品内码, 会员等级));
 CREATE TABLE POS打印机 (打印机型号 TEXT PRIMARY KEY, 开钱箱指令 TEXT);
 INSERT INTO POS打印机 VALUES ('通用58毫米热敏小票打印机', '27,112,0,60,255'), ('通用76毫米针式小票打印机', '27,112,0,60,255'), ('通用80毫米热敏小票打印机', '27,112,0,60,255');
+INSERT INTO 仓库信息 VALUES ('', '我的店铺', '我的店铺', '店铺', '', '', '', '系统保留项目', '是');
