@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using WindowsApplicationMain;
+using WindowsApplicationMain.AccountInfo;
 using WindowsApplicationMain.StaffInfo;
 using WindowsApplicationMain.WarehouseInfo;
 using Xunit;
@@ -194,6 +195,82 @@ namespace Tests
                 Assert.True(Has(shops, "东门店"));
                 Dialog<FormActivePOSID>(() => Ui.Call(pos, "ViewDeletedPOSInfo"), f => { f.Controls.OfType<Button>().First().PerformClick(); f.Close(); });
                 Assert.True(Has(pos, "POS01"));
+            }
+            finally
+            {
+                main.Close();
+            }
+        }
+    
+        [Fact]
+        public void AccountsBanksAndIncomePayoutCategories()
+        {
+            LoggedIn();
+            FormMain main = new FormMain();
+            main.Show();
+            try
+            {
+                FormAccountInfo accounts = Open<FormAccountInfo>(main, "资金账户基本信息ToolStripMenuItem_Click");
+                Assert.True(Has(accounts, "现金"));
+                var texts = Dialog<FormInputAccountInfo>(() => Ui.Call(accounts, "buttonNew_Click"), f =>
+                {
+                    Ui.Get<TextBox>(f, "textBoxShortName").Text = "工行";
+                    Ui.Get<TextBox>(f, "textBoxOpenBalance").Text = "abc";
+                    Ui.Get<ComboBox>(f, "comboBoxBank").Text = "工商银行";
+                    Ui.Call(f, "buttonSaveQuit_Click");
+                    Ui.Get<TextBox>(f, "textBoxOpenBalance").Text = "500";
+                    Ui.Call(f, "buttonSaveQuit_Click");
+                });
+                Assert.Single(texts);
+                Assert.True(Has(accounts, "工行"));
+                string e = "";
+                FormMain.Bank.Loaded = false;
+                Assert.True(FormMain.Bank.Load(ref e) && FormMain.Bank.RowCount == 1, e);
+
+                accounts.SelectRow("工行");
+                Dialog<FormInputAccountInitBalance>(() => Ui.Call(accounts, "buttonModifyInitMoney_Click"), f =>
+                {
+                    Ui.Get<TextBox>(f, "textBoxInitBalance").Text = "800";
+                    Ui.Call(f, "buttonOK_Click");
+                });
+                FormMain.Account.Loaded = FormMain.Account.BalanceListLoaded = false;
+                Assert.True(FormMain.Account.Load(ref e) && FormMain.Account.GetMoneyAccountBalanceList(ref e), e);
+                Assert.Equal(800m, Convert.ToDecimal(FormMain.Account.AccountListDS.Tables[0].Select("账户名称 = '工行'")[0]["开户余额"]));
+                Assert.Equal(800m, Convert.ToDecimal(FormMain.Account.AccountBalanceListDS.Tables[0].Select("账户名称 = '工行'")[0]["余额"]));
+
+                accounts.SelectRow("工行");
+                Ui.Run(() => Ui.Call(accounts, "buttonDelete_Click"));
+                Assert.False(Has(accounts, "工行"));
+                Assert.Equal("无效", FormMain.Account.AccountNameState("工行", ref e));
+                Dialog<FormActiveAccount>(() => Ui.Call(accounts, "ViewDeletedAccountInfo"), f => { f.Controls.OfType<Button>().First().PerformClick(); f.Close(); });
+                Assert.True(Has(accounts, "工行"));
+
+                FormBank banks = Open<FormBank>(main, "金融机构信息ToolStripMenuItem_Click");
+                Assert.True(Has(banks, "工商银行"));
+                Dialog<FormInputBank>(() => Ui.Call(banks, "buttonNew_Click"), f =>
+                {
+                    Ui.Get<TextBox>(f, "textBoxBankName").Text = "农业银行";
+                    Ui.Call(f, "buttonOK_Click");
+                });
+                Assert.True(Has(banks, "农业银行"));
+
+                FormIncomeCategory incomes = Open<FormIncomeCategory>(main, "收入分类信息ToolStripMenuItem_Click");
+                Dialog<FormInputIncomeCategory>(() => Ui.Call(incomes, "buttonNew_Click"), f =>
+                {
+                    Ui.Get<TextBox>(f, "textBoxIncomeName").Text = "租金";
+                    Ui.Call(f, "buttonSaveQuit_Click");
+                });
+                FormPayoutCategory payouts = Open<FormPayoutCategory>(main, "支出分类信息ToolStripMenuItem_Click");
+                Dialog<FormInputPayoutCategory>(() => Ui.Call(payouts, "buttonNew_Click"), f =>
+                {
+                    Ui.Get<TextBox>(f, "textBoxPayoutName").Text = "水电";
+                    Ui.Call(f, "buttonSaveQuit_Click");
+                });
+                Assert.True(Has(payouts, "水电"));
+                FormMain.IncomeCategory.Loaded = FormMain.PayoutCategory.Loaded = false;
+                Assert.True(FormMain.IncomeCategory.Load(ref e) && FormMain.PayoutCategory.Load(ref e), e);
+                Assert.Equal("主营业务收入", FormMain.IncomeCategory.IncomeCategoryListDS.Tables[0].Select("收入分类 = '租金'")[0]["核算类别"]);
+                Assert.Equal("营业费用", FormMain.PayoutCategory.PayoutCategoryListDS.Tables[0].Select("支出分类 = '水电'")[0]["核算类别"]);
             }
             finally
             {

@@ -130,7 +130,7 @@ namespace WindowsApplicationMain.AccountInfo
 
         private void dataGridViewList_CurrentCellChanged(object sender, EventArgs e)
         {
-            if (dataGridViewList.CurrentRow != null)
+            if (dataGridViewList.CurrentRow != null && dataGridViewList.CurrentRow.Cells["支出分类"].Value != null)
             {
                 FormMain.ChoosedPayOutCatagory = dataGridViewList.CurrentRow.Cells["支出分类"].Value.ToString().Trim();
             }
