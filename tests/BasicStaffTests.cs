@@ -277,5 +277,24 @@ namespace Tests
                 main.Close();
             }
         }
+    
+        [Fact]
+        public void BillsPickAShopOrWarehouseThroughFormChooseMode()
+        {
+            LoggedIn();
+            string e = "";
+            Assert.True(FormMain.Warehouse.Load(ref e) && FormMain.Warehouse.Add("总仓", "仓库", "", "", "", "", "", ref e), e);
+            Ui.Run(() => new FormChooseMode().ShowDialog(), f => { ((RadioButton)f.Controls[1]).Checked = true; f.AcceptButton.PerformClick(); return true; });
+            Assert.Equal("仓库", FormMain.ChoosedWarehouseMode);
+            Ui.Run(() => new FormChooseMode().ShowDialog());
+            Assert.Equal("", FormMain.ChoosedWarehouseMode);
+            FormWarehouseInfo picker = new FormWarehouseInfo("仓库", "选择");
+            Ui.Run(() => picker.ShowDialog(), f =>
+            {
+                f.BeginInvoke(new Action(() => { Ui.Call(f, "FormWarehouseInfo_Activated"); Ui.Call(f, "dataGridViewList_CellDoubleClick", null, new DataGridViewCellEventArgs(0, 0)); }));
+                return true;
+            });
+            Assert.Equal("总仓", FormMain.ChoosedWarehouseName);
+        }
     }
 }
