@@ -239,6 +239,8 @@ namespace Tests
                 Assert.Equal(800m, Convert.ToDecimal(FormMain.Account.AccountBalanceListDS.Tables[0].Select("账户名称 = '工行'")[0]["余额"]));
 
                 accounts.SelectRow("工行");
+                Assert.Contains(Ui.Run(() => Ui.Call(accounts, "buttonDelete_Click")), t => t.Contains("的余额不为零，您不能删除"));
+                Assert.True(FormMain.Account.Update("工行", "工行账户", DateTime.Today, 0m, "工商银行", "", "", "", "", ref e), e);
                 Ui.Run(() => Ui.Call(accounts, "buttonDelete_Click"));
                 Assert.False(Has(accounts, "工行"));
                 Assert.Equal("无效", FormMain.Account.AccountNameState("工行", ref e));

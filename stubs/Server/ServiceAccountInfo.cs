@@ -70,12 +70,12 @@ namespace Server
             return valid == null ? "" : valid.ToString() == "是" ? "有效" : "无效";
         }
 
-        // Whether a bill (any other table with an 账户 column) names it.
+        // An account that still holds money may not be deleted.
         [WebMethod]
         public bool AccountUsing(string UserInfoString, string AccountName, ref string ErrorMessage)
         {
             using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null || ServiceWarehouse.Used(db, "资金账户信息", "%账户%", "资金账户全称", AccountName, "");
+                return db == null || Convert.ToDouble(db.Scalar("SELECT " + Balance + " FROM 资金账户信息 WHERE 账户名称 = @0", AccountName) ?? 0.0) != 0;
         }
 
         [WebMethod]
@@ -160,7 +160,7 @@ namespace Server
         public bool CategoryUsing(string UserInfoString, string Category, string Name, ref string ErrorMessage)
         {
             using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null || ServiceWarehouse.Used(db, Table(Category), this.Name(Category), "", Name, "");
+                return db == null || ServiceWarehouse.Used(db, Table(Category), this.Name(Category), "", Name);
         }
 
         string Table(string Category)

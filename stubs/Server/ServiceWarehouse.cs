@@ -88,12 +88,12 @@ namespace Server
             return t.Rows.Count == 0 ? "" : t.Rows[0]["类别"] + (t.Rows[0]["有效"].ToString() == "是" ? "" : "失效");
         }
 
-        // Whether a bill (any other table with a 仓库 column) names it.
+        // A shop or warehouse that still holds stock (商品出入库明细) may not be deleted.
         [WebMethod]
         public bool WarehouseUsing(string UserInfoString, string WarehouseName, ref string ErrorMessage)
         {
             using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null || Used(db, "仓库信息", "%仓库%", "仓库全称", WarehouseName, "POS机信息");
+                return db == null || db.Scalar("SELECT 1 FROM 商品出入库明细 WHERE 仓库 = @0 GROUP BY 商品内码 HAVING SUM(数量) <> 0 LIMIT 1", WarehouseName) != null;
         }
 
         [WebMethod]
@@ -113,10 +113,10 @@ namespace Server
             return list;
         }
 
-        internal static bool Used(ServerDb db, string Own, string Like, string Except, string Value, string Skip)
+        internal static bool Used(ServerDb db, string Own, string Like, string Except, string Value)
         {
             foreach (string[] c in Columns(db, Own, Like, Except))
-                if (c[0] != Skip && db.Scalar("SELECT 1 FROM \"" + c[0] + "\" WHERE \"" + c[1] + "\" = @0 LIMIT 1", Value) != null)
+                if (db.Scalar("SELECT 1 FROM \"" + c[0] + "\" WHERE \"" + c[1] + "\" = @0 LIMIT 1", Value) != null)
                     return true;
             return false;
         }

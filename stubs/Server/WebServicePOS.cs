@@ -79,7 +79,7 @@ namespace Server
         public bool POSUsed(string UserInfoString, string POSID, ref string ErrorMessage)
         {
             using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null || ServiceWarehouse.Used(db, "POS机信息", "POS机编号", "", POSID, "");
+                return db == null || ServiceWarehouse.Used(db, "POS机信息", "POS机编号", "", POSID);
         }
 
         [WebMethod]
