@@ -88,6 +88,8 @@ namespace Tests
                 Assert.Contains(FormMain.Staff.StaffPermissionListDS.Tables[0].Rows.Cast<DataRow>(), r => r["员工姓名"].ToString() == "张三" && r["功能名称"].ToString() == node.Text);
                 Assert.Empty(LoginTests.Login(merchant, "张三", "1234"));
 
+                list.SelectRow("管理员");
+                Assert.Empty(Dialog<FormInputStaffInfo>(() => Ui.Call(list, "buttonModify_Click"), f => { Ui.Get<TextBox>(f, "textBoxTelNo").Text = "010-9"; Ui.Call(f, "buttonSaveQuit_Click"); }));
                 Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
                 list.SelectRow("张三");
                 Assert.Contains(Ui.Run(() => Ui.Call(list, "buttonDelete_Click")), t => t.Contains("是否删除员工姓名为 “张三”"));

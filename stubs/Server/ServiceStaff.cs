@@ -47,9 +47,10 @@ namespace Server
         public bool UpdateStaffInfo(string UserInfoString, string OldStaffName, string StaffName, string LoginName, string TelNo, string Pwd, string modifyPermission,
             string selectStaffPermission, string modifyDatePermission, string ID, string Sex, DateTime Birthday, string Position, string Address, string Memo, ref string ErrorMessage)
         {
+            StaffName = StaffName.Trim();   // ClassStaff sends 管理员 as " 管理员"
             using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
             {
-                if (db == null || (StaffName != OldStaffName && Exists(db, "员工姓名", StaffName, ref ErrorMessage, "员工姓名"))
+                if (db == null || (StaffName != OldStaffName.Trim() && Exists(db, "员工姓名", StaffName, ref ErrorMessage, "员工姓名"))
                     || (LoginName != "禁止登录" && Convert.ToInt32(db.Scalar("SELECT COUNT(*) FROM 员工基本信息 WHERE 登录名称 = @0 AND 员工姓名 <> @1", LoginName, OldStaffName)) > 0
                         && !Fail(ref ErrorMessage, "登录名称“" + LoginName + "”已经存在。\n")))
                     return false;
