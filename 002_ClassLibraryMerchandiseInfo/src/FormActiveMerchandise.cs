@@ -11,7 +11,6 @@ namespace ClassLibraryMerchandiseInfo
     {
         FormMerchandiseInfo ParentWindow;
         string CategoryCode;
-        bool Activated1;
         DataSet DS = new DataSet();
         DataGridView dataGridViewList = new DataGridView();
 
@@ -47,15 +46,6 @@ namespace ClassLibraryMerchandiseInfo
                 else
                     MessageBox.Show(this, ErrorMessage, "装载已删除的商品失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             };
-            FormClosed += delegate
-            {
-                if (Activated1)
-                {
-                    string ErrorMessage = "";
-                    ParentWindow.merchandiseInfo.MerchandiseListLoad("是", ref ErrorMessage);
-                    ParentWindow.RefreshMerchandiseList(CategoryCode);
-                }
-            };
         }
 
         private void buttonActive_Click(object sender, EventArgs e)
@@ -69,8 +59,9 @@ namespace ClassLibraryMerchandiseInfo
             string ErrorMessage = "";
             if (ParentWindow.merchandiseInfo.ActiveMerchandise(row["商品内码"].ToString(), CategoryCode, ref ErrorMessage))
             {
-                Activated1 = true;
                 DS.Tables[0].Rows.Remove(row);
+                ParentWindow.merchandiseInfo.MerchandiseListLoad("是", ref ErrorMessage);
+                ParentWindow.RefreshMerchandiseList(CategoryCode);
             }
             else
                 MessageBox.Show(this, ErrorMessage, "恢复商品失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -57,7 +57,7 @@ namespace ClassLibraryMerchandiseInfo
         protected abstract bool DeleteItem(string Name, ref string ErrorMessage);
         protected abstract Form InputForm(string Name);
 
-        private void FormMerchandiseAttributeInfo_Activated(object sender, EventArgs e)
+        protected void FormMerchandiseAttributeInfo_Activated(object sender, EventArgs e)
         {
             if (FirstActive)
             {
@@ -76,7 +76,7 @@ namespace ClassLibraryMerchandiseInfo
             return dataGridViewList.CurrentRow == null ? "" : dataGridViewList.CurrentRow.Cells[Column].Value.ToString();
         }
 
-        private void buttonNew_Click(object sender, EventArgs e)
+        protected void buttonNew_Click(object sender, EventArgs e)
         {
             InputForm("").ShowDialog(this);
         }
@@ -89,7 +89,7 @@ namespace ClassLibraryMerchandiseInfo
                 InputForm(CurrentName()).ShowDialog(this);
         }
 
-        private void buttonDelete_Click(object sender, EventArgs e)
+        protected void buttonDelete_Click(object sender, EventArgs e)
         {
             string name = CurrentName();
             if (name == "")

@@ -82,6 +82,14 @@ namespace Server
             return Set(UserInfoString, MerchandiseID, "是否正在经营", "否", ref ErrorMessage);
         }
 
+        // Merchandise still in stock (the shared ledger 商品出入库明细 does not sum to zero) cannot be deleted.
+        [WebMethod]
+        public bool MerchandiseCanBeDeleted(string UserInfoString, string MerchandiseID, ref string ErrorMessage)
+        {
+            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
+                return db != null && Convert.ToDecimal(db.Scalar("SELECT IFNULL(SUM(数量), 0) FROM 商品出入库明细 WHERE 商品内码 = @0", MerchandiseID)) == 0;
+        }
+
         [WebMethod]
         public bool ActiveMerchandise(string UserInfoString, string MerchandiseID, string CategoryCode, ref string ErrorMessage)
         {

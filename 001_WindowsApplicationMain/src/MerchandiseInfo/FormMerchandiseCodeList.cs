@@ -132,7 +132,7 @@ namespace WindowsApplicationMain.MerchandiseInfo
 						//取得该类别下的所有商品信息
 						DataSet ods=new DataSet();
 						// The same "是" argument as the full list load is passed here.
-						FormMain.MerchandiseInfo.GetMerchandiseListDSByCategory("是",oCategoryName,ref ods);
+						FormMain.MerchandiseInfo.GetMerchandiseListDSByCategory("是",FormMain.MerchandiseInfo.CategoryListDS.Tables[0].Rows[i]["类别编号"].ToString(),ref ods);
 						//构建商品节点
 						for(int j=0;j<ods.Tables[0].Rows.Count;j++)
 						{

@@ -290,11 +290,9 @@ namespace ClassLibraryOperation
                 string id = Service().InsertMerchandiseInfo(UserInfoString, ds, ref ErrorMessage);
                 if (ErrorMessage == "" && id != "")
                 {
-                    NewRow["商品内码"] = id;
-                    NewRow["是否正在经营"] = "是";
-                    MerchandiseListDS.Tables[0].Rows.Add(NewRow.ItemArray);
                     ChoosedMerchandiseID = id;
-                    return true;
+                    MerchandiseListLoaded = false;
+                    return MerchandiseListLoad(LoadedDisplay ?? "是", ref ErrorMessage);
                 }
                 ErrorMessage = ErrorMessage + "错误代码：0807021005。新增商品基本信息失败。\n";
             }
@@ -401,10 +399,18 @@ namespace ClassLibraryOperation
             return false;
         }
 
-        //库存和拆借余额不为零的商品不能删除（库存由库存部分记录，这里没有库存表时都可删除）
+        //库存不为零的商品不能删除
         public bool MerchandiseCanBeDeleted(string MerchandiseID, ref string ErrorMessage)
         {
-            return MerchandiseIDExist(MerchandiseID);
+            try
+            {
+                return Service().MerchandiseCanBeDeleted(UserInfoString, MerchandiseID, ref ErrorMessage);
+            }
+            catch (Exception e)
+            {
+                ErrorMessage = ErrorMessage + e.Message + "错误代码：0807021021。连接服务器失败。\n";
+                return false;
+            }
         }
 
         public bool MerchandiseCanBeDeleted(string MerchandiseName, string MerchandiseCode, ref string ErrorMessage)

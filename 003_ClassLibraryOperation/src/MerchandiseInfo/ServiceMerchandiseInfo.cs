@@ -54,6 +54,16 @@ namespace ClassLibraryOperation.MerchandiseInfo {
             return ((bool)(results[0]));
         }
 
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/MerchandiseCanBeDeleted", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public bool MerchandiseCanBeDeleted(string UserInfoString, string MerchandiseID, ref string ErrorMessage) {
+            object[] results = this.Invoke("MerchandiseCanBeDeleted", new object[] {
+                        UserInfoString,
+                        MerchandiseID,
+                        ErrorMessage});
+            ErrorMessage = ((string)(results[1]));
+            return ((bool)(results[0]));
+        }
+
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/ActiveMerchandise", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public bool ActiveMerchandise(string UserInfoString, string MerchandiseID, string CategoryCode, ref string ErrorMessage) {
             object[] results = this.Invoke("ActiveMerchandise", new object[] {
