@@ -299,5 +299,30 @@ namespace Tests
             var table = (DataTable)Ui.Get<Microsoft.Reporting.WinForms.ReportViewer>(print, "reportViewer").LocalReport.DataSources[0].Value;
             Assert.Equal("6901", table.Rows[0]["商品编号"]);
         }
+    
+        // 设置商品售价 (opened by the purchase line): the prices are saved; a bad price gets the screen's message.
+        [Fact]
+        public void SellPriceScreenSavesThePricesAndRefusesText()
+        {
+            LoggedIn();
+            string id = AddMerchandise("可乐", "6901", 3m);
+            Ui.Call(new FormMain(), "FormMain_Load");
+            var parent = (WindowsApplicationMain.Stock.FormInputStockDetail)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(WindowsApplicationMain.Stock.FormInputStockDetail));
+            var form = new WindowsApplicationMain.MerchandiseInfo.FormMerchandiseSetSellPrice(parent, id, "可乐", "瓶", 3m, 0m, "是", 0m);
+            Ui.Call(form, "FormMerchandiseSetSellPrice_Load");
+            Ui.Call(form, "FormMerchandiseSetSellPrice_Activated");
+            Ui.Get<TextBox>(form, "textBoxRetailPrice").Text = "abc";
+            Assert.Contains(Ui.Run(() => Ui.Call(form, "BTSave_Click")), t => t.Contains("“零售价”必须为"));
+            Ui.Get<TextBox>(form, "textBoxRetailPrice").Text = "4.5";
+            Ui.Get<TextBox>(form, "textBoxLowPrice").Text = "4";
+            Assert.Empty(Ui.Run(() => Ui.Call(form, "BTSave_Click")));
+            Assert.Equal(4.5m, parent.UserSetSellPrice);
+            ClassMerchandiseInfo fresh = new ClassMerchandiseInfo(FormMain.SystemParameter);
+            string err = "";
+            decimal cost = 0, lowest = 0;
+            Assert.True(fresh.MerchandiseListLoad("是", ref err), err);
+            fresh.GetPrice(id, ref cost, ref lowest);
+            Assert.Equal((4.5m, 4m), (fresh.GetPrice(id), lowest));
+        }
     }
 }

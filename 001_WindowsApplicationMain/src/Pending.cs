@@ -174,10 +174,7 @@ namespace ClassLibraryOperation.MerchandiseSplit
 {
     public class ClassMerchandiseSplit { public ClassMerchandiseSplit(ClassLibraryOperation.ClassSystemParameter SystemParameter) { } public bool GetSplitIDListByStock(string StockID, ref System.Data.DataSet SplitDS, ref string ErrorMessage) { return true; } }
 }
-namespace WindowsApplicationMain.MerchandiseInfo
-{
-    public class FormMerchandiseSetSellPrice : System.Windows.Forms.Form { public FormMerchandiseSetSellPrice(params object[] args) { } }
-}
+namespace WindowsApplicationMain.MerchandiseInfo { }
 namespace WindowsApplicationMain.Sell { }
 namespace WindowsApplicationMain.Stock { }
 namespace WindowsApplicationMain
