@@ -12,6 +12,10 @@ CREATE TABLE 往来单位基本信息 (用户编号 TEXT, 往来单位名称 TEX
   负责人 TEXT, 开户行 TEXT, 账号 TEXT, 税号 TEXT, 联系电话 TEXT, 手机电话 TEXT, 传真 TEXT, Email TEXT, 网址 TEXT, 邮政地址 TEXT,
   邮政编码 TEXT, 说明 TEXT, 姓名 TEXT, 密码 TEXT, 称谓 TEXT, 性别 TEXT, 入会日期 DATETIME, 生日 DATETIME, 身份证号 TEXT, MSN TEXT, QQ TEXT,
   当前总积分 DECIMAL DEFAULT 0, 当前可用积分 DECIMAL DEFAULT 0, 当前等级 TEXT, 是否为会员 TEXT DEFAULT '否', 有效 TEXT DEFAULT '是');
+CREATE TABLE 商品基本信息 (用户编号 TEXT, 商品内码 TEXT, 商品编号 TEXT, 商品名称 TEXT, 简称 TEXT, 店内码 TEXT, 助记码 TEXT, 商品类别 TEXT, 主子类别 TEXT, 计量单位 TEXT,
+  规格 TEXT, 型号 TEXT, 尺码 TEXT, 颜色 TEXT, 品牌 TEXT, 厂商 TEXT, 参考进价 DECIMAL DEFAULT 0, 零售价 DECIMAL DEFAULT 0, 最低售价 DECIMAL DEFAULT 0,
+  是否为赠品 TEXT, 抵扣积分 DECIMAL DEFAULT 0, 是否积分 TEXT, 积分单价 DECIMAL DEFAULT 0, 是否正在经营 TEXT, 说明 TEXT);
+CREATE TABLE 商品类别 (用户编号 TEXT, 类别编号 TEXT, 商品类别 TEXT, 分类全称 TEXT, 说明 TEXT);
 CREATE TABLE 商品会员价格信息 (用户编号 TEXT, 商品内码 TEXT, 会员等级 TEXT, 会员价 DECIMAL);
 CREATE TABLE POS销售单基本信息 (用户编号 TEXT, 销售单编号 TEXT, 销售日期 DATETIME, 业务类型 TEXT, POS机编号 TEXT, 仓库 TEXT, 顾客 TEXT,
   总金额 DECIMAL DEFAULT 0, 结账状态 TEXT, 免收金额 DECIMAL DEFAULT 0, 销售收入 DECIMAL DEFAULT 0, 获得积分 DECIMAL DEFAULT 0, 收款员 TEXT,

@@ -324,5 +324,22 @@ namespace Tests
             fresh.GetPrice(id, ref cost, ref lowest);
             Assert.Equal((4.5m, 4m), (fresh.GetPrice(id), lowest));
         }
+    
+        // The POS reads merchandise and categories from the local database when offline.
+        [Fact]
+        public void LocalDatabaseListsAreLoaded()
+        {
+            // A file of SQL text starting with "--" is built into the local database by the OleDb stand-in, as the shipped model is.
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".mdb");
+            System.IO.File.WriteAllText(file, "--\n" + System.IO.File.ReadAllText(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(FormMain).Assembly.Location), "LocalDatabase.sql"))
+                + "INSERT INTO 商品类别 (类别编号, 商品类别, 分类全称) VALUES ('01', '饮料', '饮料');"
+                + "INSERT INTO 商品基本信息 (商品内码, 商品编号, 商品名称, 商品类别, 零售价, 是否正在经营) VALUES ('000001', '6901', '可乐', '01', 3, '是');");
+            string conn = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + file;
+            ClassMerchandiseInfo m = new ClassMerchandiseInfo(FormMain.SystemParameter);
+            string err = "";
+            Assert.True(m.MerchandiseListLoad("是", conn, ref err) && m.CategoryListLoad(conn, ref err), err);
+            Assert.Equal("000001", m.MerchandiseListDecode("6901")["商品内码"].ToString());
+            Assert.Equal("饮料", m.GetCategoryFullName(m.GetMerchandiseCategoryCode("000001")));
+        }
     }
 }
