@@ -59,7 +59,7 @@ namespace Tests
                 if (!(f is ClassLibraryMerchandiseInfo.FormInputMerchandiseInfo)) return false;
                 f.BeginInvoke(new Action(() =>
                 {
-                    Ui.Call(f, "FormInputMerchandiseInfo_Activated");
+                    Ui.Call(f, "FormInputMerchandiseInfo_Load");
                     for (int i = 0; i < fields.Length; i += 2) f.Controls[fields[i]].Text = fields[i + 1];
                     f.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
                     if (f.Visible) f.Close();

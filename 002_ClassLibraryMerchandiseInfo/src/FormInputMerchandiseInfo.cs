@@ -60,7 +60,7 @@ namespace ClassLibraryMerchandiseInfo
             buttonCancelQuit = AddButton("取消&Q", 500, delegate { Close(); });
             CancelButton = buttonCancelQuit;
             buttonSaveNew.Visible = !mode.EndsWith("修改");
-            Activated += FormInputMerchandiseInfo_Activated;
+            Load += FormInputMerchandiseInfo_Load;
         }
 
         T Add<T>(string label, int column) where T : Control, new()
@@ -85,7 +85,7 @@ namespace ClassLibraryMerchandiseInfo
         // 属性下拉框与其数据对象
         ComboBox[] Combos { get { return new ComboBox[] { comboBoxUnit, comboBoxSpecification, comboBoxModel, comboBoxSize, comboBoxColor, comboBoxBand, comboBoxVendor }; } }
 
-        private void FormInputMerchandiseInfo_Activated(object sender, EventArgs e)
+        private void FormInputMerchandiseInfo_Load(object sender, EventArgs e)
         {
             if (!FirstActive) return;
             FirstActive = false;
