@@ -235,6 +235,26 @@ namespace Tests
             }
         }
 
+        // 考勤短信: the phones entered (a bad number is refused) and the open state are kept for the next login.
+        [Fact]
+        public void AttendanceMessageSettingsAreSaved()
+        {
+            using (FormMain main = Start())
+            {
+                Ui.Call(main, "考勤短信ToolStripMenuItem_Click");
+                var form = main.MdiChildren.OfType<WindowsApplicationMain.MobileMessage.FrmKaoQin>().Single();
+                Ui.Call(form, "FrmKaoQin_Activated");
+                Ui.Get<TextBox>(form, "textBoxPhoneID").Text = "123";
+                Assert.Contains("您所输入的短信接收号码非法.\n请输入11位手机号或106+区号+小灵通号码!", Ui.Run(() => Ui.Call(form, "btAddPhone_Click")));
+                Ui.Get<TextBox>(form, "textBoxPhoneID").Text = "13900001111";
+                Ui.Call(form, "btAddPhone_Click");
+                Ui.Get<RadioButton>(form, "radioButtonStart").Checked = true;
+                Assert.Empty(Ui.Run(() => Ui.Call(form, "btSave_Click")));
+                var saved = new ClassLibraryOperation.MobileMessage.MobileMessageParameter(FormMain.SystemParameter);
+                Assert.Equal((true, "13900001111"), (saved.KQMessageState, saved.KQPhoneIDS));
+            }
+        }
+
         // Integral booked on a member moves its totals; with auto grading its level follows the levels' 积分线.
         [Fact]
         public void IntegralMovesTotalsAndGradesTheMember()

@@ -77,5 +77,10 @@ namespace WindowsApplicationMain
         {
             new File.FormImportBargainerInfo().ShowDialog(this);
         }
+
+        private void 考勤短信ToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenChildWindow("FrmKaoQin", () => new MobileMessage.FrmKaoQin(), "考勤短信ToolStripMenuItem_Click");
+        }
     }
 }

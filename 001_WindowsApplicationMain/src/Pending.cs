@@ -242,7 +242,6 @@ namespace WindowsApplicationMain
         private void 收款机POS顾客结算方式ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 短信费用对账单ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 经营状况流水账ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 考勤短信ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 资金账户明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 资金账户汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 进货年报表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
