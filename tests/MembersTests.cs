@@ -255,6 +255,51 @@ namespace Tests
             }
         }
 
+        // 设置商品会员价: a price for the merchandise and level is refused when it is not a number and kept when it is.
+        [Fact]
+        public void MemberPriceIsSetPerMerchandiseAndLevel()
+        {
+            using (FormMain main = Start())
+            {
+                string e = "";
+                Assert.True(FormMain.MemberLevel.Add("金卡", 0, 1, "", ref e), e);
+                var m = FormMain.MerchandiseInfo;
+                Assert.True(m.CategoryListLoad(ref e) && m.MerchandiseListLoad("是", ref e), e);
+                Assert.True(m.CategoryListAdd("食品", m.GetNewCategoryCode(m.merchandiseTreeRootNodeName), "", "食品", ref e), e);
+                DataRow row = m.MerchandiseListDS.Tables[0].NewRow();
+                row["商品名称"] = "可乐"; row["商品编号"] = "6901"; row["商品类别"] = "01"; row["计量单位"] = "瓶"; row["零售价"] = 3.5m; row["参考进价"] = 2m;
+                Assert.True(m.MerchandiseListAdd(row, ref e), e);
+                string id = m.ChoosedMerchandiseID;
+                FormMain.SystemParameter.MemberFunctionState = "开启";
+                var prices = new System.Collections.Generic.Queue<string>(new[] { "abc", "3" });
+                var texts = Ui.Run(() => Ui.Call(main, "设置商品会员价ToolStripMenuItem_Click"), f =>
+                {
+                    if (f is FormInputMerchandiseMemberPrice2)
+                        f.BeginInvoke(new Action(() => { Ui.Get<TextBox>(f, "textBoxMemberPrice").Text = prices.Dequeue(); Ui.Call(f, "buttonOK_Click"); if (f.Visible) f.Close(); }));
+                    else if (f is FormSetMerchandiseMemberPrice)
+                        f.BeginInvoke(new Action(() =>
+                        {
+                            Ui.Call(f, "FormSetMerchandiseMemberPrice_Activated");
+                            TreeView tree = Ui.Get<TreeView>(f, "treeViewMerchandise");
+                            Func<TreeNodeCollection, TreeNode> find = null;
+                            find = nodes => nodes.Cast<TreeNode>().Select(n => n.Text.Contains("可乐") ? n : find(n.Nodes)).FirstOrDefault(n => n != null);
+                            tree.SelectedNode = find(tree.Nodes);
+                            DataGridView grid = Ui.Get<DataGridView>(f, "dataGridViewList");
+                            grid.CurrentCell = grid[0, 0];
+                            Ui.Call(f, "buttonSetMerchandiseMemberPrice_Click");
+                            Ui.Call(f, "buttonSetMerchandiseMemberPrice_Click");
+                            f.Close();
+                        }));
+                    else return false;
+                    return true;
+                });
+                Assert.Equal(new[] { "“会员价”必须是有效的数字。\n" }, texts);
+                FormMain.MemberPrice.AllLoaded = false;
+                Assert.True(FormMain.MemberPrice.AllLoad(ref e), e);
+                Assert.Equal("3", FormMain.MemberPrice.AllMemberPriceListDS.Tables[0].Select("商品内码 = '" + id + "' AND 会员等级 = '金卡'").Single()["会员价"].ToString());
+            }
+        }
+
         // Integral booked on a member moves its totals; with auto grading its level follows the levels' 积分线.
         [Fact]
         public void IntegralMovesTotalsAndGradesTheMember()
