@@ -255,6 +255,47 @@ namespace Tests
             }
         }
 
+        static string AddCola()
+        {
+            string e = "";
+            var m = FormMain.MerchandiseInfo;
+            Assert.True(m.CategoryListLoad(ref e) && m.MerchandiseListLoad("是", ref e), e);
+            Assert.True(m.CategoryListAdd("食品", m.GetNewCategoryCode(m.merchandiseTreeRootNodeName), "", "食品", ref e), e);
+            DataRow row = m.MerchandiseListDS.Tables[0].NewRow();
+            row["商品名称"] = "可乐"; row["商品编号"] = "6901"; row["商品类别"] = "01"; row["计量单位"] = "瓶"; row["零售价"] = 3.5m; row["参考进价"] = 2m;
+            Assert.True(m.MerchandiseListAdd(row, ref e), e);
+            return m.ChoosedMerchandiseID;
+        }
+
+        static TreeNode FindNode(TreeNodeCollection nodes, string text)
+        {
+            return nodes.Cast<TreeNode>().Select(n => n.Text.Contains(text) ? n : FindNode(n.Nodes, text)).FirstOrDefault(n => n != null);
+        }
+
+        // 设置赠品: a merchandise becomes a present with the integral it costs, and is listed again when the screen reopens.
+        [Fact]
+        public void PresentsAreSetWithTheirIntegral()
+        {
+            using (FormMain main = Start())
+            {
+                string id = AddCola(), e = "";
+                FormSetPresent form = Child<FormSetPresent>(main, "设置赠品ToolStripMenuItem_Click");
+                Ui.Call(form, "FormSetPresent_Activated");
+                TreeView tree = Ui.Get<TreeView>(form, "treeViewMerchandise");
+                tree.SelectedNode = FindNode(tree.Nodes, "可乐");
+                Assert.Empty(Modal<FormSetMerchandiseRequireIntegral>(() => Ui.Call(form, "buttonAdd_Click"), f => Ui.Get<TextBox>(f, "textBoxRequireIntegral").Text = "50"));
+                Ui.Run(form.Close);
+                FormMain.MerchandiseInfo.MerchandiseListLoaded = false;
+                Assert.True(FormMain.MerchandiseInfo.MerchandiseListLoad("是", ref e), e);
+                DataRow row = FormMain.MerchandiseInfo.GetMerchandiseInfo(id);
+                Assert.Equal(("是", 50m), (row["是否为赠品"].ToString(), Convert.ToDecimal(row["抵扣积分"])));
+                form = Child<FormSetPresent>(main, "设置赠品ToolStripMenuItem_Click");
+                Ui.Call(form, "FormSetPresent_Activated");
+                Assert.Equal(1, Ui.Get<DataGridView>(form, "dataGridViewList").RowCount);
+                Ui.Run(form.Close);
+            }
+        }
+
         // 设置商品会员价: a price for the merchandise and level is refused when it is not a number and kept when it is.
         [Fact]
         public void MemberPriceIsSetPerMerchandiseAndLevel()
@@ -263,13 +304,7 @@ namespace Tests
             {
                 string e = "";
                 Assert.True(FormMain.MemberLevel.Add("金卡", 0, 1, "", ref e), e);
-                var m = FormMain.MerchandiseInfo;
-                Assert.True(m.CategoryListLoad(ref e) && m.MerchandiseListLoad("是", ref e), e);
-                Assert.True(m.CategoryListAdd("食品", m.GetNewCategoryCode(m.merchandiseTreeRootNodeName), "", "食品", ref e), e);
-                DataRow row = m.MerchandiseListDS.Tables[0].NewRow();
-                row["商品名称"] = "可乐"; row["商品编号"] = "6901"; row["商品类别"] = "01"; row["计量单位"] = "瓶"; row["零售价"] = 3.5m; row["参考进价"] = 2m;
-                Assert.True(m.MerchandiseListAdd(row, ref e), e);
-                string id = m.ChoosedMerchandiseID;
+                string id = AddCola();
                 FormMain.SystemParameter.MemberFunctionState = "开启";
                 var prices = new System.Collections.Generic.Queue<string>(new[] { "abc", "3" });
                 var texts = Ui.Run(() => Ui.Call(main, "设置商品会员价ToolStripMenuItem_Click"), f =>
@@ -281,9 +316,7 @@ namespace Tests
                         {
                             Ui.Call(f, "FormSetMerchandiseMemberPrice_Activated");
                             TreeView tree = Ui.Get<TreeView>(f, "treeViewMerchandise");
-                            Func<TreeNodeCollection, TreeNode> find = null;
-                            find = nodes => nodes.Cast<TreeNode>().Select(n => n.Text.Contains("可乐") ? n : find(n.Nodes)).FirstOrDefault(n => n != null);
-                            tree.SelectedNode = find(tree.Nodes);
+                            tree.SelectedNode = FindNode(tree.Nodes, "可乐");
                             DataGridView grid = Ui.Get<DataGridView>(f, "dataGridViewList");
                             grid.CurrentCell = grid[0, 0];
                             Ui.Call(f, "buttonSetMerchandiseMemberPrice_Click");
