@@ -151,7 +151,7 @@ namespace Tests
         }
 
         // 赠送积分 adds to a member's total and usable integral; 扣除积分 takes usable integral (not more than it has)
-        // and gives it back when its slip is deleted.
+        // and gives it back when its slip is deleted; 会员积分明细账 lists what is left booked.
         [Fact]
         public void IntegralIsPresentedAndDeducted()
         {
@@ -181,6 +181,13 @@ namespace Tests
                 grid.CurrentCell = grid[0, 0];
                 Ui.Run(() => Ui.Call(deduct, "buttonDelete_Click"));
                 Assert.Equal((150m, 150m), Integral("00000002"));
+                Ui.Call(main, "会员积分明细账ToolStripMenuItem_Click");
+                FormMemberIntegralBook book = main.MdiChildren.OfType<FormMemberIntegralBook>().Single();
+                Ui.Get<TextBox>(book, "textBoxMemberID").Text = "00000002";
+                Ui.Call(book, "buttonFind_Click");
+                DataGridView rows = Ui.Get<DataGridView>(book, "dataGridViewList");
+                Assert.Equal(new[] { "初始积分", "赠送积分" }, Enumerable.Range(0, rows.RowCount).Select(i => rows["业务类别", i].Value.ToString()));
+                book.Close();
                 Ui.Run(present.Close);
                 Ui.Run(deduct.Close);
             }

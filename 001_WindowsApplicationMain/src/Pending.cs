@@ -51,7 +51,6 @@ namespace WindowsApplicationMain.AD
 }
 namespace WindowsApplicationMain.Member
 {
-    public class FormMemberIntegralBook : System.Windows.Forms.Form { public FormMemberIntegralBook(params object[] args) { } }
 }
 namespace WindowsApplicationMain.MerchandiseBorrow
 {
