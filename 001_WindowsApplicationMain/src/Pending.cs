@@ -8,15 +8,8 @@ namespace ClassLibraryOperation.AD
 {
     public class ClassAD { public ClassAD(params object[] args) { } }
 }
-namespace ClassLibraryOperation.MerchandiseBorrow
-{
-    public class ClassMerchandiseBorrowBase { public ClassMerchandiseBorrowBase(params object[] args) { } }
-    public class ClassMerchandiseBorrowReturnBase { public ClassMerchandiseBorrowReturnBase(params object[] args) { } }
-}
 namespace ClassLibraryOperation.MerchandiseLoan
 {
-    public class ClassMerchandiseLoanBase { public ClassMerchandiseLoanBase(params object[] args) { } }
-    public class ClassMerchandiseLoanReturnBase { public ClassMerchandiseLoanReturnBase(params object[] args) { } }
     public class ClassInitStorageBalance { public ClassInitStorageBalance(params object[] args) { } public ClassInitStorageBalance(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
     public class ClassTransformBase { public ClassTransformBase(params object[] args) { } public ClassTransformBase(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
 }
@@ -52,24 +45,9 @@ namespace WindowsApplicationMain.AD
 namespace WindowsApplicationMain.Member
 {
 }
-namespace WindowsApplicationMain.MerchandiseBorrow
-{
-    public class FormMerchandiseBorrow : System.Windows.Forms.Form { public FormMerchandiseBorrow(params object[] args) { } }
-}
-namespace WindowsApplicationMain.MerchandiseBorrowReturn
-{
-    public class FormMerchandiseBorrowReturn : System.Windows.Forms.Form { public FormMerchandiseBorrowReturn(params object[] args) { } }
-}
-namespace WindowsApplicationMain.MerchandiseLoan
-{
-    public class FormMerchandiseLoan : System.Windows.Forms.Form { public FormMerchandiseLoan(params object[] args) { } }
-}
-namespace WindowsApplicationMain.MerchandiseLoanReturn
-{
-    public class FormMerchandiseLoanReturn : System.Windows.Forms.Form { public FormMerchandiseLoanReturn(params object[] args) { } }
-}
 namespace WindowsApplicationMain.MerchandiseStorage
 {
+    public class FormInputInitStorageBalanceByCurrentBalancePOS : System.Windows.Forms.Form { public FormInputInitStorageBalanceByCurrentBalancePOS(params object[] args) { } }
     public class FormInitWarehouseStorageBalance : System.Windows.Forms.Form { public FormInitWarehouseStorageBalance(params object[] args) { } }
     public class FormMerchandiseBLBalanceList2 : System.Windows.Forms.Form { public FormMerchandiseBLBalanceList2(params object[] args) { } }
     public class FormMerchandiseStorage : System.Windows.Forms.Form { public FormMerchandiseStorage(params object[] args) { } }
@@ -96,7 +74,6 @@ namespace WindowsApplicationMain.PAL
 namespace WindowsApplicationMain.POS
 {
     public class FormPOSAddMember : System.Windows.Forms.Form { public FormPOSAddMember(params object[] args) { } }
-    public class FormPOSMain : System.Windows.Forms.Form { public FormPOSMain(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Redeploy
 {
@@ -194,7 +171,7 @@ namespace WindowsApplicationMain.Report.WinForm
 namespace WindowsApplicationMain.Video { }
 namespace ClassLibraryOperation.MerchandiseSplit
 {
-    public class ClassMerchandiseSplit { public ClassMerchandiseSplit(params object[] args) { } public bool GetSplitIDListByStock(string StockID, ref System.Data.DataSet SplitDS, ref string ErrorMessage) { return true; } }
+    public class ClassMerchandiseSplit { public ClassMerchandiseSplit(ClassLibraryOperation.ClassSystemParameter SystemParameter) { } public bool GetSplitIDListByStock(string StockID, ref System.Data.DataSet SplitDS, ref string ErrorMessage) { return true; } }
 }
 namespace WindowsApplicationMain.MerchandiseInfo
 {
@@ -202,12 +179,6 @@ namespace WindowsApplicationMain.MerchandiseInfo
 }
 namespace WindowsApplicationMain.Sell { }
 namespace WindowsApplicationMain.Stock { }
-namespace WindowsApplicationMain.AccountInfo
-{
-}
-namespace WindowsApplicationMain.StaffInfo
-{
-}
 namespace WindowsApplicationMain
 {
     public partial class FormMain
