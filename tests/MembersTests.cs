@@ -193,6 +193,31 @@ namespace Tests
             }
         }
 
+        // 派发赠品: a new present slip needs an existing member; once saved it is listed.
+        [Fact]
+        public void PresentSlipIsEnteredAndListed()
+        {
+            using (FormMain main = Start())
+            {
+                string e = "";
+                Assert.True(FormMain.MemberLevel.Add("普通会员", 0, 1, "", ref e), e);
+                AddMember("00000008", "普通会员", 100);
+                Assert.True(FormMain.Warehouse.Add("总仓", "仓库", "", "", "", "", "", ref e), e);
+                FormPresent form = Child<FormPresent>(main, "派发赠品ToolStripMenuItem_Click");
+                Ui.Call(form, "FormPresent_Activated");
+                Action<FormInputPresent, string> fill = (f, member) =>
+                {
+                    Ui.Call(f, "FormInputPresent_Activated");
+                    Ui.Get<TextBox>(f, "textBoxMemberID").Text = member;
+                    Ui.Get<ComboBox>(f, "comboBoxWarehouse").Text = "总仓";
+                };
+                Assert.Contains(Modal<FormInputPresent>(() => Ui.Call(form, "buttonNew_Click"), f => fill(f, "99999999"), "buttonSaveClose_Click"), t => t.StartsWith("请检查以下项目："));
+                Assert.Empty(Modal<FormInputPresent>(() => Ui.Call(form, "buttonNew_Click"), f => fill(f, "00000008"), "buttonSaveClose_Click"));
+                Assert.Equal(1, Ui.Get<DataGridView>(form, "dataGridViewList").RowCount);
+                Ui.Run(form.Close);
+            }
+        }
+
         // A present slip takes its lines' 抵扣积分小计 from the member's usable integral; deleting it gives it back.
         [Fact]
         public void PresentSlipTakesUsableIntegral()
