@@ -14,7 +14,7 @@ namespace WindowsApplicationMain
             labelWarning.Text = "清空账套将删除所有单据和账簿记录（基本信息保留），会员积分归零。清空前请先做数据备份。";
             labelWarning.SetBounds(12, 12, 336, 40);
             Controls.Add(labelWarning);
-            ClassDialogLayout.Buttons(this, 1, buttonOK_Click);
+            ClassDialogLayout.Buttons(this, 2, buttonOK_Click);
             Controls["buttonOK"].Text = "清空(&O)";
         }
 
