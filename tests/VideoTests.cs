@@ -9,7 +9,7 @@ namespace Tests
     [Collection("ui")]
     public class VideoTests
     {
-        // A camera entered in 视频监控参数设置 is listed again when the screen reopens; a bad number is refused.
+        // A camera entered in 视频监控参数设置 is listed again when the screen reopens (and in 历史视频录像查阅 on this computer); a bad number is refused.
         [Fact]
         public void CamerasAreSavedAndListedAgain()
         {
@@ -28,6 +28,11 @@ namespace Tests
                 DataGridView grid = Ui.Get<DataGridView>(form, "dataGridViewList");
                 Assert.Equal(("CAM01", "收银台", "是"), (grid["摄像机机身编号", 0].Value, grid["摄像机名称", 0].Value, grid["开机自动录像", 0].Value));
                 form.Close();
+                Ui.Call(main, "历史视频录像查阅ToolStripMenuItem_Click");
+                var history = main.MdiChildren.OfType<WindowsApplicationMain.video.FormHistory>().Single();
+                Ui.Call(history, "FormHistory_Activated");
+                Assert.Contains("收银台[]", Ui.Get<ComboBox>(history, "CB1").Items.Cast<object>().Select(i => i.ToString()));
+                history.Close();
             }
         }
     }
