@@ -151,7 +151,7 @@ namespace Tests
         }
 
         // 赠送积分 adds to a member's total and usable integral; 扣除积分 takes usable integral (not more than it has)
-        // and gives it back when its slip is deleted; 会员积分明细账 lists what is left booked.
+        // and gives it back when its slip is deleted; 会员积分明细账 lists what is left booked. The slip previews its print.
         [Fact]
         public void IntegralIsPresentedAndDeducted()
         {
@@ -167,6 +167,7 @@ namespace Tests
                     Ui.Call(f, "FormInputPresentIntegral_Activated");
                     Ui.Get<TextBox>(f, "textBoxMemberID").Text = "00000002";
                     Ui.Get<TextBox>(f, "textBoxIntegral").Text = "50";
+                    Ui.Call(f, "buttonPrintPreview_Click");
                 }, "buttonSaveClose_Click"));
                 Assert.Equal((150m, 150m), Integral("00000002"));
                 Assert.Equal(1, Ui.Get<DataGridView>(present, "dataGridViewList").RowCount);
@@ -193,7 +194,7 @@ namespace Tests
             }
         }
 
-        // 派发赠品: a new present slip needs an existing member; once saved it is listed.
+        // 派发赠品: a new present slip needs an existing member; it previews its print and, once saved, is listed.
         [Fact]
         public void PresentSlipIsEnteredAndListed()
         {
@@ -210,6 +211,7 @@ namespace Tests
                     Ui.Call(f, "FormInputPresent_Activated");
                     Ui.Get<TextBox>(f, "textBoxMemberID").Text = member;
                     Ui.Get<ComboBox>(f, "comboBoxWarehouse").Text = "总仓";
+                    Ui.Call(f, "buttonPrintPreview_Click");
                 };
                 Assert.Contains(Modal<FormInputPresent>(() => Ui.Call(form, "buttonNew_Click"), f => fill(f, "99999999"), "buttonSaveClose_Click"), t => t.StartsWith("请检查以下项目："));
                 Assert.Empty(Modal<FormInputPresent>(() => Ui.Call(form, "buttonNew_Click"), f => fill(f, "00000008"), "buttonSaveClose_Click"));
