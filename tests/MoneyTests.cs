@@ -114,5 +114,90 @@ namespace Tests
             }
             finally { main.Dispose(); }
         }
+
+        // A receipt chosen from the customers' balance list is prefilled with what is owed and,
+        // saved, clears it; a changed receipt moves the books by the difference.
+        [Fact]
+        public void ReceiptFromTheBalanceListClearsWhatIsOwed()
+        {
+            LoggedIn();
+            string e = "";
+            Assert.True(FormMain.LoanMoney.Load(DateTime.Today, DateTime.Today, ref e) && FormMain.LoanMoney.Add("JC1", DateTime.Today, "华联商行", 30m, "", "工行", "", "", ref e), e);
+            FormMain main = new FormMain();
+            main.Show();
+            try
+            {
+                Ui.Run(() => Ui.Call(main, "应收款收款ToolStripMenuItem_Click"));
+                Form list = main.MdiChildren.Single(f => f.Name == "FormReceivableIncome");
+                string bargainer = null, money = null;
+                Assert.Empty(Ui.Run(() => Ui.Call(list, "buttonCheck_Click"), f =>
+                {
+                    Ui.Call(f, f.Name + "_Activated");
+                    if (f.Name == "FormReceivableBalanceList")
+                    {
+                        DataGridView grid = Ui.Get<DataGridView>(f, "dataGridViewList");
+                        grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString() == "华联商行").Cells[0];
+                        Ui.Call(f, "buttonOK_Click");
+                        return true;
+                    }
+                    bargainer = Ui.Get<ComboBox>(f, "comboBoxBargainer").Text;
+                    money = Ui.Get<TextBox>(f, "textBoxMoney").Text;
+                    Ui.Call(f, "buttonNewIncomeID_Click");
+                    Ui.Get<ComboBox>(f, "comboBoxAccount").Text = "工行";
+                    string check = (string)Ui.Call(f, "CheckData");
+                    if (check != "") { money = check; Ui.Set(f, "DataModified", false); return false; }
+                    Ui.Call(f, "buttonSaveClose_Click");
+                    return true;
+                }));
+                Assert.Equal("华联商行", bargainer);
+                Assert.Equal(30m, decimal.Parse(money));
+                Assert.Equal(new decimal[] { 0, 0 }, Debts());
+                Assert.Equal(100m, Balance("工行"));
+                DataRow receipt = FormMain.ReceivableIncome.ReceivableIncomeListDS.Tables[0].Rows[0];
+                Assert.True(FormMain.ReceivableIncome.Update(receipt["应收账款收款单编号"].ToString(), DateTime.Today, "华联商行", 20m, "", "工行", "", ref e), e);
+                Assert.Equal(new decimal[] { 10, 0 }, Debts());
+                Assert.Equal(90m, Balance("工行"));
+            }
+            finally { main.Dispose(); }
+        }
+
+        // The input checks refuse an empty amount and a number already used; the server refuses a
+        // second bill under one number; a plan leaves its odd cents to the last month.
+        [Fact]
+        public void BillChecksRefuseAndPlanSpreadsTheCents()
+        {
+            LoggedIn();
+            string e = "";
+            Assert.True(FormMain.LoanMoney.Load(DateTime.Today, DateTime.Today, ref e) && FormMain.LoanMoney.Add("JC1", DateTime.Today, "华联商行", 30m, "", "工行", "", "", ref e), e);
+            Assert.False(FormMain.LoanMoney.Add("JC1", DateTime.Today, "华联商行", 5m, "", "工行", "", "", ref e));
+            Assert.Contains("已经存在", e);
+            Assert.Equal(70m, Balance("工行"));
+            FormMain main = new FormMain();
+            main.Show();
+            try
+            {
+                Ui.Run(() => Ui.Call(main, "借出资金ToolStripMenuItem1_Click"));
+                Form input = Input(main.MdiChildren.Single(f => f.Name == "FormLoanMoney"), "LoanMoney", "", -1);
+                Ui.Get<TextBox>(input, "textBoxLoanMoneyID").Text = "JC1";
+                Ui.Get<TextBox>(input, "textBoxMoney").Text = "";
+                string text = Ui.Run(() => Ui.Call(input, "buttonSaveClose_Click")).Single();
+                Assert.Contains("“JC1” 已经存在", text);
+                Assert.Contains("金额", text);
+                input.Dispose();
+            }
+            finally { main.Dispose(); }
+
+            e = "";
+            Assert.True(FormMain.Amortize.Load(DateTime.Today, DateTime.Today, ref e) && FormMain.Amortize.Add("TX1", new DateTime(2026, 1, 31), "", "水电", "管理费用", 100m, "", "工行", "", "", ref e), e);
+            Assert.False(FormMain.Amortize.AutoInsertPlan("TX1", new DateTime(2026, 1, 31), 0, "", "工行", "水电", "管理费用", 100m, "", ref e));
+            e = "";
+            Assert.True(FormMain.Amortize.AutoInsertPlan("TX1", new DateTime(2026, 1, 31), 3, "", "工行", "水电", "管理费用", 100m, "", ref e), e);
+            var plan = new ClassLibraryOperation.Amortize.ClassAmortizeDetail();
+            plan.Init(FormMain.SystemParameter.ServerAddress, FormMain.SystemParameter.UserInfoString, "TX1");
+            Assert.True(plan.Load(ref e), e);
+            Assert.Equal(new[] { "2026-01-31 33.33", "2026-02-28 33.33", "2026-03-31 33.34" }, plan.AmortizeDetailListDS.Tables[0].Rows.Cast<DataRow>()
+                .Select(r => Convert.ToDateTime(r["付款日期"]).ToString("yyyy-MM-dd") + " " + Convert.ToDecimal(r["付款金额"]).ToString("0.00")));
+            Assert.Equal(-30m, Balance("工行"));
+        }
     }
 }
