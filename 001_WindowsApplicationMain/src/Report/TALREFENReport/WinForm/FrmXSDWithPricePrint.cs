@@ -6,10 +6,9 @@ using ClassLibraryCommon;
 
 using ClassLibraryOperation;
 
-using WindowsApplicationMain.FormMain;
+
 
 using WindowsApplicationMain.Report.TALREFENReport.DS;
-using WindowsApplicationMain.FormOperation;
 
 namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
 {
@@ -195,7 +194,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
         private void btPrint_Click(object sender, EventArgs e)
         {
             PrintReport pr = new PrintReport();
-            pr.printReport(reportViewer.LocalReport, SystemParameter.BillMode);
+            pr.printReport(reportViewer.LocalReport, FormMain.SystemParameter.BillMode);
             Close();
         }
 
