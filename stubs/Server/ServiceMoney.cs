@@ -1,7 +1,6 @@
 // Stand-in server (stubs/Server): the money bills. ServiceOtherIncome/OtherPayout/ReceivableIncome/DuePayout/BorrowMoney/
 // ReturnBorrowMoney/LoanMoney/ReturnLoanMoney.asmx, WebServiceVirement.asmx and WebServiceAmortize.asmx (摊销付款单 and its plan).
 // Each bill is one row of its table; its save books 资金账户明细 (and 往来账明细 for bargainers), its change or delete unbooks first.
-// An account's 当前余额 is kept as 开户余额 + the sum of its 资金账户明细 rows.
 using System;
 using System.Data;
 using System.Web.Services;
@@ -63,7 +62,6 @@ namespace Server
                     for (int i = 0; i < values.Length; i++) { args[i + 1] = values[i]; names += ", @" + (i + 1); }
                     db.Execute("INSERT INTO " + Table + " VALUES (" + names + ")", args);
                     Book(db, values);
-                    Rebalance(db);
                     t.Commit();
                 }
                 return true;
@@ -78,7 +76,6 @@ namespace Server
                     return false;
                 if (Remove(db, ID) == 0)
                     return ServiceStaff.Fail(ref ErrorMessage, "单据编号“" + ID + "”不存在。\n");
-                Rebalance(db);
                 return true;
             }
         }
@@ -87,11 +84,6 @@ namespace Server
         {
             db.Unbook(Table, ID);
             return db.Execute("DELETE FROM " + Table + " WHERE " + Key + " = @0", ID);
-        }
-
-        public static void Rebalance(ServerDb db)
-        {
-            db.Execute("UPDATE 资金账户信息 SET 当前余额 = 开户余额 + IFNULL((SELECT SUM(收入 - 支出) FROM 资金账户明细 WHERE 资金账户 = 账户名称), 0)");
         }
 
         // A bill that moves Money into (sign 1) or out of (sign -1) the account at values[account],
