@@ -25,6 +25,7 @@ namespace WindowsApplicationMain.Virement
             Name = "FormVirement";
             Text = "转账单";
             ClientSize = new Size(760, 460);
+            dateTimePickerFrom.Format = dateTimePickerTo.Format = DateTimePickerFormat.Short;
             dateTimePickerFrom.Value = DateTime.Today.AddDays(1 - DateTime.Today.Day);
             int x = 8;
             foreach (Control c in new Control[] { dateTimePickerFrom, dateTimePickerTo, buttonRefresh, buttonNew, buttonModify, buttonDelete, buttonClose })
@@ -81,7 +82,7 @@ namespace WindowsApplicationMain.Virement
             decimal Total = 0;
             foreach (DataRow row in DS.Tables[0].Rows)
                 Total += decimal.Parse(row["转账金额"].ToString());
-            labelSummary.Text = "共 " + DS.Tables[0].Rows.Count + " 张转账单，转账金额合计：" + Total.ToString("C2");
+            labelSummary.Text = "共 " + DS.Tables[0].Rows.Count + " 张转账单，转账金额合计：" + Total.ToString("0.00");
         }
 
         private string CurrentID()
