@@ -1,6 +1,7 @@
 // Stand-in server (stubs/Server): the money bills. ServiceOtherIncome/OtherPayout/ReceivableIncome/DuePayout/BorrowMoney/
 // ReturnBorrowMoney/LoanMoney/ReturnLoanMoney.asmx, WebServiceVirement.asmx and WebServiceAmortize.asmx (摊销付款单 and its plan).
 // Each bill is one row of its table; its save books 资金账户明细 (and 往来账明细 for bargainers), its change or delete unbooks first.
+// An account's 当前余额 is computed by ServiceAccountInfo from 开户余额 and its 资金账户明细 rows.
 using System;
 using System.Data;
 using System.Web.Services;
