@@ -107,7 +107,7 @@ namespace Tests
                 Assert.EndsWith("Print", print.GetType().Name);
                 again.Dispose();
 
-                Assert.Empty(Ui.Run(() => Ui.Call(list, "buttonDelete_Click")).Where(t => !t.Contains("删除")));
+                Assert.DoesNotContain(Ui.Run(() => Ui.Call(list, "buttonDelete_Click")), t => !t.Contains("删除"));
                 Assert.Equal(0, grid.Rows.Count);
                 Assert.Equal(100m, Balance("工行"));
                 Assert.Equal(new decimal[] { 0, 0 }, Debts());
