@@ -115,50 +115,57 @@ namespace Tests
             finally { main.Dispose(); }
         }
 
-        // A receipt chosen from the customers' balance list is prefilled with what is owed and,
-        // saved, clears it; a changed receipt moves the books by the difference.
-        [Fact]
-        public void ReceiptFromTheBalanceListClearsWhatIsOwed()
+        // A receipt (payment) chosen from the customers' (vendors') balance list is prefilled with
+        // what is owed and, saved, clears it; a changed bill moves the books by the difference.
+        [Theory]
+        [InlineData("应收款收款ToolStripMenuItem_Click", "FormReceivableIncome", "FormReceivableBalanceList", "Income", 30, 0)]
+        [InlineData("支付应付款ToolStripMenuItem_Click", "FormDuePayout", "FormDueBalanceList", "Payout", 0, 30)]
+        public void BillFromTheBalanceListClearsWhatIsOwed(string menu, string listName, string balanceList, string idWord, int receivable, int due)
         {
             LoggedIn();
             string e = "";
-            Assert.True(FormMain.LoanMoney.Load(DateTime.Today, DateTime.Today, ref e) && FormMain.LoanMoney.Add("JC1", DateTime.Today, "华联商行", 30m, "", "工行", "", "", ref e), e);
+            Assert.True(FormMain.LoanMoney.Load(DateTime.Today, DateTime.Today, ref e) && FormMain.BorrowMoney.Load(DateTime.Today, DateTime.Today, ref e), e);
+            Assert.True(receivable > 0 ? FormMain.LoanMoney.Add("JC1", DateTime.Today, "华联商行", 30m, "", "工行", "", "", ref e)
+                : FormMain.BorrowMoney.Add("JR1", DateTime.Today, "华联商行", 30m, "", "工行", "", "", ref e), e);
+            Assert.Equal(new decimal[] { receivable, due }, Debts());
             FormMain main = new FormMain();
             main.Show();
             try
             {
-                Ui.Run(() => Ui.Call(main, "应收款收款ToolStripMenuItem_Click"));
-                Form list = main.MdiChildren.Single(f => f.Name == "FormReceivableIncome");
-                string bargainer = null, money = null;
+                Ui.Run(() => Ui.Call(main, menu));
+                Form list = main.MdiChildren.Single(f => f.Name == listName);
+                string money = null;
                 Assert.Empty(Ui.Run(() => Ui.Call(list, "buttonCheck_Click"), f =>
                 {
                     Ui.Call(f, f.Name + "_Activated");
-                    if (f.Name == "FormReceivableBalanceList")
+                    if (f.Name == balanceList)
                     {
                         DataGridView grid = Ui.Get<DataGridView>(f, "dataGridViewList");
                         grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString() == "华联商行").Cells[0];
                         Ui.Call(f, "buttonOK_Click");
                         return true;
                     }
-                    bargainer = Ui.Get<ComboBox>(f, "comboBoxBargainer").Text;
+                    Assert.Equal("华联商行", Ui.Get<ComboBox>(f, "comboBoxBargainer").Text);
                     money = Ui.Get<TextBox>(f, "textBoxMoney").Text;
-                    Ui.Call(f, "buttonNewIncomeID_Click");
+                    Ui.Call(f, "buttonNew" + idWord + "ID_Click");
                     Ui.Get<ComboBox>(f, "comboBoxAccount").Text = "工行";
                     string check = (string)Ui.Call(f, "CheckData");
                     if (check != "") { money = check; Ui.Set(f, "DataModified", false); return false; }
                     Ui.Call(f, "buttonSaveClose_Click");
                     return true;
                 }));
-                Assert.Equal("华联商行", bargainer);
                 Assert.Equal(30m, decimal.Parse(money));
                 Assert.Equal(new decimal[] { 0, 0 }, Debts());
                 Assert.Equal(100m, Balance("工行"));
+            }
+            finally { main.Dispose(); }
+            if (receivable > 0)
+            {
                 DataRow receipt = FormMain.ReceivableIncome.ReceivableIncomeListDS.Tables[0].Rows[0];
                 Assert.True(FormMain.ReceivableIncome.Update(receipt["应收账款收款单编号"].ToString(), DateTime.Today, "华联商行", 20m, "", "工行", "", ref e), e);
                 Assert.Equal(new decimal[] { 10, 0 }, Debts());
                 Assert.Equal(90m, Balance("工行"));
             }
-            finally { main.Dispose(); }
         }
 
         // The input checks refuse an empty amount and a number already used; the server refuses a
