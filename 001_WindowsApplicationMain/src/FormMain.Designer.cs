@@ -240,7 +240,7 @@ namespace WindowsApplicationMain
             foreach (FieldInfo f in typeof(FormMain).GetFields(BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
             {
                 ToolStripMenuItem item = f.GetValue(f.IsStatic ? null : this) as ToolStripMenuItem;
-                if (item != null && !placed.ContainsKey(item) && item.Text != "" && HasClick(item.Name))
+                if (item != null && !placed.ContainsKey(item) && !item.Text.StartsWith("toolStrip") && HasClick(item.Name))
                 {
                     帮助ToolStripMenuItem.DropDownItems.Add(item);
                 }
