@@ -7,6 +7,7 @@ using ClassLibraryOperation.MerchandiseBorrow;
 using ClassLibraryOperation.MerchandiseLoan;
 using WindowsApplicationMain;
 using WindowsApplicationMain.MerchandiseBorrow;
+using WindowsApplicationMain.MerchandiseBorrowReturn;
 using Xunit;
 
 namespace Tests
@@ -15,7 +16,7 @@ namespace Tests
     [Collection("ui")]
     public class BorrowTests
     {
-        // A fresh merchant with warehouse 总仓, bargainer 华联商行 and the merchandise 可乐; returns its ID.
+        // A fresh merchant with warehouse 总仓, goods bargainer 华联商行 and the merchandise 可乐; returns its ID.
         static string Setup()
         {
             string merchant = LoginTests.Register("pw1234");
@@ -23,6 +24,7 @@ namespace Tests
             FormMain.CreateOperationObjects();
             string e = "";
             Assert.True(FormMain.Warehouse.Add("总仓", "仓库", "", "", "", "", "", ref e), e);
+            Assert.True(FormMain.Bargainer.Add("华联商行", "否", "否", "否", "是", "", "", DateTime.Today, DateTime.Today, "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", ref e), e);
             ClassMerchandiseInfo m = FormMain.MerchandiseInfo;
             Assert.True(m.CategoryListLoad(ref e) && m.MerchandiseListLoad("是", ref e), e);
             Assert.True(m.CategoryListAdd("饮料", m.GetNewCategoryCode(m.merchandiseTreeRootNodeName), "", "饮料", ref e), e);
@@ -128,6 +130,78 @@ namespace Tests
             DataGridView grid = Ui.Get<DataGridView>(list, "dataGridViewList");
             Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => (string)r.Cells["借入单编号"].Value == bid && (string)r.Cells["商品往来单位"].Value == "华联商行");
             Assert.Equal(new object[] { "6901 可乐", "10" }, new object[] { printed.Rows[0]["商品名称"], printed.Rows[0]["借入数量"] });
+            main.Dispose();
+        }
+    
+        [Fact]
+        public void ReturnStartedFromTheBorrowListCannotExceedWhatIsOut()
+        {
+            string id = Setup(), e = "";
+            var b = FormMain.MerchandiseBorrow;
+            string bid = b.GetNewBorrowID(ref e);
+            Assert.True(b.Load(DateTime.Today, DateTime.Today, ref e) && b.Add(bid, DateTime.Now, "华联商行", 20m, "尚未归还", "管理员", "", ref e), e);
+            Assert.True(((ClassMerchandiseBorrowDetail)b.BorrowDetail[0]).Add(1, id, "可乐", "瓶", 2m, 10m, 20m, "总仓", "尚未归还", 0, ref e), e);
+            FormMain main = new FormMain();
+            Ui.Call(main, "商品借入ToolStripMenuItem_Click");
+            var list = (FormMerchandiseBorrow)main.MdiChildren.Single(f => f.Name == "FormMerchandiseBorrow");
+            Ui.Call(list, "FormMerchandiseBorrow_Activated");
+            var texts = Ui.Run(() => Ui.Call(list, "buttonReturn_Click"), f =>
+            {
+                if (f is FormInputMerchandiseBorrowReturn input)
+                {
+                    Ui.Call(input, "FormInputMerchandiseBorrowReturn_Activated");
+                    input.BeginInvoke((Action)(() => { Ui.Call(input, "buttonModifyDetail_Click"); Ui.Call(input, "buttonSaveClose_Click"); }));
+                    return true;
+                }
+                if (f is FormInputMerchandiseBorrowReturnDetail d)
+                {
+                    Ui.Call(d, "FormInputMerchandiseBorrowReturnDetail_Activated");
+                    d.BeginInvoke((Action)(() =>
+                    {
+                        foreach (string amount in new[] { "20", "4" })
+                        {
+                            Ui.Get<TextBox>(d, "textBoxAmount").Text = amount;
+                            Ui.Call(d, "textBoxAmount_Leave");
+                            Ui.Call(d, "buttonSaveClose_Click");
+                        }
+                    }));
+                    return true;
+                }
+                return false;
+            });
+            Assert.Contains(texts, t => t.Contains("“还出数量”大于目前拖欠的商品数量"));
+            Assert.Equal(6m, Stock(id));
+            DataGridView grid = Ui.Get<DataGridView>(list, "dataGridViewList");
+            Assert.Equal("部分归还", grid.Rows[0].Cells["归还状态"].Value);
+            main.Dispose();
+        }
+    
+        [Fact]
+        public void TheFourListsOpenFromTheMenuAndFindAndDeleteBills()
+        {
+            string id = Setup(), e = "", rid = "";
+            var l = FormMain.MerchandiseLoan;
+            string lid = l.GetNewLoanID(ref e);
+            Assert.True(l.Load(DateTime.Today, DateTime.Today, ref e) && l.Add(lid, DateTime.Now, "华联商行", 6m, "尚未归还", "管理员", "", ref e), e);
+            Assert.True(((ClassMerchandiseLoanDetail)l.LoanDetail[0]).Add(1, id, "可乐", "瓶", 2m, 3m, 6m, "总仓", "尚未归还", 0, ref e) && l.ReturnMerchandise(lid, ref rid, ref e), e);
+            FormMain main = new FormMain();
+            Func<string, string, DataGridView> open = (menu, name) =>
+            {
+                Ui.Call(main, menu + "ToolStripMenuItem_Click");
+                Form f = main.MdiChildren.Single(c => c.Name == name);
+                Assert.Empty(Ui.Run(() => Ui.Call(f, name + "_Activated")));
+                return Ui.Get<DataGridView>(f, "dataGridViewList");
+            };
+            Assert.Equal(0, open("商品借入", "FormMerchandiseBorrow").RowCount + open("商品还出", "FormMerchandiseBorrowReturn").RowCount);
+            Assert.Equal("全部归还", open("商品借出", "FormMerchandiseLoan").Rows[0].Cells["归还状态"].Value);
+            DataGridView grid = open("商品还入", "FormMerchandiseLoanReturn");
+            Form back = grid.FindForm();
+            Ui.Call(back, "buttonOpenFind_Click");
+            Assert.Empty(Ui.Run(() => Ui.Call(back, "buttonFind_Click")));
+            Assert.Equal(rid, grid.Rows.Cast<DataGridViewRow>().Single().Cells["还入单编号"].Value);
+            grid.CurrentCell = grid.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+            Assert.Contains(Ui.Run(() => Ui.Call(back, "buttonDelete_Click")), t => t.Contains("是否删除还入单编号为 “" + rid));
+            Assert.Equal(new[] { 0m, -3m }, new[] { grid.RowCount, Stock(id) });
             main.Dispose();
         }
     }
