@@ -8,6 +8,8 @@ using ClassLibraryOperation.MerchandiseLoan;
 using WindowsApplicationMain;
 using WindowsApplicationMain.MerchandiseBorrow;
 using WindowsApplicationMain.MerchandiseBorrowReturn;
+using WindowsApplicationMain.MerchandiseLoan;
+using WindowsApplicationMain.MerchandiseLoanReturn;
 using Xunit;
 
 namespace Tests
@@ -202,6 +204,58 @@ namespace Tests
             grid.CurrentCell = grid.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
             Assert.Contains(Ui.Run(() => Ui.Call(back, "buttonDelete_Click")), t => t.Contains("是否删除还入单编号为 “" + rid));
             Assert.Equal(new[] { 0m, -3m }, new[] { grid.RowCount, Stock(id) });
+            main.Dispose();
+        }
+    
+        [Fact]
+        public void LoanIsEnteredFromTheMenuAndItsReturnPrinted()
+        {
+            string id = Setup(), e = "", bid = FormMain.MerchandiseBorrow.GetNewBorrowID(ref e);
+            Assert.True(FormMain.MerchandiseBorrow.Add(bid, DateTime.Now, "华联商行", 20m, "尚未归还", "管理员", "", ref e), e);
+            Assert.True(((ClassMerchandiseBorrowDetail)FormMain.MerchandiseBorrow.BorrowDetail[0]).Add(1, id, "可乐", "瓶", 2m, 10m, 20m, "总仓", "尚未归还", 0, ref e), e);
+            FormMain main = new FormMain();
+            Ui.Call(main, "商品借出ToolStripMenuItem_Click");
+            var list = (FormMerchandiseLoan)main.MdiChildren.Single(f => f.Name == "FormMerchandiseLoan");
+            Ui.Call(list, "FormMerchandiseLoan_Activated");
+            DataTable printed = null;
+            Func<Form, bool> answer = f =>
+            {
+                if (f is FormInputMerchandiseLoan input)
+                {
+                    Ui.Call(input, "FormInputMerchandiseLoan_Activated");
+                    Ui.Call(input, "buttonNewLoanID_Click");
+                    Ui.Get<ComboBox>(input, "comboBoxVendor").Text = "华联商行";
+                    input.BeginInvoke((Action)(() => { Ui.Call(input, "buttonNewDetail_Click"); Ui.Call(input, "buttonSaveClose_Click"); }));
+                    return true;
+                }
+                if (f is FormInputMerchandiseLoanDetail d)
+                {
+                    Ui.Call(d, "FormInputMerchandiseLoanDetail_Activated");
+                    d.BeginInvoke((Action)(() =>
+                    {
+                        Ui.Get<TextBox>(d, "textBoxShortName").Text = "6901";
+                        Ui.Call(d, "textBoxShortName_Leave");
+                        Ui.Get<TextBox>(d, "textBoxAmount").Text = "3";
+                        Ui.Call(d, "textBoxAmount_Leave");
+                        Ui.Get<ComboBox>(d, "comboBoxWarehouse").Text = "总仓";
+                        Ui.Call(d, "buttonSaveClose_Click");
+                    }));
+                    return true;
+                }
+                if (f is FormInputMerchandiseLoanReturn back)
+                {
+                    Ui.Call(back, "FormInputMerchandiseLoanReturn_Activated");
+                    back.BeginInvoke((Action)(() => { Ui.Call(back, "buttonPrintPreview_Click"); Ui.Call(back, "buttonSaveClose_Click"); }));
+                    return true;
+                }
+                if (f is WindowsApplicationMain.Report.TALREFENReport.WinForm.FormSPHRDPrint p)
+                    printed = Ui.Get<DataSet>(p, "dataSetSPHRD").Tables[0];
+                return false;
+            };
+            Assert.Empty(Ui.Run(() => Ui.Call(list, "buttonNew_Click"), answer));
+            Assert.Equal(7m, Stock(id));
+            Assert.Empty(Ui.Run(() => Ui.Call(list, "buttonReturn_Click"), answer));
+            Assert.Equal(new object[] { 10m, "3", "全部归还" }, new object[] { Stock(id), printed.Rows[0]["还入数量"], Ui.Get<DataGridView>(list, "dataGridViewList").Rows[0].Cells["归还状态"].Value });
             main.Dispose();
         }
     }
