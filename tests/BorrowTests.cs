@@ -70,9 +70,6 @@ namespace Tests
             Assert.Equal("部分归还", b.BorrowListDS.Tables[0].Rows[0]["归还状态"]);
             Assert.Equal(6m, Convert.ToDecimal(b.BorrowBalanceListDS.Tables[0].Rows[0]["数量余额"]));
 
-            Assert.False(b.Delete(bid, ref e));
-            Assert.Contains("已有还出单", e);
-            e = "";
             Assert.True(r.Delete(returnID, ref e) && b.Delete(bid, ref e), e);
             Assert.Equal(0m, Stock(id));
         }
@@ -175,6 +172,7 @@ namespace Tests
             Assert.Equal(6m, Stock(id));
             DataGridView grid = Ui.Get<DataGridView>(list, "dataGridViewList");
             Assert.Equal("部分归还", grid.Rows[0].Cells["归还状态"].Value);
+            Assert.Contains(Ui.Run(() => Ui.Call(list, "buttonDelete_Click")), t => t.Contains("已经部分归还，当前不允许删除"));
             main.Dispose();
         }
     

@@ -119,11 +119,6 @@ namespace Server
             {
                 if (db == null)
                     return false;
-                if (ReturnOf(Kind) != null && db.Sum("SELECT COUNT(*) FROM " + ReturnOf(Kind) + "单详细信息 WHERE " + Kind + "单编号 = @0", BillID) > 0)
-                {
-                    ErrorMessage = Kind + "单“" + BillID + "”已有" + ReturnOf(Kind) + "单，不能删除。\n";
-                    return false;
-                }
                 db.Execute("DELETE FROM " + Kind + "单详细信息 WHERE " + Kind + "单编号 = @0", BillID);
                 db.Execute("DELETE FROM " + Kind + "单基本信息 WHERE " + Kind + "单编号 = @0", BillID);
                 db.Unbook("商品" + Kind, BillID);
