@@ -256,5 +256,49 @@ namespace Tests
             Assert.Equal(new object[] { 10m, "3", "全部归还" }, new object[] { Stock(id), printed.Rows[0]["还入数量"], Ui.Get<DataGridView>(list, "dataGridViewList").Rows[0].Cells["归还状态"].Value });
             main.Dispose();
         }
+    
+        [Fact]
+        public void NewReturnPicksTheBorrowedLineFromTheBorrowList()
+        {
+            string id = Setup(), e = "", bid = FormMain.MerchandiseBorrow.GetNewBorrowID(ref e);
+            Assert.True(FormMain.MerchandiseBorrow.Add(bid, DateTime.Now, "华联商行", 20m, "尚未归还", "管理员", "", ref e), e);
+            Assert.True(((ClassMerchandiseBorrowDetail)FormMain.MerchandiseBorrow.BorrowDetail[0]).Add(1, id, "可乐", "瓶", 2m, 10m, 20m, "总仓", "尚未归还", 0, ref e), e);
+            FormMain main = new FormMain();
+            Ui.Call(main, "商品还出ToolStripMenuItem_Click");
+            var list = (FormMerchandiseBorrowReturn)main.MdiChildren.Single(f => f.Name == "FormMerchandiseBorrowReturn");
+            Ui.Call(list, "FormMerchandiseBorrowReturn_Activated");
+            Func<Form, string, string[], bool> next = (f, activated, handlers) =>
+            {
+                Ui.Call(f, activated);
+                f.BeginInvoke((Action)(() =>
+                {
+                    foreach (string h in handlers)
+                        if (h.StartsWith("=")) { Ui.Get<TextBox>(f, "textBoxAmount").Text = h.Substring(1); Ui.Call(f, "textBoxAmount_Leave"); }
+                        else if (h.StartsWith("#")) { var g = Ui.Get<DataGridView>(f, h.Substring(1)); g.CurrentCell = g.Rows[0].Cells.Cast<DataGridViewCell>().First(c => c.Visible); }
+                        else Ui.Call(f, h);
+                }));
+                return true;
+            };
+            var texts = Ui.Run(() => Ui.Call(list, "buttonNew_Click"), f =>
+            {
+                if (f is FormInputMerchandiseBorrowReturn input)
+                {
+                    Ui.Call(input, "FormInputMerchandiseBorrowReturn_Activated");
+                    Ui.Get<ComboBox>(input, "comboBoxVendor").Text = "华联商行";
+                    return next(f, "Refresh", new[] { "buttonNewDetail_Click", "buttonSaveClose_Click" });
+                }
+                if (f is FormInputMerchandiseBorrowReturnDetail)
+                    return next(f, "FormInputMerchandiseBorrowReturnDetail_Activated", new[] { "buttonSelectMerchandise_Click", "=4", "buttonSaveClose_Click" });
+                if (f is FormMerchandiseBorrow)
+                    return next(f, "FormMerchandiseBorrow_Activated", new[] { "#dataGridViewList", "BtSelect_Click" });
+                if (f is FormInputMerchandiseBorrow)
+                    return next(f, "FormInputMerchandiseBorrow_Activated", new[] { "#dataGridView", "BtReturn_Click" });
+                return false;
+            });
+            Assert.Empty(texts);
+            Assert.Equal(6m, Stock(id));
+            Assert.Equal(bid, ((ClassMerchandiseBorrowReturnDetail)FormMain.MerchandiseBorrowReturn.BorrowReturnDetail[0]).BorrowReturnDetailListDS.Tables[0].Rows[0]["借入单编号"]);
+            main.Dispose();
+        }
     }
 }

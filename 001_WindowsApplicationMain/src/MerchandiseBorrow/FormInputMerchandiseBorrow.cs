@@ -2199,8 +2199,8 @@ namespace WindowsApplicationMain.MerchandiseBorrow
                     decimal Total = decimal.Parse(dataGridView["金额", dataGridView.CurrentRow.Index].Value.ToString());
                     string Warehouse = dataGridView["仓库", dataGridView.CurrentRow.Index].Value.ToString();
                     frmBorrowReturnDetail.setMerchandiseInfo(OperatingBorrowID, Number, mid, MerchandiseName, Quantity, Unit, Price, Total, Warehouse);
-                    ParentWindow.Close();
                     Close();
+                    ParentWindow.Close();
                 }
                 else
                 {

@@ -2119,8 +2119,8 @@ namespace WindowsApplicationMain.MerchandiseLoan
 					frmLoanReturnDetail.setMerchandiseInfo(OperatingLoanID, number, merchandisecode, merchandisename, merchandisenumber, unit, price, money, warehouse);
 					
 					// Both the loan list window and this dialog close once the item is passed on.
-					ParentWindow.Close();
 					this.Close();
+					ParentWindow.Close();
 				}
 				else
 				{

@@ -104,9 +104,9 @@ namespace ClassLibraryOperation.MerchandiseBorrow
                 ErrorMessage = ErrorMessage + Error;
                 return false;
             }
+            if (ListDS.Tables.Count == 0)
+                return !IsNew || Load(BillDate, BillDate, ref ErrorMessage);
             int i = IndexOf(BillID);
-            if (i < 0 && IsNew && ListDS.Tables.Count == 0)
-                return Load(BillDate, BillDate, ref ErrorMessage);
             DataRow Row = i >= 0 ? ListDS.Tables[0].Rows[i] : ListDS.Tables[0].NewRow();
             Row[Kind + "日期"] = BillDate;
             Row["债务人"] = Bargainer;
