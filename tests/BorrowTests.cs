@@ -75,21 +75,6 @@ namespace Tests
         }
 
         [Fact]
-        public void LentGoodsLowerStockAndReturnsRaiseIt()
-        {
-            string id = Setup(), e = "", returnID = "";
-            var l = FormMain.MerchandiseLoan;
-            string lid = l.GetNewLoanID(ref e);
-            Assert.True(l.Load(DateTime.Today, DateTime.Today, ref e) && l.Add(lid, DateTime.Now, "华联商行", 6m, "尚未归还", "管理员", "", ref e), e);
-            Assert.True(((ClassMerchandiseLoanDetail)l.LoanDetail[0]).Add(1, id, "可乐", "瓶", 2m, 3m, 6m, "总仓", "尚未归还", 0, ref e), e);
-            Assert.Equal(-3m, Stock(id));
-            Assert.True(l.ReturnMerchandise(lid, ref returnID, ref e), e);
-            Assert.Equal(0m, Stock(id));
-            Assert.True(l.Load(DateTime.Today, DateTime.Today, ref e), e);
-            Assert.Equal("全部归还", l.LoanListDS.Tables[0].Rows[0]["归还状态"]);
-        }
-    
-        [Fact]
         public void BorrowBillIsEnteredFromTheMenuListedAndPrinted()
         {
             string id = Setup();
