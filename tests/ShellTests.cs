@@ -36,6 +36,9 @@ namespace Tests
             Assert.Contains(Ui.Run(() => Ui.Call(form, "buttonSave_Click")), t => t == "系统参数已经保存。");
             Assert.Equal("便民小店", FormMain.SystemParameter.CompanyName);
             Assert.Equal(13, FormMain.SystemParameter.BarCodeLength);
+            FormMain.SystemParameter.CompanyName = "";
+            using (FormMain next = new FormMain()) Ui.Call(next, "FormMain_Load");
+            Assert.Equal("便民小店", FormMain.SystemParameter.CompanyName);
 
             FormSystemParameter again = new FormSystemParameter();
             Ui.Call(again, "FormSystemParameter_Load");
@@ -105,6 +108,14 @@ namespace Tests
                 Ui.Call(main, "显示工具栏ToolStripMenuItem_Click");
                 Assert.False(Ui.Get<ToolStrip>(main, "toolStrip").Visible);
                 Assert.False(Ui.Get<ToolStripMenuItem>(main, "显示工具栏ToolStripMenuItem").Checked);
+                ToolStripStatusLabel ad = Ui.Get<ToolStripStatusLabel>(main, "toolStripStatusLabelAD");
+                main.ShowAD("新品上市", "红", "www.example.com");
+                Assert.Equal("新品上市", ad.Text);
+                Assert.Equal(System.Drawing.Color.Red, ad.ForeColor);
+                Ui.Call(main, "toolStripStatusLabelAD_Click");
+                Ui.Call(main, "帮助ToolStripMenuItem1_Click");
+                main.HideAD();
+                Assert.NotEqual("新品上市", ad.Text);
                 Ui.Call(main, "退出ToolStripMenuItem_Click");
                 Assert.False(main.Visible);
             }
@@ -135,6 +146,17 @@ namespace Tests
             Ui.Get<TextBox>(input, "textBoxUserID").Text = merchant;
             Ui.Call(input, "buttonOK_Click");
             Assert.Equal(merchant, login.UserID);
+
+            using (FormNetworkSetup setup = new FormNetworkSetup(merchant, false))
+            {
+                TextBox address = Ui.Get<TextBox>(setup, "textBoxServerAddress");
+                Assert.Equal(Ui.ServerAddress, address.Text);
+                address.Text = "";
+                Assert.Contains(Ui.Run(() => Ui.Call(setup, "buttonOK_Click")), t => t.Contains("不能为空"));
+                address.Text = Ui.ServerAddress;
+                Ui.Call(setup, "buttonOK_Click");
+                Assert.Equal(DialogResult.OK, setup.DialogResult);
+            }
 
             FormMain.ApplicationName = "";
             Ui.Get<TextBox>(login, "textBoxStaffName").Text = "管理员";
@@ -170,6 +192,53 @@ namespace Tests
             {
                 System.IO.Directory.Delete(folder, true);
                 if (System.IO.Directory.Exists("DownloadTemp")) System.IO.Directory.Delete("DownloadTemp", true);
+            }
+        }
+
+        [Fact]
+        public void UserPermissionsAreSavedAndCopiedToAnotherStaff()
+        {
+            LoggedIn("pw12");
+            string e = "";
+            Assert.True(FormMain.Staff.Load(ref e), e);
+            foreach (string name in new[] { "张三", "李四" })
+                Assert.True(FormMain.Staff.Add(name, name + "1", "1234", "否", "否", "否", "售货员", "", "男", DateTime.Today, "", "", "是", "", ref e), e);
+            FormMain main = new FormMain();
+            FormUserPermission form = new FormUserPermission(main);
+            form.Show();
+            try
+            {
+                Assert.Empty(Ui.Run(() => Ui.Call(form, "FormUserPermission_Activated")));
+                TreeView tree = Ui.Get<TreeView>(form, "treeView");
+                TreeNode node = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "商品管理").Nodes[0];
+                Ui.Call(form, "SelectStaffName", "管理员");
+                Assert.Contains(Ui.Run(() => node.Checked = false), t => t == "您不能修改管理员的权限。");
+                Assert.True(node.Checked);
+
+                Ui.Call(form, "SelectStaffName", "张三");
+                node.Checked = true;
+                Ui.Call(form, "treeView_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
+                Assert.Empty(Ui.Run(() => Ui.Call(form, "buttonSave_Click")));
+                Assert.True(FormMain.Staff.LoadStaffPermission(ref e), e);
+                Func<string, string[]> rights = staff => FormMain.Staff.StaffPermissionListDS.Tables[0].Select("员工姓名 = '" + staff + "'").Select(r => r["功能名称"].ToString()).OrderBy(t => t).ToArray();
+                Assert.Equal(new[] { node.Text, node.Parent.Text, tree.Nodes[0].Text }.OrderBy(t => t), rights("张三"));
+
+                var texts = Ui.Run(() => Ui.Call(form, "buttonCopyTo_Click"), f =>
+                {
+                    if (!(f is FormCopyPermissionTo)) return false;
+                    Ui.Get<ComboBox>(f, "comboBoxStaff").Text = "李四";
+                    Ui.Call(f, "buttonOK_Click");
+                    return true;
+                });
+                Assert.Contains(texts, t => t.StartsWith("您要将张三所有权限设置复制到李四"));
+                Assert.True(FormMain.Staff.LoadStaffPermission(ref e), e);
+                Assert.Equal(rights("张三"), rights("李四"));
+                Assert.True(node.Checked);
+            }
+            finally
+            {
+                form.Dispose();
+                main.Dispose();
             }
         }
     }

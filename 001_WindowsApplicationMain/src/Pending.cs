@@ -44,7 +44,6 @@ namespace WindowsApplicationMain.AD
 }
 namespace WindowsApplicationMain.Member
 {
-    public class FormMemberIntegralBook : System.Windows.Forms.Form { public FormMemberIntegralBook(params object[] args) { } }
 }
 namespace WindowsApplicationMain.MerchandiseStorage
 {
@@ -174,10 +173,7 @@ namespace ClassLibraryOperation.MerchandiseSplit
 {
     public class ClassMerchandiseSplit { public ClassMerchandiseSplit(ClassLibraryOperation.ClassSystemParameter SystemParameter) { } public bool GetSplitIDListByStock(string StockID, ref System.Data.DataSet SplitDS, ref string ErrorMessage) { return true; } }
 }
-namespace WindowsApplicationMain.MerchandiseInfo
-{
-    public class FormMerchandiseSetSellPrice : System.Windows.Forms.Form { public FormMerchandiseSetSellPrice(params object[] args) { } }
-}
+namespace WindowsApplicationMain.MerchandiseInfo { }
 namespace WindowsApplicationMain.Sell { }
 namespace WindowsApplicationMain.Stock { }
 namespace WindowsApplicationMain
@@ -213,7 +209,6 @@ namespace WindowsApplicationMain
         private void 收款机POS顾客结算方式ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 短信费用对账单ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 经营状况流水账ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 考勤短信ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 资金账户明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 资金账户汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 进货年报表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
