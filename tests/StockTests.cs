@@ -4,6 +4,9 @@ using System.Linq;
 using System.Windows.Forms;
 using ClassLibraryOperation;
 using WindowsApplicationMain;
+using WindowsApplicationMain.MerchandiseStorage;
+using WindowsApplicationMain.PAL;
+using WindowsApplicationMain.Redeploy;
 using Xunit;
 
 namespace Tests
@@ -79,6 +82,50 @@ namespace Tests
 
             Assert.True(rd.Delete(rdID, ref e), e);
             Assert.Equal(0m, Stock("一号店", id[0]));
+        }
+    
+        // Fills a FormStorageInput dialog: merchandise code first, then the other fields by label order.
+        static Func<Form, bool> Fill(params string[] values)
+        {
+            return f =>
+            {
+                FormStorageInput d = f as FormStorageInput;
+                if (d == null) return false;
+                var boxes = d.tableLayoutPanel.Controls.OfType<Control>().Where(c => !(c is Label)).ToList();
+                for (int i = 0; i < values.Length; i++) if (values[i] != null) boxes[i].Text = values[i];
+                d.BeginInvoke(new Action(() => { d.buttonOK.PerformClick(); if (d.Visible) d.Close(); }));
+                return true;
+            };
+        }
+
+        [Fact]
+        public void ProfitAndLossBillIsSavedListedReopenedAndPrinted()
+        {
+            string[] id = Setup();
+            FormPAL list = new FormPAL("", null, null);
+            Ui.Call(list, "FormPAL_Load");
+            Assert.Empty(Ui.Run(() => Ui.Call(list, "FormPAL_Activated")));
+            FormInputPAL bill = new FormInputPAL(list, "");
+            Ui.Call(bill, "FormInputPAL_Load");
+            Ui.Call(bill, "FormInputPAL_Activated");
+            Ui.Get<ComboBox>(bill, "comboBoxWarehouse").Text = "总仓";
+            string palID = Ui.Get<TextBox>(bill, "textBoxPALID").Text;
+            Assert.Contains(Ui.Run(() => Ui.Call(bill, "buttonNewDetail_Click"), Fill("6901", "报亏", "五", "损坏")), t => t.Contains("“数量”必须是数字"));
+            Assert.Empty(Ui.Run(() => Ui.Call(bill, "buttonNewDetail_Click"), Fill("6901", "报亏", "5", "损坏")));
+            Assert.Empty(Ui.Run(() => Ui.Call(bill, "buttonSaveClose_Click")));
+            Assert.Equal(-5m, Stock("总仓", id[0]));
+
+            FormMain.PAL.Loaded = false;
+            Ui.Call(list, "buttonRefreshPALList_Click");
+            Assert.Equal(palID, FormMain.PAL.PALListDS.Tables[0].Rows[0]["盈亏单编号"]);
+            FormInputPAL again = new FormInputPAL(list, palID);
+            Ui.Call(again, "FormInputPAL_Load");
+            Ui.Call(again, "FormInputPAL_Activated");
+            DataGridView grid = Ui.Get<DataGridView>(again, "dataGridView");
+            Assert.Equal("损坏", ((DataSet)grid.DataSource).Tables[0].Rows[0]["盈亏原因"]);
+            Form print = null;
+            Ui.Run(() => Ui.Call(again, "buttonPrintPreview_Click"), f => { print = f; return false; });
+            Assert.Equal("FrmPALPrint", print?.GetType().Name);
         }
     }
 }

@@ -85,9 +85,6 @@ namespace ClassLibraryOperation.Virement
 {
     public class ClassVirement { public ClassVirement(params object[] args) { } }
 }
-namespace ClassLibraryOperation.WarehouseInfo
-{
-}
 namespace WindowsApplicationMain
 {
     public class FormClearBook : System.Windows.Forms.Form { public FormClearBook(params object[] args) { } }
@@ -173,17 +170,6 @@ namespace WindowsApplicationMain.MerchandiseLoanReturn
 {
     public class FormMerchandiseLoanReturn : System.Windows.Forms.Form { public FormMerchandiseLoanReturn(params object[] args) { } }
 }
-namespace WindowsApplicationMain.MerchandiseStorage
-{
-    public class FormInitWarehouseStorageBalance : System.Windows.Forms.Form { public FormInitWarehouseStorageBalance(params object[] args) { } }
-    public class FormMerchandiseBLBalanceList2 : System.Windows.Forms.Form { public FormMerchandiseBLBalanceList2(params object[] args) { } }
-    public class FormMerchandiseStorage : System.Windows.Forms.Form { public FormMerchandiseStorage(params object[] args) { } }
-    public class FormMerchandiseStorage1 : System.Windows.Forms.Form { public FormMerchandiseStorage1(params object[] args) { } }
-}
-namespace WindowsApplicationMain.MerchandiseTransform
-{
-    public class FormMerchandiseTransform : System.Windows.Forms.Form { public FormMerchandiseTransform(params object[] args) { } }
-}
 namespace WindowsApplicationMain.MobileMessage { }
 namespace WindowsApplicationMain.OceanReport
 {
@@ -202,10 +188,6 @@ namespace WindowsApplicationMain.OtherPayout
 {
     public class FormOtherPayout : System.Windows.Forms.Form { public FormOtherPayout(params object[] args) { } }
 }
-namespace WindowsApplicationMain.PAL
-{
-    public class FormPAL : System.Windows.Forms.Form { public FormPAL(params object[] args) { } }
-}
 namespace WindowsApplicationMain.POS
 {
     public class FormPOSAddMember : System.Windows.Forms.Form { public FormPOSAddMember(params object[] args) { } }
@@ -214,10 +196,6 @@ namespace WindowsApplicationMain.POS
 namespace WindowsApplicationMain.ReceivableIncome
 {
     public class FormReceivableIncome : System.Windows.Forms.Form { public FormReceivableIncome(params object[] args) { } }
-}
-namespace WindowsApplicationMain.Redeploy
-{
-    public class FormRedeploy : System.Windows.Forms.Form { public FormRedeploy(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 {
@@ -354,8 +332,6 @@ namespace WindowsApplicationMain
         private void 员工进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 员工进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品盈亏原因ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 商品盘点关门盘点ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 商品盘点开门盘点ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品类别进货表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
@@ -375,4 +351,8 @@ namespace WindowsApplicationMain
         private void 赠送积分ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 进货年报表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
     }
+}
+namespace WindowsApplicationMain.MerchandiseStorage
+{
+    public class FormMerchandiseBLBalanceList2 : System.Windows.Forms.Form { public FormMerchandiseBLBalanceList2(params object[] args) { } }
 }

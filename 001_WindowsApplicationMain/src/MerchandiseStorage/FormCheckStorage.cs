@@ -254,7 +254,7 @@ namespace WindowsApplicationMain.MerchandiseStorage
                 mode = 1;
             }
             // An empty ID starts a new count. mode is 1 for closed counting and 0 otherwise.
-            FormInputCheckStorage2 form = new FormInputCheckStorage2(mode, this, "");
+            FormInputCheckStorage form = new FormInputCheckStorage(this, "");
             form.ShowDialog(this);
             dataGridViewList.Focus();
         }
@@ -289,7 +289,7 @@ namespace WindowsApplicationMain.MerchandiseStorage
                         {
                             mode = 1;
                         }
-                        FormInputCheckStorage2 form = new FormInputCheckStorage2(mode, this, CheckStorageID);
+                        FormInputCheckStorage form = new FormInputCheckStorage(this, CheckStorageID);
                         form.ShowDialog(this);
                         dataGridViewList.Focus();
                     }

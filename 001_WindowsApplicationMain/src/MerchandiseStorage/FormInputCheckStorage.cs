@@ -3005,7 +3005,7 @@ namespace WindowsApplicationMain.MerchandiseStorage {
       ClassUserInfo UserInfo = new ClassUserInfo(FormMain.SystemParameter.UserInfoString);
       string UserID=UserInfo.UserID;
       string CurrentPOSRecordFile = UserID + ".MDB";
-      if (File.Exists(CurrentPOSRecordFile)) {
+      if (System.IO.File.Exists(CurrentPOSRecordFile)) {
         Exist = true;
       }
       return Exist;

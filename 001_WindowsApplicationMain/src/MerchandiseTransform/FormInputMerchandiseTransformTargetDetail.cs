@@ -84,7 +84,7 @@ namespace WindowsApplicationMain.MerchandiseTransform
         /// Passed as the line kind to every detail and parent-window call. Numbering, the existence
         /// check, row selection and the money label are all scoped to it.
         /// </summary>
-        private string TransformType = "变入";
+        protected string TransformType = "变入";
 
         /// <summary>
         /// Opens the dialog for one target line. TransformRow indexes

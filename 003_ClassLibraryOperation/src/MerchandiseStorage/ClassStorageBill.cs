@@ -340,6 +340,18 @@ namespace ClassLibraryOperation.MerchandiseStorage
             return -1;
         }
 
+        /// <summary>
+        /// 新的单内序号：最大序号加一
+        /// </summary>
+        public int NewNumber()
+        {
+            int Max = 0;
+            if (ListDS.Tables.Count > 0)
+                foreach (DataRow R in ListDS.Tables[0].Rows)
+                    Max = Math.Max(Max, Convert.ToInt32(R["单内序号"]));
+            return Max + 1;
+        }
+
         public decimal Total(string Column, string Filter)
         {
             decimal T = 0;
