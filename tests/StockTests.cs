@@ -127,5 +127,34 @@ namespace Tests
             Ui.Run(() => Ui.Call(again, "buttonPrintPreview_Click"), f => { print = f; return false; });
             Assert.Equal("FrmPALPrint", print?.GetType().Name);
         }
+    
+        [Fact]
+        public void TransferMovesStockBetweenWarehousesAndIsReopenedAndPrinted()
+        {
+            string[] id = Setup();
+            string e = "";
+            Assert.True(FormMain.InitStorageBalance.Load(ref e) && FormMain.InitStorageBalance.InitStorageBalanceDetailAccountting("总仓", DateTime.Today, id[0], "可乐", 2m, 50m, ref e), e);
+            FormRedeploy list = new FormRedeploy();
+            Ui.Call(list, "FormRedeploy_Load");
+            Assert.Empty(Ui.Run(() => Ui.Call(list, "FormRedeploy_Activated")));
+            FormInputRedeploy bill = new FormInputRedeploy(list, "");
+            Ui.Call(bill, "FormInputRedeploy_Load");
+            Assert.Empty(Ui.Run(() => Ui.Call(bill, "FormInputRedeploy_Activated")));
+            bill.comboBoxFromWarehouse.Text = "总仓";
+            Ui.Get<ComboBox>(bill, "comboBoxToWarehouse").Text = "一号店";
+            string billID = Ui.Get<TextBox>(bill, "textBoxRedeployID").Text;
+            Assert.Contains(Ui.Run(() => Ui.Call(bill, "buttonNewDetail_Click"), Fill("6901", "0", "2")), t => t.Contains("“调拨数量”必须大于零"));
+            Assert.Empty(Ui.Run(() => Ui.Call(bill, "buttonNewDetail_Click"), Fill("6901", "20", "2")));
+            Assert.Empty(Ui.Run(() => Ui.Call(bill, "buttonSaveClose_Click")));
+            Assert.Equal(new[] { 30m, 20m }, new[] { Stock("总仓", id[0]), Stock("一号店", id[0]) });
+
+            FormInputRedeploy again = new FormInputRedeploy(list, billID);
+            Ui.Call(again, "FormInputRedeploy_Load");
+            Assert.Empty(Ui.Run(() => Ui.Call(again, "FormInputRedeploy_Activated")));
+            Assert.Equal("40.00", again.textBoxMoney.Text);
+            Form print = null;
+            Ui.Run(() => Ui.Call(again, "buttonPrintPreview_Click"), f => { print = f; return false; });
+            Assert.Equal("FrmDBDPrint", print?.GetType().Name);
+        }
     }
 }
