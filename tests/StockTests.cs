@@ -156,5 +156,36 @@ namespace Tests
             Ui.Run(() => Ui.Call(again, "buttonPrintPreview_Click"), f => { print = f; return false; });
             Assert.Equal("FrmDBDPrint", print?.GetType().Name);
         }
+    
+        [Fact]
+        public void OpeningStockIsBookedShownInTheStockListAndLedgerAndPrinted()
+        {
+            string[] id = Setup();
+            string e = "";
+            FormInitWarehouseStorageBalance list = new FormInitWarehouseStorageBalance(1);
+            Ui.Call(list, "FormInitWarehouseStorageBalance_Load");
+            Assert.Empty(Ui.Run(() => Ui.Call(list, "FormInitWarehouseStorageBalance_Activated")));
+            FormInputInitStorageBalance2 form = new FormInputInitStorageBalance2(list, "");
+            Ui.Call(form, "FormInputInitStorageBalance2_Load");
+            Assert.Empty(Ui.Run(() => Ui.Call(form, "FormInputInitStorageBalance2_Activated")));
+            Ui.Get<ComboBox>(form, "comboBoxWarehouse").Text = "总仓";
+            bool saved = false;
+            Assert.Contains(Ui.Run(() => saved = (bool)Ui.Call(form, "SaveInitBaseInfo")), t => t.Contains("请您确认您要初始化的店铺/仓库是“总仓”"));
+            Assert.True(saved);
+            Assert.True(form.SaveInitDetail(id[0], "可乐", "瓶", 2m, 0m, 100m, ref e), e);
+            Assert.Equal(100m, Stock("总仓", id[0]));
+
+            FormMerchandiseStorage1 stock = new FormMerchandiseStorage1();
+            Assert.Empty(Ui.Run(() => { Ui.Call(stock, "FormMerchandiseStorage1_Load"); Ui.Call(stock, "FormMerchandiseStorage1_Activated"); }));
+            Assert.True(FormMain.MerchandiseStorage.GetMerchandiseStorageBalanceList("总仓", "K", "可乐", ref e), e);
+            DataRow row = FormMain.MerchandiseStorage.MerchandiseStorageBalanceListDSByFilter.Tables[0].Rows[0];
+            Assert.Equal(new[] { 100m, 200m, 2m }, new[] { "数量余额", "金额余额", "平均价" }.Select(c => Convert.ToDecimal(row[c])));
+
+            Form print = null;
+            DataSet detail = new DataSet();
+            detail.Merge(((ClassLibraryOperation.MerchandiseStorage.ClassInitStorageBalanceDetail)FormMain.InitStorageBalance.InitStorageBalanceDetail[0]).InitStorageBalanceDetailListDS);
+            Ui.Run(() => list.ShowReport("总仓", DateTime.Today.ToLongDateString(), "管理员", detail), f => { print = f; return false; });
+            Assert.Equal("FormStorageInitPrint", print?.GetType().Name);
+        }
     }
 }
