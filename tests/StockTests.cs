@@ -187,5 +187,30 @@ namespace Tests
             Ui.Run(() => list.ShowReport("总仓", DateTime.Today.ToLongDateString(), "管理员", detail), f => { print = f; return false; });
             Assert.Equal("FormStorageInitPrint", print?.GetType().Name);
         }
+    
+        [Fact]
+        public void StocktakingBooksTheDifferenceThroughAProfitAndLossBill()
+        {
+            string[] id = Setup();
+            string e = "";
+            Assert.True(FormMain.InitStorageBalance.Load(ref e) && FormMain.InitStorageBalance.InitStorageBalanceDetailAccountting("总仓", DateTime.Today.AddDays(-1), id[0], "可乐", 2m, 100m, ref e), e);
+            FormCheckStorage list = new FormCheckStorage(0);
+            Ui.Call(list, "FormCheckStorage_Load");
+            Assert.Empty(Ui.Run(() => Ui.Call(list, "FormCheckStorage_Activated")));
+            FormInputCheckStorage sheet = new FormInputCheckStorage(list, "");
+            Assert.Empty(Ui.Run(() => { sheet.Show(); Ui.Call(sheet, "FormInputCheckStorage_Activated"); }));
+            Ui.Get<ComboBox>(sheet, "comboBoxWarehouse").Text = "总仓";
+            var texts = Ui.Run(() => Ui.Call(sheet, "buttonStartCheck_Click"));
+            Ui.Get<TextBox>(sheet, "textBoxMerchandiseCode1").Text = "6901";
+            texts.AddRange(Ui.Run(() => Ui.Call(sheet, "buttonInputAmount_Click"), Fill("96")));
+            texts.AddRange(Ui.Run(() => Ui.Call(sheet, "buttonAccount_Click"), f => f is FormPAL && f.BeginInvoke(new Action(() => Ui.Call(f, "FormPAL_Activated"))) != null));
+            Assert.True(texts.Any(t => t.StartsWith("系统为您自动生成了商品盈亏单")), string.Join("\n", texts));
+            Assert.Equal(96m, Stock("总仓", id[0]));
+            FormMain.PAL.Loaded = false;
+            Assert.True(FormMain.PAL.Load(DateTime.Today, DateTime.Today.AddDays(1), ref e), e);
+            var pal = (ClassLibraryOperation.PAL.ClassPALDetail)FormMain.PAL.PALDetail[0];
+            Assert.True(pal.Load(ref e), e);
+            Assert.Equal(new object[] { "报亏", 4m, "盘点" }, new[] { "盈亏种类", "报亏数量", "盈亏原因" }.Select(c => pal.PALDetailListDS.Tables[0].Rows[0][c]));
+        }
     }
 }
