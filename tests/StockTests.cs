@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using ClassLibraryOperation;
 using WindowsApplicationMain;
 using WindowsApplicationMain.MerchandiseStorage;
+using WindowsApplicationMain.MerchandiseTransform;
 using WindowsApplicationMain.PAL;
 using WindowsApplicationMain.Redeploy;
 using Xunit;
@@ -211,6 +212,51 @@ namespace Tests
             var pal = (ClassLibraryOperation.PAL.ClassPALDetail)FormMain.PAL.PALDetail[0];
             Assert.True(pal.Load(ref e), e);
             Assert.Equal(new object[] { "报亏", 4m, "盘点" }, new[] { "盈亏种类", "报亏数量", "盈亏原因" }.Select(c => pal.PALDetailListDS.Tables[0].Rows[0][c]));
+        }
+    
+        // Fills the transform's detail window: merchandise code, quantity, price.
+        static Func<Form, bool> Item(string code, string amount, string price)
+        {
+            var t = typeof(FormInputMerchandiseTransformTargetDetail);
+            var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+            Action<Form, string> call = (f, m) => t.GetMethod(m, flags).Invoke(f, new object[] { null, EventArgs.Empty });
+            Func<Form, string, TextBox> box = (f, n) => (TextBox)t.GetField(n, flags).GetValue(f);
+            return f => f is FormInputMerchandiseTransformTargetDetail && f.BeginInvoke(new Action(() =>
+            {
+                call(f, "FormInputMerchandiseTransformTargetDetail_Activated");
+                box(f, "textBoxShortName").Text = code;
+                call(f, "textBoxShortName_Leave");
+                box(f, "textBoxAmount").Text = amount;
+                box(f, "textBoxPrice").Text = price;
+                call(f, "buttonSaveClose_Click");
+            })) != null;
+        }
+
+        [Fact]
+        public void TransformTurnsOriginalIntoTargetMerchandiseAndIsReopenedAndPrinted()
+        {
+            string[] id = Setup();
+            string e = "";
+            Assert.True(FormMain.InitStorageBalance.Load(ref e) && FormMain.InitStorageBalance.InitStorageBalanceDetailAccountting("总仓", DateTime.Today.AddDays(-1), id[1], "雪碧", 2m, 10m, ref e), e);
+            FormMerchandiseTransform list = new FormMerchandiseTransform();
+            Assert.Empty(Ui.Run(() => { Ui.Call(list, "FormMerchandiseTransform_Load"); Ui.Call(list, "FormMerchandiseTransform_Activated"); }));
+            FormInputMerchandiseTransform bill = new FormInputMerchandiseTransform(list, "");
+            Assert.Empty(Ui.Run(() => { bill.Show(); Ui.Call(bill, "FormInputMerchandiseTransform_Activated"); }));
+            Ui.Get<ComboBox>(bill, "comboBoxWarehouse").Text = "总仓";
+            string billID = Ui.Get<TextBox>(bill, "textBoxTransformID").Text;
+            var texts = Ui.Run(() => Ui.Call(bill, "BtNewOriginal_Click"), Item("6902", "4", "2"));
+            Assert.Contains(Ui.Run(() => Ui.Call(bill, "BtSaveClose_Click")), t => t.StartsWith("缺少变幻后的目标商品"));
+            texts.AddRange(Ui.Run(() => Ui.Call(bill, "BtNewTarget_Click"), Item("6901", "4", "2")));
+            texts.AddRange(Ui.Run(() => Ui.Call(bill, "BtSaveClose_Click")));
+            Assert.True(texts.Count == 0, string.Join("\n", texts));
+            Assert.Equal(new[] { 4m, 6m }, new[] { Stock("总仓", id[0]), Stock("总仓", id[1]) });
+
+            FormInputMerchandiseTransform again = new FormInputMerchandiseTransform(list, billID);
+            Assert.Empty(Ui.Run(() => { again.Show(); Ui.Call(again, "FormInputMerchandiseTransform_Activated"); }));
+            Assert.Equal("￥8.00", Ui.Get<TextBox>(again, "textBoxTotalTargetMoney").Text);
+            Form print = null;
+            Ui.Run(() => Ui.Call(again, "buttonPrintPreview_Click"), f => { print = f; return false; });
+            Assert.Equal("FrmBHDPrint", print?.GetType().Name);
         }
     }
 }
