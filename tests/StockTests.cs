@@ -182,6 +182,15 @@ namespace Tests
             DataRow row = FormMain.MerchandiseStorage.MerchandiseStorageBalanceListDSByFilter.Tables[0].Rows[0];
             Assert.Equal(new[] { 100m, 200m, 2m }, new[] { "数量余额", "金额余额", "平均价" }.Select(c => Convert.ToDecimal(row[c])));
 
+            FormMerchandiseStorage ledger = new FormMerchandiseStorage();
+            Assert.Empty(Ui.Run(() => { ledger.Show(); Ui.Call(ledger, "FormMerchandiseStorage_Activated"); }));
+            Ui.Get<ComboBox>(ledger, "comboBoxWarehouse").Text = "总仓";
+            Ui.Get<TextBox>(ledger, "textBoxMerchandiseShortName").Text = "6901";
+            Ui.Call(ledger, "textBoxMerchandiseShortName_Leave");
+            Assert.Empty(Ui.Run(() => Ui.Call(ledger, "buttonRefreshList_Click")));
+            Assert.Equal("数量余额：100", Ui.Get<Label>(ledger, "labelAmountBalance").Text);
+            Assert.Equal("库存初始化", ((DataSet)Ui.Get<DataGridView>(ledger, "dataGridViewList").DataSource).Tables[0].Rows[0]["业务类型"]);
+
             Form print = null;
             DataSet detail = new DataSet();
             detail.Merge(((ClassLibraryOperation.MerchandiseStorage.ClassInitStorageBalanceDetail)FormMain.InitStorageBalance.InitStorageBalanceDetail[0]).InitStorageBalanceDetailListDS);

@@ -51,12 +51,15 @@ namespace Server
                 DataSet ds = db.Query("SELECT 日期 AS 记账日期, 单据类型 AS 业务类型, 单据编号 AS 票据编号, 仓库, 商品内码, 数量, 金额 FROM 商品出入库明细"
                     + " WHERE 商品内码 = @0 AND (@1 = '' OR 仓库 = @1) AND 日期 <= @2 ORDER BY 日期, rowid", MerchandiseID, Warehouse, DateTo);
                 DataTable t = ds.Tables[0];
-                foreach (string c in new string[] { "入库数量", "入库单价", "入库金额", "出库数量", "出库单价", "出库金额", "数量余额", "金额余额" })
+                string[] cs = { "入库数量", "入库单价", "入库金额", "出库数量", "出库单价", "出库金额", "数量余额", "金额余额" };
+                foreach (string c in cs)
                     t.Columns.Add(c, typeof(decimal));
                 decimal q = 0, m = 0;
                 for (int i = 0; i < t.Rows.Count; i++)
                 {
                     DataRow r = t.Rows[i];
+                    foreach (string c in cs)
+                        r[c] = 0m;
                     decimal rq = Convert.ToDecimal(r["数量"]), rm = Convert.ToDecimal(r["金额"]);
                     q += rq;
                     m += rm;
@@ -81,6 +84,8 @@ namespace Server
                 if (q0 != 0 || m0 != 0)
                 {
                     DataRow r = t.NewRow();
+                    foreach (string c in cs)
+                        r[c] = 0m;
                     r["记账日期"] = DateFrom;
                     r["业务类型"] = "上期结存";
                     r["票据编号"] = "";

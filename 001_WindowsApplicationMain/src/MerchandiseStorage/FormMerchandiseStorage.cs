@@ -924,6 +924,7 @@ namespace WindowsApplicationMain.MerchandiseStorage
                             // Must run right after binding the new copy. It expects numeric values
                             // in all six in/out columns.
                             SetZeroToBlank();
+                            SetSummary(ref ErrorMessage);
 
                             newMessageBox.Hide();
                         }
@@ -952,7 +953,7 @@ namespace WindowsApplicationMain.MerchandiseStorage
             string merchandiseName = this.textBoxMerchandiseShortName.Text.Trim();
             decimal AmountBalance = 0, MoneyBalance = 0;
             FormMain.MerchandiseStorage.MerchandiseStorageListLoaded = false;
-            if (FormMain.MerchandiseStorage.GetMerchandiseStorageBalance(warehouseName, merchandiseName, ref AmountBalance, ref MoneyBalance, ref ErrorMessage))
+            if (FormMain.MerchandiseStorage.GetMerchandiseStorageBalance(warehouseName, this.operatingMerchandiseID, ref AmountBalance, ref MoneyBalance, ref ErrorMessage))
             {
                 this.labelMerchandiseName.Text = "商品名称：" + merchandiseName;
                 this.labelWarehouse.Text = "店铺/仓库：" + warehouseName;
