@@ -11,22 +11,24 @@ namespace Tests
     [Collection("ui")]
     public class MembersTests
     {
-        static FormMain Start()
+        public static FormMain Start()
         {
             string merchant = LoginTests.Register("pw1234");
             Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
             FormMain.CreateOperationObjects();
-            return new FormMain();
+            FormMain main = new FormMain();
+            Ui.Call(main, "FormMain_Load");
+            return main;
         }
 
         // Opens a FormMain menu's modal dialog, lets fill set it up and presses its OK button (posted, so that
-        // the messages it shows are answered too); returns the messages shown.
-        static System.Collections.Generic.List<string> Dialog<T>(FormMain main, string handler, Action<T> fill, string ok = "buttonOK_Click") where T : Form
+        // the messages it shows are answered too), then closes it unsaved if it is still open; returns the messages shown.
+        public static System.Collections.Generic.List<string> Dialog<T>(FormMain main, string handler, Action<T> fill, string ok = "buttonOK_Click") where T : Form
         {
             return Modal(() => Ui.Call(main, handler), fill, ok);
         }
 
-        static System.Collections.Generic.List<string> Modal<T>(Action action, Action<T> fill, string ok = "buttonOK_Click") where T : Form
+        public static System.Collections.Generic.List<string> Modal<T>(Action action, Action<T> fill, string ok = "buttonOK_Click") where T : Form
         {
             return Ui.Run(action, f =>
             {
@@ -35,7 +37,10 @@ namespace Tests
                 {
                     fill((T)f);
                     Ui.Call(f, ok);
-                    if (f.Visible) f.Close();
+                    if (!f.Visible) return;
+                    if (f.GetType().GetField("DataModified", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic) != null)
+                        Ui.Set(f, "DataModified", false);
+                    f.Close();
                 }));
                 return true;
             });
@@ -57,7 +62,7 @@ namespace Tests
             Assert.Equal(("开启", "否", 2.5m), (state, grade, rate));
         }
 
-        static void AddMember(string mid, string level, int integral)
+        public static void AddMember(string mid, string level, int integral)
         {
             string e = "";
             Assert.True(FormMain.MemberBaseInfo.Add(mid, "王五", "", "", "男", "先生", DateTime.Today, DateTime.Today, "", "", "", "", "13900000000", "", "", integral, integral, level, "", "", ref e), e);
@@ -98,6 +103,135 @@ namespace Tests
                 Ui.Run(() => Ui.Call(form, "buttonDelete_Click"));
                 Assert.Equal(1, grid.RowCount);
                 Ui.Run(form.Close);
+            }
+        }
+
+        // A member is added in 会员基本信息 (a wrong card number is refused), gets a new card number and is deleted.
+        [Fact]
+        public void MembersAreAddedRenumberedAndDeleted()
+        {
+            using (FormMain main = Start())
+            {
+                string e = "";
+                Assert.True(FormMain.MemberLevel.Add("普通会员", 0, 1, "", ref e), e);
+                FormMemberBaseInfo form = Child<FormMemberBaseInfo>(main, "会员基本信息ToolStripMenuItem_Click");
+                form.RefreshMemberBaseInfoList();
+                Action<FormInputMemberBaseInfo, string> fill = (f, mid) =>
+                {
+                    Ui.Call(f, "FormInputMemberBaseInfo_Activated");
+                    Ui.Get<TextBox>(f, "textBoxMID").Text = mid;
+                    Ui.Get<TextBox>(f, "textBoxMemberName").Text = "赵六";
+                    Ui.Get<TextBox>(f, "textBoxMobTel").Text = "13800000000";
+                };
+                var texts = Modal<FormInputMemberBaseInfo>(() => Ui.Call(form, "buttonNew_Click"), f => fill(f, "123"), "buttonSaveQuit_Click");
+                Assert.Contains(texts, t => t.Contains("您输入的会员编号尚未开通"));
+                Assert.Empty(Modal<FormInputMemberBaseInfo>(() => Ui.Call(form, "buttonNew_Click"), f => fill(f, "00000007"), "buttonSaveQuit_Click"));
+                DataGridView grid = Ui.Get<DataGridView>(form, "dataGridViewList");
+                grid.CurrentCell = grid[0, 0];
+                Modal<FormChangeMemberID>(() => Ui.Call(form, "buttonChangeMemberID_Click"), f => Ui.Get<TextBox>(f, "textBoxNewMemberID").Text = "12345678");
+                Ui.Run(form.Close);
+                form = Child<FormMemberBaseInfo>(main, "会员基本信息ToolStripMenuItem_Click");
+                form.RefreshMemberBaseInfoList();
+                grid = Ui.Get<DataGridView>(form, "dataGridViewList");
+                Assert.Equal(("12345678", "赵六", "普通会员"), (grid[0, 0].Value.ToString(), grid[1, 0].Value.ToString(), ((DataRowView)grid.Rows[0].DataBoundItem)["当前等级"].ToString()));
+                grid.CurrentCell = grid[0, 0];
+                Ui.Run(() => Ui.Call(form, "buttonDelete_Click"));
+                FormMain.MemberBaseInfo.Loaded = false;
+                Assert.True(FormMain.MemberBaseInfo.Load(ref e), e);
+                Assert.Equal(0, FormMain.MemberBaseInfo.RowCount);
+                Ui.Run(form.Close);
+            }
+        }
+
+        public static (decimal, decimal) Integral(string mid)
+        {
+            string name = "", level = "", e = ""; decimal total = 0, usage = 0;
+            Assert.True(FormMain.MemberBaseInfo.GetMemberIntegralInfo(mid, ref name, ref level, ref total, ref usage, ref e), e);
+            return (total, usage);
+        }
+
+        // 赠送积分 adds to a member's total and usable integral; 扣除积分 takes usable integral (not more than it has)
+        // and gives it back when its slip is deleted.
+        [Fact]
+        public void IntegralIsPresentedAndDeducted()
+        {
+            using (FormMain main = Start())
+            {
+                string e = "";
+                Assert.True(FormMain.MemberLevel.Add("普通会员", 0, 1, "", ref e), e);
+                AddMember("00000002", "普通会员", 100);
+                FormPresentIntegral present = Child<FormPresentIntegral>(main, "赠送积分ToolStripMenuItem_Click");
+                Ui.Call(present, "RefreshPresentIntegralList");
+                Assert.Empty(Modal<FormInputPresentIntegral>(() => Ui.Call(present, "buttonNew_Click"), f =>
+                {
+                    Ui.Call(f, "FormInputPresentIntegral_Activated");
+                    Ui.Get<TextBox>(f, "textBoxMemberID").Text = "00000002";
+                    Ui.Get<TextBox>(f, "textBoxIntegral").Text = "50";
+                }, "buttonSaveClose_Click"));
+                Assert.Equal((150m, 150m), Integral("00000002"));
+                Assert.Equal(1, Ui.Get<DataGridView>(present, "dataGridViewList").RowCount);
+
+                FormDeductIntegral deduct = Child<FormDeductIntegral>(main, "扣除积分ToolStripMenuItem_Click");
+                Ui.Call(deduct, "RefreshDeductIntegralList");
+                Action<FormInputDeductIntegral, string> fill = (f, integral) => { Ui.Get<TextBox>(f, "textBoxMemberID").Text = "00000002"; Ui.Get<TextBox>(f, "textBoxIntegral").Text = integral; };
+                Assert.Contains("可用积分只有 150，不够扣除", Modal<FormInputDeductIntegral>(() => Ui.Call(deduct, "buttonNew_Click"), f => fill(f, "500")).Single());
+                Assert.Empty(Modal<FormInputDeductIntegral>(() => Ui.Call(deduct, "buttonNew_Click"), f => fill(f, "30")));
+                Assert.Equal((150m, 120m), Integral("00000002"));
+                DataGridView grid = Ui.Get<DataGridView>(deduct, "dataGridViewList");
+                grid.CurrentCell = grid[0, 0];
+                Ui.Run(() => Ui.Call(deduct, "buttonDelete_Click"));
+                Assert.Equal((150m, 150m), Integral("00000002"));
+                Ui.Run(present.Close);
+                Ui.Run(deduct.Close);
+            }
+        }
+
+        // A present slip takes its lines' 抵扣积分小计 from the member's usable integral; deleting it gives it back.
+        [Fact]
+        public void PresentSlipTakesUsableIntegral()
+        {
+            using (FormMain main = Start())
+            {
+                string e = "";
+                Assert.True(FormMain.MemberLevel.Add("普通会员", 0, 1, "", ref e), e);
+                AddMember("00000004", "普通会员", 100);
+                Assert.True(FormMain.MemberPresent.Load(DateTime.Today, DateTime.Today, ref e), e);
+                string id = FormMain.MemberPresent.GetNewMemberPresentID(ref e);
+                Assert.True(FormMain.MemberPresent.Add(id, "00000004", DateTime.Today, "", "王五", 0, "管理员", "", "是", ref e), e);
+                var detail = (ClassLibraryOperation.Member.ClassMemberPresentDetail)FormMain.MemberPresent.MemberPresentDetail[FormMain.MemberPresent.RowCount - 1];
+                Assert.True(detail.Add(detail.GetNewNumber(), "M1", "水杯", "个", 30, 2, 60, ref e), e);
+                Assert.True(FormMain.MemberPresent.Update(id, DateTime.Today, "", "00000004", "王五", detail.TotalMoney(), "管理员", "", "是", ref e), e);
+                Assert.Equal((100m, 40m), Integral("00000004"));
+                Assert.True(FormMain.MemberPresent.MemberPresentIDExist(id, ref e));
+                Assert.True(FormMain.MemberPresent.Delete(id, "是", ref e), e);
+                Assert.Equal((100m, 100m), Integral("00000004"));
+                Assert.Equal(0, FormMain.MemberPresent.RowCount);
+            }
+        }
+
+        // 会员手机短信群发 sends to the chosen members that have a mobile phone (the gateway stand-in records it) and names the others.
+        [Fact]
+        public void MessagesGoToTheChosenMembers()
+        {
+            using (FormMain main = Start())
+            {
+                string e = "";
+                Assert.True(FormMain.MemberLevel.Add("普通会员", 0, 1, "", ref e), e);
+                AddMember("00000005", "普通会员", 0);
+                Assert.True(FormMain.MemberBaseInfo.Add("00000006", "无手机", "", "", "男", "", DateTime.Today, DateTime.Today, "", "", "", "", "", "", "", 0, 0, "普通会员", "", "", ref e), e);
+                Ui.Call(main, "会员手机短信群发ToolStripMenuItem_Click");
+                FormMemberMessageSender form = main.MdiChildren.OfType<FormMemberMessageSender>().Single();
+                Assert.Contains("请先选择接收短信的会员。", Ui.Run(() => Ui.Call(form, "buttonSend_Click")));
+                Modal<FormMermberMobilemessaeSenderSelect>(() => Ui.Call(form, "buttonSelect_Click"), f =>
+                {
+                    Ui.Call(f, "FormMermberMobilemessaeSenderSelect_Activated");
+                    Ui.Call(f, "buttonShowAllMember_Click");
+                    Ui.Get<DataGridView>(f, "dataGridViewList").SelectAll();
+                }, "BtSelect_Click");
+                Assert.Equal(2, form.ReceiveMemberArray.Count);
+                Ui.Get<TextBox>(form, "textBoxMessage").Text = "周末会员日，全场九折。";
+                Assert.Equal("已经发送 1 条短信。\n\n以下会员没有发送：\n00000006：没有手机电话\n", Ui.Run(() => Ui.Call(form, "buttonSend_Click")).Single());
+                form.Close();
             }
         }
 

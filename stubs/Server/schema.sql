@@ -9,8 +9,8 @@ CREATE TABLE POS机信息 (用户编号 TEXT, POS机编号 TEXT PRIMARY KEY, 仓
     对应资金账户 TEXT, 不转焦点 TEXT, 合并数量 TEXT, 负责人 TEXT, 打印机型号 TEXT, 打印机端口 TEXT, 顾显端口 TEXT, 说明 TEXT, H1 TEXT, H2 TEXT, H3 TEXT, H4 TEXT, T1 TEXT, T2 TEXT,
     低价密码 TEXT, 票据格式 TEXT, 计算机编号 TEXT, 有效 TEXT);
 CREATE TABLE 资金账户信息 (用户编号 TEXT, 账户名称 TEXT PRIMARY KEY, 资金账户全称 TEXT, 开户日期 DATETIME, 开户余额 NUMERIC, 开户行 TEXT, 账号 TEXT, 联系人 TEXT, 联系电话 TEXT,
-    说明 TEXT, 有效 TEXT);
-INSERT INTO 资金账户信息 VALUES ('', '现金', '现金', '2000-01-01', 0, '', '', '', '', '系统保留的资金账户', '是');
+    说明 TEXT, 有效 TEXT, 当前余额 NUMERIC DEFAULT 0);
+INSERT INTO 资金账户信息 (用户编号, 账户名称, 资金账户全称, 开户日期, 开户余额, 开户行, 账号, 联系人, 联系电话, 说明, 有效) VALUES ('', '现金', '现金', '2000-01-01', 0, '', '', '', '', '系统保留的资金账户', '是');
 CREATE TABLE 金融机构信息 (用户编号 TEXT, 金融机构名称 TEXT PRIMARY KEY, 说明 TEXT);
 CREATE TABLE 核算类别信息 (类型 TEXT, 核算类别 TEXT, 说明 TEXT, PRIMARY KEY (类型, 核算类别));
 INSERT INTO 核算类别信息 VALUES ('收入', '主营业务收入', '销售商品、提供劳务等日常经营的收入'), ('收入', '其他业务收入', '出租、转让等主营业务以外的收入'),
@@ -54,6 +54,7 @@ CREATE TABLE 会员等级 (用户编号 TEXT, 序号 INTEGER, 等级名称 TEXT 
 CREATE TABLE 商品会员价格信息 (用户编号 TEXT, 商品内码 TEXT, 商品名称 TEXT, 会员等级 TEXT, 会员价 NUMERIC, PRIMARY KEY (商品内码, 会员等级));
 CREATE TABLE POS打印机 (打印机型号 TEXT PRIMARY KEY, 开钱箱指令 TEXT);
 INSERT INTO POS打印机 VALUES ('通用58毫米热敏小票打印机', '27,112,0,60,255'), ('通用76毫米针式小票打印机', '27,112,0,60,255'), ('通用80毫米热敏小票打印机', '27,112,0,60,255');
+INSERT INTO 仓库信息 VALUES ('', '我的店铺', '我的店铺', '店铺', '', '', '', '系统保留项目', '是');
 -- Stock bills (ServiceStorage.cs): header and detail tables; 库存初始化 is one bill per warehouse.
 CREATE TABLE 库存初始化 (用户编号 TEXT, 仓库 TEXT PRIMARY KEY, 初始化日期 DATETIME, 经手人 TEXT);
 CREATE TABLE 库存初始化明细 (用户编号 TEXT, 仓库 TEXT, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 单价 DECIMAL, 数量 DECIMAL);
@@ -89,3 +90,22 @@ CREATE TABLE 借出资金归还单 (用户编号 TEXT, 借出资金归还单编�
 CREATE TABLE 转账单 (用户编号 TEXT, 转账单编号 TEXT PRIMARY KEY, 转账日期 DATETIME, 转出账户 TEXT, 转入账户 TEXT, 转账金额 DECIMAL, 摘要 TEXT, 经手人 TEXT, 备注 TEXT);
 CREATE TABLE 摊销付款单 (用户编号 TEXT, 摊销付款单编号 TEXT PRIMARY KEY, 付款日期 DATETIME, 收款单位 TEXT, 支出分类 TEXT, 核算类别 TEXT, 付款金额 DECIMAL, 摘要 TEXT, 支出账户 TEXT, 经手人 TEXT, 备注 TEXT);
 CREATE TABLE 摊销付款计划 (用户编号 TEXT, 摊销付款单编号 TEXT, 付款单编号 TEXT PRIMARY KEY, 付款日期 DATETIME, 业务分类 TEXT, 收款单位 TEXT, 支出分类 TEXT, 核算类别 TEXT, 付款金额 DECIMAL, 摘要 TEXT, 支出账户 TEXT, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 摄像机信息 (用户编号 TEXT, 摄像机机身编号 TEXT PRIMARY KEY, 摄像机名称 TEXT, 设备类型 TEXT, 设备生产厂家 TEXT, 监控窗口号 INTEGER, 内网IP TEXT, 端口号 INTEGER,
+    账户 TEXT, 密码 TEXT, 开机自动录像 TEXT, 录像模式 TEXT, 录像时间间隔 INTEGER, 录像维护方式 TEXT, 维护时间 INTEGER, 维护容量 INTEGER, 保存路径 TEXT,
+    绑定的cpu号 TEXT, 翻转图像 TEXT, 摄像机描述 TEXT);
+CREATE TABLE 会员赠送积分单 (用户编号 TEXT, 赠送积分单编号 TEXT PRIMARY KEY, 赠送日期 DATETIME, 会员编号 TEXT, 赠送积分 NUMERIC, 经手人 TEXT, 说明 TEXT);
+CREATE TABLE 会员扣除积分单 (用户编号 TEXT, 扣除积分单编号 TEXT PRIMARY KEY, 扣除日期 DATETIME, 会员编号 TEXT, 扣除积分 NUMERIC, 经手人 TEXT, 说明 TEXT);
+CREATE TABLE 会员赠品单 (用户编号 TEXT, 赠品单编号 TEXT PRIMARY KEY, 会员编号 TEXT, 赠送日期 DATETIME, 仓库 TEXT, 会员姓名 TEXT, 抵扣积分总数 NUMERIC, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 会员赠品单详细信息 (用户编号 TEXT, 赠品单编号 TEXT, 单内序号 INTEGER, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 单品抵扣积分 NUMERIC, 数量 NUMERIC,
+    抵扣积分小计 NUMERIC, PRIMARY KEY (赠品单编号, 单内序号));
+CREATE TABLE 短信发送记录 (用户编号 TEXT, 发送时间 DATETIME, 手机号码 TEXT, 接收人 TEXT, 短信内容 TEXT);
+CREATE TABLE 短信参数 (用户编号 TEXT, 参数名称 TEXT PRIMARY KEY, 参数值 TEXT);
+CREATE TABLE 考勤员工 (用户编号 TEXT, 员工姓名 TEXT PRIMARY KEY, 考勤手机 TEXT);
+CREATE TABLE 借入单基本信息 (用户编号 TEXT, 借入单编号 TEXT PRIMARY KEY, 借入日期 DATETIME, 债务人 TEXT, 总金额 DECIMAL, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 借入单详细信息 (用户编号 TEXT, 借入单编号 TEXT, 单内序号 INTEGER, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 借入单价 DECIMAL, 借入数量 DECIMAL, 金额 DECIMAL, 仓库 TEXT, PRIMARY KEY (借入单编号, 单内序号));
+CREATE TABLE 还出单基本信息 (用户编号 TEXT, 还出单编号 TEXT PRIMARY KEY, 还出日期 DATETIME, 债务人 TEXT, 总金额 DECIMAL, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 还出单详细信息 (用户编号 TEXT, 还出单编号 TEXT, 单内序号 INTEGER, 借入单编号 TEXT, 借入单单内序号 INTEGER, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 还出单价 DECIMAL, 还出数量 DECIMAL, 金额 DECIMAL, 仓库 TEXT, PRIMARY KEY (还出单编号, 单内序号));
+CREATE TABLE 借出单基本信息 (用户编号 TEXT, 借出单编号 TEXT PRIMARY KEY, 借出日期 DATETIME, 债务人 TEXT, 总金额 DECIMAL, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 借出单详细信息 (用户编号 TEXT, 借出单编号 TEXT, 单内序号 INTEGER, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 借出单价 DECIMAL, 借出数量 DECIMAL, 金额 DECIMAL, 仓库 TEXT, PRIMARY KEY (借出单编号, 单内序号));
+CREATE TABLE 还入单基本信息 (用户编号 TEXT, 还入单编号 TEXT PRIMARY KEY, 还入日期 DATETIME, 债务人 TEXT, 总金额 DECIMAL, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 还入单详细信息 (用户编号 TEXT, 还入单编号 TEXT, 单内序号 INTEGER, 借出单编号 TEXT, 借出单单内序号 INTEGER, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 还入单价 DECIMAL, 还入数量 DECIMAL, 金额 DECIMAL, 仓库 TEXT, PRIMARY KEY (还入单编号, 单内序号));
