@@ -193,7 +193,3 @@ namespace WindowsApplicationMain
         private void 进货年报表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
     }
 }
-namespace WindowsApplicationMain.MerchandiseStorage
-{
-    public class FormMerchandiseBLBalanceList2 : System.Windows.Forms.Form { public FormMerchandiseBLBalanceList2(params object[] args) { } }
-}
