@@ -148,6 +148,9 @@ namespace Tests
             Assert.Empty(Ui.Run(() => Ui.Call(bill, "buttonNewDetail_Click"), Fill("6901", "20", "2")));
             Assert.Empty(Ui.Run(() => Ui.Call(bill, "buttonSaveClose_Click")));
             Assert.Equal(new[] { 30m, 20m }, new[] { Stock("总仓", id[0]), Stock("一号店", id[0]) });
+            DataSet all = new DataSet();
+            Assert.True(FormMain.Redeploy.LoadAllData(DateTime.Today, DateTime.Today.AddDays(1), ref all, ref e), e);
+            Assert.Equal(new object[] { "总仓", "一号店", 20m }, new[] { "调出仓库", "调入仓库", "调拨数量" }.Select(c => all.Tables[0].Rows[0][c]));
 
             FormInputRedeploy again = new FormInputRedeploy(list, billID);
             Ui.Call(again, "FormInputRedeploy_Load");
