@@ -45,18 +45,6 @@ namespace WindowsApplicationMain.AD
 namespace WindowsApplicationMain.Member
 {
 }
-namespace WindowsApplicationMain.MerchandiseStorage
-{
-    public class FormInputInitStorageBalanceByCurrentBalancePOS : System.Windows.Forms.Form { public FormInputInitStorageBalanceByCurrentBalancePOS(params object[] args) { } }
-    public class FormInitWarehouseStorageBalance : System.Windows.Forms.Form { public FormInitWarehouseStorageBalance(params object[] args) { } }
-    public class FormMerchandiseBLBalanceList2 : System.Windows.Forms.Form { public FormMerchandiseBLBalanceList2(params object[] args) { } }
-    public class FormMerchandiseStorage : System.Windows.Forms.Form { public FormMerchandiseStorage(params object[] args) { } }
-    public class FormMerchandiseStorage1 : System.Windows.Forms.Form { public FormMerchandiseStorage1(params object[] args) { } }
-}
-namespace WindowsApplicationMain.MerchandiseTransform
-{
-    public class FormMerchandiseTransform : System.Windows.Forms.Form { public FormMerchandiseTransform(params object[] args) { } }
-}
 namespace WindowsApplicationMain.MobileMessage { }
 namespace WindowsApplicationMain.OceanReport
 {
@@ -67,17 +55,9 @@ namespace WindowsApplicationMain.OceanReport
     public class FormReport_Sell_Margin_Warehouse : System.Windows.Forms.Form { public FormReport_Sell_Margin_Warehouse(params object[] args) { } }
     public class FormReport_Stock_UserDefine_Merchandise : System.Windows.Forms.Form { public FormReport_Stock_UserDefine_Merchandise(params object[] args) { } }
 }
-namespace WindowsApplicationMain.PAL
-{
-    public class FormPAL : System.Windows.Forms.Form { public FormPAL(params object[] args) { } }
-}
 namespace WindowsApplicationMain.POS
 {
     public class FormPOSAddMember : System.Windows.Forms.Form { public FormPOSAddMember(params object[] args) { } }
-}
-namespace WindowsApplicationMain.Redeploy
-{
-    public class FormRedeploy : System.Windows.Forms.Form { public FormRedeploy(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 {
@@ -169,11 +149,6 @@ namespace WindowsApplicationMain.Report.WinForm
     public class FormWfkjhdlb : System.Windows.Forms.Form { public FormWfkjhdlb(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Video { }
-namespace ClassLibraryOperation.MerchandiseSplit
-{
-    public class ClassMerchandiseSplit { public ClassMerchandiseSplit(ClassLibraryOperation.ClassSystemParameter SystemParameter) { } public bool GetSplitIDListByStock(string StockID, ref System.Data.DataSet SplitDS, ref string ErrorMessage) { return true; } }
-}
-namespace WindowsApplicationMain.MerchandiseInfo { }
 namespace WindowsApplicationMain.Sell { }
 namespace WindowsApplicationMain.Stock { }
 namespace WindowsApplicationMain
@@ -196,8 +171,6 @@ namespace WindowsApplicationMain
         private void 员工进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 员工进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品盈亏原因ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 商品盘点关门盘点ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 商品盘点开门盘点ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品类别进货表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
