@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using WindowsApplicationMain;
+using WindowsApplicationMain.POS;
 using WindowsApplicationMain.Sell;
 using WindowsApplicationMain.Stock;
 using Xunit;
@@ -140,6 +141,42 @@ namespace Tests
             Assert.Equal(("张三", "5.00", "35.00", 1), (Ui.Get<ComboBox>(again, "comboBoxBuyer").Text, Ui.Get<TextBox>(again, "textBoxGatherMoney").Text, Ui.Get<TextBox>(again, "textBoxMoney").Text, Ui.Get<DataGridView>(again, "dataGridView").RowCount));
             again.Close();
             main.Close();
+        }
+
+        // POS mode: scan goods, pay cash with change; the upload and 整理POS销售数据 bring the sale to the server's books.
+        [Fact]
+        public void POSSaleIsPaidUploadedAndBooked()
+        {
+            Start();
+            BasicData();
+            string e = "";
+            Assert.True(FormMain.POS.Load(ref e), e);
+            Assert.True(FormMain.POS.Add("01", "总仓", "是", "是", "否", "是", "是", "工行", "否", "否", "", "", "", "无顾显", "", "", "", "", "", "", "", "", "POS", ref e), e);
+            string local = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "pos-" + Guid.NewGuid().ToString("N") + ".MDB");
+            System.IO.File.Copy("LocalDatabase.sql", local);
+            FormMain.LocalConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + local;
+            FormPOSMain pos = new FormPOSMain();
+            Assert.Empty(Ui.Run(() => { pos.Show(); Ui.Call(pos, "FormPOSMain_Activated"); }));
+            Assert.Equal("总仓", Ui.Get<FormPOSMain.POSParametersClass>(pos, "POSParameters").Warehouse);
+            Ui.Get<TextBox>(pos, "textBoxMerchandiseCode").Text = "6901";
+            Assert.Empty(Ui.Run(() => Ui.Call(pos, "PressEnterInMerchandiseCode")));
+            Assert.Equal(1, Ui.Get<DataGridView>(pos, "dataGridViewDetail").RowCount);
+            Ui.Get<Button>(pos, "buttonCheckOut").Focus();
+            var texts = Ui.Run(() => Ui.Call(pos, "buttonCheckOut_Click"), f =>
+            {
+                if (!(f is FormPOSPayment)) return false;
+                f.BeginInvoke((Action)(() => { Ui.Get<TextBox>(f, "textBoxPaied").Text = "10"; Ui.Get<Button>(f, "buttonOK").PerformClick(); }));
+                return true;
+            });
+            Assert.Empty(texts);
+            Assert.Equal(6.5m, FormMain.POSPaymentChangeMoney);
+            object[] args = { "" };
+            Assert.Empty(Ui.Run(() => Assert.True((bool)Ui.Call(pos, "UploadSellInfoAndAccount", args), (string)args[0])));
+            FormMain.Account.BalanceListLoaded = false;
+            Assert.True(FormMain.Account.GetMoneyAccountBalanceList(ref e), e);
+            Assert.Equal(3.5m, Convert.ToDecimal(FormMain.Account.AccountBalanceListDS.Tables[0].Select("账户名称 = '工行'")[0]["余额"]));
+            Ui.Set(pos, "ForceQuit", true);
+            pos.Close();
         }
 
         // A purchase bill and its lines, saved, found again and deleted; the supplier's due follows 总金额 - 付款金额.

@@ -7,7 +7,7 @@ using System.Web.Services;
 namespace Server
 {
     [WebService(Namespace = "http://tempuri.org/")]
-    public class WebServicePOS : WebService
+    public partial class WebServicePOS : WebService
     {
         const string Columns = "用户编号, POS机编号, 仓库, 允许赊账, 允许修改零售价, 自动打印小票, 在线模式, 允许显示销售汇总, 对应资金账户, 不转焦点, 合并数量, 负责人, 打印机型号, 打印机端口, 顾显端口, 说明, H1, H2, H3, H4, T1, T2, 低价密码, 票据格式";
 

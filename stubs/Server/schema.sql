@@ -89,3 +89,13 @@ CREATE TABLE 借出资金归还单 (用户编号 TEXT, 借出资金归还单编�
 CREATE TABLE 转账单 (用户编号 TEXT, 转账单编号 TEXT PRIMARY KEY, 转账日期 DATETIME, 转出账户 TEXT, 转入账户 TEXT, 转账金额 DECIMAL, 摘要 TEXT, 经手人 TEXT, 备注 TEXT);
 CREATE TABLE 摊销付款单 (用户编号 TEXT, 摊销付款单编号 TEXT PRIMARY KEY, 付款日期 DATETIME, 收款单位 TEXT, 支出分类 TEXT, 核算类别 TEXT, 付款金额 DECIMAL, 摘要 TEXT, 支出账户 TEXT, 经手人 TEXT, 备注 TEXT);
 CREATE TABLE 摊销付款计划 (用户编号 TEXT, 摊销付款单编号 TEXT, 付款单编号 TEXT PRIMARY KEY, 付款日期 DATETIME, 业务分类 TEXT, 收款单位 TEXT, 支出分类 TEXT, 核算类别 TEXT, 付款金额 DECIMAL, 摘要 TEXT, 支出账户 TEXT, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE POS销售单基本信息 (用户编号 TEXT, 销售单编号 TEXT PRIMARY KEY, 销售日期 DATETIME, 业务类型 TEXT, POS机编号 TEXT, 仓库 TEXT, 顾客 TEXT,
+  总金额 DECIMAL DEFAULT 0, 结账状态 TEXT, 免收金额 DECIMAL DEFAULT 0, 销售收入 DECIMAL DEFAULT 0, 获得积分 DECIMAL DEFAULT 0, 收款员 TEXT,
+  是否已交班 TEXT DEFAULT '否', 是否已日结账 TEXT DEFAULT '否', 是否已记账 TEXT DEFAULT '否', 备注 TEXT);
+CREATE TABLE POS销售单详细信息 (用户编号 TEXT, 销售单编号 TEXT, 单内序号 INT, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT,
+  零售价 DECIMAL, 销售单价 DECIMAL, 销售数量 DECIMAL, 金额 DECIMAL, 是否已记账 TEXT DEFAULT '否', PRIMARY KEY (销售单编号, 单内序号));
+CREATE TABLE POS销售单付款信息 (用户编号 TEXT, 销售单编号 TEXT, 序号 INT, 结算方式 TEXT, 交易编号 TEXT, 收款账户 TEXT,
+  顾客付款 DECIMAL, 找零金额 DECIMAL, 是否已记账 TEXT DEFAULT '否', PRIMARY KEY (销售单编号, 序号));
+CREATE TABLE POS日结账记录 (用户编号 TEXT, POS日结账单编号 TEXT PRIMARY KEY, POS机编号 TEXT, 日结账日期 DATETIME, 日结账员工 TEXT,
+  总销售额 DECIMAL, 结账销售额 DECIMAL, 免收金额 DECIMAL, 赊账销售额 DECIMAL, 收应收款 DECIMAL, 退款额 DECIMAL, 实收总额 DECIMAL,
+  备注 TEXT, 是否已记账 TEXT DEFAULT '否');
