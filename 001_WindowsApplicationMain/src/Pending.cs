@@ -8,28 +8,10 @@ namespace ClassLibraryOperation.AD
 {
     public class ClassAD { public ClassAD(params object[] args) { } }
 }
-namespace ClassLibraryOperation.Member
-{
-    public class ClassMemberIntegralDeduct { public ClassMemberIntegralDeduct(params object[] args) { } }
-    public class ClassMemberIntegralPresent { public ClassMemberIntegralPresent(params object[] args) { } }
-    public class ClassMemberPresent { public ClassMemberPresent(params object[] args) { } }
-}
-namespace ClassLibraryOperation.MerchandiseBorrow
-{
-    public class ClassMerchandiseBorrowBase { public ClassMerchandiseBorrowBase(params object[] args) { } }
-    public class ClassMerchandiseBorrowReturnBase { public ClassMerchandiseBorrowReturnBase(params object[] args) { } }
-}
 namespace ClassLibraryOperation.MerchandiseLoan
 {
-    public class ClassMerchandiseLoanBase { public ClassMerchandiseLoanBase(params object[] args) { } }
-    public class ClassMerchandiseLoanReturnBase { public ClassMerchandiseLoanReturnBase(params object[] args) { } }
     public class ClassInitStorageBalance { public ClassInitStorageBalance(params object[] args) { } public ClassInitStorageBalance(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
     public class ClassTransformBase { public ClassTransformBase(params object[] args) { } public ClassTransformBase(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
-}
-namespace ClassLibraryOperation.MobileMessage
-{
-    public class MobileMessage { public MobileMessage(params object[] args) { } }
-    public class MobileMessageParameter { public MobileMessageParameter(params object[] args) { } }
 }
 namespace ClassLibraryOperation.OtherPayout
 {
@@ -38,10 +20,6 @@ namespace ClassLibraryOperation.OtherPayout
 namespace ClassLibraryOperation.ReceivableIncome
 {
     public class ClassRedeploy { public ClassRedeploy(params object[] args) { } public ClassRedeploy(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
-}
-namespace ClassLibraryOperation.Video
-{
-    public class ClassVideo { public ClassVideo(params object[] args) { } public System.Data.DataSet VideoListDS = new System.Data.DataSet(); public bool LoadVideoList(ref string ErrorMessage) { return false; } }
 }
 namespace WindowsApplicationMain
 {
@@ -67,26 +45,6 @@ namespace WindowsApplicationMain.AD
 namespace WindowsApplicationMain.Member
 {
     public class FormMemberIntegralBook : System.Windows.Forms.Form { public FormMemberIntegralBook(params object[] args) { } }
-    public class FormMemberMessageSender : System.Windows.Forms.Form { public FormMemberMessageSender(params object[] args) { } }
-    public class FormPresent : System.Windows.Forms.Form { public FormPresent(params object[] args) { } }
-    public class FormSetMerchandiseMemberPrice : System.Windows.Forms.Form { public FormSetMerchandiseMemberPrice(params object[] args) { } }
-    public class FormSetPresent : System.Windows.Forms.Form { public FormSetPresent(params object[] args) { } }
-}
-namespace WindowsApplicationMain.MerchandiseBorrow
-{
-    public class FormMerchandiseBorrow : System.Windows.Forms.Form { public FormMerchandiseBorrow(params object[] args) { } }
-}
-namespace WindowsApplicationMain.MerchandiseBorrowReturn
-{
-    public class FormMerchandiseBorrowReturn : System.Windows.Forms.Form { public FormMerchandiseBorrowReturn(params object[] args) { } }
-}
-namespace WindowsApplicationMain.MerchandiseLoan
-{
-    public class FormMerchandiseLoan : System.Windows.Forms.Form { public FormMerchandiseLoan(params object[] args) { } }
-}
-namespace WindowsApplicationMain.MerchandiseLoanReturn
-{
-    public class FormMerchandiseLoanReturn : System.Windows.Forms.Form { public FormMerchandiseLoanReturn(params object[] args) { } }
 }
 namespace WindowsApplicationMain.MerchandiseStorage
 {
@@ -222,12 +180,6 @@ namespace WindowsApplicationMain.MerchandiseInfo
 }
 namespace WindowsApplicationMain.Sell { }
 namespace WindowsApplicationMain.Stock { }
-namespace WindowsApplicationMain.AccountInfo
-{
-}
-namespace WindowsApplicationMain.StaffInfo
-{
-}
 namespace WindowsApplicationMain
 {
     public partial class FormMain
@@ -245,7 +197,6 @@ namespace WindowsApplicationMain
         private void 会员赠品明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 供货商供货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 供货商供货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 历史视频录像查阅ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 员工进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 员工进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品盈亏原因ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
@@ -258,16 +209,13 @@ namespace WindowsApplicationMain
         private void 客户销售汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 库存账汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 库存预警表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 扣除积分ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 收款机POS免收汇总及明细ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 收款机POS顾客结算方式ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 短信费用对账单ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 经营状况流水账ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 考勤短信ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 视频监控参数设置ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 资金账户明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 资金账户汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 赠送积分ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 进货年报表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
     }
 }

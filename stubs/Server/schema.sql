@@ -99,3 +99,22 @@ CREATE TABLE POS销售单付款信息 (用户编号 TEXT, 销售单编号 TEXT, 
 CREATE TABLE POS日结账记录 (用户编号 TEXT, POS日结账单编号 TEXT PRIMARY KEY, POS机编号 TEXT, 日结账日期 DATETIME, 日结账员工 TEXT,
   总销售额 DECIMAL, 结账销售额 DECIMAL, 免收金额 DECIMAL, 赊账销售额 DECIMAL, 收应收款 DECIMAL, 退款额 DECIMAL, 实收总额 DECIMAL,
   备注 TEXT, 是否已记账 TEXT DEFAULT '否');
+CREATE TABLE 摄像机信息 (用户编号 TEXT, 摄像机机身编号 TEXT PRIMARY KEY, 摄像机名称 TEXT, 设备类型 TEXT, 设备生产厂家 TEXT, 监控窗口号 INTEGER, 内网IP TEXT, 端口号 INTEGER,
+    账户 TEXT, 密码 TEXT, 开机自动录像 TEXT, 录像模式 TEXT, 录像时间间隔 INTEGER, 录像维护方式 TEXT, 维护时间 INTEGER, 维护容量 INTEGER, 保存路径 TEXT,
+    绑定的cpu号 TEXT, 翻转图像 TEXT, 摄像机描述 TEXT);
+CREATE TABLE 会员赠送积分单 (用户编号 TEXT, 赠送积分单编号 TEXT PRIMARY KEY, 赠送日期 DATETIME, 会员编号 TEXT, 赠送积分 NUMERIC, 经手人 TEXT, 说明 TEXT);
+CREATE TABLE 会员扣除积分单 (用户编号 TEXT, 扣除积分单编号 TEXT PRIMARY KEY, 扣除日期 DATETIME, 会员编号 TEXT, 扣除积分 NUMERIC, 经手人 TEXT, 说明 TEXT);
+CREATE TABLE 会员赠品单 (用户编号 TEXT, 赠品单编号 TEXT PRIMARY KEY, 会员编号 TEXT, 赠送日期 DATETIME, 仓库 TEXT, 会员姓名 TEXT, 抵扣积分总数 NUMERIC, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 会员赠品单详细信息 (用户编号 TEXT, 赠品单编号 TEXT, 单内序号 INTEGER, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 单品抵扣积分 NUMERIC, 数量 NUMERIC,
+    抵扣积分小计 NUMERIC, PRIMARY KEY (赠品单编号, 单内序号));
+CREATE TABLE 短信发送记录 (用户编号 TEXT, 发送时间 DATETIME, 手机号码 TEXT, 接收人 TEXT, 短信内容 TEXT);
+CREATE TABLE 短信参数 (用户编号 TEXT, 参数名称 TEXT PRIMARY KEY, 参数值 TEXT);
+CREATE TABLE 考勤员工 (用户编号 TEXT, 员工姓名 TEXT PRIMARY KEY, 考勤手机 TEXT);
+CREATE TABLE 借入单基本信息 (用户编号 TEXT, 借入单编号 TEXT PRIMARY KEY, 借入日期 DATETIME, 债务人 TEXT, 总金额 DECIMAL, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 借入单详细信息 (用户编号 TEXT, 借入单编号 TEXT, 单内序号 INTEGER, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 借入单价 DECIMAL, 借入数量 DECIMAL, 金额 DECIMAL, 仓库 TEXT, PRIMARY KEY (借入单编号, 单内序号));
+CREATE TABLE 还出单基本信息 (用户编号 TEXT, 还出单编号 TEXT PRIMARY KEY, 还出日期 DATETIME, 债务人 TEXT, 总金额 DECIMAL, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 还出单详细信息 (用户编号 TEXT, 还出单编号 TEXT, 单内序号 INTEGER, 借入单编号 TEXT, 借入单单内序号 INTEGER, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 还出单价 DECIMAL, 还出数量 DECIMAL, 金额 DECIMAL, 仓库 TEXT, PRIMARY KEY (还出单编号, 单内序号));
+CREATE TABLE 借出单基本信息 (用户编号 TEXT, 借出单编号 TEXT PRIMARY KEY, 借出日期 DATETIME, 债务人 TEXT, 总金额 DECIMAL, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 借出单详细信息 (用户编号 TEXT, 借出单编号 TEXT, 单内序号 INTEGER, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 借出单价 DECIMAL, 借出数量 DECIMAL, 金额 DECIMAL, 仓库 TEXT, PRIMARY KEY (借出单编号, 单内序号));
+CREATE TABLE 还入单基本信息 (用户编号 TEXT, 还入单编号 TEXT PRIMARY KEY, 还入日期 DATETIME, 债务人 TEXT, 总金额 DECIMAL, 经手人 TEXT, 备注 TEXT);
+CREATE TABLE 还入单详细信息 (用户编号 TEXT, 还入单编号 TEXT, 单内序号 INTEGER, 借出单编号 TEXT, 借出单单内序号 INTEGER, 商品内码 TEXT, 商品名称 TEXT, 计量单位 TEXT, 还入单价 DECIMAL, 还入数量 DECIMAL, 金额 DECIMAL, 仓库 TEXT, PRIMARY KEY (还入单编号, 单内序号));
