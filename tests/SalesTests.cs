@@ -143,12 +143,9 @@ namespace Tests
             main.Close();
         }
 
-        // POS mode: scan goods, pay cash with change; the upload and 整理POS销售数据 bring the sale to the server's books.
-        [Fact]
-        public void POSSaleIsPaidUploadedAndBooked()
+        // POS mode on a fresh local database, with the POS terminal 01 (总仓, cash into 工行).
+        static FormPOSMain OpenPOS()
         {
-            Start();
-            BasicData();
             string e = "";
             Assert.True(FormMain.POS.Load(ref e), e);
             Assert.True(FormMain.POS.Add("01", "总仓", "是", "是", "否", "是", "是", "工行", "否", "否", "", "", "", "无顾显", "", "", "", "", "", "", "", "", "POS", ref e), e);
@@ -158,8 +155,69 @@ namespace Tests
             FormPOSMain pos = new FormPOSMain();
             Assert.Empty(Ui.Run(() => { pos.Show(); Ui.Call(pos, "FormPOSMain_Activated"); }));
             Assert.Equal("总仓", Ui.Get<FormPOSMain.POSParametersClass>(pos, "POSParameters").Warehouse);
-            Ui.Get<TextBox>(pos, "textBoxMerchandiseCode").Text = "6901";
+            return pos;
+        }
+
+        static void Scan(FormPOSMain pos, string code)
+        {
+            Ui.Get<TextBox>(pos, "textBoxMerchandiseCode").Text = code;
             Assert.Empty(Ui.Run(() => Ui.Call(pos, "PressEnterInMerchandiseCode")));
+        }
+
+        static decimal AccountBalance(string account)
+        {
+            string e = "";
+            FormMain.Account.BalanceListLoaded = false;
+            Assert.True(FormMain.Account.GetMoneyAccountBalanceList(ref e), e);
+            return Convert.ToDecimal(FormMain.Account.AccountBalanceListDS.Tables[0].Select("账户名称 = '" + account + "'")[0]["余额"]);
+        }
+
+        // A held sale is recalled, paid with a custom pay method into its own account; shift hand-over and day end upload and book it.
+        [Fact]
+        public void POSHoldRecallCustomPayHandOverAndDayEnd()
+        {
+            Start();
+            BasicData();
+            string e = "";
+            Assert.True(FormMain.Account.Add("银行卡", "银行卡", DateTime.Today, 0m, "", "", "", "", "", 0m, ref e), e);
+            var ws = new ClassLibraryOperation.WebServicePOSCustomPayMethod.WebServicePOSCustomPayMethod();
+            ws.Url = "http://" + Ui.ServerAddress + "/SCBE00V2007Service/WebServicePOSCustomPayMethod.asmx";
+            Assert.True(ws.InsertPOSPayMethodInfo(FormMain.SystemParameter.UserInfoString, "银行卡", "银行卡", "", ref e), e);
+            FormPOSMain pos = OpenPOS();
+            Scan(pos, "6901");
+            string held = Ui.Get<TextBox>(pos, "textBoxSellID").Text;
+            Ui.Call(pos, "NewCustom");
+            Assert.NotEqual(held, Ui.Get<TextBox>(pos, "textBoxSellID").Text);
+            Assert.Equal(0, Ui.Get<DataGridView>(pos, "dataGridViewDetail").RowCount);
+            Assert.Empty(Ui.Run(() => Ui.Call(pos, "ResumeHungUpBill"), f => f is FormChooseHungUpSellID && f.BeginInvoke((Action)(() => Ui.Get<Button>(f, "buttonOK").PerformClick())) != null));
+            Assert.Equal(held, Ui.Get<TextBox>(pos, "textBoxSellID").Text);
+            Assert.Equal(1, Ui.Get<DataGridView>(pos, "dataGridViewDetail").RowCount);
+            Ui.Get<Button>(pos, "buttonCheckOut").Focus();
+            Assert.Empty(Ui.Run(() => Ui.Call(pos, "buttonCheckOut_Click"), f => f is FormPOSPayment && f.BeginInvoke((Action)(() =>
+            {
+                Ui.Get<ComboBox>(f, "comboBoxPayMethod").SelectedItem = "银行卡";
+                Ui.Get<Button>(f, "buttonOK").PerformClick();
+            })) != null));
+            Assert.Contains(Ui.Run(() => Ui.Call(pos, "buttonHandOver_Click")), t => t.StartsWith("交班成功"));
+            Assert.True(pos.IsDisposed);
+            pos = new FormPOSMain();
+            Assert.Empty(Ui.Run(() => { pos.Show(); Ui.Call(pos, "FormPOSMain_Activated"); }));
+            Ui.Run(() => Ui.Call(pos, "buttonDailyCollect_Click"));
+            Assert.Equal(3.5m, AccountBalance("银行卡"));
+            Assert.Equal(0m, AccountBalance("工行"));
+            Ui.Set(pos, "ForceQuit", true);
+            pos.Close();
+        }
+
+        // POS mode: scan goods, pay cash with change; the upload and 整理POS销售数据 bring the sale to the server's books.
+        [Fact]
+        public void POSSaleIsPaidUploadedAndBooked()
+        {
+            Start();
+            BasicData();
+            string e = "";
+            FormPOSMain pos = OpenPOS();
+            Scan(pos, "6901");
             Assert.Equal(1, Ui.Get<DataGridView>(pos, "dataGridViewDetail").RowCount);
             Ui.Get<Button>(pos, "buttonCheckOut").Focus();
             var texts = Ui.Run(() => Ui.Call(pos, "buttonCheckOut_Click"), f =>
@@ -172,9 +230,7 @@ namespace Tests
             Assert.Equal(6.5m, FormMain.POSPaymentChangeMoney);
             object[] args = { "" };
             Assert.Empty(Ui.Run(() => Assert.True((bool)Ui.Call(pos, "UploadSellInfoAndAccount", args), (string)args[0])));
-            FormMain.Account.BalanceListLoaded = false;
-            Assert.True(FormMain.Account.GetMoneyAccountBalanceList(ref e), e);
-            Assert.Equal(3.5m, Convert.ToDecimal(FormMain.Account.AccountBalanceListDS.Tables[0].Select("账户名称 = '工行'")[0]["余额"]));
+            Assert.Equal(3.5m, AccountBalance("工行"));
             Ui.Set(pos, "ForceQuit", true);
             pos.Close();
         }

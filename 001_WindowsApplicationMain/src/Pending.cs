@@ -27,7 +27,6 @@ namespace WindowsApplicationMain
     public class FormMerchandiseBLBalanceList : System.Windows.Forms.Form { public FormMerchandiseBLBalanceList(params object[] args) { } }
     public class FormMoneyAccountBook : System.Windows.Forms.Form { public FormMoneyAccountBook(params object[] args) { } }
     public class FormMoneyBLBook : System.Windows.Forms.Form { public FormMoneyBLBook(params object[] args) { } }
-    public class FormPOSAccounting : System.Windows.Forms.Form { public FormPOSAccounting(params object[] args) { } }
     public class FormReceivableIncomeBook : System.Windows.Forms.Form { public FormReceivableIncomeBook(params object[] args) { } }
     public class FormReport_POSSell_Buyer_Merchandise : System.Windows.Forms.Form { public FormReport_POSSell_Buyer_Merchandise(params object[] args) { } }
     public class FormReport_POSSell_Buyer_SellID : System.Windows.Forms.Form { public FormReport_POSSell_Buyer_SellID(params object[] args) { } }
