@@ -93,6 +93,9 @@ namespace Tests
             string id = Ui.Get<TextBox>(input, "textBoxStockID").Text;
             Assert.Equal("100.00", Ui.Get<TextBox>(input, "textBoxMoney").Text);
             Ui.Get<TextBox>(input, "textBoxPaiedMoney").Text = "30";
+            Form preview = null;
+            Assert.Empty(Ui.Run(() => Ui.Call(input, "buttonPrintPreview_Click"), f => (preview = f) is WindowsApplicationMain.Report.WinForm.FrmJHDReportPrint && false));
+            Assert.IsType<WindowsApplicationMain.Report.WinForm.FrmJHDReportPrint>(preview);
             Assert.Empty(Ui.Run(() => Ui.Call(input, "buttonSaveClose_Click")));
             Assert.Equal(70m, Balance("华联商行"));
             Assert.Contains(Ui.Get<DataSet>(list, "DS").Tables[0].Rows.Cast<DataRow>(), r => r["进货单编号"].ToString() == id && Convert.ToDecimal(r["总金额"]) == 100);
@@ -134,6 +137,9 @@ namespace Tests
             Ui.Get<TextBox>(input, "textBoxGatherMoney").Text = "5";
             Ui.Get<ComboBox>(input, "comboBoxAccount").Text = "工行";
             Assert.Contains("已经保存", Ui.Run(() => Ui.Call(input, "buttonSave_Click")).Single());
+            Form preview = null;
+            Assert.Empty(Ui.Run(() => Ui.Call(input, "buttonPrint_Click"), f => (preview = f) == null));
+            Assert.IsType<WindowsApplicationMain.Report.TALREFENReport.WinForm.FrmXSDWithPricePrint>(preview);
             input.Close();
             Assert.Equal(-30m, Balance("张三"));
             FormInputSell again = new FormInputSell(list, id);
@@ -231,6 +237,53 @@ namespace Tests
             object[] args = { "" };
             Assert.Empty(Ui.Run(() => Assert.True((bool)Ui.Call(pos, "UploadSellInfoAndAccount", args), (string)args[0])));
             Assert.Equal(3.5m, AccountBalance("工行"));
+            Ui.Set(pos, "ForceQuit", true);
+            pos.Close();
+        }
+
+        // The checks the bills rest on: a sales bill needs a warehouse, a number for the money received and a customer when not fully paid;
+        // a purchase not fully paid needs a supplier; the POS refuses a payment below the amount due.
+        [Fact]
+        public void BillsRefuseIncompleteEntries()
+        {
+            Start();
+            BasicData();
+            FormMain main = Main();
+            Ui.Call(main, "商品销售ToolStripMenuItem_Click");
+            FormSell list = (FormSell)main.MdiChildren.First(f => f.Name == "FormSell");
+            FormInputSell sell = new FormInputSell(list, "");
+            sell.Show();
+            Ui.Get<ComboBox>(sell, "comboBoxWarehouse").Text = "";
+            Ui.Get<TextBox>(sell, "textBoxGatherMoney").Text = "abc";
+            string text = Ui.Run(() => Ui.Call(sell, "buttonSave_Click")).Single();
+            Assert.Contains("“仓库”不能为空", text);
+            Assert.Contains("“收款金额”必须是数字", text);
+            Ui.Get<ComboBox>(sell, "comboBoxWarehouse").Text = "总仓";
+            Ui.Get<TextBox>(sell, "textBoxGatherMoney").Text = "5";
+            Assert.Contains("“顾客”不能为空", Ui.Run(() => Ui.Call(sell, "buttonSave_Click")).Single());
+            sell.Close();
+            Ui.Call(main, "商品进货ToolStripMenuItem_Click");
+            FormStock stocks = (FormStock)main.MdiChildren.First(f => f.Name == "FormStock");
+            Ui.Call(stocks, "FormStock_Activated");
+            FormInputStock stock = new FormInputStock(stocks, "");
+            stock.Show();
+            Ui.Call(stock, "FormInputStock_Activated");
+            Ui.Get<ComboBox>(stock, "comboBoxVendor").Text = "";
+            Ui.Get<ComboBox>(stock, "comboBoxAccount").Text = "工行";
+            Ui.Get<TextBox>(stock, "textBoxPaiedMoney").Text = "30";
+            Assert.Contains(Ui.Run(() => Ui.Call(stock, "buttonSaveClose_Click")), t => t.Contains("“供货商”不能为空"));
+            Ui.Set(stock, "AllDataSaved", true);
+            stock.Close();
+            main.Close();
+            FormPOSMain pos = OpenPOS();
+            Scan(pos, "6901");
+            Ui.Get<Button>(pos, "buttonCheckOut").Focus();
+            Assert.Contains("顾客付款不能少于应收金额。", Ui.Run(() => Ui.Call(pos, "buttonCheckOut_Click"), f => f is FormPOSPayment && f.BeginInvoke((Action)(() =>
+            {
+                Ui.Get<TextBox>(f, "textBoxPaied").Text = "1";
+                Ui.Get<Button>(f, "buttonOK").PerformClick();
+                f.Close();
+            })) != null));
             Ui.Set(pos, "ForceQuit", true);
             pos.Close();
         }
