@@ -215,6 +215,25 @@ namespace Tests
             pos.Close();
         }
 
+        // A POS sale on credit to a customer raises the customer's receivable once uploaded and booked.
+        [Fact]
+        public void POSSaleOnCreditRaisesTheReceivable()
+        {
+            Start();
+            BasicData();
+            FormPOSMain pos = OpenPOS();
+            Scan(pos, "6901");
+            Ui.Get<TextBox>(pos, "textBoxCustom").Text = "张三";
+            Ui.Get<Button>(pos, "buttonOnCredit").Focus();
+            Assert.Empty(Ui.Run(() => Ui.Call(pos, "buttonOnCredit_Click"), f => f is FormPOSOnCredit && f.BeginInvoke((Action)(() => Ui.Get<Button>(f, "buttonOK").PerformClick())) != null));
+            object[] args = { "" };
+            Assert.Empty(Ui.Run(() => Assert.True((bool)Ui.Call(pos, "UploadSellInfoAndAccount", args), (string)args[0])));
+            Assert.Equal(-3.5m, Balance("张三"));
+            Assert.Equal(0m, AccountBalance("工行"));
+            Ui.Set(pos, "ForceQuit", true);
+            pos.Close();
+        }
+
         // POS mode: scan goods, pay cash with change; the upload and 整理POS销售数据 bring the sale to the server's books.
         [Fact]
         public void POSSaleIsPaidUploadedAndBooked()
