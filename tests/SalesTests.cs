@@ -234,6 +234,28 @@ namespace Tests
             pos.Close();
         }
 
+        // A member scanned at the POS pays the member price of its level (members and prices are downloaded to the local database at start).
+        [Fact]
+        public void POSMemberPaysTheMemberPrice()
+        {
+            Start();
+            string mid = BasicData(), e = "";
+            Assert.True(FormMain.MemberLevel.Add("金卡会员", 0, 1, "", ref e), e);
+            Assert.True(FormMain.MemberBaseInfo.Add("00000001", "王五", "", "", "男", "先生", DateTime.Today, DateTime.Today, "", "", "", "", "13900000000", "", "", 0, 0, "金卡会员", "", "", ref e), e);
+            DataSet prices = new DataSet();
+            prices.Tables.Add().Columns.AddRange(new[] { new DataColumn("会员等级"), new DataColumn("会员价") });
+            prices.Tables[0].Rows.Add("金卡会员", 3m);
+            Assert.True(FormMain.MemberPrice.Update(mid, "可乐", prices, ref e), e);
+            FormPOSMain pos = OpenPOS();
+            Ui.Get<TextBox>(pos, "textBoxCustom").Text = "00000001";
+            Assert.Empty(Ui.Run(() => Ui.Call(pos, "textBoxCustom_Leave")));
+            Assert.True(Ui.Get<bool>(pos, "IsMemberBuying"));
+            Scan(pos, "6901");
+            Assert.Equal(3m, Convert.ToDecimal(Ui.Get<DataSet>(pos, "DS").Tables[0].Rows[0]["销售单价"]));
+            Ui.Set(pos, "ForceQuit", true);
+            pos.Close();
+        }
+
         // POS mode: scan goods, pay cash with change; the upload and 整理POS销售数据 bring the sale to the server's books.
         [Fact]
         public void POSSaleIsPaidUploadedAndBooked()

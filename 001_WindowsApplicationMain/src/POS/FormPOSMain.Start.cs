@@ -40,6 +40,7 @@ namespace WindowsApplicationMain.POS
             if (!FormMain.POSCustomPayMethod.Load(ref ErrorMessage))
                 MessageBox.Show(this, ErrorMessage, "装载付款方式失败", MessageBoxButtons.OK, MessageBoxIcon.Information);
             SetPOSID();
+            DownLoadBaseInfo();
             Text = "POS销售 - " + POSRunningState.UserID + "/" + POSRunningState.UserName + "（" + POSRunningState.StaffName + "）";
         }
 
@@ -99,14 +100,57 @@ namespace WindowsApplicationMain.POS
             labelWarehouse.Text = POSParameters.Warehouse;
         }
 
-        // 下载基本信息：清除已装载标志，下次使用时从服务器重新装载
+        // 下载销售用数据：顾客、会员与商品会员价从服务器复制到本地数据库
         private void DownLoadBaseInfo()
         {
+            string ErrorMessage = "";
             FormMain.MerchandiseInfo.MerchandiseListLoaded = false;
             FormMain.Bargainer.Loaded = false;
+            FormMain.MemberBaseInfo.Loaded = false;
             FormMain.MemberPrice.AllLoaded = false;
-            string ErrorMessage = "";
+            if (FormMain.Bargainer.Load("%", "是", "%", "%", ref ErrorMessage) && FormMain.MemberBaseInfo.Load(ref ErrorMessage) && FormMain.MemberPrice.AllLoad(ref ErrorMessage))
+            {
+                DataTable Members = FormMain.MemberBaseInfo.MemberBaseInfoListDS.Tables[0].Copy();
+                if (!Members.Columns.Contains("是否为会员"))
+                    Members.Columns.Add("是否为会员");
+                foreach (DataRow Row in Members.Rows)
+                    Row["是否为会员"] = "是";
+                CopyToLocal("往来单位基本信息", FormMain.Bargainer.BargainerListDS.Tables[0], Members);
+                CopyToLocal("商品会员价格信息", FormMain.MemberPrice.AllMemberPriceListDS.Tables[0]);
+                FormMain.Bargainer.Loaded = false;
+                FormMain.MemberPrice.AllLoaded = false;
+            }
             FormMain.POSCustomPayMethod.Load(ref ErrorMessage);
+            if (ErrorMessage != "")
+                MessageBox.Show(this, ErrorMessage, "下载销售用数据失败", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        // 本商户在本地表中的行换成给出的各表中的行（只取本地表有的列）
+        private void CopyToLocal(string TableName, params DataTable[] Tables)
+        {
+            OleDbConnection Connection = new OleDbConnection(FormMain.LocalConnectionString);
+            Connection.Open();
+            OleDbCommand Command = new OleDbCommand("DELETE FROM " + TableName + " WHERE 用户编号 = ?", Connection);
+            Command.Parameters.AddWithValue("?", POSRunningState.UserID);
+            Command.ExecuteNonQuery();
+            DataSet LocalDS = new DataSet();
+            new OleDbDataAdapter("SELECT * FROM " + TableName + " WHERE 1 = 0", Connection).Fill(LocalDS);
+            DataTable Local = LocalDS.Tables[0];
+            foreach (DataTable Table in Tables)
+                foreach (DataRow Row in Table.Rows)
+                {
+                    System.Collections.Generic.List<string> Names = new System.Collections.Generic.List<string>();
+                    Command = new OleDbCommand("", Connection);
+                    foreach (DataColumn Column in Local.Columns)
+                        if (Table.Columns.Contains(Column.ColumnName) || Column.ColumnName == "用户编号")
+                        {
+                            Names.Add(Column.ColumnName);
+                            Command.Parameters.AddWithValue("?", Column.ColumnName == "用户编号" ? POSRunningState.UserID : Row[Column.ColumnName]);
+                        }
+                    Command.CommandText = "INSERT INTO " + TableName + " (" + string.Join(", ", Names) + ") VALUES (" + string.Join(", ", Names.ConvertAll(n => "?")) + ")";
+                    Command.ExecuteNonQuery();
+                }
+            Connection.Close();
         }
 
         // 本单的商品（POS销售单详细信息）显示在表格中
