@@ -247,6 +247,7 @@ namespace Tests
             prices.Tables[0].Rows.Add("金卡会员", 3m);
             Assert.True(FormMain.MemberPrice.Update(mid, "可乐", prices, ref e), e);
             FormPOSMain pos = OpenPOS();
+            FormMain.SystemParameter.MemberFunctionState = "开启";
             Ui.Get<TextBox>(pos, "textBoxCustom").Text = "00000001";
             Assert.Empty(Ui.Run(() => Ui.Call(pos, "textBoxCustom_Leave")));
             Assert.True(Ui.Get<bool>(pos, "IsMemberBuying"));
