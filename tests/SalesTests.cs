@@ -51,6 +51,15 @@ namespace Tests
             return m.ChoosedMerchandiseID;
         }
 
+        // The stock of one merchandise over all warehouses (商品出入库明细).
+        static decimal Stock(string mid)
+        {
+            string e = "";
+            DataSet ds = new DataSet();
+            Assert.True(FormMain.MerchandiseStorage.GetMerchandiseStorageBalanceList(mid, ref ds, ref e), e);
+            return ds.Tables[0].Rows.Cast<DataRow>().Sum(r => Convert.ToDecimal(r["数量余额"]));
+        }
+
         static FormMain Main()
         {
             FormMain main = new FormMain();
@@ -98,6 +107,7 @@ namespace Tests
             Assert.IsType<WindowsApplicationMain.Report.WinForm.FrmJHDReportPrint>(preview);
             Assert.Empty(Ui.Run(() => Ui.Call(input, "buttonSaveClose_Click")));
             Assert.Equal(70m, Balance("华联商行"));
+            Assert.Equal(40m, Stock(mid));
             Assert.Contains(Ui.Get<DataSet>(list, "DS").Tables[0].Rows.Cast<DataRow>(), r => r["进货单编号"].ToString() == id && Convert.ToDecimal(r["总金额"]) == 100);
             main.Close();
         }
@@ -107,7 +117,7 @@ namespace Tests
         public void SalesBillEnteredOnTheScreens()
         {
             Start();
-            BasicData();
+            string mid = BasicData();
             FormMain main = Main();
             Ui.Call(main, "商品销售ToolStripMenuItem_Click");
             FormSell list = (FormSell)main.MdiChildren.First(f => f.Name == "FormSell");
@@ -142,6 +152,7 @@ namespace Tests
             Assert.IsType<WindowsApplicationMain.Report.TALREFENReport.WinForm.FrmXSDWithPricePrint>(preview);
             input.Close();
             Assert.Equal(-30m, Balance("张三"));
+            Assert.Equal(-10m, Stock(mid));
             FormInputSell again = new FormInputSell(list, id);
             again.Show();
             Assert.Equal(("张三", "5.00", "35.00", 1), (Ui.Get<ComboBox>(again, "comboBoxBuyer").Text, Ui.Get<TextBox>(again, "textBoxGatherMoney").Text, Ui.Get<TextBox>(again, "textBoxMoney").Text, Ui.Get<DataGridView>(again, "dataGridView").RowCount));
@@ -262,7 +273,7 @@ namespace Tests
         public void POSSaleIsPaidUploadedAndBooked()
         {
             Start();
-            BasicData();
+            string mid = BasicData();
             string e = "";
             FormPOSMain pos = OpenPOS();
             Scan(pos, "6901");
@@ -279,6 +290,7 @@ namespace Tests
             object[] args = { "" };
             Assert.Empty(Ui.Run(() => Assert.True((bool)Ui.Call(pos, "UploadSellInfoAndAccount", args), (string)args[0])));
             Assert.Equal(3.5m, AccountBalance("工行"));
+            Assert.Equal(-1m, Stock(mid));
             Ui.Set(pos, "ForceQuit", true);
             pos.Close();
         }
