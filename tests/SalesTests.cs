@@ -108,6 +108,14 @@ namespace Tests
             Assert.Empty(Ui.Run(() => Ui.Call(input, "buttonSaveClose_Click")));
             Assert.Equal(70m, Balance("华联商行"));
             Assert.Equal(40m, Stock(mid));
+            Ui.Get<TextBox>(list, "textBoxBillID").Text = id;
+            Assert.Empty(Ui.Run(() => Ui.Call(list, "buttonFind_Click")));
+            Assert.Equal(1, Ui.Get<DataGridView>(list, "dataGridViewList").RowCount);
+            FormInputStock again = new FormInputStock(list, id);
+            again.Show();
+            Ui.Call(again, "FormInputStock_Activated");
+            Assert.Equal(("华联商行", "100.00", 1), (Ui.Get<ComboBox>(again, "comboBoxVendor").Text, Ui.Get<TextBox>(again, "textBoxMoney").Text, Ui.Get<DataGridView>(again, "dataGridView").RowCount));
+            again.Close();
             Assert.Contains(Ui.Get<DataSet>(list, "DS").Tables[0].Rows.Cast<DataRow>(), r => r["进货单编号"].ToString() == id && Convert.ToDecimal(r["总金额"]) == 100);
             main.Close();
         }
