@@ -165,6 +165,9 @@ namespace Tests
             again.Show();
             Assert.Equal(("张三", "5.00", "35.00", 1), (Ui.Get<ComboBox>(again, "comboBoxBuyer").Text, Ui.Get<TextBox>(again, "textBoxGatherMoney").Text, Ui.Get<TextBox>(again, "textBoxMoney").Text, Ui.Get<DataGridView>(again, "dataGridView").RowCount));
             again.Close();
+            string e = "";
+            Assert.True(list.DeleteSell(id, "张三", "销售", ref e), e);
+            Assert.Equal((0m, 0m), (Balance("张三"), Stock(mid)));
             main.Close();
         }
 
