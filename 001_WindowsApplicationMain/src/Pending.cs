@@ -43,7 +43,6 @@ namespace WindowsApplicationMain.OceanReport
 }
 namespace WindowsApplicationMain.POS
 {
-    public class FormPOSAddMember : System.Windows.Forms.Form { public FormPOSAddMember(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 {
