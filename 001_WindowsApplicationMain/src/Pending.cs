@@ -90,7 +90,6 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
     public class FormSaleDiscountPrint : System.Windows.Forms.Form { public FormSaleDiscountPrint(params object[] args) { } }
     public class FormSaleGoodsAnalysePrint : System.Windows.Forms.Form { public FormSaleGoodsAnalysePrint(params object[] args) { } }
     public class FormSalePOSOrder : System.Windows.Forms.Form { public FormSalePOSOrder(params object[] args) { } }
-    public class FormSalePrint : System.Windows.Forms.Form { public FormSalePrint(params object[] args) { } }
     public class FormSaleProfitBillPrint : System.Windows.Forms.Form { public FormSaleProfitBillPrint(params object[] args) { } }
     public class FormSaleProfitDetailPrint : System.Windows.Forms.Form { public FormSaleProfitDetailPrint(params object[] args) { } }
     public class FormSaleProfitPrint : System.Windows.Forms.Form { public FormSaleProfitPrint(params object[] args) { } }

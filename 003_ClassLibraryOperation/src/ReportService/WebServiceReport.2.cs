@@ -9,9 +9,6 @@ namespace ClassLibraryOperation.ReportService {
     
     
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.42")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Web.Services.WebServiceBindingAttribute(Name="WebServiceReportSoap", Namespace="http://tempuri.org/")]
     public partial class WebServiceReport : System.Web.Services.Protocols.SoapHttpClientProtocol {
         

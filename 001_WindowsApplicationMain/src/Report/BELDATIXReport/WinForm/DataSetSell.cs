@@ -1,0 +1,22 @@
+namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
+{
+    // 商品销售报表的数据：每张销售单的每行商品一行
+    public class DataSetSell : System.Data.DataSet, System.ComponentModel.ISupportInitialize
+    {
+        public DataSetSell()
+        {
+            DataSetName = "DataSetSell";
+            System.Data.DataTable Table = Tables.Add("商品销售信息");
+            foreach (string Name in new string[] { "销售单编号", "销售日期", "业务类型", "顾客", "仓库", "收款员", "商品名称", "品名规格", "商品类别", "计量单位", "销售单价", "销售数量", "金额" })
+                Table.Columns.Add(Name);
+        }
+
+        public override System.Data.DataSet Clone()
+        {
+            return new DataSetSell();
+        }
+
+        void System.ComponentModel.ISupportInitialize.BeginInit() { }
+        void System.ComponentModel.ISupportInitialize.EndInit() { }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using System.Data;
+
+namespace ClassLibraryOperation.Report
+{
+    // 销售、进货报表
+    public static partial class ClassReport
+    {
+        public static bool LoadSaleList(string ServerAddress, string UserInfoString, DateTime StartDate, DateTime EndDate, ref DataSet DS, ref string ErrorMessage)
+        {
+            try { return Done(Service(ServerAddress).GetSaleList(UserInfoString, StartDate, EndDate, ref ErrorMessage), ref DS, ref ErrorMessage); }
+            catch (Exception ex) { ErrorMessage = ex.Message; return false; }
+        }
+
+        public static bool LoadSaleBillBYID(string ServerAddress, string UserInfoString, string SaleID, ref DataSet DS, ref string ErrorMessage)
+        {
+            try { return Done(Service(ServerAddress).GetSaleBillBYID(UserInfoString, SaleID, ref ErrorMessage), ref DS, ref ErrorMessage); }
+            catch (Exception ex) { ErrorMessage = ex.Message; return false; }
+        }
+
+        public static bool LoadPOSSaleDetailByID(string ServerAddress, string UserInfoString, string SaleID, ref DataSet DS, ref string ErrorMessage)
+        {
+            try { return Done(Service(ServerAddress).GetPOSSaleDetailByID(UserInfoString, SaleID, ref ErrorMessage), ref DS, ref ErrorMessage); }
+            catch (Exception ex) { ErrorMessage = ex.Message; return false; }
+        }
+    }
+}

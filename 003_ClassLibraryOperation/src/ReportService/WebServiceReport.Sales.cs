@@ -1,0 +1,23 @@
+// WebServiceReport: the web methods of the sales and purchase reports.
+namespace ClassLibraryOperation.ReportService {
+    using System;
+    using System.Data;
+    using System.Web.Services.Protocols;
+
+    public partial class WebServiceReport {
+        [SoapDocumentMethod("http://tempuri.org/GetSaleList")]
+        public DataSet GetSaleList(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) {
+            return Call("GetSaleList", ref ErrorMessage, UserInfoString, StartDate, EndDate);
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/GetSaleBillBYID")]
+        public DataSet GetSaleBillBYID(string UserInfoString, string SaleID, ref string ErrorMessage) {
+            return Call("GetSaleBillBYID", ref ErrorMessage, UserInfoString, SaleID);
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/GetPOSSaleDetailByID")]
+        public DataSet GetPOSSaleDetailByID(string UserInfoString, string SaleID, ref string ErrorMessage) {
+            return Call("GetPOSSaleDetailByID", ref ErrorMessage, UserInfoString, SaleID);
+        }
+    }
+}
