@@ -1,0 +1,65 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using ClassLibraryOperation;
+using WindowsApplicationMain;
+using Xunit;
+
+namespace Tests
+{
+    // Stock, money, staff, member and POS reports, computed from bills entered through the program's classes.
+    [Collection("ui")]
+    public class ReportsBTests
+    {
+        // A fresh merchant with warehouse 总仓 and the goods 可乐 and 雪碧 (opening stock 5 and 40); returns their IDs.
+        static string[] Setup()
+        {
+            string merchant = LoginTests.Register("pw1234");
+            Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
+            FormMain.CreateOperationObjects();
+            string e = "";
+            Assert.True(FormMain.Warehouse.Add("总仓", "仓库", "", "", "", "", "", ref e), e);
+            ClassMerchandiseInfo m = FormMain.MerchandiseInfo;
+            Assert.True(m.CategoryListLoad(ref e) && m.MerchandiseListLoad("是", ref e), e);
+            Assert.True(m.CategoryListAdd("饮料", m.GetNewCategoryCode(m.merchandiseTreeRootNodeName), "", "饮料", ref e), e);
+            string[] id = new[] { "6901 可乐", "6902 雪碧" }.Select(n =>
+            {
+                DataRow row = m.MerchandiseListDS.Tables[0].NewRow();
+                row["商品编号"] = n.Split(' ')[0]; row["商品名称"] = n.Split(' ')[1]; row["商品类别"] = "01"; row["计量单位"] = "瓶"; row["零售价"] = 3m; row["参考进价"] = 2m;
+                Assert.True(m.MerchandiseListAdd(row, ref e), e);
+                return m.ChoosedMerchandiseID;
+            }).ToArray();
+            var init = FormMain.InitStorageBalance;
+            Assert.True(init.Load(ref e) && init.Add("总仓", new DateTime(2026, 1, 1), "管理员", ref e), e);
+            var d = (ClassLibraryOperation.MerchandiseStorage.ClassInitStorageBalanceDetail)init.InitStorageBalanceDetail[0];
+            Assert.True(d.Add(id[0], "可乐", "瓶", 2m, 5m, ref e) && d.Add(id[1], "雪碧", "瓶", 2.5m, 40m, ref e), e);
+            return id;
+        }
+
+        static Form Open(string handler, string name)
+        {
+            FormMain main = new FormMain();
+            Ui.Call(main, "FormMain_Load");
+            Ui.Call(main, handler, null, EventArgs.Empty);
+            return main.MdiChildren.First(f => f.GetType().Name == name);
+        }
+
+        // 库存预警表 → 查看: goods whose stock ran out (可乐 after a loss of 5) are listed, the others not; with none, the program's message.
+        [Fact]
+        public void StockAlertListsTheGoodsThatRanOut()
+        {
+            string[] id = Setup();
+            string e = "";
+            Form alert = Open("库存预警表ToolStripMenuItem_Click", "FormMerchandiseStorageAlert");
+            Assert.Contains("您没有设置任何库存预警商品", string.Join("", Ui.Run(() => Ui.Call(alert, "btPreview_Click", null, EventArgs.Empty))));
+            var pal = FormMain.PAL;
+            string palID = pal.GetNewPALID(ref e);
+            Assert.True(pal.Load(DateTime.Today.AddDays(-1), DateTime.Today.AddDays(1), ref e) && pal.Add(palID, DateTime.Now, "总仓", "管理员", "", ref e), e);
+            Assert.True(((ClassLibraryOperation.PAL.ClassPALDetail)pal.PALDetail[0]).Add(1, "报亏", id[0], "可乐", "瓶", 0, 5m, "损坏", ref e), e);
+            Assert.Empty(Ui.Run(() => Ui.Call(alert, "btPreview_Click", null, EventArgs.Empty)));
+            DataRow row = Ui.Get<DataSet>(alert, "showDS").Tables[0].Rows.Cast<DataRow>().Single();
+            Assert.Equal(new[] { id[0], "总仓", "0" }, new[] { row["商品内码"].ToString(), row["仓库"].ToString(), Convert.ToDecimal(row["库存数量"]).ToString("0") });
+        }
+    }
+}
