@@ -61,5 +61,26 @@ namespace Tests
             DataRow row = Ui.Get<DataSet>(alert, "showDS").Tables[0].Rows.Cast<DataRow>().Single();
             Assert.Equal(new[] { id[0], "总仓", "0" }, new[] { row["商品内码"].ToString(), row["仓库"].ToString(), Convert.ToDecimal(row["库存数量"]).ToString("0") });
         }
+    
+        // 分仓库存报表 → 总仓 → 查看 and 商品货位报表 → 查看: each goods' stock and value from the opening stock; none in another warehouse gives the program's message.
+        [Fact]
+        public void StockBalanceByWarehouseAndByGoods()
+        {
+            string[] id = Setup();
+            Form byWarehouse = Open("分仓库存报表ToolStripMenuItem_Click", "FormStorageByWarehouse");
+            Ui.Call(byWarehouse, "FormStorageByWarehouse_Activated", null, EventArgs.Empty);
+            Ui.Get<ComboBox>(byWarehouse, "CB1").SelectedItem = "总仓";
+            Assert.Empty(Ui.Run(() => Ui.Call(byWarehouse, "buttonPrint_Click", null, EventArgs.Empty)));
+            Form byGoods = Open("商品货位报表ToolStripMenuItem_Click", "FormStorageByGoods");
+            Assert.Empty(Ui.Run(() => Ui.Call(byGoods, "buttonPrint_Click", null, EventArgs.Empty)));
+            foreach (DataSet ds in new[] { Ui.Get<DataSet>(byWarehouse, "dataSetStorageType"), Ui.Get<DataSet>(byGoods, "DS") })
+                Assert.Equal(new[] { id[0] + " 5 10", id[1] + " 40 100" }, ds.Tables[0].Rows.Cast<DataRow>().Select(r => r["商品内码"] + " " + Convert.ToDecimal(r["库存数量"]).ToString("0") + " " + Convert.ToDecimal(r["库存金额"]).ToString("0")));
+            string e = "";
+            Assert.True(FormMain.Warehouse.Add("一号店", "店铺", "", "", "", "", "", ref e), e);
+            Ui.Set(byWarehouse, "FirstActive", true);
+            Ui.Call(byWarehouse, "FormStorageByWarehouse_Activated", null, EventArgs.Empty);
+            Ui.Get<ComboBox>(byWarehouse, "CB1").SelectedItem = "一号店";
+            Assert.Equal(new[] { "没有满足条件的数据。" }, Ui.Run(() => Ui.Call(byWarehouse, "buttonPrint_Click", null, EventArgs.Empty)));
+        }
     }
 }

@@ -339,7 +339,7 @@ namespace WindowsApplicationMain
         private void 根据店铺仓库查看ToolStripMenuItem2_Click(object sender, EventArgs e)
             {
             // Stock grouped by shop or warehouse.
-            Report.WinForm.FormStorageByWarehouse f;
+            Report.BELDATIXReport.WinForm.FormStorageByWarehouse f;
             bool exist = false;
             for (int i = 0; i < this.MdiChildren.Length; i++)
                 {
@@ -352,7 +352,7 @@ namespace WindowsApplicationMain
                 }
             if (!exist)
                 {
-                f = new Report.WinForm.FormStorageByWarehouse();
+                f = new Report.BELDATIXReport.WinForm.FormStorageByWarehouse();
                 f.MdiParent = this;
                 f.Show();
                 }

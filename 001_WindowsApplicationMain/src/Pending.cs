@@ -95,8 +95,6 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
     public class FormSaleProfitPrint : System.Windows.Forms.Form { public FormSaleProfitPrint(params object[] args) { } }
     public class FormSaleTypePrint : System.Windows.Forms.Form { public FormSaleTypePrint(params object[] args) { } }
     public class FormSaleYearReportPrint : System.Windows.Forms.Form { public FormSaleYearReportPrint(params object[] args) { } }
-    public class FormStorageByGoods : System.Windows.Forms.Form { public FormStorageByGoods(params object[] args) { } }
-    public class FormStorageByWarehouse : System.Windows.Forms.Form { public FormStorageByWarehouse(params object[] args) { } }
     public class FormStorageDetailPrint : System.Windows.Forms.Form { public FormStorageDetailPrint(params object[] args) { } }
     public class FormStorageNumPrint : System.Windows.Forms.Form { public FormStorageNumPrint(params object[] args) { } }
     public class FormStorageNumberDetailPrint : System.Windows.Forms.Form { public FormStorageNumberDetailPrint(params object[] args) { } }
@@ -164,7 +162,6 @@ namespace WindowsApplicationMain.Report.WinForm
     public class FormStaffRevenueTop : System.Windows.Forms.Form { public FormStaffRevenueTop(params object[] args) { } }
     public class FormStaffSellAmountTop : System.Windows.Forms.Form { public FormStaffSellAmountTop(params object[] args) { } }
     public class FormStorageByMerchandise : System.Windows.Forms.Form { public FormStorageByMerchandise(params object[] args) { } }
-    public class FormStorageByWarehouse : System.Windows.Forms.Form { public FormStorageByWarehouse(params object[] args) { } }
     public class FormWarehouseSaleSum : System.Windows.Forms.Form { public FormWarehouseSaleSum(params object[] args) { } }
     public class FormWfkjhdlb : System.Windows.Forms.Form { public FormWfkjhdlb(params object[] args) { } }
 }

@@ -11,5 +11,17 @@ namespace ClassLibraryOperation.Report
             try { return Done(Service(ServerAddress).GetMerchandiseStorageAlert(UserInfoString, ref ErrorMessage), ref DS, ref ErrorMessage); }
             catch (Exception ex) { ErrorMessage = ex.Message; return false; }
         }
+
+        public static bool LoadStorageBalance(string ServerAddress, string UserInfoString, ref DataSet DS, ref string ErrorMessage)
+        {
+            try { return Done(Service(ServerAddress).GetStorageBalance(UserInfoString, ref ErrorMessage), ref DS, ref ErrorMessage); }
+            catch (Exception ex) { ErrorMessage = ex.Message; return false; }
+        }
+
+        public static bool LoadStorageBalanceByWareHouse(string ServerAddress, string UserInfoString, string Warehouse, ref DataSet DS, ref string ErrorMessage)
+        {
+            try { return Done(Service(ServerAddress).GetStorageBalanceByWareHouse(UserInfoString, Warehouse, ref ErrorMessage), ref DS, ref ErrorMessage); }
+            catch (Exception ex) { ErrorMessage = ex.Message; return false; }
+        }
     }
 }

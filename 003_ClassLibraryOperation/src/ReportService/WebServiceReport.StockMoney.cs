@@ -8,5 +8,15 @@ namespace ClassLibraryOperation.ReportService {
         public DataSet GetMerchandiseStorageAlert(string UserInfoString, ref string ErrorMessage) {
             return Call("GetMerchandiseStorageAlert", ref ErrorMessage, UserInfoString);
         }
+
+        [SoapDocumentMethod("http://tempuri.org/GetStorageBalance")]
+        public DataSet GetStorageBalance(string UserInfoString, ref string ErrorMessage) {
+            return Call("GetStorageBalance", ref ErrorMessage, UserInfoString);
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/GetStorageBalanceByWareHouse")]
+        public DataSet GetStorageBalanceByWareHouse(string UserInfoString, string Warehouse, ref string ErrorMessage) {
+            return Call("GetStorageBalanceByWareHouse", ref ErrorMessage, UserInfoString, Warehouse);
+        }
     }
 }

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using ClassLibraryCommon;
 using ClassLibraryOperation.Report;
 using ClassLibraryUserInfo;
-using WindowsApplicationMain.Report.BELDATIXReport.Report;
 
 
 namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm

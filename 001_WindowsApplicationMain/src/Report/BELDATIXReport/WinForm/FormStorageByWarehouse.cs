@@ -85,7 +85,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 
             Microsoft.Reporting.WinForms.ReportDataSource rds = new Microsoft.Reporting.WinForms.ReportDataSource();
 
-            this.商品库存汇总表BindingSource.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.商品库存汇总表BindingSource).BeginInit();
             this.dataSetStorageType.BeginInit();
             this.SuspendLayout();
             // 
@@ -104,7 +104,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             this.reportViewer.LocalReport.DataSources.Add(rds);
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportSockBalanceByWareHouse.rdlc";
 
-            this.商品库存汇总表BindingSource.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.商品库存汇总表BindingSource).EndInit();
             this.dataSetStorageType.EndInit();
 
             LoadReportData();
