@@ -9,7 +9,6 @@ namespace ClassLibraryOperation.ReportService {
     
     
     /// <remarks/>
-    [System.Web.Services.WebServiceBindingAttribute(Name="WebServiceReportSoap", Namespace="http://tempuri.org/")]
     public partial class WebServiceReport : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         /// <remarks/>

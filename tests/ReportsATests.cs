@@ -1,0 +1,86 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using ClassLibraryOperation.Sell;
+using Microsoft.Reporting.WinForms;
+using WindowsApplicationMain;
+using Xunit;
+
+namespace Tests
+{
+    [Collection("ui")]
+    public class ReportsATests
+    {
+        // A fresh merchant with two sales bills of today entered through FormMain.Sell: 可乐 2 x 3.5 to 张三, 可乐 3 x 3 + 雪碧 1 x 4 to 李四.
+        static FormMain Start()
+        {
+            string merchant = LoginTests.Register("pw1234");
+            Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
+            FormMain.CreateOperationObjects();
+            Sale("张三", new object[] { "M1", "可乐", 3.5m, 2m });
+            Sale("李四", new object[] { "M1", "可乐", 3m, 3m }, new object[] { "M2", "雪碧", 4m, 1m });
+            FormMain main = new FormMain();
+            Ui.Call(main, "FormMain_Load");
+            return main;
+        }
+
+        static string Sale(string buyer, params object[][] lines)
+        {
+            string e = "";
+            string id = FormMain.Sell.GetNewSellID(ref e);
+            decimal money = lines.Sum(l => (decimal)l[2] * (decimal)l[3]);
+            Assert.True(FormMain.Sell.Load(DateTime.Today, DateTime.Today, ref e), e);
+            Assert.True(FormMain.Sell.Add(id, DateTime.Today, "销售", buyer, "总仓", money, "", money, "现金", "管理员", "", ref e), e);
+            ClassSellDetail detail = (ClassSellDetail)FormMain.Sell.SellDetail[FormMain.Sell.SellListDS.Tables[0].Rows.Count - 1];
+            int n = 1;
+            foreach (object[] l in lines)
+                Assert.True(detail.Add(n++, (string)l[0], (string)l[1], "瓶", (decimal)l[2], (decimal)l[2], (decimal)l[3], (decimal)l[2] * (decimal)l[3], "", ref e), e);
+            return id;
+        }
+
+        static decimal Total(DataTable t, string column) { return t.Rows.Cast<DataRow>().Sum(r => Convert.ToDecimal(r[column])); }
+
+        static LocalReport Drill(Form form, string parameter, string value)
+        {
+            LocalReport report = new LocalReport();
+            report.SetParameters(new[] { new ReportParameter(parameter, value) });
+            Assert.Empty(Ui.Run(() => Ui.Call(form, "reportViewer_Drillthrough", null, new DrillthroughEventArgs(report))));
+            return report;
+        }
+
+        // 商品销售汇总表: the lines of the month's bills, drilled to one merchandise's lines and to one bill.
+        [Fact]
+        public void SaleSummaryShowsTheBillsLines()
+        {
+            FormMain main = Start();
+            Ui.Call(main, "商品销售汇总表ToolStripMenuItem_Click");
+            Form form = main.MdiChildren.First(f => f.Name == "FormSalePrint");
+            Assert.Equal(new string[0], Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
+            DataTable rows = Ui.Get<DataSet>(form, "dataSetSell").Tables[0];
+            Assert.Equal((3, 20m, 6m), (rows.Rows.Count, Total(rows, "金额"), Total(rows, "销售数量")));
+            DataTable cola = (DataTable)Drill(form, "品名规格", "可乐").DataSources[0].Value;
+            Assert.Equal((2, 16m), (cola.Rows.Count, Total(cola, "金额")));
+            string id = rows.Rows[1]["销售单编号"].ToString();
+            DataTable bill = (DataTable)Drill(form, "单号", id).DataSources[0].Value;
+            Assert.Equal((2, 13m), (bill.Rows.Count, Total(bill, "金额")));
+            main.Close();
+        }
+
+        // A date range without bills, and one that ends before it starts, get the screen's messages.
+        [Fact]
+        public void SaleSummaryChecksTheDateRange()
+        {
+            FormMain main = Start();
+            Ui.Call(main, "商品销售汇总表ToolStripMenuItem_Click");
+            Form form = main.MdiChildren.First(f => f.Name == "FormSalePrint");
+            Ui.Get<DateTimePicker>(form, "DT1").Value = DateTime.Today.AddDays(1);
+            Ui.Get<DateTimePicker>(form, "DT2").Value = DateTime.Today.AddDays(-1);
+            Assert.Contains("结束日期应该大于等于起始日期", Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)).Single());
+            Ui.Get<DateTimePicker>(form, "DT2").Value = DateTime.Today.AddDays(2);
+            Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty));
+            Assert.Equal(0, Ui.Get<DataSet>(form, "dataSetSell").Tables[0].Rows.Count);
+            main.Close();
+        }
+    }
+}
