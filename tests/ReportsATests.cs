@@ -18,8 +18,16 @@ namespace Tests
             string merchant = LoginTests.Register("pw1234");
             Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
             FormMain.CreateOperationObjects();
-            Sale("张三", new object[] { "M1", "可乐", 3.5m, 2m });
-            Sale("李四", new object[] { "M1", "可乐", 3m, 3m }, new object[] { "M2", "雪碧", 4m, 1m });
+            string e = "";
+            ClassLibraryOperation.ClassMerchandiseInfo m = FormMain.MerchandiseInfo;
+            Assert.True(m.CategoryListLoad(ref e) && m.MerchandiseListLoad("是", ref e), e);
+            Assert.True(m.CategoryListAdd("食品", m.GetNewCategoryCode(m.merchandiseTreeRootNodeName), "", "食品", ref e), e);
+            DataRow row = m.MerchandiseListDS.Tables[0].NewRow();
+            row["商品名称"] = "可乐"; row["商品编号"] = "6901"; row["商品类别"] = "01"; row["计量单位"] = "瓶"; row["零售价"] = 3.5m;
+            Assert.True(m.MerchandiseListAdd(row, ref e), e);
+            string cola = m.ChoosedMerchandiseID;
+            Sale("张三", new object[] { cola, "可乐", 3.5m, 2m });
+            Sale("李四", new object[] { cola, "可乐", 3m, 3m }, new object[] { "M2", "雪碧", 4m, 1m });
             FormMain main = new FormMain();
             Ui.Call(main, "FormMain_Load");
             return main;
@@ -64,6 +72,27 @@ namespace Tests
             string id = rows.Rows[1]["销售单编号"].ToString();
             DataTable bill = (DataTable)Drill(form, "单号", id).DataSources[0].Value;
             Assert.Equal((2, 13m), (bill.Rows.Count, Total(bill, "金额")));
+            main.Close();
+        }
+
+        // 商品销售明细表 lists the same lines; 商品类别销售表 sums them by category, drilled to a category's lines.
+        [Fact]
+        public void SaleDetailAndCategoryReports()
+        {
+            FormMain main = Start();
+            Ui.Call(main, "商品销售明细表ToolStripMenuItem_Click");
+            Form form = main.MdiChildren.First(f => f.Name == "FormSaleDetailPrint");
+            Assert.Equal(new string[0], Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
+            DataTable rows = Ui.Get<DataSet>(form, "dataSetSell").Tables[0];
+            Assert.Equal((3, 20m), (rows.Rows.Count, Total(rows, "金额")));
+            Ui.Call(main, "商品类别销售表ToolStripMenuItem_Click");
+            form = main.MdiChildren.First(f => f.Name == "FormSaleTypePrint");
+            Ui.Call(form, "FormStockPrint_Activated", null, EventArgs.Empty);
+            Assert.Equal(new string[0], Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
+            DataTable types = ((DataSet)Ui.Get<BindingSource>(form, "商品类别进货信息BindingSource").DataSource).Tables[0];
+            Assert.Equal(new[] { ":4", "01食品:16" }, types.Rows.Cast<DataRow>().Select(r => r["商品类别编号"] + "" + r["商品类别"] + ":" + Convert.ToDecimal(r["金额"])));
+            DataTable food = (DataTable)Drill(form, "商品类别", "01").DataSources[0].Value;
+            Assert.Equal((2, 16m), (food.Rows.Count, Total(food, "金额")));
             main.Close();
         }
 

@@ -85,7 +85,6 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
     public class FormOtherStorageDetailPrint : System.Windows.Forms.Form { public FormOtherStorageDetailPrint(params object[] args) { } }
     public class FormOtherStoragePrint : System.Windows.Forms.Form { public FormOtherStoragePrint(params object[] args) { } }
     public class FormSaleCustomerAnalysePrint : System.Windows.Forms.Form { public FormSaleCustomerAnalysePrint(params object[] args) { } }
-    public class FormSaleDetailPrint : System.Windows.Forms.Form { public FormSaleDetailPrint(params object[] args) { } }
     public class FormSaleDiscountDetailPrint : System.Windows.Forms.Form { public FormSaleDiscountDetailPrint(params object[] args) { } }
     public class FormSaleDiscountPrint : System.Windows.Forms.Form { public FormSaleDiscountPrint(params object[] args) { } }
     public class FormSaleGoodsAnalysePrint : System.Windows.Forms.Form { public FormSaleGoodsAnalysePrint(params object[] args) { } }
@@ -93,7 +92,6 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
     public class FormSaleProfitBillPrint : System.Windows.Forms.Form { public FormSaleProfitBillPrint(params object[] args) { } }
     public class FormSaleProfitDetailPrint : System.Windows.Forms.Form { public FormSaleProfitDetailPrint(params object[] args) { } }
     public class FormSaleProfitPrint : System.Windows.Forms.Form { public FormSaleProfitPrint(params object[] args) { } }
-    public class FormSaleTypePrint : System.Windows.Forms.Form { public FormSaleTypePrint(params object[] args) { } }
     public class FormSaleYearReportPrint : System.Windows.Forms.Form { public FormSaleYearReportPrint(params object[] args) { } }
     public class FormStorageByGoods : System.Windows.Forms.Form { public FormStorageByGoods(params object[] args) { } }
     public class FormStorageByWarehouse : System.Windows.Forms.Form { public FormStorageByWarehouse(params object[] args) { } }

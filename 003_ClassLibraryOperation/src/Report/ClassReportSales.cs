@@ -23,5 +23,11 @@ namespace ClassLibraryOperation.Report
             try { return Done(Service(ServerAddress).GetPOSSaleDetailByID(UserInfoString, SaleID, ref ErrorMessage), ref DS, ref ErrorMessage); }
             catch (Exception ex) { ErrorMessage = ex.Message; return false; }
         }
+
+        public static bool LoadSaleTypeList(string ServerAddress, string UserInfoString, int Grade, DateTime StartDate, DateTime EndDate, ref DataSet DS, ref string ErrorMessage)
+        {
+            try { return Done(Service(ServerAddress).GetSaleTypeList(UserInfoString, Grade, StartDate, EndDate, ref ErrorMessage), ref DS, ref ErrorMessage); }
+            catch (Exception ex) { ErrorMessage = ex.Message; return false; }
+        }
     }
 }

@@ -19,5 +19,10 @@ namespace ClassLibraryOperation.ReportService {
         public DataSet GetPOSSaleDetailByID(string UserInfoString, string SaleID, ref string ErrorMessage) {
             return Call("GetPOSSaleDetailByID", ref ErrorMessage, UserInfoString, SaleID);
         }
+
+        [SoapDocumentMethod("http://tempuri.org/GetSaleTypeList")]
+        public DataSet GetSaleTypeList(string UserInfoString, int Grade, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) {
+            return Call("GetSaleTypeList", ref ErrorMessage, UserInfoString, Grade, StartDate, EndDate);
+        }
     }
 }
