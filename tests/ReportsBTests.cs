@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using Microsoft.Reporting.WinForms;
 using ClassLibraryOperation;
 using WindowsApplicationMain;
 using Xunit;
@@ -81,6 +82,32 @@ namespace Tests
             Ui.Call(byWarehouse, "FormStorageByWarehouse_Activated", null, EventArgs.Empty);
             Ui.Get<ComboBox>(byWarehouse, "CB1").SelectedItem = "一号店";
             Assert.Equal(new[] { "没有满足条件的数据。" }, Ui.Run(() => Ui.Call(byWarehouse, "buttonPrint_Click", null, EventArgs.Empty)));
+        }
+    
+        static void Sale(string type, decimal money, decimal received)
+        {
+            string e = "";
+            string id = FormMain.Sell.GetNewSellID(ref e);
+            Assert.True(FormMain.Sell.Load(DateTime.Today, DateTime.Today, ref e) && FormMain.Sell.Add(id, DateTime.Today, type, "", "总仓", money, "", received, "现金", "管理员", "", ref e), e);
+        }
+
+        // 员工业绩汇总表 → 查看: each staff's sales less returns, drilled to the staff's bills; a start after the end is refused.
+        [Fact]
+        public void StaffAchievementFromTheSalesBills()
+        {
+            Setup();
+            Sale("销售", 35m, 35m); Sale("销售", 20m, 0m); Sale("退货", 10m, 10m);
+            Form form = Open("员工业绩汇总表ToolStripMenuItem_Click", "FormStaffAchievementSummary");
+            Ui.Call(form, "FormStaffPerformance_Load", null, EventArgs.Empty);
+            Assert.Empty(Ui.Run(() => Ui.Call(form, "btPreview_Click", null, EventArgs.Empty)));
+            DataRow row = Ui.Get<DataSet>(form, "dataSetStaffAchievementSummary").Tables[0].Rows.Cast<DataRow>().Single();
+            Assert.Equal("管理员 3 55 10 45 45", string.Join(" ", new[] { "员工姓名", "单据数", "销售金额", "退货金额", "收款金额", "业绩金额" }.Select(c => row[c] is string ? row[c].ToString() : Convert.ToDecimal(row[c]).ToString("0"))));
+            LocalReport report = new LocalReport();
+            report.SetParameters(new[] { new ReportParameter("员工姓名", "管理员") });
+            Assert.Empty(Ui.Run(() => Ui.Call(form, "reportViewer_Drillthrough", null, new DrillthroughEventArgs(report))));
+            Assert.Equal(new[] { "销售", "销售", "退货" }, ((DataTable)report.DataSources[0].Value).Rows.Cast<DataRow>().Select(r => r["业务类型"].ToString()));
+            Ui.Get<DateTimePicker>(form, "DTFrom").Value = DateTime.Today.AddMonths(2);
+            Assert.Equal(new[] { "结束日期不应该小于起始日期！" }, Ui.Run(() => Ui.Call(form, "btPreview_Click", null, EventArgs.Empty)));
         }
     }
 }

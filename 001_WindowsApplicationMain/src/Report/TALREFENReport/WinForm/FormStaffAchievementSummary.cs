@@ -463,7 +463,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
 
             DataSet StaffAchievementDetailWithRow = new DataSet();
             DataSet newDataSet = new DataSet();
-            if (ClassReport.LoadStaffAchievementDetail(FormMain.SystemParameter.ServerAddress, FormMain.SystemParameter.UserInfoString, paraValue, this.startDate, this.stopDate, out StaffAchievementDetailWithRow, out tmpstring))
+            if (ClassReport.LoadStaffAchievementDetail(FormMain.SystemParameter.ServerAddress, FormMain.SystemParameter.UserInfoString, paraValue, this.startDate, this.stopDate, ref StaffAchievementDetailWithRow, ref tmpstring))
             {
                 if (StaffAchievementDetailWithRow.Tables[0].Rows.Count >= 0)
                 {
@@ -513,7 +513,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             if (businessType == "收应收款")
             {
                 WaitMessage.Show();
-                if (ClassReport.LoadManageYSKSKDInfoBYID(FormMain.SystemParameter.ServerAddress, FormMain.SystemParameter.UserInfoString, paraValue, out dsTmp1, out tmpstring))
+                if (ClassReport.LoadManageYSKSKDInfoBYID(FormMain.SystemParameter.ServerAddress, FormMain.SystemParameter.UserInfoString, paraValue, ref dsTmp1, ref tmpstring))
                 {
                     WaitMessage.Hide();
                 }
@@ -527,7 +527,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             else if (businessType == "POS收应收款")
             {
                 WaitMessage.Show();
-                if (ClassReport.LoadYSKSKDInfoBYID(FormMain.SystemParameter.ServerAddress, FormMain.SystemParameter.UserInfoString, paraValue, out dsTmp1, out tmpstring))
+                if (ClassReport.LoadYSKSKDInfoBYID(FormMain.SystemParameter.ServerAddress, FormMain.SystemParameter.UserInfoString, paraValue, ref dsTmp1, ref tmpstring))
                 {
                     WaitMessage.Hide();
                 }
@@ -630,7 +630,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             string tmpstring = "";
             DataSet dsTmp1=new DataSet();
             bool bMemberSale = false;
-            if (ClassReport.LoadSaleBillBYID(FormMain.SystemParameter.ServerAddress, FormMain.SystemParameter.UserInfoString, paraValue, out dsTmp1, out tmpstring))
+            if (ClassReport.LoadSaleBillBYID(FormMain.SystemParameter.ServerAddress, FormMain.SystemParameter.UserInfoString, paraValue, ref dsTmp1, ref tmpstring))
             {
                 if (dsTmp1.Tables[0].Rows.Count > 0)
                 {
@@ -646,7 +646,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     string strTmp1="";
                     // If either list fails to load, the phone and address stay blank and the bill
                     // is still shown.
-                    if (FormMain.Bargainer.Load("%", "是", "%", "%", out tmpstring) && FormMain.MemberBaseInfo.Load(out tmpstring))
+                    if (FormMain.Bargainer.Load("%", "是", "%", "%", ref tmpstring) && FormMain.MemberBaseInfo.Load(ref tmpstring))
                     {
                         DataRow[] drTmp=null;
                         // A customer name of 8 or more characters that IsValidNumber accepts is
@@ -943,7 +943,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
       {
           string tmpstring = "";
           DataSet dsTmp1 = new DataSet();
-          if (ClassReport.LoadPOSSaleBillBYID(FormMain.SystemParameter.ServerAddress, FormMain.SystemParameter.UserInfoString, paraValue, out dsTmp1, out tmpstring))
+          if (ClassReport.LoadPOSSaleBillBYID(FormMain.SystemParameter.ServerAddress, FormMain.SystemParameter.UserInfoString, paraValue, ref dsTmp1, ref tmpstring))
           {
               if (dsTmp1.Tables[0].Rows.Count > 0)
               {
@@ -954,7 +954,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                   paraList[1] = new ReportParameter("仓库名称", dsTmp1.Tables[0].Rows[0]["仓库"].ToString());
                   paraList[2] = new ReportParameter("结算状态", dsTmp1.Tables[0].Rows[0]["结账状态"].ToString());
                   paraList[3] = new ReportParameter("会员卡", dsTmp1.Tables[0].Rows[0]["顾客"].ToString());
-                  if (FormMain.MemberBaseInfo.Load(out tmpstring))
+                  if (FormMain.MemberBaseInfo.Load(ref tmpstring))
                   {
                       DataRow[] drTmp = FormMain.MemberBaseInfo.MemberBaseInfoListDS.Tables[0].Select("往来单位名称='" + dsTmp1.Tables[0].Rows[0]["顾客"].ToString().Replace("'", "''") + "'");
                       if (drTmp.Length > 0)
