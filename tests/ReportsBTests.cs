@@ -91,7 +91,7 @@ namespace Tests
             Assert.True(FormMain.Sell.Load(DateTime.Today, DateTime.Today, ref e) && FormMain.Sell.Add(id, DateTime.Today, type, "", "总仓", money, "", received, "现金", "管理员", "", ref e), e);
         }
 
-        // 员工业绩汇总表 → 查看: each staff's sales less returns, drilled to the staff's bills; a start after the end is refused.
+        // 员工业绩汇总表 → 查看: each staff's sales less returns, drilled to the staff's bills (as 员工业绩明细表 lists them); a start after the end is refused.
         [Fact]
         public void StaffAchievementFromTheSalesBills()
         {
@@ -106,6 +106,10 @@ namespace Tests
             report.SetParameters(new[] { new ReportParameter("员工姓名", "管理员") });
             Assert.Empty(Ui.Run(() => Ui.Call(form, "reportViewer_Drillthrough", null, new DrillthroughEventArgs(report))));
             Assert.Equal(new[] { "销售", "销售", "退货" }, ((DataTable)report.DataSources[0].Value).Rows.Cast<DataRow>().Select(r => r["业务类型"].ToString()));
+            Form detail = Open("员工业绩明细表ToolStripMenuItem_Click", "FormStaffAchievementDetail");
+            Ui.Call(detail, "FormFormStaffAchievementDetail_Load", null, EventArgs.Empty);
+            Assert.Empty(Ui.Run(() => Ui.Call(detail, "btPreview_Click", null, EventArgs.Empty)));
+            Assert.Equal(3, Ui.Get<DataSet>(detail, "dataSetStaffAchievementDetail").Tables[0].Rows.Count);
             Ui.Get<DateTimePicker>(form, "DTFrom").Value = DateTime.Today.AddMonths(2);
             Assert.Equal(new[] { "结束日期不应该小于起始日期！" }, Ui.Run(() => Ui.Call(form, "btPreview_Click", null, EventArgs.Empty)));
         }

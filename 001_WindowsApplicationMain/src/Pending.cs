@@ -105,7 +105,6 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
 {
     public class FormCapitalFlowSummary : System.Windows.Forms.Form { public FormCapitalFlowSummary(params object[] args) { } }
     public class FormCapitalProfitSummary : System.Windows.Forms.Form { public FormCapitalProfitSummary(params object[] args) { } }
-    public class FormStaffAchievementDetail : System.Windows.Forms.Form { public FormStaffAchievementDetail(params object[] args) { } }
     public class FrmAccountReceivableDuePayoutBook : System.Windows.Forms.Form { public FrmAccountReceivableDuePayoutBook(params object[] args) { } }
     public class FrmAccountReceivableDuePayoutDetail : System.Windows.Forms.Form { public FrmAccountReceivableDuePayoutDetail(params object[] args) { } }
     public class FrmAccountReceivableDuePayoutSummary : System.Windows.Forms.Form { public FrmAccountReceivableDuePayoutSummary(params object[] args) { } }

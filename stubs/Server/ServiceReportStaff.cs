@@ -9,7 +9,7 @@ namespace Server
     {
         const string StaffBills = "FROM 销售单基本信息 WHERE ifnull(收款员, '') <> '' AND date(销售日期) >= date(@0) AND date(销售日期) < date(@1) ";
 
-        // One row per staff: sales, returns (业务类型 退货), money received and achievement = sales - returns.
+        // Summary: one row per staff (sales, returns = 业务类型 退货, money received, achievement = sales - returns); detail: one staff's bills, or everyone's for an empty StaffName.
         [WebMethod]
         public DataSet GetStaffAchievementSummay(string UserInfoString, DateTime StartDate, DateTime StopDate, ref string ErrorMessage)
         {
@@ -22,7 +22,7 @@ namespace Server
         public DataSet GetStaffAchievementDetail(string UserInfoString, string StaffName, DateTime StartDate, DateTime StopDate, ref string ErrorMessage)
         {
             return Report(UserInfoString, ref ErrorMessage, "SELECT 收款员 AS 员工姓名, 销售日期 AS 日期, 销售单编号 AS 单号, 业务类型, ifnull(顾客, '') AS 往来单位名称, 总金额 AS 金额, 收款金额 " +
-                StaffBills + "AND 收款员 = @2 ORDER BY 销售日期, 销售单编号", StartDate, StopDate, StaffName);
+                StaffBills + "AND (@2 = '' OR 收款员 = @2) ORDER BY 收款员, 销售日期, 销售单编号", StartDate, StopDate, StaffName);
         }
 
         // A receivable receipt (应收账款收款单) with its customer's address and phones.
