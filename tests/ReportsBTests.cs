@@ -63,7 +63,7 @@ namespace Tests
             Assert.Equal(new[] { id[0], "总仓", "0" }, new[] { row["商品内码"].ToString(), row["仓库"].ToString(), Convert.ToDecimal(row["库存数量"]).ToString("0") });
         }
     
-        // 分仓库存报表 → 总仓 → 查看 and 商品货位报表 → 查看: each goods' stock and value from the opening stock; none in another warehouse gives the program's message.
+        // 分仓库存报表 → 总仓 → 查看, 商品货位报表 and 商品类别库存表 → 查看: each goods' stock and value from the opening stock; none in another warehouse gives the program's message.
         [Fact]
         public void StockBalanceByWarehouseAndByGoods()
         {
@@ -76,6 +76,10 @@ namespace Tests
             Assert.Empty(Ui.Run(() => Ui.Call(byGoods, "buttonPrint_Click", null, EventArgs.Empty)));
             foreach (DataSet ds in new[] { Ui.Get<DataSet>(byWarehouse, "dataSetStorageType"), Ui.Get<DataSet>(byGoods, "DS") })
                 Assert.Equal(new[] { id[0] + " 5 10", id[1] + " 40 100" }, ds.Tables[0].Rows.Cast<DataRow>().Select(r => r["商品内码"] + " " + Convert.ToDecimal(r["库存数量"]).ToString("0") + " " + Convert.ToDecimal(r["库存金额"]).ToString("0")));
+            Form byType = Open("商品类别库存表ToolStripMenuItem_Click", "FormStorageTypePrint");
+            Assert.Empty(Ui.Run(() => Ui.Call(byType, "buttonFind_Click", null, EventArgs.Empty)));
+            DataRow type = Ui.Get<DataSet>(byType, "DS").Tables[0].Rows.Cast<DataRow>().Single();
+            Assert.Equal("01 饮料 45 110", type["商品类别"] + " " + type["类别名称"] + " " + Convert.ToDecimal(type["库存数量"]).ToString("0") + " " + Convert.ToDecimal(type["库存金额"]).ToString("0"));
             string e = "";
             Assert.True(FormMain.Warehouse.Add("一号店", "店铺", "", "", "", "", "", ref e), e);
             Ui.Set(byWarehouse, "FirstActive", true);

@@ -98,7 +98,6 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
     public class FormStorageNumberDetailPrint : System.Windows.Forms.Form { public FormStorageNumberDetailPrint(params object[] args) { } }
     public class FormStorageNumberPrint : System.Windows.Forms.Form { public FormStorageNumberPrint(params object[] args) { } }
     public class FormStoragePrint : System.Windows.Forms.Form { public FormStoragePrint(params object[] args) { } }
-    public class FormStorageTypePrint : System.Windows.Forms.Form { public FormStorageTypePrint(params object[] args) { } }
     public class FrmSalePOSDetail : System.Windows.Forms.Form { public FrmSalePOSDetail(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Report.TALREFENReport.WinForm

@@ -33,5 +33,13 @@ namespace Server
         {
             return Report(UserInfoString, ref ErrorMessage, Balance("m.仓库") + "WHERE @0 = '全部仓库' OR m.仓库 = @0 GROUP BY m.仓库, m.商品内码 HAVING SUM(m.数量) <> 0 ORDER BY m.仓库, g.商品编号", Warehouse);
         }
+
+        // 商品类别库存: stock and value of each goods category.
+        [WebMethod]
+        public DataSet GetStorageTypeList(string UserInfoString, ref string ErrorMessage)
+        {
+            return Report(UserInfoString, ref ErrorMessage, "SELECT ifnull(g.商品类别, '') AS 商品类别, ifnull(c.分类全称, '') AS 类别名称, SUM(m.数量) AS 库存数量, ROUND(SUM(m.金额), 2) AS 库存金额 " +
+                "FROM 商品出入库明细 m JOIN 商品基本信息 g ON g.商品内码 = m.商品内码 LEFT JOIN 商品类别 c ON c.类别编号 = g.商品类别 GROUP BY g.商品类别 HAVING SUM(m.数量) <> 0 ORDER BY g.商品类别");
+        }
     }
 }

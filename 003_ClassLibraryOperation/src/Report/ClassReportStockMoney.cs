@@ -23,5 +23,11 @@ namespace ClassLibraryOperation.Report
             try { return Done(Service(ServerAddress).GetStorageBalanceByWareHouse(UserInfoString, Warehouse, ref ErrorMessage), ref DS, ref ErrorMessage); }
             catch (Exception ex) { ErrorMessage = ex.Message; return false; }
         }
+
+        public static bool LoadStorageTypeList(string ServerAddress, string UserInfoString, ref DataSet DS, ref string ErrorMessage)
+        {
+            try { return Done(Service(ServerAddress).GetStorageTypeList(UserInfoString, ref ErrorMessage), ref DS, ref ErrorMessage); }
+            catch (Exception ex) { ErrorMessage = ex.Message; return false; }
+        }
     }
 }

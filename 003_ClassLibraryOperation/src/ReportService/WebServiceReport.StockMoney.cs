@@ -18,5 +18,10 @@ namespace ClassLibraryOperation.ReportService {
         public DataSet GetStorageBalanceByWareHouse(string UserInfoString, string Warehouse, ref string ErrorMessage) {
             return Call("GetStorageBalanceByWareHouse", ref ErrorMessage, UserInfoString, Warehouse);
         }
+
+        [SoapDocumentMethod("http://tempuri.org/GetStorageTypeList")]
+        public DataSet GetStorageTypeList(string UserInfoString, ref string ErrorMessage) {
+            return Call("GetStorageTypeList", ref ErrorMessage, UserInfoString);
+        }
     }
 }
