@@ -29,5 +29,11 @@ namespace ClassLibraryOperation.Report
             try { return Done(Service(ServerAddress).GetStorageTypeList(UserInfoString, ref ErrorMessage), ref DS, ref ErrorMessage); }
             catch (Exception ex) { ErrorMessage = ex.Message; return false; }
         }
+
+        public static bool LoadStorageDetailList(string ServerAddress, string UserInfoString, DateTime StartDate, DateTime EndDate, ref DataSet DS, string Warehouse, ref string ErrorMessage)
+        {
+            try { return Done(Service(ServerAddress).GetStorageChangeWithNameList(UserInfoString, StartDate, EndDate, Warehouse, ref ErrorMessage), ref DS, ref ErrorMessage); }
+            catch (Exception ex) { ErrorMessage = ex.Message; return false; }
+        }
     }
 }

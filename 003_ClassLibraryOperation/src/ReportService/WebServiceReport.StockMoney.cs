@@ -23,5 +23,10 @@ namespace ClassLibraryOperation.ReportService {
         public DataSet GetStorageTypeList(string UserInfoString, ref string ErrorMessage) {
             return Call("GetStorageTypeList", ref ErrorMessage, UserInfoString);
         }
+
+        [SoapDocumentMethod("http://tempuri.org/GetStorageChangeWithNameList")]
+        public DataSet GetStorageChangeWithNameList(string UserInfoString, System.DateTime StartDate, System.DateTime EndDate, string Warehouse, ref string ErrorMessage) {
+            return Call("GetStorageChangeWithNameList", ref ErrorMessage, UserInfoString, StartDate, EndDate, Warehouse);
+        }
     }
 }
