@@ -122,5 +122,21 @@ namespace Tests
             Ui.Get<DateTimePicker>(form, "DTFrom").Value = DateTime.Today.AddMonths(2);
             Assert.Equal(new[] { "结束日期不应该小于起始日期！" }, Ui.Run(() => Ui.Call(form, "btPreview_Click", null, EventArgs.Empty)));
         }
+    
+        // 会员积分明细账 → 会员 → 查看: the member's integral moves; none chosen gets the program's message.
+        [Fact]
+        public void MemberIntegralBookListsTheMoves()
+        {
+            FormMain main = MembersTests.Start();
+            MembersTests.AddMember("00000001", "", 100);
+            Ui.Call(main, "会员积分明细账ToolStripMenuItem_Click", null, EventArgs.Empty);
+            Form book = main.MdiChildren.First(f => f.Name == "FormMemberIntegralBook");
+            Ui.Call(book, "FormMemberIntegralBook_Load", null, EventArgs.Empty);
+            Assert.Equal(new[] { "请选择会员。" }, Ui.Run(() => Ui.Call(book, "buttonFind_Click", null, EventArgs.Empty)));
+            Ui.Get<ComboBox>(book, "comboBoxMember").SelectedIndex = 1;
+            Assert.Empty(Ui.Run(() => Ui.Call(book, "buttonFind_Click", null, EventArgs.Empty)));
+            DataRow row = Ui.Get<DataSet>(book, "DS").Tables[0].Rows.Cast<DataRow>().Single();
+            Assert.Equal("00000001 初始积分 100", row["会员编号"] + " " + row["业务类别"] + " " + Convert.ToDecimal(row["增加总积分"]).ToString("0"));
+        }
     }
 }

@@ -44,7 +44,6 @@ namespace WindowsApplicationMain.AD
 }
 namespace WindowsApplicationMain.Member
 {
-    public class FormMemberIntegralBook : System.Windows.Forms.Form { public FormMemberIntegralBook(params object[] args) { } }
 }
 namespace WindowsApplicationMain.MerchandiseStorage
 {
