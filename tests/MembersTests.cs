@@ -151,7 +151,7 @@ namespace Tests
         }
 
         // 赠送积分 adds to a member's total and usable integral; 扣除积分 takes usable integral (not more than it has)
-        // and gives it back when its slip is deleted.
+        // and gives it back when its slip is deleted; 会员积分明细账 lists what is left booked. The slip previews its print.
         [Fact]
         public void IntegralIsPresentedAndDeducted()
         {
@@ -167,6 +167,7 @@ namespace Tests
                     Ui.Call(f, "FormInputPresentIntegral_Activated");
                     Ui.Get<TextBox>(f, "textBoxMemberID").Text = "00000002";
                     Ui.Get<TextBox>(f, "textBoxIntegral").Text = "50";
+                    Ui.Call(f, "buttonPrintPreview_Click");
                 }, "buttonSaveClose_Click"));
                 Assert.Equal((150m, 150m), Integral("00000002"));
                 Assert.Equal(1, Ui.Get<DataGridView>(present, "dataGridViewList").RowCount);
@@ -181,8 +182,41 @@ namespace Tests
                 grid.CurrentCell = grid[0, 0];
                 Ui.Run(() => Ui.Call(deduct, "buttonDelete_Click"));
                 Assert.Equal((150m, 150m), Integral("00000002"));
+                Ui.Call(main, "会员积分明细账ToolStripMenuItem_Click");
+                FormMemberIntegralBook book = main.MdiChildren.OfType<FormMemberIntegralBook>().Single();
+                Ui.Get<TextBox>(book, "textBoxMemberID").Text = "00000002";
+                Ui.Call(book, "buttonFind_Click");
+                DataGridView rows = Ui.Get<DataGridView>(book, "dataGridViewList");
+                Assert.Equal(new[] { "初始积分", "赠送积分" }, Enumerable.Range(0, rows.RowCount).Select(i => rows["业务类别", i].Value.ToString()));
+                book.Close();
                 Ui.Run(present.Close);
                 Ui.Run(deduct.Close);
+            }
+        }
+
+        // 派发赠品: a new present slip needs an existing member; it previews its print and, once saved, is listed.
+        [Fact]
+        public void PresentSlipIsEnteredAndListed()
+        {
+            using (FormMain main = Start())
+            {
+                string e = "";
+                Assert.True(FormMain.MemberLevel.Add("普通会员", 0, 1, "", ref e), e);
+                AddMember("00000008", "普通会员", 100);
+                Assert.True(FormMain.Warehouse.Add("总仓", "仓库", "", "", "", "", "", ref e), e);
+                FormPresent form = Child<FormPresent>(main, "派发赠品ToolStripMenuItem_Click");
+                Ui.Call(form, "FormPresent_Activated");
+                Action<FormInputPresent, string> fill = (f, member) =>
+                {
+                    Ui.Call(f, "FormInputPresent_Activated");
+                    Ui.Get<TextBox>(f, "textBoxMemberID").Text = member;
+                    Ui.Get<ComboBox>(f, "comboBoxWarehouse").Text = "总仓";
+                    Ui.Call(f, "buttonPrintPreview_Click");
+                };
+                Assert.Contains(Modal<FormInputPresent>(() => Ui.Call(form, "buttonNew_Click"), f => fill(f, "99999999"), "buttonSaveClose_Click"), t => t.StartsWith("请检查以下项目："));
+                Assert.Empty(Modal<FormInputPresent>(() => Ui.Call(form, "buttonNew_Click"), f => fill(f, "00000008"), "buttonSaveClose_Click"));
+                Assert.Equal(1, Ui.Get<DataGridView>(form, "dataGridViewList").RowCount);
+                Ui.Run(form.Close);
             }
         }
 
@@ -232,6 +266,104 @@ namespace Tests
                 Ui.Get<TextBox>(form, "textBoxMessage").Text = "周末会员日，全场九折。";
                 Assert.Equal("已经发送 1 条短信。\n\n以下会员没有发送：\n00000006：没有手机电话\n", Ui.Run(() => Ui.Call(form, "buttonSend_Click")).Single());
                 form.Close();
+            }
+        }
+
+        // 考勤短信: the phones entered (a bad number is refused) and the open state are kept for the next login.
+        [Fact]
+        public void AttendanceMessageSettingsAreSaved()
+        {
+            using (FormMain main = Start())
+            {
+                Ui.Call(main, "考勤短信ToolStripMenuItem_Click");
+                var form = main.MdiChildren.OfType<WindowsApplicationMain.MobileMessage.FrmKaoQin>().Single();
+                Ui.Call(form, "FrmKaoQin_Activated");
+                Ui.Get<TextBox>(form, "textBoxPhoneID").Text = "123";
+                Assert.Contains("您所输入的短信接收号码非法.\n请输入11位手机号或106+区号+小灵通号码!", Ui.Run(() => Ui.Call(form, "btAddPhone_Click")));
+                Ui.Get<TextBox>(form, "textBoxPhoneID").Text = "13900001111";
+                Ui.Call(form, "btAddPhone_Click");
+                Ui.Get<RadioButton>(form, "radioButtonStart").Checked = true;
+                Assert.Empty(Ui.Run(() => Ui.Call(form, "btSave_Click")));
+                var saved = new ClassLibraryOperation.MobileMessage.MobileMessageParameter(FormMain.SystemParameter);
+                Assert.Equal((true, "13900001111"), (saved.KQMessageState, saved.KQPhoneIDS));
+            }
+        }
+
+        static string AddCola()
+        {
+            string e = "";
+            var m = FormMain.MerchandiseInfo;
+            Assert.True(m.CategoryListLoad(ref e) && m.MerchandiseListLoad("是", ref e), e);
+            Assert.True(m.CategoryListAdd("食品", m.GetNewCategoryCode(m.merchandiseTreeRootNodeName), "", "食品", ref e), e);
+            DataRow row = m.MerchandiseListDS.Tables[0].NewRow();
+            row["商品名称"] = "可乐"; row["商品编号"] = "6901"; row["商品类别"] = "01"; row["计量单位"] = "瓶"; row["零售价"] = 3.5m; row["参考进价"] = 2m;
+            Assert.True(m.MerchandiseListAdd(row, ref e), e);
+            return m.ChoosedMerchandiseID;
+        }
+
+        static TreeNode FindNode(TreeNodeCollection nodes, string text)
+        {
+            return nodes.Cast<TreeNode>().Select(n => n.Text.Contains(text) ? n : FindNode(n.Nodes, text)).FirstOrDefault(n => n != null);
+        }
+
+        // 设置赠品: a merchandise becomes a present with the integral it costs, and is listed again when the screen reopens.
+        [Fact]
+        public void PresentsAreSetWithTheirIntegral()
+        {
+            using (FormMain main = Start())
+            {
+                string id = AddCola(), e = "";
+                FormSetPresent form = Child<FormSetPresent>(main, "设置赠品ToolStripMenuItem_Click");
+                Ui.Call(form, "FormSetPresent_Activated");
+                TreeView tree = Ui.Get<TreeView>(form, "treeViewMerchandise");
+                tree.SelectedNode = FindNode(tree.Nodes, "可乐");
+                Assert.Empty(Modal<FormSetMerchandiseRequireIntegral>(() => Ui.Call(form, "buttonAdd_Click"), f => Ui.Get<TextBox>(f, "textBoxRequireIntegral").Text = "50"));
+                Ui.Run(form.Close);
+                FormMain.MerchandiseInfo.MerchandiseListLoaded = false;
+                Assert.True(FormMain.MerchandiseInfo.MerchandiseListLoad("是", ref e), e);
+                DataRow row = FormMain.MerchandiseInfo.GetMerchandiseInfo(id);
+                Assert.Equal(("是", 50m), (row["是否为赠品"].ToString(), Convert.ToDecimal(row["抵扣积分"])));
+                form = Child<FormSetPresent>(main, "设置赠品ToolStripMenuItem_Click");
+                Ui.Call(form, "FormSetPresent_Activated");
+                Assert.Equal(1, Ui.Get<DataGridView>(form, "dataGridViewList").RowCount);
+                Ui.Run(form.Close);
+            }
+        }
+
+        // 设置商品会员价: a price for the merchandise and level is refused when it is not a number and kept when it is.
+        [Fact]
+        public void MemberPriceIsSetPerMerchandiseAndLevel()
+        {
+            using (FormMain main = Start())
+            {
+                string e = "";
+                Assert.True(FormMain.MemberLevel.Add("金卡", 0, 1, "", ref e), e);
+                string id = AddCola();
+                FormMain.SystemParameter.MemberFunctionState = "开启";
+                var prices = new System.Collections.Generic.Queue<string>(new[] { "abc", "3" });
+                var texts = Ui.Run(() => Ui.Call(main, "设置商品会员价ToolStripMenuItem_Click"), f =>
+                {
+                    if (f is FormInputMerchandiseMemberPrice2)
+                        f.BeginInvoke(new Action(() => { Ui.Get<TextBox>(f, "textBoxMemberPrice").Text = prices.Dequeue(); Ui.Call(f, "buttonOK_Click"); if (f.Visible) f.Close(); }));
+                    else if (f is FormSetMerchandiseMemberPrice)
+                        f.BeginInvoke(new Action(() =>
+                        {
+                            Ui.Call(f, "FormSetMerchandiseMemberPrice_Activated");
+                            TreeView tree = Ui.Get<TreeView>(f, "treeViewMerchandise");
+                            tree.SelectedNode = FindNode(tree.Nodes, "可乐");
+                            DataGridView grid = Ui.Get<DataGridView>(f, "dataGridViewList");
+                            grid.CurrentCell = grid[0, 0];
+                            Ui.Call(f, "buttonSetMerchandiseMemberPrice_Click");
+                            Ui.Call(f, "buttonSetMerchandiseMemberPrice_Click");
+                            f.Close();
+                        }));
+                    else return false;
+                    return true;
+                });
+                Assert.Equal(new[] { "“会员价”必须是有效的数字。\n" }, texts);
+                FormMain.MemberPrice.AllLoaded = false;
+                Assert.True(FormMain.MemberPrice.AllLoad(ref e), e);
+                Assert.Equal("3", FormMain.MemberPrice.AllMemberPriceListDS.Tables[0].Select("商品内码 = '" + id + "' AND 会员等级 = '金卡'").Single()["会员价"].ToString());
             }
         }
 

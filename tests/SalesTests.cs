@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using WindowsApplicationMain;
+using WindowsApplicationMain.POS;
 using WindowsApplicationMain.Sell;
 using WindowsApplicationMain.Stock;
 using Xunit;
@@ -50,6 +51,15 @@ namespace Tests
             return m.ChoosedMerchandiseID;
         }
 
+        // The stock of one merchandise over all warehouses (商品出入库明细).
+        static decimal Stock(string mid)
+        {
+            string e = "";
+            DataSet ds = new DataSet();
+            Assert.True(FormMain.MerchandiseStorage.GetMerchandiseStorageBalanceList(mid, ref ds, ref e), e);
+            return ds.Tables[0].Rows.Cast<DataRow>().Sum(r => Convert.ToDecimal(r["数量余额"]));
+        }
+
         static FormMain Main()
         {
             FormMain main = new FormMain();
@@ -92,8 +102,20 @@ namespace Tests
             string id = Ui.Get<TextBox>(input, "textBoxStockID").Text;
             Assert.Equal("100.00", Ui.Get<TextBox>(input, "textBoxMoney").Text);
             Ui.Get<TextBox>(input, "textBoxPaiedMoney").Text = "30";
+            Form preview = null;
+            Assert.Empty(Ui.Run(() => Ui.Call(input, "buttonPrintPreview_Click"), f => (preview = f) is WindowsApplicationMain.Report.WinForm.FrmJHDReportPrint && false));
+            Assert.IsType<WindowsApplicationMain.Report.WinForm.FrmJHDReportPrint>(preview);
             Assert.Empty(Ui.Run(() => Ui.Call(input, "buttonSaveClose_Click")));
             Assert.Equal(70m, Balance("华联商行"));
+            Assert.Equal(40m, Stock(mid));
+            Ui.Get<TextBox>(list, "textBoxBillID").Text = id;
+            Assert.Empty(Ui.Run(() => Ui.Call(list, "buttonFind_Click")));
+            Assert.Equal(1, Ui.Get<DataGridView>(list, "dataGridViewList").RowCount);
+            FormInputStock again = new FormInputStock(list, id);
+            again.Show();
+            Ui.Call(again, "FormInputStock_Activated");
+            Assert.Equal(("华联商行", "100.00", 1), (Ui.Get<ComboBox>(again, "comboBoxVendor").Text, Ui.Get<TextBox>(again, "textBoxMoney").Text, Ui.Get<DataGridView>(again, "dataGridView").RowCount));
+            again.Close();
             Assert.Contains(Ui.Get<DataSet>(list, "DS").Tables[0].Rows.Cast<DataRow>(), r => r["进货单编号"].ToString() == id && Convert.ToDecimal(r["总金额"]) == 100);
             main.Close();
         }
@@ -103,7 +125,7 @@ namespace Tests
         public void SalesBillEnteredOnTheScreens()
         {
             Start();
-            BasicData();
+            string mid = BasicData();
             FormMain main = Main();
             Ui.Call(main, "商品销售ToolStripMenuItem_Click");
             FormSell list = (FormSell)main.MdiChildren.First(f => f.Name == "FormSell");
@@ -133,13 +155,202 @@ namespace Tests
             Ui.Get<TextBox>(input, "textBoxGatherMoney").Text = "5";
             Ui.Get<ComboBox>(input, "comboBoxAccount").Text = "工行";
             Assert.Contains("已经保存", Ui.Run(() => Ui.Call(input, "buttonSave_Click")).Single());
+            Form preview = null;
+            Assert.Empty(Ui.Run(() => Ui.Call(input, "buttonPrint_Click"), f => (preview = f) == null));
+            Assert.IsType<WindowsApplicationMain.Report.TALREFENReport.WinForm.FrmXSDWithPricePrint>(preview);
             input.Close();
             Assert.Equal(-30m, Balance("张三"));
+            Assert.Equal(-10m, Stock(mid));
             FormInputSell again = new FormInputSell(list, id);
             again.Show();
             Assert.Equal(("张三", "5.00", "35.00", 1), (Ui.Get<ComboBox>(again, "comboBoxBuyer").Text, Ui.Get<TextBox>(again, "textBoxGatherMoney").Text, Ui.Get<TextBox>(again, "textBoxMoney").Text, Ui.Get<DataGridView>(again, "dataGridView").RowCount));
             again.Close();
+            string e = "";
+            Assert.True(list.DeleteSell(id, "张三", "销售", ref e), e);
+            Assert.Equal((0m, 0m), (Balance("张三"), Stock(mid)));
             main.Close();
+        }
+
+        // POS mode on a fresh local database, with the POS terminal 01 (总仓, cash into 工行).
+        static FormPOSMain OpenPOS()
+        {
+            string e = "";
+            Assert.True(FormMain.POS.Load(ref e), e);
+            Assert.True(FormMain.POS.Add("01", "总仓", "是", "是", "否", "是", "是", "工行", "否", "否", "", "", "", "无顾显", "", "", "", "", "", "", "", "", "POS", ref e), e);
+            string local = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "pos-" + Guid.NewGuid().ToString("N") + ".MDB");
+            System.IO.File.Copy("LocalDatabase.sql", local);
+            FormMain.LocalConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + local;
+            FormPOSMain pos = new FormPOSMain();
+            Assert.Empty(Ui.Run(() => { pos.Show(); Ui.Call(pos, "FormPOSMain_Activated"); }));
+            Assert.Equal("总仓", Ui.Get<FormPOSMain.POSParametersClass>(pos, "POSParameters").Warehouse);
+            return pos;
+        }
+
+        static void Scan(FormPOSMain pos, string code)
+        {
+            Ui.Get<TextBox>(pos, "textBoxMerchandiseCode").Text = code;
+            Assert.Empty(Ui.Run(() => Ui.Call(pos, "PressEnterInMerchandiseCode")));
+        }
+
+        static decimal AccountBalance(string account)
+        {
+            string e = "";
+            FormMain.Account.BalanceListLoaded = false;
+            Assert.True(FormMain.Account.GetMoneyAccountBalanceList(ref e), e);
+            return Convert.ToDecimal(FormMain.Account.AccountBalanceListDS.Tables[0].Select("账户名称 = '" + account + "'")[0]["余额"]);
+        }
+
+        // A held sale is recalled, paid with a custom pay method into its own account; shift hand-over and day end upload and book it.
+        [Fact]
+        public void POSHoldRecallCustomPayHandOverAndDayEnd()
+        {
+            Start();
+            BasicData();
+            string e = "";
+            Assert.True(FormMain.Account.Add("银行卡", "银行卡", DateTime.Today, 0m, "", "", "", "", "", 0m, ref e), e);
+            var ws = new ClassLibraryOperation.WebServicePOSCustomPayMethod.WebServicePOSCustomPayMethod();
+            ws.Url = "http://" + Ui.ServerAddress + "/SCBE00V2007Service/WebServicePOSCustomPayMethod.asmx";
+            Assert.True(ws.InsertPOSPayMethodInfo(FormMain.SystemParameter.UserInfoString, "银行卡", "银行卡", "", ref e), e);
+            FormPOSMain pos = OpenPOS();
+            Scan(pos, "6901");
+            string held = Ui.Get<TextBox>(pos, "textBoxSellID").Text;
+            Ui.Call(pos, "NewCustom");
+            Assert.NotEqual(held, Ui.Get<TextBox>(pos, "textBoxSellID").Text);
+            Assert.Equal(0, Ui.Get<DataGridView>(pos, "dataGridViewDetail").RowCount);
+            Assert.Empty(Ui.Run(() => Ui.Call(pos, "ResumeHungUpBill"), f => f is FormChooseHungUpSellID && f.BeginInvoke((Action)(() => Ui.Get<Button>(f, "buttonOK").PerformClick())) != null));
+            Assert.Equal(held, Ui.Get<TextBox>(pos, "textBoxSellID").Text);
+            Assert.Equal(1, Ui.Get<DataGridView>(pos, "dataGridViewDetail").RowCount);
+            Ui.Get<Button>(pos, "buttonCheckOut").Focus();
+            Assert.Empty(Ui.Run(() => Ui.Call(pos, "buttonCheckOut_Click"), f => f is FormPOSPayment && f.BeginInvoke((Action)(() =>
+            {
+                Ui.Get<ComboBox>(f, "comboBoxPayMethod").SelectedItem = "银行卡";
+                Ui.Get<Button>(f, "buttonOK").PerformClick();
+            })) != null));
+            Assert.Contains(Ui.Run(() => Ui.Call(pos, "buttonHandOver_Click")), t => t.StartsWith("交班成功"));
+            Assert.True(pos.IsDisposed);
+            pos = new FormPOSMain();
+            Assert.Empty(Ui.Run(() => { pos.Show(); Ui.Call(pos, "FormPOSMain_Activated"); }));
+            Ui.Run(() => Ui.Call(pos, "buttonDailyCollect_Click"));
+            Assert.Equal(3.5m, AccountBalance("银行卡"));
+            Assert.Equal(0m, AccountBalance("工行"));
+            Ui.Set(pos, "ForceQuit", true);
+            pos.Close();
+        }
+
+        // A POS sale on credit to a customer raises the customer's receivable once uploaded and booked.
+        [Fact]
+        public void POSSaleOnCreditRaisesTheReceivable()
+        {
+            Start();
+            BasicData();
+            FormPOSMain pos = OpenPOS();
+            Scan(pos, "6901");
+            Ui.Get<TextBox>(pos, "textBoxCustom").Text = "张三";
+            Ui.Get<Button>(pos, "buttonOnCredit").Focus();
+            Assert.Empty(Ui.Run(() => Ui.Call(pos, "buttonOnCredit_Click"), f => f is FormPOSOnCredit && f.BeginInvoke((Action)(() => Ui.Get<Button>(f, "buttonOK").PerformClick())) != null));
+            object[] args = { "" };
+            Assert.Empty(Ui.Run(() => Assert.True((bool)Ui.Call(pos, "UploadSellInfoAndAccount", args), (string)args[0])));
+            Assert.Equal(-3.5m, Balance("张三"));
+            Assert.Equal(0m, AccountBalance("工行"));
+            Ui.Set(pos, "ForceQuit", true);
+            pos.Close();
+        }
+
+        // A member scanned at the POS pays the member price of its level (members and prices are downloaded to the local database at start).
+        [Fact]
+        public void POSMemberPaysTheMemberPrice()
+        {
+            Start();
+            string mid = BasicData(), e = "";
+            Assert.True(FormMain.MemberLevel.Add("金卡会员", 0, 1, "", ref e), e);
+            Assert.True(FormMain.MemberBaseInfo.Add("00000001", "王五", "", "", "男", "先生", DateTime.Today, DateTime.Today, "", "", "", "", "13900000000", "", "", 0, 0, "金卡会员", "", "", ref e), e);
+            DataSet prices = new DataSet();
+            prices.Tables.Add().Columns.AddRange(new[] { new DataColumn("会员等级"), new DataColumn("会员价") });
+            prices.Tables[0].Rows.Add("金卡会员", 3m);
+            Assert.True(FormMain.MemberPrice.Update(mid, "可乐", prices, ref e), e);
+            FormPOSMain pos = OpenPOS();
+            FormMain.SystemParameter.MemberFunctionState = "开启";
+            Ui.Get<TextBox>(pos, "textBoxCustom").Text = "00000001";
+            Assert.Empty(Ui.Run(() => Ui.Call(pos, "textBoxCustom_Leave")));
+            Assert.True(Ui.Get<bool>(pos, "IsMemberBuying"));
+            Scan(pos, "6901");
+            Assert.Equal(3m, Convert.ToDecimal(Ui.Get<DataSet>(pos, "DS").Tables[0].Rows[0]["销售单价"]));
+            Ui.Set(pos, "ForceQuit", true);
+            pos.Close();
+        }
+
+        // POS mode: scan goods, pay cash with change; the upload and 整理POS销售数据 bring the sale to the server's books.
+        [Fact]
+        public void POSSaleIsPaidUploadedAndBooked()
+        {
+            Start();
+            string mid = BasicData();
+            string e = "";
+            FormPOSMain pos = OpenPOS();
+            Scan(pos, "6901");
+            Assert.Equal(1, Ui.Get<DataGridView>(pos, "dataGridViewDetail").RowCount);
+            Ui.Get<Button>(pos, "buttonCheckOut").Focus();
+            var texts = Ui.Run(() => Ui.Call(pos, "buttonCheckOut_Click"), f =>
+            {
+                if (!(f is FormPOSPayment)) return false;
+                f.BeginInvoke((Action)(() => { Ui.Get<TextBox>(f, "textBoxPaied").Text = "10"; Ui.Get<Button>(f, "buttonOK").PerformClick(); }));
+                return true;
+            });
+            Assert.Empty(texts);
+            Assert.Equal(6.5m, FormMain.POSPaymentChangeMoney);
+            object[] args = { "" };
+            Assert.Empty(Ui.Run(() => Assert.True((bool)Ui.Call(pos, "UploadSellInfoAndAccount", args), (string)args[0])));
+            Assert.Equal(3.5m, AccountBalance("工行"));
+            Assert.Equal(-1m, Stock(mid));
+            Ui.Set(pos, "ForceQuit", true);
+            pos.Close();
+        }
+
+        // The checks the bills rest on: a sales bill needs a warehouse, a number for the money received and a customer when not fully paid;
+        // a purchase not fully paid needs a supplier; the POS refuses a payment below the amount due.
+        [Fact]
+        public void BillsRefuseIncompleteEntries()
+        {
+            Start();
+            BasicData();
+            FormMain main = Main();
+            Ui.Call(main, "商品销售ToolStripMenuItem_Click");
+            FormSell list = (FormSell)main.MdiChildren.First(f => f.Name == "FormSell");
+            FormInputSell sell = new FormInputSell(list, "");
+            sell.Show();
+            Ui.Get<ComboBox>(sell, "comboBoxWarehouse").Text = "";
+            Ui.Get<TextBox>(sell, "textBoxGatherMoney").Text = "abc";
+            string text = Ui.Run(() => Ui.Call(sell, "buttonSave_Click")).Single();
+            Assert.Contains("“仓库”不能为空", text);
+            Assert.Contains("“收款金额”必须是数字", text);
+            Ui.Get<ComboBox>(sell, "comboBoxWarehouse").Text = "总仓";
+            Ui.Get<TextBox>(sell, "textBoxGatherMoney").Text = "5";
+            Assert.Contains("“顾客”不能为空", Ui.Run(() => Ui.Call(sell, "buttonSave_Click")).Single());
+            sell.Close();
+            Ui.Call(main, "商品进货ToolStripMenuItem_Click");
+            FormStock stocks = (FormStock)main.MdiChildren.First(f => f.Name == "FormStock");
+            Ui.Call(stocks, "FormStock_Activated");
+            FormInputStock stock = new FormInputStock(stocks, "");
+            stock.Show();
+            Ui.Call(stock, "FormInputStock_Activated");
+            Ui.Get<ComboBox>(stock, "comboBoxVendor").Text = "";
+            Ui.Get<ComboBox>(stock, "comboBoxAccount").Text = "工行";
+            Ui.Get<TextBox>(stock, "textBoxPaiedMoney").Text = "30";
+            Assert.Contains(Ui.Run(() => Ui.Call(stock, "buttonSaveClose_Click")), t => t.Contains("“供货商”不能为空"));
+            Ui.Set(stock, "AllDataSaved", true);
+            stock.Close();
+            main.Close();
+            FormPOSMain pos = OpenPOS();
+            Scan(pos, "6901");
+            Ui.Get<Button>(pos, "buttonCheckOut").Focus();
+            Assert.Contains("顾客付款不能少于应收金额。", Ui.Run(() => Ui.Call(pos, "buttonCheckOut_Click"), f => f is FormPOSPayment && f.BeginInvoke((Action)(() =>
+            {
+                Ui.Get<TextBox>(f, "textBoxPaied").Text = "1";
+                Ui.Get<Button>(f, "buttonOK").PerformClick();
+                f.Close();
+            })) != null));
+            Ui.Set(pos, "ForceQuit", true);
+            pos.Close();
         }
 
         // A purchase bill and its lines, saved, found again and deleted; the supplier's due follows 总金额 - 付款金额.

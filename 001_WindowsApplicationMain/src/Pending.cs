@@ -8,26 +8,12 @@ namespace ClassLibraryOperation.AD
 {
     public class ClassAD { public ClassAD(params object[] args) { } }
 }
-namespace ClassLibraryOperation.MerchandiseLoan
-{
-    public class ClassInitStorageBalance { public ClassInitStorageBalance(params object[] args) { } public ClassInitStorageBalance(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
-    public class ClassTransformBase { public ClassTransformBase(params object[] args) { } public ClassTransformBase(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
-}
-namespace ClassLibraryOperation.OtherPayout
-{
-    public class ClassPAL { public ClassPAL(params object[] args) { } public ClassPAL(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
-}
-namespace ClassLibraryOperation.ReceivableIncome
-{
-    public class ClassRedeploy { public ClassRedeploy(params object[] args) { } public ClassRedeploy(ClassLibraryOperation.ClassSystemParameter p) { } public bool Loaded; }
-}
 namespace WindowsApplicationMain
 {
     public class FormGHSGHHZJMXB : System.Windows.Forms.Form { public FormGHSGHHZJMXB(params object[] args) { } }
     public class FormMerchandiseBLBalanceList : System.Windows.Forms.Form { public FormMerchandiseBLBalanceList(params object[] args) { } }
     public class FormMoneyAccountBook : System.Windows.Forms.Form { public FormMoneyAccountBook(params object[] args) { } }
     public class FormMoneyBLBook : System.Windows.Forms.Form { public FormMoneyBLBook(params object[] args) { } }
-    public class FormPOSAccounting : System.Windows.Forms.Form { public FormPOSAccounting(params object[] args) { } }
     public class FormReceivableIncomeBook : System.Windows.Forms.Form { public FormReceivableIncomeBook(params object[] args) { } }
     public class FormReport_POSSell_Buyer_Merchandise : System.Windows.Forms.Form { public FormReport_POSSell_Buyer_Merchandise(params object[] args) { } }
     public class FormReport_POSSell_Buyer_SellID : System.Windows.Forms.Form { public FormReport_POSSell_Buyer_SellID(params object[] args) { } }
@@ -45,18 +31,6 @@ namespace WindowsApplicationMain.AD
 namespace WindowsApplicationMain.Member
 {
 }
-namespace WindowsApplicationMain.MerchandiseStorage
-{
-    public class FormInputInitStorageBalanceByCurrentBalancePOS : System.Windows.Forms.Form { public FormInputInitStorageBalanceByCurrentBalancePOS(params object[] args) { } }
-    public class FormInitWarehouseStorageBalance : System.Windows.Forms.Form { public FormInitWarehouseStorageBalance(params object[] args) { } }
-    public class FormMerchandiseBLBalanceList2 : System.Windows.Forms.Form { public FormMerchandiseBLBalanceList2(params object[] args) { } }
-    public class FormMerchandiseStorage : System.Windows.Forms.Form { public FormMerchandiseStorage(params object[] args) { } }
-    public class FormMerchandiseStorage1 : System.Windows.Forms.Form { public FormMerchandiseStorage1(params object[] args) { } }
-}
-namespace WindowsApplicationMain.MerchandiseTransform
-{
-    public class FormMerchandiseTransform : System.Windows.Forms.Form { public FormMerchandiseTransform(params object[] args) { } }
-}
 namespace WindowsApplicationMain.MobileMessage { }
 namespace WindowsApplicationMain.OceanReport
 {
@@ -67,17 +41,9 @@ namespace WindowsApplicationMain.OceanReport
     public class FormReport_Sell_Margin_Warehouse : System.Windows.Forms.Form { public FormReport_Sell_Margin_Warehouse(params object[] args) { } }
     public class FormReport_Stock_UserDefine_Merchandise : System.Windows.Forms.Form { public FormReport_Stock_UserDefine_Merchandise(params object[] args) { } }
 }
-namespace WindowsApplicationMain.PAL
-{
-    public class FormPAL : System.Windows.Forms.Form { public FormPAL(params object[] args) { } }
-}
 namespace WindowsApplicationMain.POS
 {
     public class FormPOSAddMember : System.Windows.Forms.Form { public FormPOSAddMember(params object[] args) { } }
-}
-namespace WindowsApplicationMain.Redeploy
-{
-    public class FormRedeploy : System.Windows.Forms.Form { public FormRedeploy(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 {
@@ -159,14 +125,6 @@ namespace WindowsApplicationMain.Report.WinForm
     public class FormWfkjhdlb : System.Windows.Forms.Form { public FormWfkjhdlb(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Video { }
-namespace ClassLibraryOperation.MerchandiseSplit
-{
-    public class ClassMerchandiseSplit { public ClassMerchandiseSplit(ClassLibraryOperation.ClassSystemParameter SystemParameter) { } public bool GetSplitIDListByStock(string StockID, ref System.Data.DataSet SplitDS, ref string ErrorMessage) { return true; } }
-}
-namespace WindowsApplicationMain.MerchandiseInfo
-{
-    public class FormMerchandiseSetSellPrice : System.Windows.Forms.Form { public FormMerchandiseSetSellPrice(params object[] args) { } }
-}
 namespace WindowsApplicationMain.Sell { }
 namespace WindowsApplicationMain.Stock { }
 namespace WindowsApplicationMain
@@ -189,8 +147,6 @@ namespace WindowsApplicationMain
         private void 员工进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 员工进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品盈亏原因ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 商品盘点关门盘点ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 商品盘点开门盘点ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品类别进货表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
@@ -201,7 +157,6 @@ namespace WindowsApplicationMain
         private void 收款机POS顾客结算方式ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 短信费用对账单ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 经营状况流水账ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 考勤短信ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 资金账户明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 资金账户汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 进货年报表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
