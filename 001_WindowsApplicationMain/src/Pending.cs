@@ -49,33 +49,24 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
     public class FormOtherStorageDetailPrint : System.Windows.Forms.Form { public FormOtherStorageDetailPrint(params object[] args) { } }
     public class FormOtherStoragePrint : System.Windows.Forms.Form { public FormOtherStoragePrint(params object[] args) { } }
     public class FormSaleCustomerAnalysePrint : System.Windows.Forms.Form { public FormSaleCustomerAnalysePrint(params object[] args) { } }
-    public class FormSaleDetailPrint : System.Windows.Forms.Form { public FormSaleDetailPrint(params object[] args) { } }
     public class FormSaleDiscountDetailPrint : System.Windows.Forms.Form { public FormSaleDiscountDetailPrint(params object[] args) { } }
     public class FormSaleDiscountPrint : System.Windows.Forms.Form { public FormSaleDiscountPrint(params object[] args) { } }
     public class FormSaleGoodsAnalysePrint : System.Windows.Forms.Form { public FormSaleGoodsAnalysePrint(params object[] args) { } }
     public class FormSalePOSOrder : System.Windows.Forms.Form { public FormSalePOSOrder(params object[] args) { } }
-    public class FormSalePrint : System.Windows.Forms.Form { public FormSalePrint(params object[] args) { } }
     public class FormSaleProfitBillPrint : System.Windows.Forms.Form { public FormSaleProfitBillPrint(params object[] args) { } }
     public class FormSaleProfitDetailPrint : System.Windows.Forms.Form { public FormSaleProfitDetailPrint(params object[] args) { } }
     public class FormSaleProfitPrint : System.Windows.Forms.Form { public FormSaleProfitPrint(params object[] args) { } }
-    public class FormSaleTypePrint : System.Windows.Forms.Form { public FormSaleTypePrint(params object[] args) { } }
     public class FormSaleYearReportPrint : System.Windows.Forms.Form { public FormSaleYearReportPrint(params object[] args) { } }
-    public class FormStorageByGoods : System.Windows.Forms.Form { public FormStorageByGoods(params object[] args) { } }
-    public class FormStorageByWarehouse : System.Windows.Forms.Form { public FormStorageByWarehouse(params object[] args) { } }
-    public class FormStorageDetailPrint : System.Windows.Forms.Form { public FormStorageDetailPrint(params object[] args) { } }
     public class FormStorageNumPrint : System.Windows.Forms.Form { public FormStorageNumPrint(params object[] args) { } }
     public class FormStorageNumberDetailPrint : System.Windows.Forms.Form { public FormStorageNumberDetailPrint(params object[] args) { } }
     public class FormStorageNumberPrint : System.Windows.Forms.Form { public FormStorageNumberPrint(params object[] args) { } }
     public class FormStoragePrint : System.Windows.Forms.Form { public FormStoragePrint(params object[] args) { } }
-    public class FormStorageTypePrint : System.Windows.Forms.Form { public FormStorageTypePrint(params object[] args) { } }
     public class FrmSalePOSDetail : System.Windows.Forms.Form { public FrmSalePOSDetail(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
 {
     public class FormCapitalFlowSummary : System.Windows.Forms.Form { public FormCapitalFlowSummary(params object[] args) { } }
     public class FormCapitalProfitSummary : System.Windows.Forms.Form { public FormCapitalProfitSummary(params object[] args) { } }
-    public class FormStaffAchievementDetail : System.Windows.Forms.Form { public FormStaffAchievementDetail(params object[] args) { } }
-    public class FormStaffAchievementSummary : System.Windows.Forms.Form { public FormStaffAchievementSummary(params object[] args) { } }
     public class FrmAccountReceivableDuePayoutBook : System.Windows.Forms.Form { public FrmAccountReceivableDuePayoutBook(params object[] args) { } }
     public class FrmAccountReceivableDuePayoutDetail : System.Windows.Forms.Form { public FrmAccountReceivableDuePayoutDetail(params object[] args) { } }
     public class FrmAccountReceivableDuePayoutSummary : System.Windows.Forms.Form { public FrmAccountReceivableDuePayoutSummary(params object[] args) { } }
@@ -129,7 +120,6 @@ namespace WindowsApplicationMain.Report.WinForm
     public class FormStaffRevenueTop : System.Windows.Forms.Form { public FormStaffRevenueTop(params object[] args) { } }
     public class FormStaffSellAmountTop : System.Windows.Forms.Form { public FormStaffSellAmountTop(params object[] args) { } }
     public class FormStorageByMerchandise : System.Windows.Forms.Form { public FormStorageByMerchandise(params object[] args) { } }
-    public class FormStorageByWarehouse : System.Windows.Forms.Form { public FormStorageByWarehouse(params object[] args) { } }
     public class FormWarehouseSaleSum : System.Windows.Forms.Form { public FormWarehouseSaleSum(params object[] args) { } }
     public class FormWfkjhdlb : System.Windows.Forms.Form { public FormWfkjhdlb(params object[] args) { } }
 }
@@ -162,7 +152,6 @@ namespace WindowsApplicationMain
         private void 客户销售明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 客户销售汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 库存账汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 库存预警表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 收款机POS免收汇总及明细ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 收款机POS顾客结算方式ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 短信费用对账单ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
