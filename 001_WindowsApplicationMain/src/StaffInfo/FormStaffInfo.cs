@@ -1007,7 +1007,7 @@ namespace WindowsApplicationMain.StaffInfo
             TreeNode node2 = new TreeNode("生财宝 - 收款机(POS)功能");
             for (int i = 0; i < this.MainWindow.menuStrip1.Items.Count; i++)
             {
-                string text = this.MainWindow.menuStrip1.Items[i].Text;
+                string text = this.MainWindow.menuStrip1.Items[i].Text + "";
                 if (((((((text != "") && (text != "员工基本信息")) && ((text != "关闭(&C)") && (text != "还原(&R)"))) && ((text != "最小化(&N)") && (text != "客服在线聊"))) && (text != "窗口")) && (text != "帮助")))
                 {
                     ToolStripMenuItem menuItem = (ToolStripMenuItem)this.MainWindow.menuStrip1.Items[i];
