@@ -96,6 +96,31 @@ namespace Tests
             main.Close();
         }
 
+        // 销售毛利汇总表 by merchandise and 销售毛利明细表: cost is the average purchase price (可乐 bought at 2), else 0.
+        [Fact]
+        public void SaleProfitReports()
+        {
+            FormMain main = Start();
+            string e = "";
+            string id = FormMain.Stock.GetNewStockID(ref e);
+            Assert.True(FormMain.Stock.Load(DateTime.Today, DateTime.Today, ref e) && FormMain.Stock.Add(id, DateTime.Today, "进货", "华联商行", 20, "", 20, "现金", "管理员", "", ref e), e);
+            var lines = (ClassLibraryOperation.Stock.ClassStockDetail)FormMain.Stock.StockDetail[FormMain.Stock.StockListDS.Tables[0].Rows.Count - 1];
+            Assert.True(lines.Load(ref e) && lines.Add(lines.GetNewNumber(), FormMain.MerchandiseInfo.ChoosedMerchandiseID, "可乐", "瓶", 2m, 10, 20, "总仓", "", ref e), e);
+            Ui.Call(main, "销售毛利汇总表ToolStripMenuItem_Click");
+            Form form = main.MdiChildren.First(f => f.Name == "FormSaleProfitPrint");
+            Ui.Call(form, "FormStockPrint_Load", null, EventArgs.Empty);
+            Ui.Get<ComboBox>(form, "CB1").SelectedItem = "按商品方式汇总";
+            Assert.Equal(new string[0], Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
+            DataTable sum = ((DataSet)Ui.Get<BindingSource>(form, "销售毛利汇总表BindingSource").DataSource).Tables[0];
+            Assert.Equal(new[] { "可乐:16:10:6", "雪碧:4:0:4" }, sum.Rows.Cast<DataRow>().Select(r => r["条件1"] + ":" + Convert.ToDecimal(r["销售金额"]) + ":" + Convert.ToDecimal(r["成本金额"]) + ":" + Convert.ToDecimal(r["毛利"])));
+            Ui.Call(main, "销售毛利明细表ToolStripMenuItem_Click");
+            form = main.MdiChildren.First(f => f.Name == "FormSaleProfitDetailPrint");
+            Assert.Equal(new string[0], Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
+            DataTable detail = ((DataSet)Ui.Get<BindingSource>(form, "销售毛利BindingSource").DataSource).Tables[0];
+            Assert.Equal((3, 10m), (detail.Rows.Count, Total(detail, "毛利")));
+            main.Close();
+        }
+
         // A date range without bills, and one that ends before it starts, get the screen's messages.
         [Fact]
         public void SaleSummaryChecksTheDateRange()

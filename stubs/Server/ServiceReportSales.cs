@@ -7,6 +7,7 @@ namespace Server
 {
     public partial class WebServiceReport
     {
+        // Report dates run from StartDate up to EndDate, which the screens pass as the day after the last.
         // One row per sales bill line, with the bill's head, the goods' category and 品名规格 (名称 + 规格).
         const string SaleLines = "SELECT h.用户编号, h.销售单编号, h.销售日期, h.业务类型, ifnull(h.顾客, '') AS 顾客, ifnull(h.顾客, '') AS 往来单位名称, h.仓库, ifnull(h.收款员, '') AS 收款员, h.结算状态, h.总金额, h.收款金额, " +
             "ifnull(h.货款收款账户, '') AS 货款收款账户, " +
@@ -16,7 +17,7 @@ namespace Server
         [WebMethod]
         public DataSet GetSaleList(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage)
         {
-            return Report(UserInfoString, ref ErrorMessage, SaleLines + "WHERE date(h.销售日期) BETWEEN date(@0) AND date(@1) ORDER BY h.销售单编号, d.单内序号", StartDate, EndDate);
+            return Report(UserInfoString, ref ErrorMessage, SaleLines + "WHERE date(h.销售日期) >= date(@0) AND date(h.销售日期) < date(@1) ORDER BY h.销售单编号, d.单内序号", StartDate, EndDate);
         }
 
         [WebMethod]
@@ -40,7 +41,30 @@ namespace Server
         {
             return Report(UserInfoString, ref ErrorMessage, "SELECT substr(ifnull(g.商品类别, ''), 1, 2 * @2) AS 商品类别编号, ifnull(c.商品类别, '') AS 商品类别, SUM(d.销售数量) AS 销售数量, SUM(d.金额) AS 金额 " +
                 "FROM 销售单基本信息 h JOIN 销售单详细信息 d ON d.销售单编号 = h.销售单编号 LEFT JOIN 商品基本信息 g ON g.商品内码 = d.商品内码 " +
-                "LEFT JOIN 商品类别 c ON c.类别编号 = substr(g.商品类别, 1, 2 * @2) WHERE date(h.销售日期) BETWEEN date(@0) AND date(@1) GROUP BY 1, 2 ORDER BY 1", StartDate, EndDate, Grade);
+                "LEFT JOIN 商品类别 c ON c.类别编号 = substr(g.商品类别, 1, 2 * @2) WHERE date(h.销售日期) >= date(@0) AND date(h.销售日期) < date(@1) GROUP BY 1, 2 ORDER BY 1", StartDate, EndDate, Grade);
+        }
+
+        // Sales lines with their cost: the merchandise's average purchase price (else its 参考进价).
+        const string ProfitLines = "SELECT h.销售单编号, h.销售日期, h.业务类型, ifnull(h.顾客, '') AS 顾客, ifnull(h.收款员, '') AS 收款员, trim(d.商品名称 || ' ' || ifnull(g.规格, '')) AS 品名规格, " +
+            "d.计量单位, d.销售数量, d.销售单价, d.金额, c.成本价, round(c.成本价 * d.销售数量, 2) AS 成本金额, round(d.金额 - c.成本价 * d.销售数量, 2) AS 毛利 " +
+            "FROM 销售单基本信息 h JOIN 销售单详细信息 d ON d.销售单编号 = h.销售单编号 LEFT JOIN 商品基本信息 g ON g.商品内码 = d.商品内码 " +
+            "JOIN (SELECT x.商品内码, ifnull((SELECT SUM(金额) / SUM(进货数量) FROM 进货单详细信息 WHERE 商品内码 = x.商品内码 AND 进货数量 <> 0), " +
+            "ifnull((SELECT 参考进价 FROM 商品基本信息 WHERE 商品内码 = x.商品内码), 0)) AS 成本价 FROM (SELECT DISTINCT 商品内码 FROM 销售单详细信息) x) c ON c.商品内码 = d.商品内码 " +
+            "WHERE date(h.销售日期) >= date(@0) AND date(h.销售日期) < date(@1)";
+
+        [WebMethod]
+        public DataSet GetSaleProfit(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage)
+        {
+            return Report(UserInfoString, ref ErrorMessage, ProfitLines + " ORDER BY h.销售单编号, d.单内序号", StartDate, EndDate);
+        }
+
+        // Profit summed by customer, merchandise or staff (条件1 the key).
+        [WebMethod]
+        public DataSet GetSaleProfitSum(string UserInfoString, DateTime StartDate, DateTime EndDate, string SumType, ref string ErrorMessage)
+        {
+            string key = SumType == "按商品方式汇总" ? "品名规格" : SumType == "按员工方式汇总" ? "收款员" : "顾客";
+            return Report(UserInfoString, ref ErrorMessage, "SELECT " + key + " AS 条件1, SUM(销售数量) AS 销售数量, SUM(金额) AS 销售金额, SUM(成本金额) AS 成本金额, SUM(毛利) AS 毛利 FROM (" +
+                ProfitLines + ") GROUP BY 1 ORDER BY 1", StartDate, EndDate);
         }
     }
 }

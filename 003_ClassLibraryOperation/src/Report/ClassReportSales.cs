@@ -29,5 +29,17 @@ namespace ClassLibraryOperation.Report
             try { return Done(Service(ServerAddress).GetSaleTypeList(UserInfoString, Grade, StartDate, EndDate, ref ErrorMessage), ref DS, ref ErrorMessage); }
             catch (Exception ex) { ErrorMessage = ex.Message; return false; }
         }
+
+        public static bool LoadSaleProfit(string ServerAddress, string UserInfoString, DateTime StartDate, DateTime EndDate, ref DataSet DS, ref string ErrorMessage)
+        {
+            try { return Done(Service(ServerAddress).GetSaleProfit(UserInfoString, StartDate, EndDate, ref ErrorMessage), ref DS, ref ErrorMessage); }
+            catch (Exception ex) { ErrorMessage = ex.Message; return false; }
+        }
+
+        public static bool LoadSaleProfitSum(string ServerAddress, string UserInfoString, DateTime StartDate, DateTime EndDate, string SumType, ref DataSet DS, ref string ErrorMessage)
+        {
+            try { return Done(Service(ServerAddress).GetSaleProfitSum(UserInfoString, StartDate, EndDate, SumType, ref ErrorMessage), ref DS, ref ErrorMessage); }
+            catch (Exception ex) { ErrorMessage = ex.Message; return false; }
+        }
     }
 }

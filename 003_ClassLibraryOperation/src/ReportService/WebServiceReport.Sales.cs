@@ -24,5 +24,15 @@ namespace ClassLibraryOperation.ReportService {
         public DataSet GetSaleTypeList(string UserInfoString, int Grade, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) {
             return Call("GetSaleTypeList", ref ErrorMessage, UserInfoString, Grade, StartDate, EndDate);
         }
+
+        [SoapDocumentMethod("http://tempuri.org/GetSaleProfit")]
+        public DataSet GetSaleProfit(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) {
+            return Call("GetSaleProfit", ref ErrorMessage, UserInfoString, StartDate, EndDate);
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/GetSaleProfitSum")]
+        public DataSet GetSaleProfitSum(string UserInfoString, DateTime StartDate, DateTime EndDate, string SumType, ref string ErrorMessage) {
+            return Call("GetSaleProfitSum", ref ErrorMessage, UserInfoString, StartDate, EndDate, SumType);
+        }
     }
 }

@@ -723,7 +723,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             this.reportViewer.Reset();
             ReportDataSource rds = new ReportDataSource();
             //绑定销售毛利数据集
-            this.销售毛利BindingSource.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.销售毛利BindingSource).BeginInit();
             this.dataSetSaleProfit.BeginInit();
             this.SuspendLayout();
 
@@ -742,7 +742,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             this.reportViewer.LocalReport.DataSources.Add(rds);
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportSaleProfitDetail.rdlc";
 
-            this.销售毛利BindingSource.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.销售毛利BindingSource).EndInit();
             this.dataSetSaleProfit.EndInit();
             this.reportViewer.Enabled = true;
 

@@ -409,7 +409,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     }
                     CWMessage.Show();
                     if (ClassLibraryOperation.Report.ClassReport.LoadSaleProfit(FormMain.SystemParameter.ServerAddress,
-                         FormMain.SystemParameter.UserInfoString, BeginDate, EndDate, out DS0, out errInfo))
+                         FormMain.SystemParameter.UserInfoString, BeginDate, EndDate, ref DS0, ref errInfo))
                     {
                         //进行数据绑定
                         var ds = new DataSetSaleProfit();
@@ -494,7 +494,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     // list is loaded and the bill is found by its number to read the type from
                     // column 3.
                     if (ClassLibraryOperation.Report.ClassReport.LoadSaleList(FormMain.SystemParameter.ServerAddress,
-                         FormMain.SystemParameter.UserInfoString, BeginDate, EndDate, out DS1, out errInfo))
+                         FormMain.SystemParameter.UserInfoString, BeginDate, EndDate, ref DS1, ref errInfo))
                     {
                         //进行数据绑定
                         tempDRS = DS1.Tables[0].Select("销售单编号='" + fieldValue.Replace("'", "''") + "'");
@@ -509,7 +509,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                                 //装载子报表的数据 POS销售明细添加POS机编号
                                 //POS销售单
                                 if (ClassLibraryOperation.Report.ClassReport.LoadPOSSaleDetailByID(FormMain.SystemParameter.ServerAddress,
-                                     FormMain.SystemParameter.UserInfoString, fieldValue, out DS7, out errInfo))
+                                     FormMain.SystemParameter.UserInfoString, fieldValue, ref DS7, ref errInfo))
                                 {
                                     // Header parameters come from the first row only. Column
                                     // positions are fixed: 0 date, 1 till number, 2 warehouse, 3
@@ -624,7 +624,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             // DS2 here is a local that hides the field of the same name, so the summary data held
             // in the field is not replaced by the bill.
             if (ClassLibraryOperation.Report.ClassReport.LoadSaleBillBYID(FormMain.SystemParameter.ServerAddress,
-                    FormMain.SystemParameter.UserInfoString, paraValue, out DS2, out errInfo))
+                    FormMain.SystemParameter.UserInfoString, paraValue, ref DS2, ref errInfo))
             {
                 //管理端销售单
                 if (DS2.Tables[0].Rows.Count > 0)
@@ -646,8 +646,8 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     // Customer phone and address come from the member list or the trading-partner
                     // list. Both lists are loaded first, and if either load fails the fields are
                     // left blank.
-                    if (FormMain.Bargainer.Load("%", "是", "%", "%", out errInfo)
-                         && FormMain.MemberBaseInfo.Load(out errInfo))
+                    if (FormMain.Bargainer.Load("%", "是", "%", "%", ref errInfo)
+                         && FormMain.MemberBaseInfo.Load(ref errInfo))
                     {
 
                         DataRow[] drs = null;
@@ -1032,7 +1032,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             ClassLibraryCommon.ClassWaitMessage CWMessage = new ClassLibraryCommon.ClassWaitMessage("正在装载数据，请稍候......");
             CWMessage.Show();
             if (ClassLibraryOperation.Report.ClassReport.LoadSaleProfitSum(FormMain.SystemParameter.ServerAddress,
-                 FormMain.SystemParameter.UserInfoString, beginDT, endDT, CB1.Text, out DS2, out errInfo))
+                 FormMain.SystemParameter.UserInfoString, beginDT, endDT, CB1.Text, ref DS2, ref errInfo))
             {
 
                 if (DS2.Tables[0].Rows.Count >= 0)
@@ -1115,7 +1115,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                 CWMessage.Show();
                 // The list is loaded with wildcards for all but the second argument; the same call
                 // is made again when a back-office bill is drilled into.
-                if (!FormMain.Bargainer.Load("%", "是", "%", "%", out errInfo))
+                if (!FormMain.Bargainer.Load("%", "是", "%", "%", ref errInfo))
                 {
                     CWMessage.Hide();
                     errInfo += "错误代码：0608141850。装载客户信息列表失败。\n";
