@@ -75,7 +75,7 @@ namespace Tests
             main.Close();
         }
 
-        // 商品销售明细表 lists the same lines; 商品类别销售表 sums them by category, drilled to a category's lines.
+        // 商品销售明细表 lists the same lines; 商品类别销售表 sums them by category, drilled to a category's lines; 销售年报表 by month.
         [Fact]
         public void SaleDetailAndCategoryReports()
         {
@@ -93,6 +93,11 @@ namespace Tests
             Assert.Equal(new[] { ":4", "01食品:16" }, types.Rows.Cast<DataRow>().Select(r => r["商品类别编号"] + "" + r["商品类别"] + ":" + Convert.ToDecimal(r["金额"])));
             DataTable food = (DataTable)Drill(form, "商品类别", "01").DataSources[0].Value;
             Assert.Equal((2, 16m), (food.Rows.Count, Total(food, "金额")));
+            Ui.Call(main, "销售年报表ToolStripMenuItem_Click");
+            form = main.MdiChildren.First(f => f.Name == "FormSaleYearReportPrint");
+            Assert.Equal(new string[0], Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
+            DataRow month = ((DataSet)Ui.Get<BindingSource>(form, "销售年报BindingSource").DataSource).Tables[0].Rows.Cast<DataRow>().Single();
+            Assert.Equal(DateTime.Today.ToString("yyyy-MM") + " 2 6 20", month["月份"] + " " + month["单据数"] + " " + Convert.ToDecimal(month["销售数量"]) + " " + Convert.ToDecimal(month["销售金额"]));
             main.Close();
         }
 

@@ -90,7 +90,6 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
     public class FormSaleGoodsAnalysePrint : System.Windows.Forms.Form { public FormSaleGoodsAnalysePrint(params object[] args) { } }
     public class FormSalePOSOrder : System.Windows.Forms.Form { public FormSalePOSOrder(params object[] args) { } }
     public class FormSaleProfitBillPrint : System.Windows.Forms.Form { public FormSaleProfitBillPrint(params object[] args) { } }
-    public class FormSaleYearReportPrint : System.Windows.Forms.Form { public FormSaleYearReportPrint(params object[] args) { } }
     public class FormStorageByGoods : System.Windows.Forms.Form { public FormStorageByGoods(params object[] args) { } }
     public class FormStorageByWarehouse : System.Windows.Forms.Form { public FormStorageByWarehouse(params object[] args) { } }
     public class FormStorageDetailPrint : System.Windows.Forms.Form { public FormStorageDetailPrint(params object[] args) { } }

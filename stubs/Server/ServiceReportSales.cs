@@ -66,5 +66,13 @@ namespace Server
             return Report(UserInfoString, ref ErrorMessage, "SELECT " + key + " AS 条件1, SUM(销售数量) AS 销售数量, SUM(金额) AS 销售金额, SUM(成本金额) AS 成本金额, SUM(毛利) AS 毛利 FROM (" +
                 ProfitLines + ") GROUP BY 1 ORDER BY 1", StartDate, EndDate);
         }
+
+        // Sales per month: bills, quantity and amount.
+        [WebMethod]
+        public DataSet GetSaleYearReport(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage)
+        {
+            return Report(UserInfoString, ref ErrorMessage, "SELECT strftime('%Y-%m', h.销售日期) AS 月份, COUNT(DISTINCT h.销售单编号) AS 单据数, SUM(d.销售数量) AS 销售数量, SUM(d.金额) AS 销售金额 " +
+                "FROM 销售单基本信息 h JOIN 销售单详细信息 d ON d.销售单编号 = h.销售单编号 WHERE date(h.销售日期) >= date(@0) AND date(h.销售日期) < date(@1) GROUP BY 1 ORDER BY 1", StartDate, EndDate);
+        }
     }
 }

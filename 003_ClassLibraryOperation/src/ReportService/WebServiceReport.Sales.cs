@@ -34,5 +34,10 @@ namespace ClassLibraryOperation.ReportService {
         public DataSet GetSaleProfitSum(string UserInfoString, DateTime StartDate, DateTime EndDate, string SumType, ref string ErrorMessage) {
             return Call("GetSaleProfitSum", ref ErrorMessage, UserInfoString, StartDate, EndDate, SumType);
         }
+
+        [SoapDocumentMethod("http://tempuri.org/GetSaleYearReport")]
+        public DataSet GetSaleYearReport(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) {
+            return Call("GetSaleYearReport", ref ErrorMessage, UserInfoString, StartDate, EndDate);
+        }
     }
 }

@@ -314,7 +314,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             this.labelKeyTip = new Label();
             this.buttonClose = new Button();
             this.buttonHelp = new Button();
-            this.销售年报BindingSource.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.销售年报BindingSource).BeginInit();
             this.dataSetSaleYearReport.BeginInit();
             base.SuspendLayout();
             this.销售年报BindingSource.DataMember = "销售年报";
@@ -429,7 +429,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             base.Resize += new EventHandler(this.FormStockPrint_Resize);
             base.KeyDown += new KeyEventHandler(this.FormStock_KeyDown);
             base.Load += new EventHandler(this.FormStockPrint_Load);
-            this.销售年报BindingSource.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.销售年报BindingSource).EndInit();
             this.dataSetSaleYearReport.EndInit();
             base.ResumeLayout(false);
             base.PerformLayout();
