@@ -12,7 +12,7 @@ namespace Tests
     [Collection("ui")]
     public class ReportsATests
     {
-        // A fresh merchant with two sales bills of today entered through FormMain.Sell: 可乐 2 x 3.5 to 张三, 可乐 3 x 3 + 雪碧 1 x 4 to 李四.
+        // A fresh merchant with two sales bills of today entered through FormMain.Sell: 可乐 2 x 3.5 to 张三, 可乐 3 x 3 (retail 3.5) + 雪碧 1 x 4 to 李四.
         static FormMain Start()
         {
             string merchant = LoginTests.Register("pw1234");
@@ -27,7 +27,7 @@ namespace Tests
             Assert.True(m.MerchandiseListAdd(row, ref e), e);
             string cola = m.ChoosedMerchandiseID;
             Sale("张三", new object[] { cola, "可乐", 3.5m, 2m });
-            Sale("李四", new object[] { cola, "可乐", 3m, 3m }, new object[] { "M2", "雪碧", 4m, 1m });
+            Sale("李四", new object[] { cola, "可乐", 3m, 3m, 3.5m }, new object[] { "M2", "雪碧", 4m, 1m });
             FormMain main = new FormMain();
             Ui.Call(main, "FormMain_Load");
             return main;
@@ -43,7 +43,7 @@ namespace Tests
             ClassSellDetail detail = (ClassSellDetail)FormMain.Sell.SellDetail[FormMain.Sell.SellListDS.Tables[0].Rows.Count - 1];
             int n = 1;
             foreach (object[] l in lines)
-                Assert.True(detail.Add(n++, (string)l[0], (string)l[1], "瓶", (decimal)l[2], (decimal)l[2], (decimal)l[3], (decimal)l[2] * (decimal)l[3], "", ref e), e);
+                Assert.True(detail.Add(n++, (string)l[0], (string)l[1], "瓶", (decimal)l[l.Length - 1], (decimal)l[2], (decimal)l[3], (decimal)l[2] * (decimal)l[3], "", ref e), e);
             return id;
         }
 
@@ -123,6 +123,22 @@ namespace Tests
             Assert.Equal(new string[0], Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
             DataTable detail = ((DataSet)Ui.Get<BindingSource>(form, "销售毛利BindingSource").DataSource).Tables[0];
             Assert.Equal((3, 10m), (detail.Rows.Count, Total(detail, "毛利")));
+            main.Close();
+        }
+
+        // 销售货品折扣汇总表 and 明细表 list the line sold under its retail price, with its discount.
+        [Fact]
+        public void SaleDiscountReports()
+        {
+            FormMain main = Start();
+            foreach (string item in new[] { "销售货品折扣汇总表:FormSaleDiscountPrint", "销售货品折扣明细表:FormSaleDiscountDetailPrint" })
+            {
+                Ui.Call(main, item.Split(':')[0] + "ToolStripMenuItem_Click");
+                Form form = main.MdiChildren.First(f => f.Name == item.Split(':')[1]);
+                Assert.Equal(new string[0], Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
+                DataRow row = ((DataSet)Ui.Get<BindingSource>(form, "销售折扣表BindingSource").DataSource).Tables[0].Rows.Cast<DataRow>().Single();
+                Assert.Equal("李四 可乐 3 1.5", row["顾客"] + " " + row["商品名称"] + " " + Convert.ToDecimal(row["销售数量"]) + " " + Convert.ToDecimal(row["折扣金额"]));
+            }
             main.Close();
         }
 

@@ -74,5 +74,14 @@ namespace Server
             return Report(UserInfoString, ref ErrorMessage, "SELECT strftime('%Y-%m', h.销售日期) AS 月份, COUNT(DISTINCT h.销售单编号) AS 单据数, SUM(d.销售数量) AS 销售数量, SUM(d.金额) AS 销售金额 " +
                 "FROM 销售单基本信息 h JOIN 销售单详细信息 d ON d.销售单编号 = h.销售单编号 WHERE date(h.销售日期) >= date(@0) AND date(h.销售日期) < date(@1) GROUP BY 1 ORDER BY 1", StartDate, EndDate);
         }
+
+        // Lines sold under their 零售价, with the discount given.
+        [WebMethod]
+        public DataSet GetSaleDiscount(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage)
+        {
+            return Report(UserInfoString, ref ErrorMessage, "SELECT h.销售单编号, h.销售日期, h.业务类型, ifnull(h.顾客, '') AS 顾客, ifnull(h.收款员, '') AS 收款员, d.商品名称, d.计量单位, d.零售价, d.销售单价, d.销售数量, " +
+                "round((d.零售价 - d.销售单价) * d.销售数量, 2) AS 折扣金额, d.金额 FROM 销售单基本信息 h JOIN 销售单详细信息 d ON d.销售单编号 = h.销售单编号 " +
+                "WHERE d.销售单价 < d.零售价 AND date(h.销售日期) >= date(@0) AND date(h.销售日期) < date(@1) ORDER BY h.销售单编号, d.单内序号", StartDate, EndDate);
+        }
     }
 }

@@ -39,5 +39,10 @@ namespace ClassLibraryOperation.ReportService {
         public DataSet GetSaleYearReport(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) {
             return Call("GetSaleYearReport", ref ErrorMessage, UserInfoString, StartDate, EndDate);
         }
+
+        [SoapDocumentMethod("http://tempuri.org/GetSaleDiscount")]
+        public DataSet GetSaleDiscount(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) {
+            return Call("GetSaleDiscount", ref ErrorMessage, UserInfoString, StartDate, EndDate);
+        }
     }
 }

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using ClassLibraryCommon;
 using ClassLibraryOperation;
 using ClassLibraryOperation.Report;
+using ClassReport = ClassLibraryOperation.Report.ClassReport;
 using ClassLibraryUserInfo;
 using ClassLibraryMonitor;
 using ClassLibraryMerchandiseInfo;
