@@ -142,6 +142,26 @@ namespace Tests
             main.Close();
         }
 
+        // 客户销售分析 refuses without a customer, then shows what 李四 bought; 商品销售分析 who bought 可乐.
+        [Fact]
+        public void CustomerAndMerchandiseAnalysis()
+        {
+            FormMain main = Start();
+            foreach (string item in new[] { "客户销售分析:FormSaleCustomerAnalysePrint:李四:可乐 1 3 9,雪碧 1 1 4", "商品销售分析:FormSaleGoodsAnalysePrint:可乐:张三 1 2 7,李四 1 3 9" })
+            {
+                string[] p = item.Split(':');
+                Ui.Call(main, p[0] + "ToolStripMenuItem_Click");
+                Form form = main.MdiChildren.First(f => f.Name == p[1]);
+                Ui.Call(form, "FormStockPrint_Load", null, EventArgs.Empty);
+                Assert.Contains("请选择", Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)).Single());
+                Ui.Get<ComboBox>(form, "CB1").SelectedItem = p[2];
+                Assert.Equal(new string[0], Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
+                DataTable rows = ((DataSet)Ui.Get<BindingSource>(form, "销售分析BindingSource").DataSource).Tables[0];
+                Assert.Equal(p[3], string.Join(",", rows.Rows.Cast<DataRow>().Select(r => r["项目"] + " " + r["销售次数"] + " " + Convert.ToDecimal(r["销售数量"]) + " " + Convert.ToDecimal(r["销售金额"]))));
+            }
+            main.Close();
+        }
+
         // A date range without bills, and one that ends before it starts, get the screen's messages.
         [Fact]
         public void SaleSummaryChecksTheDateRange()

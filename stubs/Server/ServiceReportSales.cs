@@ -83,5 +83,33 @@ namespace Server
                 "round((d.零售价 - d.销售单价) * d.销售数量, 2) AS 折扣金额, d.金额 FROM 销售单基本信息 h JOIN 销售单详细信息 d ON d.销售单编号 = h.销售单编号 " +
                 "WHERE d.销售单价 < d.零售价 AND date(h.销售日期) >= date(@0) AND date(h.销售日期) < date(@1) ORDER BY h.销售单编号, d.单内序号", StartDate, EndDate);
         }
+
+        [WebMethod]
+        public DataSet GetCustomerList(string UserInfoString, ref string ErrorMessage)
+        {
+            return Report(UserInfoString, ref ErrorMessage, "SELECT DISTINCT 顾客 FROM 销售单基本信息 WHERE ifnull(顾客, '') <> '' ORDER BY 顾客");
+        }
+
+        [WebMethod]
+        public DataSet GetGoodsList(string UserInfoString, ref string ErrorMessage)
+        {
+            return Report(UserInfoString, ref ErrorMessage, "SELECT DISTINCT 商品名称 FROM 销售单详细信息 ORDER BY 商品名称");
+        }
+
+        // 销售分析: what one customer bought, by merchandise; who bought one merchandise, by customer.
+        const string Analysis = ", COUNT(DISTINCT h.销售单编号) AS 销售次数, SUM(d.销售数量) AS 销售数量, SUM(d.金额) AS 销售金额 FROM 销售单基本信息 h JOIN 销售单详细信息 d ON d.销售单编号 = h.销售单编号 " +
+            "WHERE date(h.销售日期) >= date(@1) AND date(h.销售日期) < date(@2) AND ";
+
+        [WebMethod]
+        public DataSet GetCustomerSaleAnalysis(string UserInfoString, string Customer, DateTime StartDate, DateTime EndDate, ref string ErrorMessage)
+        {
+            return Report(UserInfoString, ref ErrorMessage, "SELECT d.商品名称 AS 项目" + Analysis + "h.顾客 = @0 GROUP BY 1 ORDER BY 1", Customer, StartDate, EndDate);
+        }
+
+        [WebMethod]
+        public DataSet GetMerchandiseSaleAnalysis(string UserInfoString, string Merchandise, DateTime StartDate, DateTime EndDate, ref string ErrorMessage)
+        {
+            return Report(UserInfoString, ref ErrorMessage, "SELECT ifnull(h.顾客, '') AS 项目" + Analysis + "d.商品名称 = @0 GROUP BY 1 ORDER BY 1", Merchandise, StartDate, EndDate);
+        }
     }
 }

@@ -53,5 +53,29 @@ namespace ClassLibraryOperation.Report
             try { return Done(Service(ServerAddress).GetSaleDiscount(UserInfoString, StartDate, EndDate, ref ErrorMessage), ref DS, ref ErrorMessage); }
             catch (Exception ex) { ErrorMessage = ex.Message; return false; }
         }
+
+        public static bool LoadCustomerList(string ServerAddress, string UserInfoString, ref DataSet DS, ref string ErrorMessage)
+        {
+            try { return Done(Service(ServerAddress).GetCustomerList(UserInfoString, ref ErrorMessage), ref DS, ref ErrorMessage); }
+            catch (Exception ex) { ErrorMessage = ex.Message; return false; }
+        }
+
+        public static bool LoadGoodsList(string ServerAddress, string UserInfoString, ref DataSet DS, ref string ErrorMessage)
+        {
+            try { return Done(Service(ServerAddress).GetGoodsList(UserInfoString, ref ErrorMessage), ref DS, ref ErrorMessage); }
+            catch (Exception ex) { ErrorMessage = ex.Message; return false; }
+        }
+
+        public static bool LoadCustomerSaleAnalysis(string ServerAddress, string UserInfoString, string Customer, DateTime StartDate, DateTime EndDate, ref DataSet DS, ref string ErrorMessage)
+        {
+            try { return Done(Service(ServerAddress).GetCustomerSaleAnalysis(UserInfoString, Customer, StartDate, EndDate, ref ErrorMessage), ref DS, ref ErrorMessage); }
+            catch (Exception ex) { ErrorMessage = ex.Message; return false; }
+        }
+
+        public static bool LoadMerchandiseSaleAnalysis(string ServerAddress, string UserInfoString, string Merchandise, DateTime StartDate, DateTime EndDate, ref DataSet DS, ref string ErrorMessage)
+        {
+            try { return Done(Service(ServerAddress).GetMerchandiseSaleAnalysis(UserInfoString, Merchandise, StartDate, EndDate, ref ErrorMessage), ref DS, ref ErrorMessage); }
+            catch (Exception ex) { ErrorMessage = ex.Message; return false; }
+        }
     }
 }

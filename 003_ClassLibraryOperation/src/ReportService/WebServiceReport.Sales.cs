@@ -44,5 +44,25 @@ namespace ClassLibraryOperation.ReportService {
         public DataSet GetSaleDiscount(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) {
             return Call("GetSaleDiscount", ref ErrorMessage, UserInfoString, StartDate, EndDate);
         }
+
+        [SoapDocumentMethod("http://tempuri.org/GetCustomerList")]
+        public DataSet GetCustomerList(string UserInfoString, ref string ErrorMessage) {
+            return Call("GetCustomerList", ref ErrorMessage, UserInfoString);
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/GetGoodsList")]
+        public DataSet GetGoodsList(string UserInfoString, ref string ErrorMessage) {
+            return Call("GetGoodsList", ref ErrorMessage, UserInfoString);
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/GetCustomerSaleAnalysis")]
+        public DataSet GetCustomerSaleAnalysis(string UserInfoString, string Customer, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) {
+            return Call("GetCustomerSaleAnalysis", ref ErrorMessage, UserInfoString, Customer, StartDate, EndDate);
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/GetMerchandiseSaleAnalysis")]
+        public DataSet GetMerchandiseSaleAnalysis(string UserInfoString, string Merchandise, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) {
+            return Call("GetMerchandiseSaleAnalysis", ref ErrorMessage, UserInfoString, Merchandise, StartDate, EndDate);
+        }
     }
 }

@@ -279,7 +279,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             this.reportViewer.Reset();
 
             Microsoft.Reporting.WinForms.ReportDataSource reportDataSource = new Microsoft.Reporting.WinForms.ReportDataSource();
-            this.销售分析BindingSource.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.销售分析BindingSource).BeginInit();
             this.dataSetSaleAnalyse.BeginInit();
             this.SuspendLayout();
 
@@ -300,7 +300,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             this.reportViewer.LocalReport.DataSources.Add(reportDataSource);
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportSaleAnalyse.rdlc";            
 
-            this.销售分析BindingSource.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.销售分析BindingSource).EndInit();
             this.dataSetSaleAnalyse.EndInit();
 
             reportViewer.Enabled = true;
