@@ -75,7 +75,7 @@ namespace Tests
             main.Close();
         }
 
-        // 商品销售明细表 lists the same lines; 商品类别销售表 sums them by category, drilled to a category's lines; 销售年报表 by month.
+        // 商品销售明细表 lists the same lines; 商品类别销售表 sums them by category, drilled to a category's lines; 销售年报表 by month; pOS销售排行表 ranks the merchandise.
         [Fact]
         public void SaleDetailAndCategoryReports()
         {
@@ -98,10 +98,15 @@ namespace Tests
             Assert.Equal(new string[0], Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
             DataRow month = ((DataSet)Ui.Get<BindingSource>(form, "销售年报BindingSource").DataSource).Tables[0].Rows.Cast<DataRow>().Single();
             Assert.Equal(DateTime.Today.ToString("yyyy-MM") + " 2 6 20", month["月份"] + " " + month["单据数"] + " " + Convert.ToDecimal(month["销售数量"]) + " " + Convert.ToDecimal(month["销售金额"]));
+            Ui.Call(main, "pOS销售排行表ToolStripMenuItem_Click");
+            form = main.MdiChildren.First(f => f.Name == "FormSalePOSOrder");
+            Assert.Equal(new string[0], Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
+            DataTable order = ((DataSet)Ui.Get<BindingSource>(form, "销售排行BindingSource").DataSource).Tables[0];
+            Assert.Equal("可乐 16,雪碧 4", string.Join(",", order.Rows.Cast<DataRow>().Select(r => r["商品名称"] + " " + Convert.ToDecimal(r["销售金额"]))));
             main.Close();
         }
 
-        // 销售毛利汇总表 by merchandise and 销售毛利明细表: cost is the average purchase price (可乐 bought at 2), else 0.
+        // 销售毛利汇总表 by merchandise, 销售毛利明细表 and 销售按单毛利表 (drilled to a bill): cost is the average purchase price (可乐 bought at 2), else 0.
         [Fact]
         public void SaleProfitReports()
         {
@@ -123,6 +128,13 @@ namespace Tests
             Assert.Equal(new string[0], Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
             DataTable detail = ((DataSet)Ui.Get<BindingSource>(form, "销售毛利BindingSource").DataSource).Tables[0];
             Assert.Equal((3, 10m), (detail.Rows.Count, Total(detail, "毛利")));
+            Ui.Call(main, "销售按单毛利表ToolStripMenuItem_Click");
+            form = main.MdiChildren.First(f => f.Name == "FormSaleProfitBillPrint");
+            Assert.Equal(new string[0], Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
+            DataTable bills = Ui.Get<DataSet>(form, "dataSetSaleProfitSum").Tables[0];
+            Assert.Equal("3 7,7 13", string.Join(",", bills.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["毛利"]) + " " + Convert.ToDecimal(r["销售金额"]))));
+            DataTable bill = (DataTable)Drill(form, "单号", bills.Rows[1]["条件1"].ToString()).DataSources[0].Value;
+            Assert.Equal((2, 13m), (bill.Rows.Count, Total(bill, "金额")));
             main.Close();
         }
 

@@ -84,8 +84,6 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 {
     public class FormOtherStorageDetailPrint : System.Windows.Forms.Form { public FormOtherStorageDetailPrint(params object[] args) { } }
     public class FormOtherStoragePrint : System.Windows.Forms.Form { public FormOtherStoragePrint(params object[] args) { } }
-    public class FormSalePOSOrder : System.Windows.Forms.Form { public FormSalePOSOrder(params object[] args) { } }
-    public class FormSaleProfitBillPrint : System.Windows.Forms.Form { public FormSaleProfitBillPrint(params object[] args) { } }
     public class FormStorageByGoods : System.Windows.Forms.Form { public FormStorageByGoods(params object[] args) { } }
     public class FormStorageByWarehouse : System.Windows.Forms.Form { public FormStorageByWarehouse(params object[] args) { } }
     public class FormStorageDetailPrint : System.Windows.Forms.Form { public FormStorageDetailPrint(params object[] args) { } }

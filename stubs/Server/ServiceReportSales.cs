@@ -58,11 +58,11 @@ namespace Server
             return Report(UserInfoString, ref ErrorMessage, ProfitLines + " ORDER BY h.销售单编号, d.单内序号", StartDate, EndDate);
         }
 
-        // Profit summed by customer, merchandise or staff (条件1 the key).
+        // Profit summed by customer, merchandise, staff or bill (条件1 the key).
         [WebMethod]
         public DataSet GetSaleProfitSum(string UserInfoString, DateTime StartDate, DateTime EndDate, string SumType, ref string ErrorMessage)
         {
-            string key = SumType == "按商品方式汇总" ? "品名规格" : SumType == "按员工方式汇总" ? "收款员" : "顾客";
+            string key = SumType == "按商品方式汇总" ? "品名规格" : SumType == "按员工方式汇总" ? "收款员" : SumType == "按单方式汇总" ? "销售单编号" : "顾客";
             return Report(UserInfoString, ref ErrorMessage, "SELECT " + key + " AS 条件1, SUM(销售数量) AS 销售数量, SUM(金额) AS 销售金额, SUM(成本金额) AS 成本金额, SUM(毛利) AS 毛利 FROM (" +
                 ProfitLines + ") GROUP BY 1 ORDER BY 1", StartDate, EndDate);
         }
@@ -110,6 +110,14 @@ namespace Server
         public DataSet GetMerchandiseSaleAnalysis(string UserInfoString, string Merchandise, DateTime StartDate, DateTime EndDate, ref string ErrorMessage)
         {
             return Report(UserInfoString, ref ErrorMessage, "SELECT ifnull(h.顾客, '') AS 项目" + Analysis + "d.商品名称 = @0 GROUP BY 1 ORDER BY 1", Merchandise, StartDate, EndDate);
+        }
+
+        // Merchandise ranked by the amount sold.
+        [WebMethod]
+        public DataSet GetSalePOSOrder(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage)
+        {
+            return Report(UserInfoString, ref ErrorMessage, "SELECT d.商品名称, d.计量单位, SUM(d.销售数量) AS 销售数量, SUM(d.金额) AS 销售金额 FROM 销售单基本信息 h JOIN 销售单详细信息 d ON d.销售单编号 = h.销售单编号 " +
+                "WHERE date(h.销售日期) >= date(@0) AND date(h.销售日期) < date(@1) GROUP BY 1, 2 ORDER BY 4 DESC, 3 DESC", StartDate, EndDate);
         }
     }
 }

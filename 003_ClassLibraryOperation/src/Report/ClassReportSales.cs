@@ -77,5 +77,11 @@ namespace ClassLibraryOperation.Report
             try { return Done(Service(ServerAddress).GetMerchandiseSaleAnalysis(UserInfoString, Merchandise, StartDate, EndDate, ref ErrorMessage), ref DS, ref ErrorMessage); }
             catch (Exception ex) { ErrorMessage = ex.Message; return false; }
         }
+
+        public static bool LoadSalePOSOrder(string ServerAddress, string UserInfoString, DateTime StartDate, DateTime EndDate, ref DataSet DS, ref string ErrorMessage)
+        {
+            try { return Done(Service(ServerAddress).GetSalePOSOrder(UserInfoString, StartDate, EndDate, ref ErrorMessage), ref DS, ref ErrorMessage); }
+            catch (Exception ex) { ErrorMessage = ex.Message; return false; }
+        }
     }
 }

@@ -64,5 +64,10 @@ namespace ClassLibraryOperation.ReportService {
         public DataSet GetMerchandiseSaleAnalysis(string UserInfoString, string Merchandise, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) {
             return Call("GetMerchandiseSaleAnalysis", ref ErrorMessage, UserInfoString, Merchandise, StartDate, EndDate);
         }
+
+        [SoapDocumentMethod("http://tempuri.org/GetSalePOSOrder")]
+        public DataSet GetSalePOSOrder(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) {
+            return Call("GetSalePOSOrder", ref ErrorMessage, UserInfoString, StartDate, EndDate);
+        }
     }
 }
