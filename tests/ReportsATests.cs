@@ -174,6 +174,21 @@ namespace Tests
             main.Close();
         }
 
+        // 仓库销售汇总表/明细表 and 客户销售汇总表 show the period's lines.
+        [Fact]
+        public void WarehouseAndCustomerSaleReports()
+        {
+            FormMain main = Start();
+            foreach (string item in new[] { "仓库销售汇总表:FormSaleWareHousePrint", "仓库销售明细表:FormSaleWareHouseDetailPrint", "客户销售汇总表:FormSaleCustomerPrint" })
+            {
+                Ui.Call(main, item.Split(':')[0] + "ToolStripMenuItem_Click");
+                Form form = main.MdiChildren.First(f => f.Name == item.Split(':')[1]);
+                Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty));
+                Assert.Equal(20m, Total(Ui.Get<DataSet>(form, "dataSetSell").Tables[0], "金额"));
+            }
+            main.Close();
+        }
+
         // A date range without bills, and one that ends before it starts, get the screen's messages.
         [Fact]
         public void SaleSummaryChecksTheDateRange()

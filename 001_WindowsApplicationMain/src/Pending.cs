@@ -177,8 +177,6 @@ namespace WindowsApplicationMain
         private void Report进货单据列表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void Report销售单列表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void toolStripMenuItem4_Click(object sender, System.EventArgs e) { }
-        private void 仓库销售明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 仓库销售汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 会员消费明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 会员消费汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 会员等级ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
@@ -194,7 +192,6 @@ namespace WindowsApplicationMain
         private void 商品进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 客户销售明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 客户销售汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 库存账汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 库存预警表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 收款机POS免收汇总及明细ToolStripMenuItem_Click(object sender, System.EventArgs e) { }

@@ -7,7 +7,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
         {
             DataSetName = "DataSetSell";
             System.Data.DataTable Table = Tables.Add("商品销售信息");
-            foreach (string Name in new string[] { "销售单编号", "销售日期", "业务类型", "顾客", "仓库", "收款员", "商品名称", "品名规格", "商品类别", "计量单位", "销售单价", "销售数量", "金额" })
+            foreach (string Name in new string[] { "用户编号", "销售单编号", "销售日期", "业务类型", "顾客", "往来单位名称", "仓库", "收款员", "结算状态", "总金额", "收款金额", "货款收款账户", "单内序号", "商品内码", "商品名称", "品名规格", "商品类别", "商品类别编号", "计量单位", "零售价", "销售单价", "销售数量", "金额", "备注" })
                 Table.Columns.Add(Name);
         }
 

@@ -10,6 +10,7 @@ using System.Data;
 using WindowsApplicationMain.Report.TALREFENReport.DS;
 using WindowsApplicationMain.Report.KCReport.DS;
 using ClassLibraryOperation;
+using ClassReport = ClassLibraryOperation.Report.ClassReport;
 namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 {
     /// <summary>
