@@ -28,9 +28,6 @@ namespace WindowsApplicationMain.AD
 {
     public class FormADMain : System.Windows.Forms.Form { public FormADMain(params object[] args) { } }
 }
-namespace WindowsApplicationMain.Member
-{
-}
 namespace WindowsApplicationMain.MobileMessage { }
 namespace WindowsApplicationMain.OceanReport
 {
@@ -41,22 +38,10 @@ namespace WindowsApplicationMain.OceanReport
     public class FormReport_Sell_Margin_Warehouse : System.Windows.Forms.Form { public FormReport_Sell_Margin_Warehouse(params object[] args) { } }
     public class FormReport_Stock_UserDefine_Merchandise : System.Windows.Forms.Form { public FormReport_Stock_UserDefine_Merchandise(params object[] args) { } }
 }
-namespace WindowsApplicationMain.POS
-{
-}
 namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 {
     public class FormOtherStorageDetailPrint : System.Windows.Forms.Form { public FormOtherStorageDetailPrint(params object[] args) { } }
     public class FormOtherStoragePrint : System.Windows.Forms.Form { public FormOtherStoragePrint(params object[] args) { } }
-    public class FormSaleCustomerAnalysePrint : System.Windows.Forms.Form { public FormSaleCustomerAnalysePrint(params object[] args) { } }
-    public class FormSaleDiscountDetailPrint : System.Windows.Forms.Form { public FormSaleDiscountDetailPrint(params object[] args) { } }
-    public class FormSaleDiscountPrint : System.Windows.Forms.Form { public FormSaleDiscountPrint(params object[] args) { } }
-    public class FormSaleGoodsAnalysePrint : System.Windows.Forms.Form { public FormSaleGoodsAnalysePrint(params object[] args) { } }
-    public class FormSalePOSOrder : System.Windows.Forms.Form { public FormSalePOSOrder(params object[] args) { } }
-    public class FormSaleProfitBillPrint : System.Windows.Forms.Form { public FormSaleProfitBillPrint(params object[] args) { } }
-    public class FormSaleProfitDetailPrint : System.Windows.Forms.Form { public FormSaleProfitDetailPrint(params object[] args) { } }
-    public class FormSaleProfitPrint : System.Windows.Forms.Form { public FormSaleProfitPrint(params object[] args) { } }
-    public class FormSaleYearReportPrint : System.Windows.Forms.Form { public FormSaleYearReportPrint(params object[] args) { } }
     public class FormStorageNumPrint : System.Windows.Forms.Form { public FormStorageNumPrint(params object[] args) { } }
     public class FormStorageNumberDetailPrint : System.Windows.Forms.Form { public FormStorageNumberDetailPrint(params object[] args) { } }
     public class FormStorageNumberPrint : System.Windows.Forms.Form { public FormStorageNumberPrint(params object[] args) { } }
@@ -135,8 +120,6 @@ namespace WindowsApplicationMain
         private void Report进货单据列表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void Report销售单列表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void toolStripMenuItem4_Click(object sender, System.EventArgs e) { }
-        private void 仓库销售明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 仓库销售汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 会员消费明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 会员消费汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 会员等级ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
@@ -150,7 +133,6 @@ namespace WindowsApplicationMain
         private void 商品进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 客户销售明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 客户销售汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 库存账汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 收款机POS免收汇总及明细ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 收款机POS顾客结算方式ToolStripMenuItem_Click(object sender, System.EventArgs e) { }

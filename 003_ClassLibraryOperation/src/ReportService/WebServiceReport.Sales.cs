@@ -24,5 +24,50 @@ namespace ClassLibraryOperation.ReportService {
         public DataSet GetSaleTypeList(string UserInfoString, int Grade, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) {
             return Call("GetSaleTypeList", ref ErrorMessage, UserInfoString, Grade, StartDate, EndDate);
         }
+
+        [SoapDocumentMethod("http://tempuri.org/GetSaleProfit")]
+        public DataSet GetSaleProfit(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) {
+            return Call("GetSaleProfit", ref ErrorMessage, UserInfoString, StartDate, EndDate);
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/GetSaleProfitSum")]
+        public DataSet GetSaleProfitSum(string UserInfoString, DateTime StartDate, DateTime EndDate, string SumType, ref string ErrorMessage) {
+            return Call("GetSaleProfitSum", ref ErrorMessage, UserInfoString, StartDate, EndDate, SumType);
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/GetSaleYearReport")]
+        public DataSet GetSaleYearReport(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) {
+            return Call("GetSaleYearReport", ref ErrorMessage, UserInfoString, StartDate, EndDate);
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/GetSaleDiscount")]
+        public DataSet GetSaleDiscount(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) {
+            return Call("GetSaleDiscount", ref ErrorMessage, UserInfoString, StartDate, EndDate);
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/GetCustomerList")]
+        public DataSet GetCustomerList(string UserInfoString, ref string ErrorMessage) {
+            return Call("GetCustomerList", ref ErrorMessage, UserInfoString);
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/GetGoodsList")]
+        public DataSet GetGoodsList(string UserInfoString, ref string ErrorMessage) {
+            return Call("GetGoodsList", ref ErrorMessage, UserInfoString);
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/GetCustomerSaleAnalysis")]
+        public DataSet GetCustomerSaleAnalysis(string UserInfoString, string Customer, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) {
+            return Call("GetCustomerSaleAnalysis", ref ErrorMessage, UserInfoString, Customer, StartDate, EndDate);
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/GetMerchandiseSaleAnalysis")]
+        public DataSet GetMerchandiseSaleAnalysis(string UserInfoString, string Merchandise, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) {
+            return Call("GetMerchandiseSaleAnalysis", ref ErrorMessage, UserInfoString, Merchandise, StartDate, EndDate);
+        }
+
+        [SoapDocumentMethod("http://tempuri.org/GetSalePOSOrder")]
+        public DataSet GetSalePOSOrder(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) {
+            return Call("GetSalePOSOrder", ref ErrorMessage, UserInfoString, StartDate, EndDate);
+        }
     }
 }
