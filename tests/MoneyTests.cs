@@ -137,7 +137,7 @@ namespace Tests
                 string money = null;
                 Assert.Empty(Ui.Run(() => Ui.Call(list, "buttonCheck_Click"), f =>
                 {
-                    Ui.Call(f, f.Name + "_Activated");
+                    Ui.Call(f, "OnActivated", EventArgs.Empty);
                     if (f.Name == balanceList)
                     {
                         DataGridView grid = Ui.Get<DataGridView>(f, "dataGridViewList");

@@ -19,7 +19,8 @@ namespace WindowsApplicationMain.DuePayout
         private DataSet DS = new DataSet();
         private string CurrentKeyValue = "";
         private DataGridView dataGridViewList;
-        private DataGridViewTextBoxColumn 供货商简称;
+        protected DataGridViewTextBoxColumn 供货商简称;
+        protected string BargainerWord = "供货商";
         private DataGridViewTextBoxColumn 余额;
         private bool FirstActive = true;
         private bool Layoutting;
@@ -53,7 +54,7 @@ namespace WindowsApplicationMain.DuePayout
             }
             else
             {
-                MessageBox.Show(this, "请您现在列表中选择您需要的供货商。", "选择无效", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(this, "请您现在列表中选择您需要的" + this.BargainerWord + "。", "选择无效", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 this.dataGridViewList.Focus();
             }
         }
@@ -230,8 +231,8 @@ namespace WindowsApplicationMain.DuePayout
             string s = "";
             ClassWaitMessage message2 = new ClassWaitMessage("正在装载数据，请稍候......");
             message2.Show();
-            FormMain.DuePayout.BalanceListLoaded = false;
-            if (!FormMain.DuePayout.GetDuePayoutBalanceList(ref s))
+            DataSet list = this.LoadList(ref s);
+            if (list == null)
             {
                 message2.Hide();
                 MessageBox.Show(this, s, "装载余额列表失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -241,7 +242,7 @@ namespace WindowsApplicationMain.DuePayout
             this.DS.Clear();
             // The list works on a copy, so removing rows here leaves the shared dataset in
             // FormMain untouched.
-            this.DS = FormMain.DuePayout.DuePayoutBalanceListDS.Copy();
+            this.DS = list.Copy();
             int count = this.DS.Tables[0].Rows.Count;
             int index = 0;
             // Index only advances when a row is kept, because RemoveAt shifts the later rows down
@@ -275,6 +276,13 @@ namespace WindowsApplicationMain.DuePayout
             this.dataGridViewList.DataSource = this.DS;
             this.dataGridViewList.DataMember = this.DS.Tables[0].TableName;
             message2.Hide();
+        }
+
+        // The balances to list, fetched afresh; null when loading fails.
+        protected virtual DataSet LoadList(ref string ErrorMessage)
+        {
+            FormMain.DuePayout.BalanceListLoaded = false;
+            return FormMain.DuePayout.GetDuePayoutBalanceList(ref ErrorMessage) ? FormMain.DuePayout.DuePayoutBalanceListDS : null;
         }
 
         private void SetListFoucs()
