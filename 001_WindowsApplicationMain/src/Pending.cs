@@ -40,13 +40,6 @@ namespace WindowsApplicationMain.OceanReport
 }
 namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 {
-    public class FormOtherStorageDetailPrint : System.Windows.Forms.Form { public FormOtherStorageDetailPrint(params object[] args) { } }
-    public class FormOtherStoragePrint : System.Windows.Forms.Form { public FormOtherStoragePrint(params object[] args) { } }
-    public class FormStorageNumPrint : System.Windows.Forms.Form { public FormStorageNumPrint(params object[] args) { } }
-    public class FormStorageNumberDetailPrint : System.Windows.Forms.Form { public FormStorageNumberDetailPrint(params object[] args) { } }
-    public class FormStorageNumberPrint : System.Windows.Forms.Form { public FormStorageNumberPrint(params object[] args) { } }
-    public class FormStoragePrint : System.Windows.Forms.Form { public FormStoragePrint(params object[] args) { } }
-    public class FrmSalePOSDetail : System.Windows.Forms.Form { public FrmSalePOSDetail(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
 {
@@ -55,14 +48,9 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
     public class FrmAccountReceivableDuePayoutBook : System.Windows.Forms.Form { public FrmAccountReceivableDuePayoutBook(params object[] args) { } }
     public class FrmAccountReceivableDuePayoutDetail : System.Windows.Forms.Form { public FrmAccountReceivableDuePayoutDetail(params object[] args) { } }
     public class FrmAccountReceivableDuePayoutSummary : System.Windows.Forms.Form { public FrmAccountReceivableDuePayoutSummary(params object[] args) { } }
-    public class FrmMemberIntegralSumary : System.Windows.Forms.Form { public FrmMemberIntegralSumary(params object[] args) { } }
-    public class FrmMemberIntegralSumaryDetail : System.Windows.Forms.Form { public FrmMemberIntegralSumaryDetail(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Report.VELRODEXReport.WinForm
 {
-    public class FormMemberPresentDetail : System.Windows.Forms.Form { public FormMemberPresentDetail(params object[] args) { } }
-    public class FormMemberPresentSummary : System.Windows.Forms.Form { public FormMemberPresentSummary(params object[] args) { } }
-    public class FormPOSDayBusinessSummary : System.Windows.Forms.Form { public FormPOSDayBusinessSummary(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Report.WinForm
 {
@@ -120,15 +108,10 @@ namespace WindowsApplicationMain
         private void Report进货单据列表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void Report销售单列表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void toolStripMenuItem4_Click(object sender, System.EventArgs e) { }
-        private void 会员消费明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 会员消费汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 会员等级ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 会员赠品明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 供货商供货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 供货商供货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 员工进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 员工进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 商品盈亏原因ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品类别进货表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }

@@ -101,7 +101,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
         {
             this.reportViewer.Reset();
             ReportDataSource DS = new ReportDataSource();
-            this.其他仓库库存表BindingSource.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.其他仓库库存表BindingSource)).BeginInit();
             this.dataSetDiaobo.BeginInit();
             this.SuspendLayout();
             this.其他仓库库存表BindingSource.DataMember = "其他仓库库存表";
@@ -112,7 +112,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             DS.Value = this.其他仓库库存表BindingSource;
             this.reportViewer.LocalReport.DataSources.Add(DS);
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportOtherStorageDetail.rdlc";
-            this.其他仓库库存表BindingSource.EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.其他仓库库存表BindingSource)).EndInit();
             this.dataSetDiaobo.EndInit();
             this.LoadReportData();
         }
@@ -258,7 +258,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             this.label2 = new Label();
             this.DT1 = new DateTimePicker();
             this.label1 = new Label();
-            this.其他仓库库存表BindingSource.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.其他仓库库存表BindingSource)).BeginInit();
             this.dataSetDiaobo.BeginInit();
             base.SuspendLayout();
             this.其他仓库库存表BindingSource.DataMember = "其他仓库库存表";
@@ -379,7 +379,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             base.WindowState = FormWindowState.Maximized;
             this.Resize += new EventHandler(this.FormStorageByGoods_Resize);
             this.Load += new EventHandler(this.FormOtherStorageDetailPrint_Load);
-            this.其他仓库库存表BindingSource.EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.其他仓库库存表BindingSource)).EndInit();
             this.dataSetDiaobo.EndInit();
             base.ResumeLayout(false);
             base.PerformLayout();

@@ -132,7 +132,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             // LoadReportData sets the parameters again.
             reportViewer.Reset();
             ReportDataSource DataSetDiaobo_其他仓库库存表 = new ReportDataSource();
-            this.其他仓库库存表BindingSource.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.其他仓库库存表BindingSource)).BeginInit();
             this.dataSetDiaobo.BeginInit();
             this.SuspendLayout();
             // 其他仓库库存表BindingSource
@@ -146,7 +146,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             DataSetDiaobo_其他仓库库存表.Value = this.其他仓库库存表BindingSource;
             this.reportViewer.LocalReport.DataSources.Add(DataSetDiaobo_其他仓库库存表);
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportOtherStorage.rdlc";
-            this.其他仓库库存表BindingSource.EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.其他仓库库存表BindingSource)).EndInit();
             this.dataSetDiaobo.EndInit();
             LoadReportData();
         }

@@ -2458,7 +2458,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 
             ReportDataSource rds = new ReportDataSource();
 
-            this.库存数量表BindingSource.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.库存数量表BindingSource)).BeginInit();
             this.dataSetStorageChange.BeginInit();
             this.SuspendLayout();
 
@@ -2478,7 +2478,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             this.reportViewer.LocalReport.DataSources.Add(rds);
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportStorageChange.rdlc";
 
-            库存数量表BindingSource.EndInit();
+            ((System.ComponentModel.ISupportInitialize)(库存数量表BindingSource)).EndInit();
             dataSetStorageChange.EndInit();
 
             // Enabling here also unlocks btnprint_Click, even when the date check or the load

@@ -1788,7 +1788,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 
             // BeginInit and EndInit bracket the rebinding so the BindingSource and the DataSet
             // take their new settings together.
-            this.库存汇总表BindingSource.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.库存汇总表BindingSource)).BeginInit();
             this.dataSetStorageSum.BeginInit();
 
             this.SuspendLayout();
@@ -1813,7 +1813,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 
             reportViewer.Enabled = true;
 
-            this.库存汇总表BindingSource.EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.库存汇总表BindingSource)).EndInit();
             this.dataSetStorageSum.EndInit();
 
             // Parameters are set before the range check, so the header shows the chosen range even
