@@ -52,7 +52,9 @@ namespace Tests
         {
             FormMain main = new FormMain();
             Ui.Call(main, "FormMain_Load");
-            Ui.Call(main, handler, null, EventArgs.Empty);
+            main.Show();
+            FormMain.SystemParameter.MemberFunctionState = "开启";
+            Assert.Empty(Ui.Run(() => Ui.Call(main, handler, null, EventArgs.Empty)));
             return main.MdiChildren.First(f => f.GetType().Name == name);
         }
 
@@ -91,5 +93,187 @@ namespace Tests
             Ui.Get<DateTimePicker>(form, "DT1").Value = DateTime.Today.AddDays(2);
             Assert.Equal(new[] { "结束日期应该大于等于起始日期，请重新输入。" }, Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
         }
+        // 库存数量分类表, 库存数量汇总表 and 库存数量明细表 → 查看: the quantities each goods moved by business kind, its stock summary, its moves.
+        [Fact]
+        public void StockQuantityReports()
+        {
+            string[] id = Setup();
+            Form byKind = Open("库存数量分类表ToolStripMenuItem_Click", "FormStorageNumPrint");
+            Form sum = Open("库存数量汇总表ToolStripMenuItem_Click", "FormStorageNumberPrint");
+            Form moves = Open("库存数量明细表ToolStripMenuItem_Click", "FormStorageNumberDetailPrint");
+            foreach (Form f in new[] { byKind, sum, moves })
+            {
+                Ui.Call(f, "FormStockPrint_Activated", null, EventArgs.Empty);
+                Ui.Get<DateTimePicker>(f, "DT1").Value = Opening;
+                Ui.Get<DateTimePicker>(f, "DT2").Value = DateTime.Today;
+                Assert.Empty(Ui.Run(() => Ui.Call(f, "button1_Click", null, EventArgs.Empty)));
+            }
+            Assert.Equal(new[] { "可乐 库存初始化 5", "可乐 报亏出库 -5", "雪碧 库存初始化 40" }, Rows(Bound(byKind, "dataSetStorageChange"), "商品名称", "业务分类", "数量"));
+            Assert.Equal(new[] { "可乐 0 5 5 0", "雪碧 0 40 0 40" }, Rows(Bound(sum, "dataSetStorageSum"), "商品名称", "上期结存数量", "本期收入数量", "本期发出数量", "本期结存数量"));
+            Assert.Equal(new[] { "可乐 5", "雪碧 40", "可乐 -5" }, Rows(Bound(moves, "dataSetStorageChange"), "商品名称", "数量"));
+        }
+
+        // 仓库调拨汇总表 → 查看 lists the transfer lines (drilled to one goods), 仓库调拨明细表 the same; a sheet type with no bills gives the program's message.
+        [Fact]
+        public void OtherStockListsTheTransfers()
+        {
+            string[] id = Setup(false);
+            string e = "";
+            Assert.True(FormMain.Warehouse.Add("一号店", "店铺", "", "", "", "", "", ref e), e);
+            var redeploy = FormMain.Redeploy;
+            string bill = redeploy.GetNewRedeployID(ref e);
+            Assert.True(redeploy.Load(DateTime.Today, DateTime.Today.AddDays(1), ref e) && redeploy.Add(bill, DateTime.Now, "总仓", "一号店", 6m, "管理员", ref e), e);
+            Assert.True(((ClassLibraryOperation.Redeploy.ClassRedeployDetail)redeploy.RedeployDetail[0]).Add(1, id[0], "可乐", "瓶", 2m, 3m, 6m, ref e), e);
+            Form sum = Open("仓库调拨汇总表ToolStripMenuItem_Click", "FormOtherStoragePrint");
+            Form detail = Open("仓库调拨明细表ToolStripMenuItem_Click", "FormOtherStorageDetailPrint");
+            foreach (Form f in new[] { sum, detail })
+            {
+                Ui.Get<ComboBox>(f, "CB1").SelectedIndex = 0;
+                Assert.Empty(Ui.Run(() => Ui.Call(f, "buttonPrint_Click", null, EventArgs.Empty)));
+                Assert.Equal(new[] { bill + " 总仓→一号店 可乐 3 6" }, Rows(Bound(f, "dataSetDiaobo"), "单据编号", "仓库", "品名规格", "数量", "金额"));
+            }
+            Assert.Single(Drill(sum, "reportViewer_Drillthrough", "品名规格", "可乐").Rows);
+            Ui.Get<ComboBox>(sum, "CB1").SelectedItem = "库存盘点表";
+            Assert.Equal(new[] { "没有满足条件的数据。" }, Ui.Run(() => Ui.Call(sum, "buttonPrint_Click", null, EventArgs.Empty)));
+        }
+
+        // A member 00000001 with 100 integral since New Year, given 50 and deducted 20 today.
+        static void Member(out string present, out string deduct)
+        {
+            string e = "";
+            FormMain.SystemParameter.MemberFunctionState = "开启";
+            Assert.True(FormMain.MemberLevel.Add("普通会员", 0, 1, "", ref e), e);
+            Assert.True(FormMain.MemberBaseInfo.Add("00000001", "王五", "", "", "男", "先生", Opening, Opening, "", "", "", "", "13900000000", "", "", 100, 100, "普通会员", "", "", ref e), e);
+            present = FormMain.MemberIntegralPresent.GetNewMemberIntegralPresentID(ref e);
+            Assert.True(FormMain.MemberIntegralPresent.Load(DateTime.Today, DateTime.Today, ref e) && FormMain.MemberIntegralPresent.Add(present, DateTime.Today, "00000001", 50, "管理员", "生日", "否", ref e), e);
+            deduct = FormMain.MemberIntegralDeduct.GetNewMemberIntegralDeductID(ref e);
+            Assert.True(FormMain.MemberIntegralDeduct.Load(DateTime.Today, DateTime.Today, ref e) && FormMain.MemberIntegralDeduct.Add(deduct, DateTime.Today, "00000001", 20, "管理员", "", "否", ref e), e);
+        }
+
+        // 会员积分汇总表 → 查看: each member's integral before, in and out of and after the range; drilled to the member's moves and to the integral slip.
+        [Fact]
+        public void MemberIntegralSummaryDrillsToTheMovesAndTheSlip()
+        {
+            Setup(false);
+            Member(out string present, out string deduct);
+            Form form = Open("会员积分汇总表ToolStripMenuItem_Click", "FrmMemberIntegralSumary");
+            Ui.Get<DateTimePicker>(form, "DTFrom").Value = DateTime.Today;
+            Ui.Get<DateTimePicker>(form, "DTTo").Value = DateTime.Today;
+            Assert.Empty(Ui.Run(() => Ui.Call(form, "btPreview_Click", null, EventArgs.Empty)));
+            Assert.Equal(new[] { "00000001 100 50 20 130" }, Rows(Bound(form, "dataSetMemberIntegralSummay"), "会员编号", "期初结存可用积分", "本期收入可用积分", "本期发出可用积分", "本期结存可用积分"));
+            Assert.Equal(new[] { "期初结存 100", "赠送积分 150", "扣除积分 130", "期末结存 130" }, Rows(Drill(form, "reportViewer_Drillthrough", "会员编号", "00000001"), "业务类型", "可用积分余额"));
+            LocalReport slip = new LocalReport();
+            slip.SetParameters(new[] { new ReportParameter("单号", present) });
+            Assert.Empty(Ui.Run(() => Ui.Call(form, "reportViewer_Drillthrough", null, new DrillthroughEventArgs(slip))));
+            Assert.Equal(new[] { "赠送", "00000001", "王五", "50", "生日" }, new[] { "单类型", "会员ID", "会员名称", "积分数量", "备注" }.Select(n => slip.GetParameters().First(p => p.Name == n).Values[0]));
+            Ui.Get<DateTimePicker>(form, "DTFrom").Value = DateTime.Today.AddDays(40);
+            Assert.Equal(new[] { "结束日期不应该小于起始日期！" }, Ui.Run(() => Ui.Call(form, "btPreview_Click", null, EventArgs.Empty)));
+        }
+
+        // 会员积分明细表 → 查看: each member's opening balance, moves and closing balance; "不显示无发生额的会员" hides a member without moves.
+        [Fact]
+        public void MemberIntegralDetailListsTheMoves()
+        {
+            Setup(false);
+            Member(out string present, out string deduct);
+            string e = "";
+            Assert.True(FormMain.MemberBaseInfo.Add("00000002", "赵六", "", "", "男", "先生", Opening, Opening, "", "", "", "", "", "", "", 0, 0, "普通会员", "", "", ref e), e);
+            Form form = Open("会员积分明细表ToolStripMenuItem_Click", "FrmMemberIntegralSumaryDetail");
+            Ui.Get<DateTimePicker>(form, "DTFrom").Value = DateTime.Today;
+            Assert.Empty(Ui.Run(() => Ui.Call(form, "btPreview_Click", null, EventArgs.Empty)));
+            Assert.Equal(new[] { "00000001 期初结存 100", "00000001 赠送积分 150", "00000001 扣除积分 130", "00000001 期末结存 130", "00000002 期初结存 0", "00000002 期末结存 0" },
+                Rows(Bound(form, "dataSetMemberIntegralDetail"), "会员编号", "业务类型", "可用积分余额"));
+            Ui.Get<CheckBox>(form, "checkBoxZeroChange").Checked = true;
+            Assert.Equal(4, Bound(form, "dataSetMemberIntegralDetail").Rows.Count);
+        }
+
+        // 会员赠品汇总表 → 查看 lists the present slips' lines, drilled to one goods; 会员赠品明细表 (the 会员报表 menu's item) lists them and drills to the slip.
+        [Fact]
+        public void MemberPresentSummaryAndDetail()
+        {
+            Setup(false);
+            Member(out string present, out string deduct);
+            string e = "";
+            var slips = FormMain.MemberPresent;
+            Assert.True(slips.Load(DateTime.Today, DateTime.Today, ref e), e);
+            string id = slips.GetNewMemberPresentID(ref e);
+            Assert.True(slips.Add(id, "00000001", DateTime.Today, "总仓", "王五", 0, "管理员", "", "否", ref e), e);
+            var lines = (ClassLibraryOperation.Member.ClassMemberPresentDetail)slips.MemberPresentDetail[slips.RowCount - 1];
+            Assert.True(lines.Add(lines.GetNewNumber(), "M1", "水杯", "个", 30, 2, 60, ref e) && slips.Update(id, DateTime.Today, "总仓", "00000001", "王五", lines.TotalMoney(), "管理员", "", "否", ref e), e);
+            Form sum = Open("会员赠品汇总表ToolStripMenuItem_Click", "FormMemberPresentSummary");
+            Assert.Empty(Ui.Run(() => Ui.Call(sum, "btPreview_Click", null, EventArgs.Empty)));
+            Assert.Equal(new[] { id + " 王五 水杯 2 60" }, Rows(Bound(sum, "dataSetMemberPresentReport"), "赠品单编号", "会员姓名", "商品名称", "数量", "抵扣积分小计"));
+            Assert.Single(Drill(sum, "reportViewer1_Drillthrough", "商品名", "水杯").Rows);
+            Form detail = Open("会员赠品明细表ToolStripMenuItem1_Click", "FormMemberPresentDetail");
+            Assert.Empty(Ui.Run(() => Ui.Call(detail, "btPreview_Click", null, EventArgs.Empty)));
+            Assert.Equal(new[] { id + " 水杯 2 60" }, Rows(Bound(detail, "dataSetMemberPresentReport"), "赠品单编号", "商品名称", "数量", "抵扣积分小计"));
+            Assert.Equal(new[] { "水杯 30 2 60" }, Rows(Drill(detail, "reportViewer_Drillthrough", "单号", id), "商品名称", "单品抵扣积分", "数量", "抵扣积分小计"));
+            Ui.Get<DateTimePicker>(detail, "DTFrom").Value = DateTime.Today.AddDays(40);
+            Assert.Equal(new[] { "结束日期不应该小于起始日期！" }, Ui.Run(() => Ui.Call(detail, "btPreview_Click", null, EventArgs.Empty)));
+        }
+
+        // POS mode: a till sale of one 可乐 paid in cash, uploaded to the server.
+        static void POSSale()
+        {
+            string e = "";
+            Assert.True(FormMain.POS.Load(ref e), e);
+            Assert.True(FormMain.POS.Add("01", "总仓", "是", "是", "否", "是", "是", "工行", "否", "否", "", "", "", "无顾显", "", "", "", "", "", "", "", "", "POS", ref e), e);
+            string local = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "pos-" + Guid.NewGuid().ToString("N") + ".MDB");
+            System.IO.File.Copy("LocalDatabase.sql", local);
+            FormMain.LocalConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + local;
+            var pos = new WindowsApplicationMain.POS.FormPOSMain();
+            Assert.Empty(Ui.Run(() => { pos.Show(); Ui.Call(pos, "FormPOSMain_Activated"); }));
+            Ui.Get<TextBox>(pos, "textBoxMerchandiseCode").Text = "6901";
+            Assert.Empty(Ui.Run(() => Ui.Call(pos, "PressEnterInMerchandiseCode")));
+            Ui.Get<Button>(pos, "buttonCheckOut").Focus();
+            Assert.Empty(Ui.Run(() => Ui.Call(pos, "buttonCheckOut_Click"), f => f is WindowsApplicationMain.POS.FormPOSPayment && f.BeginInvoke((Action)(() =>
+            {
+                Ui.Get<TextBox>(f, "textBoxPaied").Text = "5";
+                Ui.Get<Button>(f, "buttonOK").PerformClick();
+            })) != null));
+            object[] args = { "" };
+            Assert.Empty(Ui.Run(() => Assert.True((bool)Ui.Call(pos, "UploadSellInfoAndAccount", args), (string)args[0])));
+            Ui.Set(pos, "ForceQuit", true);
+            pos.Close();
+        }
+
+        // pOS营业日报表汇总 → 查看: each day's till takings per POS, drilled to the day and to the POS's lines; POS销售明细表 → 查看 lists the lines.
+        [Fact]
+        public void POSDayBusinessAndSaleDetail()
+        {
+            Setup(false);
+            POSSale();
+            Form day = Open("pOS营业日报表汇总ToolStripMenuItem_Click", "FormPOSDayBusinessSummary");
+            Assert.Empty(Ui.Run(() => Ui.Call(day, "btPreview_Click", null, EventArgs.Empty)));
+            string today = DateTime.Today.ToString("yyyy-MM-dd");
+            Assert.Equal(new[] { today + " 01 1 3.5 3.5" }, Rows(Bound(day, "dataSetPOSDayBusinessSummary"), "日期", "POSID", "单据数", "销售金额", "实收金额"));
+            Assert.Equal(new[] { "01 3.5" }, Rows(Drill(day, "reportViewer_Drillthrough", "日期", today), "POSID", "销售金额"));
+            LocalReport lines = new LocalReport();
+            ReportParameter posDay = new ReportParameter("POSID", "01");
+            posDay.Values.Add(today);
+            lines.SetParameters(new[] { posDay });
+            Assert.Empty(Ui.Run(() => Ui.Call(day, "reportViewer_Drillthrough", null, new DrillthroughEventArgs(lines))));
+            Assert.Equal(new[] { "6901 可乐 1 3.5" }, Rows((DataTable)lines.DataSources.Last().Value, "商品名称", "销售数量", "金额"));
+            Form detail = Open("POS销售明细表ToolStripMenuItem_Click", "FrmSalePOSDetail");
+            Ui.Call(detail, "FrmSalePOSDetail_Activated", null, EventArgs.Empty);
+            Assert.Empty(Ui.Run(() => Ui.Call(detail, "btPreview_Click", null, EventArgs.Empty)));
+            Assert.Equal(new[] { "6901 可乐 1 3.5" }, Rows(((DataView)Ui.Get<BindingSource>(detail, "报表收款机POS营业明细信息BindingSource").List).Table, "商品名称", "销售数量", "金额"));
+        }
+
+        // The window history's handlers without a menu item open the screens doing their jobs; 会员等级 asks for the member function first.
+        [Fact]
+        public void HistoryHandlersOpenTheirScreens()
+        {
+            Setup(false);
+            FormMain main = new FormMain();
+            Ui.Call(main, "FormMain_Load");
+            FormMain.SystemParameter.MemberFunctionState = "停用";
+            Assert.Contains("您不能设置会员等级", Ui.Run(() => Ui.Call(main, "会员等级ToolStripMenuItem_Click", null, EventArgs.Empty)).Single());
+            FormMain.SystemParameter.MemberFunctionState = "开启";
+            foreach (string handler in new[] { "会员消费明细表", "会员消费汇总表", "会员赠品明细表", "会员等级", "商品盈亏原因" })
+                Assert.Empty(Ui.Run(() => Ui.Call(main, handler + "ToolStripMenuItem_Click", null, EventArgs.Empty)));
+            Assert.Equal(new[] { "FormPOSSellDetailByBuyer", "FormPOSSellDetailByBuyerSummary", "FormMemberPresentDetail", "FormMemberLevel", "FormPAL" }, main.MdiChildren.Select(f => f.GetType().Name));
+        }
     }
 }
+

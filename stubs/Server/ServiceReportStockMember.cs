@@ -46,7 +46,8 @@ namespace Server
                 "GROUP BY m.商品内码, 4 ORDER BY g.商品类别, g.商品编号, 4", StartDate, EndDate, Warehouse);
         }
 
-        // 其它库存: the lines of the transfers, stocktakings, transforms or goods borrowed and lent in the range
+        // 其它库存: the lines of the transfers, stocktakings, transforms or goods borrowed and lent in the range (splits and
+        // combinations are not kept by this stand-in)
         // (单据类型 单据编号 日期 仓库 品名规格 计量单位 数量 单价 金额 经手人).
         [WebMethod]
         public DataSet GetOtherStorageList(string UserInfoString, DateTime StartDate, DateTime EndDate, string Type, ref string ErrorMessage)
@@ -67,6 +68,9 @@ namespace Server
                 case "商品变幻表":
                     sql = "SELECT d.变幻类型 AS 单据类型, h.变幻单编号 AS 单据编号, h.变幻日期 AS 日期, h.仓库, " + Goods + "d.数量, d.单价, d.金额, h.经手人 " +
                         "FROM 商品变幻单 h JOIN 商品变幻单明细 d ON d.变幻单编号 = h.变幻单编号 LEFT JOIN 商品基本信息 g ON g.商品内码 = d.商品内码 WHERE date(h.变幻日期)" + Range + "h.变幻日期) < date(@1) ORDER BY 日期, 单据编号";
+                    break;
+                case "组合拆分表":
+                    sql = "SELECT NULL AS 单据类型, NULL AS 单据编号, NULL AS 日期, NULL AS 仓库, NULL AS 品名规格, NULL AS 计量单位, NULL AS 数量, NULL AS 单价, NULL AS 金额, NULL AS 经手人 WHERE 0";
                     break;
                 default:
                     sql = "";

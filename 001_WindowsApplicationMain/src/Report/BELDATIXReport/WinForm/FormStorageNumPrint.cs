@@ -563,7 +563,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
         /// </summary>
         private void FormStockPrint_Resize(object sender, EventArgs e)
         {
-            if (currentReport == "POS端销售单" || currentReport == "库存明细")
+            if ((currentReport == "POS端销售单" || currentReport == "库存明细") && this.WindowState != FormWindowState.Maximized)
             {
                 this.Width = 1020;
             }

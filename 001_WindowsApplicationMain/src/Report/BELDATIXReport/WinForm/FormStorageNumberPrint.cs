@@ -386,7 +386,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
         /// </summary>
         private void FormStockPrint_Resize(object sender, EventArgs e)
         {
-            switch(currentReport)
+            switch(this.WindowState == FormWindowState.Maximized ? "" : currentReport)
             {
                 case "POS端销售单":
                     this.Width = 1020;

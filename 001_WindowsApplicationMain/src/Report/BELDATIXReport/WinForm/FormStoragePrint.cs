@@ -308,7 +308,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                 case "POS端销售单":
                 case "库存汇总":
                 case "库存明细":
-                    if (FirstActived == false)
+                    if (FirstActived == false && this.WindowState != FormWindowState.Maximized)
                     {
                         this.Width = 1020;
                     }

@@ -49,7 +49,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             // 
             // 报表收款机POS营业明细信息BindingSource
             // 
-            this.报表收款机POS营业明细信息BindingSource.DataMember = "报表_收款机POS营业明细信息";
+            this.报表收款机POS营业明细信息BindingSource.DataMember = "POS销售详细信息";
             this.报表收款机POS营业明细信息BindingSource.DataSource = this.dataSetPOSSaleDetail;
             // 
             // dataSetPOSSaleDetail

@@ -643,7 +643,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
 
             //加载明细数据
             DataSet resDS = new DataSet();
-            if (ClassReport.LoadMemberIntegralDetail(FormMain.SystemParameter.ServerAddress, FormMain.SystemParameter.UserInfoString, paraValue, this.DTFrom.Value, this.DTTo.Value, ref resDS, ref strErrMsg))
+            if (ClassReport.LoadMemberIntegralDetail(FormMain.SystemParameter.ServerAddress, FormMain.SystemParameter.UserInfoString, paraValue, this.DTFrom.Value, this.DTTo.Value.Date.AddDays(1), ref resDS, ref strErrMsg))
             {
                 //创建报表参数列表
                 ReportParameter[] reportParameter = new ReportParameter[9];
@@ -1386,7 +1386,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             // more, but the width then already matches.
             if (!this.isFirstActived)//第一次激活窗口之后，横版布局时固定窗体宽度。
             {
-                if (this.drillTo.Equals("横版级"))
+                if (this.drillTo.Equals("横版级") && this.WindowState != FormWindowState.Maximized)
                 {
                     this.Width = 1020;
                 }

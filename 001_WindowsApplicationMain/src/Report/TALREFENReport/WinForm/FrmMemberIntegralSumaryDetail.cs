@@ -145,7 +145,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             // Before the first activation (the initial maximize) the width is left alone. After
             // that, any resize in the wide layout forces the width back to 1020. Setting Width
             // raises Resize again, but the width is already 1020 by then.
-            if (drillTo.Equals("横版级") && !isFirstActived)
+            if (drillTo.Equals("横版级") && !isFirstActived && this.WindowState != FormWindowState.Maximized)
             {//当为横板级并且是resize不是扩大窗体时，设置为1020，这个值为报表启动默认值
                 this.Width = 1020;
             }

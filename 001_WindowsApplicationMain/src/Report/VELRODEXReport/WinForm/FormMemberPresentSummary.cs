@@ -421,7 +421,7 @@ namespace WindowsApplicationMain.Report.VELRODEXReport.WinForm
         private void FormMemberPresentSummary_Resize(object sender, EventArgs e)
         {
             // 当显示模式为横版时，强制设置窗体宽度为特定值
-            if (this.drillTo.Equals("横版级"))
+            if (this.drillTo.Equals("横版级") && this.WindowState != FormWindowState.Maximized)
             {
                 // Setting Width inside Resize raises Resize again, but the second call finds the
                 // width already 1020 and changes nothing, so it stops there. 1020 leaves 5 pixels

@@ -349,7 +349,7 @@ namespace WindowsApplicationMain.Report.VELRODEXReport.WinForm
             // At the landscape level, once the form has been shown, width stays fixed at 1020,
             // matching MinimumSize. Setting Width here raises Resize again, which stops once the
             // width already equals 1020.
-            if (drillTo.Equals("横版级") && isFirstActived == false)
+            if (drillTo.Equals("横版级") && isFirstActived == false && this.WindowState != FormWindowState.Maximized)
             {
                 this.Width = 1020;
             }
