@@ -19,12 +19,12 @@ namespace WindowsApplicationMain
             return control;
         }
 
-        public static void Buttons(Form Owner, int Row, EventHandler OK)
+        public static void Buttons(Form Owner, int Row, EventHandler OK, string OKText = "确定(&O)")
         {
             Button buttonOK = new Button();
             Button buttonCancel = new Button();
             buttonOK.Name = "buttonOK";
-            buttonOK.Text = "确定(&O)";
+            buttonOK.Text = OKText;
             buttonOK.SetBounds(150, 15 + Row * 30, 90, 25);
             buttonOK.Click += OK;
             buttonCancel.Name = "buttonCancel";
@@ -40,6 +40,7 @@ namespace WindowsApplicationMain
             Owner.StartPosition = FormStartPosition.CenterParent;
             Owner.MaximizeBox = false;
             Owner.MinimizeBox = false;
+            Owner.ShowInTaskbar = false;
         }
     }
 }

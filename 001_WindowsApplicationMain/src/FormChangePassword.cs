@@ -7,44 +7,19 @@ namespace WindowsApplicationMain
     // 修改当前登录员工的登录密码
     public class FormChangePassword : Form
     {
-        private TextBox textBoxOldPassword = new TextBox();
-        private TextBox textBoxNewPassword = new TextBox();
-        private TextBox textBoxNewPasswordVer = new TextBox();
-        private Button buttonOK = new Button();
-        private Button buttonCancel = new Button();
+        private TextBox textBoxOldPassword;
+        private TextBox textBoxNewPassword;
+        private TextBox textBoxNewPasswordVer;
 
         public FormChangePassword()
         {
-            string[] labels = { "原密码：", "新密码：", "确认新密码：" };
-            TextBox[] boxes = { textBoxOldPassword, textBoxNewPassword, textBoxNewPasswordVer };
-            for (int i = 0; i < 3; i++)
-            {
-                Label label = new Label();
-                label.Text = labels[i];
-                label.SetBounds(20, 23 + i * 30, 90, 20);
-                boxes[i].PasswordChar = '*';
-                boxes[i].SetBounds(110, 20 + i * 30, 170, 21);
-                Controls.Add(label);
-                Controls.Add(boxes[i]);
-            }
-            buttonOK.Text = "确定&O";
-            buttonOK.SetBounds(110, 115, 80, 25);
-            buttonOK.Click += new EventHandler(buttonOK_Click);
-            buttonCancel.Text = "取消&C";
-            buttonCancel.SetBounds(200, 115, 80, 25);
-            buttonCancel.Click += delegate { Close(); };
-            Controls.Add(buttonOK);
-            Controls.Add(buttonCancel);
-            AcceptButton = buttonOK;
-            CancelButton = buttonCancel;
+            textBoxOldPassword = ClassDialogLayout.Field<TextBox>(this, "原密码：", "textBoxOldPassword", 0);
+            textBoxNewPassword = ClassDialogLayout.Field<TextBox>(this, "新密码：", "textBoxNewPassword", 1);
+            textBoxNewPasswordVer = ClassDialogLayout.Field<TextBox>(this, "确认新密码：", "textBoxNewPasswordVer", 2);
+            textBoxOldPassword.PasswordChar = textBoxNewPassword.PasswordChar = textBoxNewPasswordVer.PasswordChar = '*';
+            ClassDialogLayout.Buttons(this, 3, buttonOK_Click);
             Name = "FormChangePassword";
             Text = "修改密码";
-            ClientSize = new System.Drawing.Size(300, 155);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
         }
 
         private void buttonOK_Click(object sender, EventArgs e)

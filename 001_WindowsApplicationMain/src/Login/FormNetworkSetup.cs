@@ -7,36 +7,17 @@ namespace WindowsApplicationMain.Login
     // 设置网络参数：服务器地址，保存在本地配置文件的 ServerAddress 项
     public class FormNetworkSetup : Form
     {
-        private TextBox textBoxServerAddress = new TextBox();
+        private TextBox textBoxServerAddress;
 
         public FormNetworkSetup(string UserID, bool LocalMode)
         {
             string Value = "", ErrorMessage = "";
             ClassXML.Read(FormMain.AppConfigFileName, "ServerAddress", ref Value, ref ErrorMessage);
-            Label label = new Label();
-            label.Text = "服务器地址：";
-            label.SetBounds(20, 23, 80, 20);
+            textBoxServerAddress = ClassDialogLayout.Field<TextBox>(this, "服务器地址：", "textBoxServerAddress", 0);
             textBoxServerAddress.Text = Value;
-            textBoxServerAddress.SetBounds(100, 20, 180, 21);
-            Button buttonOK = new Button();
-            buttonOK.Text = "确定&O";
-            buttonOK.SetBounds(110, 55, 80, 25);
-            buttonOK.Click += new EventHandler(buttonOK_Click);
-            Button buttonCancel = new Button();
-            buttonCancel.Text = "取消&C";
-            buttonCancel.SetBounds(200, 55, 80, 25);
-            buttonCancel.DialogResult = DialogResult.Cancel;
-            Controls.AddRange(new Control[] { label, textBoxServerAddress, buttonOK, buttonCancel });
-            AcceptButton = buttonOK;
-            CancelButton = buttonCancel;
+            ClassDialogLayout.Buttons(this, 1, buttonOK_Click);
             Name = "FormNetworkSetup";
             Text = "设置网络参数 - " + UserID;
-            ClientSize = new System.Drawing.Size(300, 95);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
         }
 
         private void buttonOK_Click(object sender, EventArgs e)

@@ -8,46 +8,21 @@ namespace WindowsApplicationMain.Login
     public class FormRegister : Form
     {
         private FormLogin ParentWindow;
-        private TextBox textBoxUserID = new TextBox();
-        private TextBox textBoxAdminPassword = new TextBox();
-        private TextBox textBoxAdminPasswordVer = new TextBox();
+        private TextBox textBoxUserID;
+        private TextBox textBoxAdminPassword;
+        private TextBox textBoxAdminPasswordVer;
 
         public FormRegister(FormLogin parentWindow)
         {
             ParentWindow = parentWindow;
             FormLogin.RegistedUserID = parentWindow.UserID;
-            string[] labels = { "商户名称：", "管理员密码：", "确认密码：" };
-            TextBox[] boxes = { textBoxUserID, textBoxAdminPassword, textBoxAdminPasswordVer };
-            for (int i = 0; i < 3; i++)
-            {
-                Label label = new Label();
-                label.Text = labels[i];
-                label.SetBounds(20, 23 + i * 30, 90, 20);
-                boxes[i].SetBounds(110, 20 + i * 30, 170, 21);
-                boxes[i].PasswordChar = i > 0 ? '*' : '\0';
-                Controls.Add(label);
-                Controls.Add(boxes[i]);
-            }
-            Button buttonOK = new Button();
-            buttonOK.Text = "注册&O";
-            buttonOK.SetBounds(110, 115, 80, 25);
-            buttonOK.Click += new EventHandler(buttonOK_Click);
-            Button buttonCancel = new Button();
-            buttonCancel.Text = "取消&C";
-            buttonCancel.SetBounds(200, 115, 80, 25);
-            buttonCancel.DialogResult = DialogResult.Cancel;
-            Controls.Add(buttonOK);
-            Controls.Add(buttonCancel);
-            AcceptButton = buttonOK;
-            CancelButton = buttonCancel;
+            textBoxUserID = ClassDialogLayout.Field<TextBox>(this, "商户名称：", "textBoxUserID", 0);
+            textBoxAdminPassword = ClassDialogLayout.Field<TextBox>(this, "管理员密码：", "textBoxAdminPassword", 1);
+            textBoxAdminPasswordVer = ClassDialogLayout.Field<TextBox>(this, "确认密码：", "textBoxAdminPasswordVer", 2);
+            textBoxAdminPassword.PasswordChar = textBoxAdminPasswordVer.PasswordChar = '*';
+            ClassDialogLayout.Buttons(this, 3, buttonOK_Click, "注册(&O)");
             Name = "FormRegister";
             Text = "申请新用户";
-            ClientSize = new System.Drawing.Size(300, 155);
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
         }
 
         private void buttonOK_Click(object sender, EventArgs e)
