@@ -1,16 +1,11 @@
 // Placeholders for classes that FormMain's files need and that are not in the build yet;
 // each part takes its entries out as the real class comes in.
-namespace ClassLibraryOperation
-{
-    public class ClassReport { public ClassReport(params object[] args) { } }
-}
 namespace ClassLibraryOperation.AD
 {
     public class ClassAD { public ClassAD(params object[] args) { } }
 }
 namespace WindowsApplicationMain
 {
-    public class FormGHSGHHZJMXB : System.Windows.Forms.Form { public FormGHSGHHZJMXB(params object[] args) { } }
     public class FormMerchandiseBLBalanceList : System.Windows.Forms.Form { public FormMerchandiseBLBalanceList(params object[] args) { } }
     public class FormMoneyAccountBook : System.Windows.Forms.Form { public FormMoneyAccountBook(params object[] args) { } }
     public class FormMoneyBLBook : System.Windows.Forms.Form { public FormMoneyBLBook(params object[] args) { } }
@@ -19,9 +14,7 @@ namespace WindowsApplicationMain
     public class FormReport_POSSell_Buyer_SellID : System.Windows.Forms.Form { public FormReport_POSSell_Buyer_SellID(params object[] args) { } }
     public class FormReport_Sell_Margin_Warehouse : System.Windows.Forms.Form { public FormReport_Sell_Margin_Warehouse(params object[] args) { } }
     public class FormReport_Stock_UserDefine_Merchandise : System.Windows.Forms.Form { public FormReport_Stock_UserDefine_Merchandise(params object[] args) { } }
-    public class FormSPLBJHHZB : System.Windows.Forms.Form { public FormSPLBJHHZB(params object[] args) { } }
     public class FormShouRuMingXi : System.Windows.Forms.Form { public FormShouRuMingXi(params object[] args) { } }
-    public class FormWfkjhdlb : System.Windows.Forms.Form { public FormWfkjhdlb(params object[] args) { } }
     public class SurveyStruct { public SurveyStruct(params object[] args) { } }
 }
 namespace WindowsApplicationMain.AD
@@ -67,10 +60,8 @@ namespace WindowsApplicationMain.Report.VELRODEXReport.WinForm
 namespace WindowsApplicationMain.Report.WinForm
 {
     public class FormAccountBalanceSummary : System.Windows.Forms.Form { public FormAccountBalanceSummary(params object[] args) { } }
-    public class FormCkjhhzb : System.Windows.Forms.Form { public FormCkjhhzb(params object[] args) { } }
     public class FormCustomerSaleSumDetail : System.Windows.Forms.Form { public FormCustomerSaleSumDetail(params object[] args) { } }
     public class FormDebtSummary : System.Windows.Forms.Form { public FormDebtSummary(params object[] args) { } }
-    public class FormGHSGHHZJMXB : System.Windows.Forms.Form { public FormGHSGHHZJMXB(params object[] args) { } }
     public class FormGoodsTypeSaleSum : System.Windows.Forms.Form { public FormGoodsTypeSaleSum(params object[] args) { } }
     public class FormGoogsSaleSumDetail : System.Windows.Forms.Form { public FormGoogsSaleSumDetail(params object[] args) { } }
     public class FormIncomeByAccount : System.Windows.Forms.Form { public FormIncomeByAccount(params object[] args) { } }
@@ -82,31 +73,20 @@ namespace WindowsApplicationMain.Report.WinForm
     public class FormMerchandiseRevenueTop : System.Windows.Forms.Form { public FormMerchandiseRevenueTop(params object[] args) { } }
     public class FormMerchandiseSSS : System.Windows.Forms.Form { public FormMerchandiseSSS(params object[] args) { } }
     public class FormMerchandiseSellAmountTop : System.Windows.Forms.Form { public FormMerchandiseSellAmountTop(params object[] args) { } }
-    public class FormNoPayMoneySale : System.Windows.Forms.Form { public FormNoPayMoneySale(params object[] args) { } }
-    public class FormNoPayMoneySalePOS : System.Windows.Forms.Form { public FormNoPayMoneySalePOS(params object[] args) { } }
     public class FormPALDetailByMerchandise : System.Windows.Forms.Form { public FormPALDetailByMerchandise(params object[] args) { } }
     public class FormPALDetailByWarehouse : System.Windows.Forms.Form { public FormPALDetailByWarehouse(params object[] args) { } }
-    public class FormPOSSellDetailByBill : System.Windows.Forms.Form { public FormPOSSellDetailByBill(params object[] args) { } }
-    public class FormPOSSellDetailByBillSummary : System.Windows.Forms.Form { public FormPOSSellDetailByBillSummary(params object[] args) { } }
-    public class FormPOSSellDetailByBuyer : System.Windows.Forms.Form { public FormPOSSellDetailByBuyer(params object[] args) { } }
-    public class FormPOSSellDetailByBuyerSummary : System.Windows.Forms.Form { public FormPOSSellDetailByBuyerSummary(params object[] args) { } }
-    public class FormPOSSellDetailByMerchandise : System.Windows.Forms.Form { public FormPOSSellDetailByMerchandise(params object[] args) { } }
-    public class FormPOSSellDetailByMerchandiseCategory : System.Windows.Forms.Form { public FormPOSSellDetailByMerchandiseCategory(params object[] args) { } }
     public class FormPayoutByAccount : System.Windows.Forms.Form { public FormPayoutByAccount(params object[] args) { } }
     public class FormPayoutByBargainer : System.Windows.Forms.Form { public FormPayoutByBargainer(params object[] args) { } }
     public class FormPayoutByCategory : System.Windows.Forms.Form { public FormPayoutByCategory(params object[] args) { } }
-    public class FormSPLBJHHZB : System.Windows.Forms.Form { public FormSPLBJHHZB(params object[] args) { } }
     public class FormSaleAmountOrder : System.Windows.Forms.Form { public FormSaleAmountOrder(params object[] args) { } }
     public class FormSaleProfitSumDetail : System.Windows.Forms.Form { public FormSaleProfitSumDetail(params object[] args) { } }
     public class FormSaleProfitSumDetail2 : System.Windows.Forms.Form { public FormSaleProfitSumDetail2(params object[] args) { } }
     public class FormSalerSaleSumDetail : System.Windows.Forms.Form { public FormSalerSaleSumDetail(params object[] args) { } }
-    public class FormSpjhhzjmxb : System.Windows.Forms.Form { public FormSpjhhzjmxb(params object[] args) { } }
     public class FormStaffMarginTop : System.Windows.Forms.Form { public FormStaffMarginTop(params object[] args) { } }
     public class FormStaffRevenueTop : System.Windows.Forms.Form { public FormStaffRevenueTop(params object[] args) { } }
     public class FormStaffSellAmountTop : System.Windows.Forms.Form { public FormStaffSellAmountTop(params object[] args) { } }
     public class FormStorageByMerchandise : System.Windows.Forms.Form { public FormStorageByMerchandise(params object[] args) { } }
     public class FormWarehouseSaleSum : System.Windows.Forms.Form { public FormWarehouseSaleSum(params object[] args) { } }
-    public class FormWfkjhdlb : System.Windows.Forms.Form { public FormWfkjhdlb(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Video { }
 namespace WindowsApplicationMain.Sell { }

@@ -2,10 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using ClassLibraryCommon;
-using MerchandiseInformation;
-using FormMain;
 using ClassLibraryMerchandiseInfo;
-using ClassLibraryOperation.HLOperation;
 
 namespace WindowsApplicationMain.Report
 {

@@ -52,12 +52,12 @@ namespace WindowsApplicationMain.Report
             DataSet ds = new DataSet();
 
             //装载进货单
-            if (FormMain.FormMain.StockReport.LoadStockDetailOne(PName, dtBegin, dtEnd, ref err))
+            if (FormMain.StockReport.LoadStockDetailOne(PName, dtBegin, dtEnd, ref err))
             {
                 ds.Clear();
                 // Copy detaches the report from the shared StockReport.DSDetail, so a later load
                 // there does not change what this window shows.
-                ds = FormMain.FormMain.StockReport.DSDetail.Copy();
+                ds = FormMain.StockReport.DSDetail.Copy();
 
                 RStockDetail rsd = new RStockDetail();
                 rsd.SetDataSource(ds.Tables[0]);
