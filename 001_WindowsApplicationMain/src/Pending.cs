@@ -15,10 +15,6 @@ namespace WindowsApplicationMain
     public class FormMoneyAccountBook : System.Windows.Forms.Form { public FormMoneyAccountBook(params object[] args) { } }
     public class FormMoneyBLBook : System.Windows.Forms.Form { public FormMoneyBLBook(params object[] args) { } }
     public class FormReceivableIncomeBook : System.Windows.Forms.Form { public FormReceivableIncomeBook(params object[] args) { } }
-    public class FormReport_POSSell_Buyer_Merchandise : System.Windows.Forms.Form { public FormReport_POSSell_Buyer_Merchandise(params object[] args) { } }
-    public class FormReport_POSSell_Buyer_SellID : System.Windows.Forms.Form { public FormReport_POSSell_Buyer_SellID(params object[] args) { } }
-    public class FormReport_Sell_Margin_Warehouse : System.Windows.Forms.Form { public FormReport_Sell_Margin_Warehouse(params object[] args) { } }
-    public class FormReport_Stock_UserDefine_Merchandise : System.Windows.Forms.Form { public FormReport_Stock_UserDefine_Merchandise(params object[] args) { } }
     public class FormSPLBJHHZB : System.Windows.Forms.Form { public FormSPLBJHHZB(params object[] args) { } }
     public class FormShouRuMingXi : System.Windows.Forms.Form { public FormShouRuMingXi(params object[] args) { } }
     public class FormWfkjhdlb : System.Windows.Forms.Form { public FormWfkjhdlb(params object[] args) { } }
@@ -31,12 +27,6 @@ namespace WindowsApplicationMain.AD
 namespace WindowsApplicationMain.MobileMessage { }
 namespace WindowsApplicationMain.OceanReport
 {
-    public class FormReport_POSSell_Buyer_Merchandise : System.Windows.Forms.Form { public FormReport_POSSell_Buyer_Merchandise(params object[] args) { } }
-    public class FormReport_POSSell_Buyer_SellID : System.Windows.Forms.Form { public FormReport_POSSell_Buyer_SellID(params object[] args) { } }
-    public class FormReport_Sell_Buyer_Merchandise : System.Windows.Forms.Form { public FormReport_Sell_Buyer_Merchandise(params object[] args) { } }
-    public class FormReport_Sell_Buyer_SellID : System.Windows.Forms.Form { public FormReport_Sell_Buyer_SellID(params object[] args) { } }
-    public class FormReport_Sell_Margin_Warehouse : System.Windows.Forms.Form { public FormReport_Sell_Margin_Warehouse(params object[] args) { } }
-    public class FormReport_Stock_UserDefine_Merchandise : System.Windows.Forms.Form { public FormReport_Stock_UserDefine_Merchandise(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 {
@@ -77,11 +67,6 @@ namespace WindowsApplicationMain.Report.WinForm
     public class FormIncomeByBargainer : System.Windows.Forms.Form { public FormIncomeByBargainer(params object[] args) { } }
     public class FormIncomeByCategory : System.Windows.Forms.Form { public FormIncomeByCategory(params object[] args) { } }
     public class FormIncomePayoutSummary : System.Windows.Forms.Form { public FormIncomePayoutSummary(params object[] args) { } }
-    public class FormMerchandiseMargin : System.Windows.Forms.Form { public FormMerchandiseMargin(params object[] args) { } }
-    public class FormMerchandiseMarginTop : System.Windows.Forms.Form { public FormMerchandiseMarginTop(params object[] args) { } }
-    public class FormMerchandiseRevenueTop : System.Windows.Forms.Form { public FormMerchandiseRevenueTop(params object[] args) { } }
-    public class FormMerchandiseSSS : System.Windows.Forms.Form { public FormMerchandiseSSS(params object[] args) { } }
-    public class FormMerchandiseSellAmountTop : System.Windows.Forms.Form { public FormMerchandiseSellAmountTop(params object[] args) { } }
     public class FormNoPayMoneySale : System.Windows.Forms.Form { public FormNoPayMoneySale(params object[] args) { } }
     public class FormNoPayMoneySalePOS : System.Windows.Forms.Form { public FormNoPayMoneySalePOS(params object[] args) { } }
     public class FormPALDetailByMerchandise : System.Windows.Forms.Form { public FormPALDetailByMerchandise(params object[] args) { } }
@@ -96,14 +81,10 @@ namespace WindowsApplicationMain.Report.WinForm
     public class FormPayoutByBargainer : System.Windows.Forms.Form { public FormPayoutByBargainer(params object[] args) { } }
     public class FormPayoutByCategory : System.Windows.Forms.Form { public FormPayoutByCategory(params object[] args) { } }
     public class FormSPLBJHHZB : System.Windows.Forms.Form { public FormSPLBJHHZB(params object[] args) { } }
-    public class FormSaleAmountOrder : System.Windows.Forms.Form { public FormSaleAmountOrder(params object[] args) { } }
     public class FormSaleProfitSumDetail : System.Windows.Forms.Form { public FormSaleProfitSumDetail(params object[] args) { } }
     public class FormSaleProfitSumDetail2 : System.Windows.Forms.Form { public FormSaleProfitSumDetail2(params object[] args) { } }
     public class FormSalerSaleSumDetail : System.Windows.Forms.Form { public FormSalerSaleSumDetail(params object[] args) { } }
     public class FormSpjhhzjmxb : System.Windows.Forms.Form { public FormSpjhhzjmxb(params object[] args) { } }
-    public class FormStaffMarginTop : System.Windows.Forms.Form { public FormStaffMarginTop(params object[] args) { } }
-    public class FormStaffRevenueTop : System.Windows.Forms.Form { public FormStaffRevenueTop(params object[] args) { } }
-    public class FormStaffSellAmountTop : System.Windows.Forms.Form { public FormStaffSellAmountTop(params object[] args) { } }
     public class FormStorageByMerchandise : System.Windows.Forms.Form { public FormStorageByMerchandise(params object[] args) { } }
     public class FormWarehouseSaleSum : System.Windows.Forms.Form { public FormWarehouseSaleSum(params object[] args) { } }
     public class FormWfkjhdlb : System.Windows.Forms.Form { public FormWfkjhdlb(params object[] args) { } }
