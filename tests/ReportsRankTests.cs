@@ -138,5 +138,72 @@ namespace Tests
             Ui.Get<ComboBox>(byBill, "comboBoxBuyer").Text = "李四";
             Assert.Equal(new[] { "没有符合条件的数据。" }, Ui.Run(() => Ui.Call(byBill, "buttonRefreshList_Click", null, EventArgs.Empty)));
         }
+            // 按商品汇总 / 按销售单汇总 (POS销售报表): a till sale of 可乐 on credit to 张三, uploaded, summed by merchandise and by receipt;
+        // 商品销量排行榜 counts it, 在线销售数量排行榜 (the sales bills only) does not.
+        [Fact]
+        public void POSSalesOfACustomerAndTheOnlineRanking()
+        {
+            string[] id = Setup();
+            string e = "";
+            Assert.True(FormMain.POS.Load(ref e), e);
+            Assert.True(FormMain.POS.Add("01", "总仓", "是", "是", "否", "是", "是", "工行", "否", "否", "", "", "", "无顾显", "", "", "", "", "", "", "", "", "POS", ref e), e);
+            string local = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "pos-" + Guid.NewGuid().ToString("N") + ".MDB");
+            System.IO.File.Copy("LocalDatabase.sql", local);
+            FormMain.LocalConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + local;
+            FormPOSMain pos = new FormPOSMain();
+            Assert.Empty(Ui.Run(() => { pos.Show(); Ui.Call(pos, "FormPOSMain_Activated"); }));
+            Ui.Get<TextBox>(pos, "textBoxMerchandiseCode").Text = "6901";
+            Assert.Empty(Ui.Run(() => Ui.Call(pos, "PressEnterInMerchandiseCode")));
+            Ui.Get<TextBox>(pos, "textBoxCustom").Text = "张三";
+            Ui.Get<Button>(pos, "buttonOnCredit").Focus();
+            Assert.Empty(Ui.Run(() => Ui.Call(pos, "buttonOnCredit_Click"), f => f is FormPOSOnCredit && f.BeginInvoke((Action)(() => Ui.Get<Button>(f, "buttonOK").PerformClick())) != null));
+            object[] args = { "" };
+            Assert.Empty(Ui.Run(() => Assert.True((bool)Ui.Call(pos, "UploadSellInfoAndAccount", args), (string)args[0])));
+            Ui.Set(pos, "ForceQuit", true);
+            pos.Close();
+            Form byMerchandise = Open("按商品汇总ToolStripMenuItem1_Click", "FormReport_POSSell_Buyer_Merchandise");
+            Assert.Empty(Ui.Run(() => Ui.Call(byMerchandise, "FormReport_POSSell_Buyer_Activated", null, EventArgs.Empty)));
+            Assert.Empty(Ui.Run(() => Ui.Get<ComboBox>(byMerchandise, "comboBoxBuyer").SelectedItem = "张三"));
+            Assert.Equal(new[] { "6901 可乐 瓶 1 3.5" }, Shown(byMerchandise));
+            Form byBill = Open("按销售单汇总ToolStripMenuItem3_Click", "FormReport_POSSell_Buyer_SellID");
+            Assert.Empty(Ui.Run(() => Ui.Call(byBill, "FormReport_POSSell_Buyer_Activated", null, EventArgs.Empty)));
+            Assert.Empty(Ui.Run(() => Ui.Get<ComboBox>(byBill, "comboBoxBuyer").SelectedItem = "张三"));
+            Assert.Equal(new[] { "1 3.5" }, Shown(byBill).Select(r => r.Substring(r.LastIndexOf(' ', r.LastIndexOf(' ') - 1) + 1)));
+            Assert.Equal(new[] { "1 可乐 9", "2 雪碧 6" }, View(Open("商品销量排行榜ToolStripMenuItem_Click", "FormMerchandiseSellAmountTop")).Select(r => string.Join(" ", r.Split(' ').Where((v, i) => i == 0 || i == 2 || i == 4))));
+            Assert.Equal(new[] { "1 可乐 8", "2 雪碧 6" }, View(Open("在线销售数量排行榜ToolStripMenuItem_Click", "FormSaleAmountOrder")).Select(r => string.Join(" ", r.Split(' ').Where((v, i) => i == 0 || i == 2 || i == 4))));
+        }
+
+        // 单品利润 → 一号店 → 刷新报表数据: that shop's sales by merchandise with cost and margin; 销售利润汇总 finds the same window.
+        [Fact]
+        public void MarginOfAShopByMerchandise()
+        {
+            string[] id = Setup();
+            FormMain main = new FormMain();
+            Ui.Call(main, "FormMain_Load");
+            Ui.Call(main, "单品利润ToolStripMenuItem_Click", null, EventArgs.Empty);
+            Form form = main.MdiChildren.Single();
+            Assert.Empty(Ui.Run(() => Ui.Call(form, "FormReport_Sell_Margin_Warehouse_Activated", null, EventArgs.Empty)));
+            Assert.Empty(Ui.Run(() => Ui.Call(form, "buttonRefreshList_Click", null, EventArgs.Empty)));
+            Assert.Equal(2, Shown(form).Length);
+            Ui.Get<ComboBox>(form, "comboBoxWarehouse").SelectedItem = "一号店";
+            Assert.Empty(Ui.Run(() => Ui.Call(form, "buttonRefreshList_Click", null, EventArgs.Empty)));
+            Assert.Equal(new[] { id[1] + " 雪碧 瓶 5 20 12.5 7.5" }, Shown(form));
+            Ui.Call(main, "销售利润汇总ToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.Single(main.MdiChildren);
+        }
+
+        // 进货信息自定义汇总: nothing chosen is refused; with 可乐 and 雪碧 chosen from the merchandise tree, their purchases summed by merchandise.
+        [Fact]
+        public void PurchasesOfChosenMerchandise()
+        {
+            string[] id = Setup();
+            Form form = Open("进货信息自定义汇总ToolStripMenuItem_Click", "FormReport_Stock_UserDefine_Merchandise");
+            Assert.Equal(new[] { "请您选择您要查看的商品。" }, Ui.Run(() => Ui.Call(form, "buttonRefreshList_Click", null, EventArgs.Empty)));
+            foreach (string m in id)
+                Assert.Empty(Ui.Run(() => Ui.Call(form, "buttonAddMerchandise_Click", null, EventArgs.Empty), f => { if (f is FormChooseMerchandiseInTree) FormMain.ChoosedMerchandiseID = m; return false; }));
+            Assert.Equal(new object[] { "可乐", "雪碧" }, Ui.Get<ComboBox>(form, "comboBoxMerchandise").Items.Cast<object>());
+            Assert.Empty(Ui.Run(() => Ui.Call(form, "buttonRefreshList_Click", null, EventArgs.Empty)));
+            Assert.Equal(new[] { "可乐 瓶 10 15" }, Shown(form));
+        }
     }
 }

@@ -11,12 +11,13 @@ namespace Server
         // Every sales line from StartDate (@0) up to EndDate (@1, the day after the last): the bills of 销售单 (来源 销售单)
         // and the uploaded till receipts that were settled (来源 POS销售单), with the line's cost at the merchandise's
         // average purchase price (else its 参考进价), as the 销售毛利 reports count it.
-        const string RankLines = "SELECT l.*, round(l.销售数量 * ifnull((SELECT SUM(金额) * 1.0 / SUM(进货数量) FROM 进货单详细信息 WHERE 商品内码 = l.商品内码 AND 进货数量 <> 0), " +
-            "ifnull((SELECT 参考进价 FROM 商品基本信息 WHERE 商品内码 = l.商品内码), 0)), 2) AS 成本金额 FROM (" +
+        // The merchandise is named as in 商品基本信息 (a till receipt's line carries the name the till showed).
+        const string RankLines = "SELECT l.来源, l.仓库, l.员工姓名, l.商品内码, ifnull(g.商品名称, l.商品名称) AS 商品名称, ifnull(g.计量单位, l.计量单位) AS 计量单位, l.销售数量, l.金额, " +
+            "round(l.销售数量 * ifnull((SELECT SUM(金额) * 1.0 / SUM(进货数量) FROM 进货单详细信息 WHERE 商品内码 = l.商品内码 AND 进货数量 <> 0), ifnull(g.参考进价, 0)), 2) AS 成本金额 FROM (" +
             "SELECT '销售单' AS 来源, h.仓库, ifnull(h.收款员, '') AS 员工姓名, d.商品内码, d.商品名称, d.计量单位, d.销售数量, d.金额 FROM 销售单基本信息 h " +
             "JOIN 销售单详细信息 d ON d.销售单编号 = h.销售单编号 WHERE date(h.销售日期) >= date(@0) AND date(h.销售日期) < date(@1) UNION ALL " +
             "SELECT 'POS销售单', h.仓库, ifnull(h.收款员, ''), d.商品内码, d.商品名称, d.计量单位, d.销售数量, d.金额 FROM POS销售单基本信息 h " +
-            "JOIN POS销售单详细信息 d ON d.销售单编号 = h.销售单编号 WHERE h.结账状态 <> '未结账' AND date(h.销售日期) >= date(@0) AND date(h.销售日期) < date(@1)) l";
+            "JOIN POS销售单详细信息 d ON d.销售单编号 = h.销售单编号 WHERE h.结账状态 <> '未结账' AND date(h.销售日期) >= date(@0) AND date(h.销售日期) < date(@1)) l LEFT JOIN 商品基本信息 g ON g.商品内码 = l.商品内码";
 
         // Sales summed by merchandise (GroupBy 商品) or by staff (员工), largest OrderBy (毛利, 销售金额 or 销售数量) first, else by name;
         // Source 销售单 counts the sales bills only, % the till receipts too; Warehouse % all; Top rows (0 all).

@@ -9,12 +9,12 @@ namespace WindowsApplicationMain.OceanReport
     // 报表 - 进货 - 自选商品：用户选定的几种商品在期间内的进货数量和金额，按商品汇总
     public class FormReport_Stock_UserDefine_Merchandise : Form
     {
-        private ListBox listBoxMerchandise = new ListBox();
+        private ComboBox comboBoxMerchandise = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
         private Button buttonAddMerchandise = new Button(), buttonRemoveMerchandise = new Button();
         private DateTimePicker dateTimePickerFrom = new DateTimePicker(), dateTimePickerTo = new DateTimePicker();
         private Button buttonRefreshList = new Button(), buttonHelp = new Button(), buttonClose = new Button();
         private CrystalDecisions.Windows.Forms.CrystalReportViewer crystalReportViewer = new CrystalDecisions.Windows.Forms.CrystalReportViewer();
-        // 已选商品的商品内码，与列表中的商品名称一一对应
+        // 已选商品的商品内码，与下拉列表中的商品名称一一对应
         private List<string> MerchandiseIDs = new List<string>();
 
         public FormReport_Stock_UserDefine_Merchandise()
@@ -28,7 +28,7 @@ namespace WindowsApplicationMain.OceanReport
             Label label1 = new Label { Text = "从", Location = new Point(280, 11), Size = new Size(24, 23), TextAlign = ContentAlignment.MiddleRight };
             Label label6 = new Label { Text = "到", Location = new Point(430, 11), Size = new Size(24, 23), TextAlign = ContentAlignment.MiddleCenter };
             Label label2 = new Label { Text = "的汇总信息", Location = new Point(580, 11), Size = new Size(79, 23), TextAlign = ContentAlignment.MiddleCenter };
-            listBoxMerchandise.SetBounds(55, 12, 186, 64);
+            comboBoxMerchandise.SetBounds(55, 12, 186, 20);
             buttonAddMerchandise.Text = "..."; buttonAddMerchandise.SetBounds(247, 12, 21, 20);
             buttonRemoveMerchandise.Text = "×"; buttonRemoveMerchandise.SetBounds(247, 36, 21, 20);
             dateTimePickerFrom.SetBounds(306, 12, 120, 21);
@@ -39,7 +39,7 @@ namespace WindowsApplicationMain.OceanReport
             buttonHelp.Text = "帮助&H"; buttonHelp.SetBounds(798, 11, 88, 23);
             buttonClose.Text = "关闭&Q"; buttonClose.SetBounds(892, 11, 88, 23);
             buttonHelp.Anchor = buttonClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            crystalReportViewer.SetBounds(12, 84, 968, 617);
+            crystalReportViewer.SetBounds(12, 74, 968, 627);
             crystalReportViewer.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             crystalReportViewer.ShowRefreshButton = false;
             CancelButton = buttonClose;
@@ -48,7 +48,7 @@ namespace WindowsApplicationMain.OceanReport
             buttonRefreshList.Click += buttonRefreshList_Click;
             buttonClose.Click += (s, e) => Close();
             Activated += (s, e) => WindowState = FormWindowState.Maximized;
-            Controls.AddRange(new Control[] { crystalReportViewer, listBoxMerchandise, buttonAddMerchandise, buttonRemoveMerchandise, label8, buttonHelp, dateTimePickerTo, label6, buttonRefreshList, label2, label1, dateTimePickerFrom, buttonClose });
+            Controls.AddRange(new Control[] { crystalReportViewer, comboBoxMerchandise, buttonAddMerchandise, buttonRemoveMerchandise, label8, buttonHelp, dateTimePickerTo, label6, buttonRefreshList, label2, label1, dateTimePickerFrom, buttonClose });
         }
 
         // 从商品库中选一种商品加入列表
@@ -68,16 +68,16 @@ namespace WindowsApplicationMain.OceanReport
                 return;
             DataRow[] Rows = FormMain.MerchandiseInfo.MerchandiseListDS.Tables[0].Select("商品内码='" + MerchandiseID.Replace("'", "''") + "'");
             MerchandiseIDs.Add(MerchandiseID);
-            listBoxMerchandise.Items.Add(Rows.Length > 0 ? Rows[0]["商品名称"].ToString() : MerchandiseID);
+            comboBoxMerchandise.SelectedIndex = comboBoxMerchandise.Items.Add(Rows.Length > 0 ? Rows[0]["商品名称"].ToString() : MerchandiseID);
         }
 
         private void buttonRemoveMerchandise_Click(object sender, EventArgs e)
         {
-            int i = listBoxMerchandise.SelectedIndex;
+            int i = comboBoxMerchandise.SelectedIndex;
             if (i >= 0)
             {
                 MerchandiseIDs.RemoveAt(i);
-                listBoxMerchandise.Items.RemoveAt(i);
+                comboBoxMerchandise.Items.RemoveAt(i);
             }
         }
 
