@@ -11,16 +11,11 @@ namespace ClassLibraryOperation.AD
 namespace WindowsApplicationMain
 {
     public class FormGHSGHHZJMXB : System.Windows.Forms.Form { public FormGHSGHHZJMXB(params object[] args) { } }
-    public class FormMerchandiseBLBalanceList : System.Windows.Forms.Form { public FormMerchandiseBLBalanceList(params object[] args) { } }
-    public class FormMoneyAccountBook : System.Windows.Forms.Form { public FormMoneyAccountBook(params object[] args) { } }
-    public class FormMoneyBLBook : System.Windows.Forms.Form { public FormMoneyBLBook(params object[] args) { } }
-    public class FormReceivableIncomeBook : System.Windows.Forms.Form { public FormReceivableIncomeBook(params object[] args) { } }
     public class FormReport_POSSell_Buyer_Merchandise : System.Windows.Forms.Form { public FormReport_POSSell_Buyer_Merchandise(params object[] args) { } }
     public class FormReport_POSSell_Buyer_SellID : System.Windows.Forms.Form { public FormReport_POSSell_Buyer_SellID(params object[] args) { } }
     public class FormReport_Sell_Margin_Warehouse : System.Windows.Forms.Form { public FormReport_Sell_Margin_Warehouse(params object[] args) { } }
     public class FormReport_Stock_UserDefine_Merchandise : System.Windows.Forms.Form { public FormReport_Stock_UserDefine_Merchandise(params object[] args) { } }
     public class FormSPLBJHHZB : System.Windows.Forms.Form { public FormSPLBJHHZB(params object[] args) { } }
-    public class FormShouRuMingXi : System.Windows.Forms.Form { public FormShouRuMingXi(params object[] args) { } }
     public class FormWfkjhdlb : System.Windows.Forms.Form { public FormWfkjhdlb(params object[] args) { } }
     public class SurveyStruct { public SurveyStruct(params object[] args) { } }
 }
@@ -69,14 +64,9 @@ namespace WindowsApplicationMain.Report.WinForm
     public class FormAccountBalanceSummary : System.Windows.Forms.Form { public FormAccountBalanceSummary(params object[] args) { } }
     public class FormCkjhhzb : System.Windows.Forms.Form { public FormCkjhhzb(params object[] args) { } }
     public class FormCustomerSaleSumDetail : System.Windows.Forms.Form { public FormCustomerSaleSumDetail(params object[] args) { } }
-    public class FormDebtSummary : System.Windows.Forms.Form { public FormDebtSummary(params object[] args) { } }
     public class FormGHSGHHZJMXB : System.Windows.Forms.Form { public FormGHSGHHZJMXB(params object[] args) { } }
     public class FormGoodsTypeSaleSum : System.Windows.Forms.Form { public FormGoodsTypeSaleSum(params object[] args) { } }
     public class FormGoogsSaleSumDetail : System.Windows.Forms.Form { public FormGoogsSaleSumDetail(params object[] args) { } }
-    public class FormIncomeByAccount : System.Windows.Forms.Form { public FormIncomeByAccount(params object[] args) { } }
-    public class FormIncomeByBargainer : System.Windows.Forms.Form { public FormIncomeByBargainer(params object[] args) { } }
-    public class FormIncomeByCategory : System.Windows.Forms.Form { public FormIncomeByCategory(params object[] args) { } }
-    public class FormIncomePayoutSummary : System.Windows.Forms.Form { public FormIncomePayoutSummary(params object[] args) { } }
     public class FormMerchandiseMargin : System.Windows.Forms.Form { public FormMerchandiseMargin(params object[] args) { } }
     public class FormMerchandiseMarginTop : System.Windows.Forms.Form { public FormMerchandiseMarginTop(params object[] args) { } }
     public class FormMerchandiseRevenueTop : System.Windows.Forms.Form { public FormMerchandiseRevenueTop(params object[] args) { } }
@@ -92,9 +82,6 @@ namespace WindowsApplicationMain.Report.WinForm
     public class FormPOSSellDetailByBuyerSummary : System.Windows.Forms.Form { public FormPOSSellDetailByBuyerSummary(params object[] args) { } }
     public class FormPOSSellDetailByMerchandise : System.Windows.Forms.Form { public FormPOSSellDetailByMerchandise(params object[] args) { } }
     public class FormPOSSellDetailByMerchandiseCategory : System.Windows.Forms.Form { public FormPOSSellDetailByMerchandiseCategory(params object[] args) { } }
-    public class FormPayoutByAccount : System.Windows.Forms.Form { public FormPayoutByAccount(params object[] args) { } }
-    public class FormPayoutByBargainer : System.Windows.Forms.Form { public FormPayoutByBargainer(params object[] args) { } }
-    public class FormPayoutByCategory : System.Windows.Forms.Form { public FormPayoutByCategory(params object[] args) { } }
     public class FormSPLBJHHZB : System.Windows.Forms.Form { public FormSPLBJHHZB(params object[] args) { } }
     public class FormSaleAmountOrder : System.Windows.Forms.Form { public FormSaleAmountOrder(params object[] args) { } }
     public class FormSaleProfitSumDetail : System.Windows.Forms.Form { public FormSaleProfitSumDetail(params object[] args) { } }

@@ -164,13 +164,11 @@ namespace Server
                 return db == null ? 0 : db.Sum("SELECT IFNULL((SELECT 应收账款初始化余额 FROM 往来单位基本信息 WHERE 往来单位名称 = @0), 0) + IFNULL((SELECT SUM(应收增加) FROM 往来账明细 WHERE 往来单位名称 = @0), 0)", BargainerName);
         }
 
-        // The customers' ledger rows of the range (应收金额 up, 收款金额 down), numbered 流水号 from 1.
+        // The customers' books of the range: opening row 流水号 0, then the ledger rows (WebServiceReport.ReceivableIncomeBook).
         [WebMethod]
         public DataSet GetReceivableIncomeBook(string UserInfoString, DateTime BeginDate, DateTime EndDate, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT rowid AS 流水号, 往来单位名称 AS 顾客, 日期, 单据类型 AS 业务分类, 单据编号, MAX(应收增加, 0) AS 应收金额, MAX(-应收增加, 0) AS 收款金额 FROM 往来账明细 " +
-                    "WHERE 应收增加 <> 0 AND date(日期) >= date(@0) AND date(日期) <= date(@1) ORDER BY 往来单位名称, 日期, rowid", BeginDate, EndDate);
+            return WebServiceReport.ReceivableIncomeBook(UserInfoString, BeginDate, EndDate, ref ErrorMessage);
         }
 
         [WebMethod]
