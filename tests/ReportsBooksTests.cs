@@ -114,5 +114,87 @@ namespace Tests
             Assert.Equal(new[] { "期初余额 0 0 100", "其他收款单 30 0 130", "其他付款单 0 15 115", "转账单 0 10 105" },
                 View("资金账户明细账ToolStripMenuItem_Click", "FormMoneyAccountBook", "业务分类 收入 支出 余额", f => Ui.Get<ComboBox>(f, "comboBoxAccount").SelectedItem = "工行"));
         }
+    
+        // Money borrowed from 华联商行 50, lent to it 20, borrowed money returned 10.
+        static void MoneyDealings()
+        {
+            string e = "";
+            var borrow = FormMain.BorrowMoney;
+            Assert.True(borrow.Load(DateTime.Today, DateTime.Today, ref e) && borrow.Add(borrow.GetNewBorrowMoneyID(ref e), DateTime.Now, "华联商行", 50m, "", "工行", "管理员", "", ref e), e);
+            var loan = FormMain.LoanMoney;
+            Assert.True(loan.Load(DateTime.Today, DateTime.Today, ref e) && loan.Add(loan.GetNewLoanMoneyID(ref e), DateTime.Now, "华联商行", 20m, "", "工行", "管理员", "", ref e), e);
+            var back = FormMain.ReturnBorrowMoney;
+            Assert.True(back.Load(DateTime.Today, DateTime.Today, ref e) && back.Add(back.GetNewReturnBorrowMoneyID(ref e), DateTime.Now, "华联商行", 10m, "", "工行", "管理员", "", ref e), e);
+        }
+
+        // 资金往来明细账 → 华联商行 → 查看: each borrow, loan and return with what we owe after it.
+        [Fact]
+        public void MoneyBLBookRunsWhatWeOwe()
+        {
+            Setup();
+            MoneyDealings();
+            Assert.Equal(new[] { "期初余额 0 0 0", "借入资金单 50 0 50", "借出资金单 0 20 30", "借入资金归还单 0 10 20" },
+                View("资金往来明细账ToolStripMenuItem_Click", "FormMoneyBLBook", "业务分类 收入 支出 余额", f => Ui.Get<ComboBox>(f, "comboBoxBargainer").SelectedItem = "华联商行"));
+        }
+
+        // 债务汇总 → 查看: what 华联商行 owes us and we owe it.
+        [Fact]
+        public void DebtSummaryPerBargainer()
+        {
+            Setup();
+            MoneyDealings();
+            Assert.Equal(new[] { "华联商行 20 40" }, View("债务汇总ToolStripMenuItem_Click", "FormDebtSummary", "往来单位名称 应收余额 应付余额"));
+        }
+
+        // 应收款明细账 → 华联商行 → 查看: a sale on credit and a receipt after the opening row, with what it owes after each.
+        [Fact]
+        public void ReceivableIncomeBookOfOneCustomer()
+        {
+            Setup();
+            string e = "";
+            var sell = FormMain.Sell;
+            Assert.True(sell.Load(DateTime.Today, DateTime.Today, ref e) && sell.Add(sell.GetNewSellID(ref e), DateTime.Now, "销售", "华联商行", "总仓", 40m, "", 0m, "现金", "管理员", "", ref e), e);
+            var receipt = FormMain.ReceivableIncome;
+            Assert.True(receipt.Load(DateTime.Today, DateTime.Today, ref e) && receipt.Add(receipt.GetNewReceivableIncomeID(ref e), DateTime.Now, "华联商行", 15m, "", "工行", "管理员", ref e), e);
+            Assert.Equal(new[] { "0 应收账款初始化   0", "1 销售单基本信息 40  40", "2 应收账款收款单  15 25" },
+                View("toolStripMenuItem3_Click", "FormReceivableIncomeBook", "流水号 业务分类 应收金额 收款金额 余额", f => Ui.Get<ComboBox>(f, "comboBoxBuyer").SelectedItem = "华联商行"));
+        }
+
+        // 资金收入明细表 → 查看: every sum in, the transfer left out; 工行 only its own.
+        [Fact]
+        public void IncomeDetailOfAllOrOneAccount()
+        {
+            Setup();
+            Assert.Equal(new[] { "其他收款单 工行 30", "其他收款单 现金 20" }, View("资金收入明细表ToolStripMenuItem_Click", "FormShouRuMingXi", "业务分类 资金账户 收入金额"));
+            Assert.Equal(new[] { "其他收款单 工行 30" }, View("资金收入明细表ToolStripMenuItem_Click", "FormShouRuMingXi", "业务分类 资金账户 收入金额", f => Ui.Get<ComboBox>(f, "comboBoxAccount").SelectedItem = "工行"));
+        }
+
+        // 商品往来余额 根据供货商查看 → 华联商行 → 查看: goods borrowed from it (10 可乐) and lent to it (3); no name, the program's message.
+        [Fact]
+        public void MerchandiseStillOutWithOneBargainer()
+        {
+            Setup();
+            string e = "";
+            Assert.True(FormMain.Warehouse.Add("总仓", "仓库", "", "", "", "", "", ref e), e);
+            ClassMerchandiseInfo m = FormMain.MerchandiseInfo;
+            Assert.True(m.CategoryListLoad(ref e) && m.MerchandiseListLoad("是", ref e), e);
+            Assert.True(m.CategoryListAdd("饮料", m.GetNewCategoryCode(m.merchandiseTreeRootNodeName), "", "饮料", ref e), e);
+            DataRow row = m.MerchandiseListDS.Tables[0].NewRow();
+            row["商品编号"] = "6901"; row["商品名称"] = "可乐"; row["商品类别"] = "01"; row["计量单位"] = "瓶"; row["零售价"] = 3m; row["参考进价"] = 2m;
+            Assert.True(m.MerchandiseListAdd(row, ref e), e);
+            string id = m.ChoosedMerchandiseID;
+            var b = FormMain.MerchandiseBorrow;
+            Assert.True(b.Load(DateTime.Today, DateTime.Today, ref e) && b.Add(b.GetNewBorrowID(ref e), DateTime.Now, "华联商行", 20m, "尚未归还", "管理员", "", ref e), e);
+            Assert.True(((ClassLibraryOperation.MerchandiseBorrow.ClassMerchandiseBorrowDetail)b.BorrowDetail[0]).Add(1, id, "可乐", "瓶", 2m, 10m, 20m, "总仓", "尚未归还", 0, ref e), e);
+            var l = FormMain.MerchandiseLoan;
+            Assert.True(l.Load(DateTime.Today, DateTime.Today, ref e) && l.Add(l.GetNewLoanID(ref e), DateTime.Now, "华联商行", 6m, "尚未归还", "管理员", "", ref e), e);
+            Assert.True(((ClassLibraryOperation.MerchandiseLoan.ClassMerchandiseLoanDetail)l.LoanDetail[0]).Add(1, id, "可乐", "瓶", 2m, 3m, 6m, "总仓", "尚未归还", 0, ref e), e);
+            Form form = Open("根据供货商查看ToolStripMenuItem1_Click", "FormMerchandiseBLBalanceList");
+            Assert.Equal(new[] { "“往来单位”不能为空，请输入或选择往来单位。" }, Ui.Run(() => Ui.Call(form, "buttonFind_Click", null, EventArgs.Empty)));
+            Ui.Get<ComboBox>(form, "comboBoxBargainer").Text = "华联商行";
+            Assert.Empty(Ui.Run(() => Ui.Call(form, "buttonFind_Click", null, EventArgs.Empty)));
+            Assert.Equal(new[] { "可乐 瓶 10" }, Rows((DataTable)Ui.Get<DataGridView>(form, "dataGridViewBorrow").DataSource, "商品名称 计量单位 数量余额"));
+            Assert.Equal(new[] { "可乐 瓶 3" }, Rows((DataTable)Ui.Get<DataGridView>(form, "dataGridViewLoan").DataSource, "商品名称 计量单位 数量余额"));
+        }
     }
 }
