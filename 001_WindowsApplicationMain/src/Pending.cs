@@ -6,11 +6,6 @@ namespace ClassLibraryOperation.AD
 }
 namespace WindowsApplicationMain
 {
-    public class FormMerchandiseBLBalanceList : System.Windows.Forms.Form { public FormMerchandiseBLBalanceList(params object[] args) { } }
-    public class FormMoneyAccountBook : System.Windows.Forms.Form { public FormMoneyAccountBook(params object[] args) { } }
-    public class FormMoneyBLBook : System.Windows.Forms.Form { public FormMoneyBLBook(params object[] args) { } }
-    public class FormReceivableIncomeBook : System.Windows.Forms.Form { public FormReceivableIncomeBook(params object[] args) { } }
-    public class FormShouRuMingXi : System.Windows.Forms.Form { public FormShouRuMingXi(params object[] args) { } }
     public class SurveyStruct { public SurveyStruct(params object[] args) { } }
 }
 namespace WindowsApplicationMain.AD
@@ -48,18 +43,10 @@ namespace WindowsApplicationMain.Report.WinForm
 {
     public class FormAccountBalanceSummary : System.Windows.Forms.Form { public FormAccountBalanceSummary(params object[] args) { } }
     public class FormCustomerSaleSumDetail : System.Windows.Forms.Form { public FormCustomerSaleSumDetail(params object[] args) { } }
-    public class FormDebtSummary : System.Windows.Forms.Form { public FormDebtSummary(params object[] args) { } }
     public class FormGoodsTypeSaleSum : System.Windows.Forms.Form { public FormGoodsTypeSaleSum(params object[] args) { } }
     public class FormGoogsSaleSumDetail : System.Windows.Forms.Form { public FormGoogsSaleSumDetail(params object[] args) { } }
-    public class FormIncomeByAccount : System.Windows.Forms.Form { public FormIncomeByAccount(params object[] args) { } }
-    public class FormIncomeByBargainer : System.Windows.Forms.Form { public FormIncomeByBargainer(params object[] args) { } }
-    public class FormIncomeByCategory : System.Windows.Forms.Form { public FormIncomeByCategory(params object[] args) { } }
-    public class FormIncomePayoutSummary : System.Windows.Forms.Form { public FormIncomePayoutSummary(params object[] args) { } }
     public class FormPALDetailByMerchandise : System.Windows.Forms.Form { public FormPALDetailByMerchandise(params object[] args) { } }
     public class FormPALDetailByWarehouse : System.Windows.Forms.Form { public FormPALDetailByWarehouse(params object[] args) { } }
-    public class FormPayoutByAccount : System.Windows.Forms.Form { public FormPayoutByAccount(params object[] args) { } }
-    public class FormPayoutByBargainer : System.Windows.Forms.Form { public FormPayoutByBargainer(params object[] args) { } }
-    public class FormPayoutByCategory : System.Windows.Forms.Form { public FormPayoutByCategory(params object[] args) { } }
     public class FormSaleProfitSumDetail : System.Windows.Forms.Form { public FormSaleProfitSumDetail(params object[] args) { } }
     public class FormSaleProfitSumDetail2 : System.Windows.Forms.Form { public FormSaleProfitSumDetail2(params object[] args) { } }
     public class FormSalerSaleSumDetail : System.Windows.Forms.Form { public FormSalerSaleSumDetail(params object[] args) { } }
