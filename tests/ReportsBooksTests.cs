@@ -196,5 +196,17 @@ namespace Tests
             Assert.Equal(new[] { "可乐 瓶 10" }, Rows((DataTable)Ui.Get<DataGridView>(form, "dataGridViewBorrow").DataSource, "商品名称 计量单位 数量余额"));
             Assert.Equal(new[] { "可乐 瓶 3" }, Rows((DataTable)Ui.Get<DataGridView>(form, "dataGridViewLoan").DataSource, "商品名称 计量单位 数量余额"));
         }
+    
+        // 各账户资金汇总 → 查看: each account's opening balance, what came in and went out, and its balance now.
+        [Fact]
+        public void AccountBalanceSummaryPerAccount()
+        {
+            Setup();
+            Form form = Open("各账户资金汇总ToolStripMenuItem_Click", "FormAccountBalanceSummary");
+            Assert.Empty(Ui.Run(() => Ui.Call(form, "buttonPrint_Click", null, EventArgs.Empty)));
+            var report = (CrystalDecisions.CrystalReports.Engine.ReportDocument)Ui.Get<CrystalDecisions.Windows.Forms.CrystalReportViewer>(form, "crystalReportViewer1").ReportSource;
+            Assert.IsType<WindowsApplicationMain.Report.Rpt.ReportAccountBalanceSummary>(report);
+            Assert.Equal(new[] { "现金 0 30 0 30", "工行 100 30 25 105" }, Rows(Ui.Get<DataTable>(report, "Table"), "账户名称 开户余额 收入合计 支出合计 当前余额"));
+        }
     }
 }

@@ -41,7 +41,6 @@ namespace WindowsApplicationMain.Report.VELRODEXReport.WinForm
 }
 namespace WindowsApplicationMain.Report.WinForm
 {
-    public class FormAccountBalanceSummary : System.Windows.Forms.Form { public FormAccountBalanceSummary(params object[] args) { } }
     public class FormCustomerSaleSumDetail : System.Windows.Forms.Form { public FormCustomerSaleSumDetail(params object[] args) { } }
     public class FormGoodsTypeSaleSum : System.Windows.Forms.Form { public FormGoodsTypeSaleSum(params object[] args) { } }
     public class FormGoogsSaleSumDetail : System.Windows.Forms.Form { public FormGoogsSaleSumDetail(params object[] args) { } }
