@@ -61,7 +61,7 @@ namespace WindowsApplicationMain.OceanReport
                     comboBoxWarehouse.SelectedIndex = 0;
                 }
                 else
-                    MessageBox.Show(this, ErrorString + "错误代码：0612131620。装载店铺/仓库列表失败。\n", "装载店铺/仓库列表失败", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(this, ErrorString, "装载店铺/仓库列表失败", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 

@@ -80,7 +80,7 @@ namespace WindowsApplicationMain.Report.WinForm
             message1.Hide();
             if (!loaded)
             {
-                MessageBox.Show(this, errInfo + "错误代码：0612131610。装载" + Text + "失败。\n", "装载" + Text + "失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(this, errInfo, "装载" + Text + "失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
             DS = data;
