@@ -9,9 +9,12 @@ namespace Server
     {
         // Report dates run from StartDate up to EndDate, which the screens pass as the day after the last.
         // One row per sales bill line, with the bill's head, the goods' category and 品名规格 (名称 + 规格).
-        const string SaleLines = "SELECT h.用户编号, h.销售单编号, h.销售日期, h.业务类型, ifnull(h.顾客, '') AS 顾客, ifnull(h.顾客, '') AS 往来单位名称, h.仓库, ifnull(h.收款员, '') AS 收款员, h.结算状态, h.总金额, h.收款金额, " +
-            "ifnull(h.货款收款账户, '') AS 货款收款账户, " +
-            "d.单内序号, d.商品内码, d.商品名称, trim(d.商品名称 || ' ' || ifnull(g.规格, '')) AS 品名规格, ifnull(g.商品类别, '') AS 商品类别, ifnull(g.商品类别, '') AS 商品类别编号, d.计量单位, d.零售价, d.销售单价, d.销售数量, d.金额, ifnull(d.备注, '') AS 备注 " +
+        // The screens read columns 0-17 by position: 2 date, 3 type, 4 warehouse, 5 buyer, 6 total, 7 received, 9 account,
+        // 10 staff, 11-17 the line (单内序号, 商品名称, 计量单位, 销售单价, 销售数量, 金额, 备注).
+        const string SaleLines = "SELECT h.用户编号, h.销售单编号, h.销售日期, h.业务类型, h.仓库, ifnull(h.顾客, '') AS 往来单位名称, h.总金额, h.收款金额, h.结算状态, " +
+            "ifnull(h.货款收款账户, '') AS 货款收款账户, ifnull(h.收款员, '') AS 收款员, " +
+            "d.单内序号, d.商品名称, d.计量单位, d.销售单价, d.销售数量, d.金额, ifnull(d.备注, '') AS 备注, ifnull(h.顾客, '') AS 顾客, d.零售价, " +
+            "d.商品内码, trim(d.商品名称 || ' ' || ifnull(g.规格, '')) AS 品名规格, ifnull(g.商品类别, '') AS 商品类别, ifnull(g.商品类别, '') AS 商品类别编号 " +
             "FROM 销售单基本信息 h JOIN 销售单详细信息 d ON d.销售单编号 = h.销售单编号 LEFT JOIN 商品基本信息 g ON g.商品内码 = d.商品内码 ";
 
         [WebMethod]
@@ -39,7 +42,7 @@ namespace Server
         [WebMethod]
         public DataSet GetSaleTypeList(string UserInfoString, int Grade, DateTime StartDate, DateTime EndDate, ref string ErrorMessage)
         {
-            return Report(UserInfoString, ref ErrorMessage, "SELECT substr(ifnull(g.商品类别, ''), 1, 2 * @2) AS 商品类别编号, ifnull(c.商品类别, '') AS 商品类别, SUM(d.销售数量) AS 销售数量, SUM(d.金额) AS 金额 " +
+            return Report(UserInfoString, ref ErrorMessage, "SELECT substr(ifnull(g.商品类别, ''), 1, 2 * @2) AS 商品类别编号, ifnull(c.商品类别, '') AS 商品类别, CAST(SUM(d.销售数量) AS REAL) AS 销售数量, CAST(SUM(d.金额) AS REAL) AS 金额 " +
                 "FROM 销售单基本信息 h JOIN 销售单详细信息 d ON d.销售单编号 = h.销售单编号 LEFT JOIN 商品基本信息 g ON g.商品内码 = d.商品内码 " +
                 "LEFT JOIN 商品类别 c ON c.类别编号 = substr(g.商品类别, 1, 2 * @2) WHERE date(h.销售日期) >= date(@0) AND date(h.销售日期) < date(@1) GROUP BY 1, 2 ORDER BY 1", StartDate, EndDate, Grade);
         }
@@ -63,7 +66,7 @@ namespace Server
         public DataSet GetSaleProfitSum(string UserInfoString, DateTime StartDate, DateTime EndDate, string SumType, ref string ErrorMessage)
         {
             string key = SumType == "按商品方式汇总" ? "品名规格" : SumType == "按员工方式汇总" ? "收款员" : SumType == "按单方式汇总" ? "销售单编号" : "顾客";
-            return Report(UserInfoString, ref ErrorMessage, "SELECT " + key + " AS 条件1, SUM(销售数量) AS 销售数量, SUM(金额) AS 销售金额, SUM(成本金额) AS 成本金额, SUM(毛利) AS 毛利 FROM (" +
+            return Report(UserInfoString, ref ErrorMessage, "SELECT " + key + " AS 条件1, CAST(SUM(销售数量) AS REAL) AS 销售数量, CAST(SUM(金额) AS REAL) AS 销售金额, CAST(SUM(成本金额) AS REAL) AS 成本金额, CAST(SUM(毛利) AS REAL) AS 毛利 FROM (" +
                 ProfitLines + ") GROUP BY 1 ORDER BY 1", StartDate, EndDate);
         }
 

@@ -7,7 +7,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.DS
         {
             DataSetName = "DataSetXSD";
             System.Data.DataTable Table = Tables.Add("销售单详细信息");
-            foreach (string Name in new string[] { "用户编号", "销售单编号", "单内序号", "商品内码", "商品名称", "计量单位", "零售价", "销售单价", "销售数量", "金额", "备注" })
+            foreach (string Name in new string[] { "用户编号", "销售单编号", "单内序号", "商品名称", "计量单位", "销售单价", "销售数量", "金额", "备注", "商品内码", "零售价" })
                 Table.Columns.Add(Name);
         }
 
