@@ -118,7 +118,6 @@ namespace WindowsApplicationMain
         private void Chat_Click(object sender, System.EventArgs e) { }
         private void Report库存账明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void Report进货单据列表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void Report销售单列表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void toolStripMenuItem4_Click(object sender, System.EventArgs e) { }
         private void 会员消费明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 会员消费汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
@@ -132,7 +131,6 @@ namespace WindowsApplicationMain
         private void 商品类别进货表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 客户销售明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 库存账汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 收款机POS免收汇总及明细ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 收款机POS顾客结算方式ToolStripMenuItem_Click(object sender, System.EventArgs e) { }

@@ -1350,7 +1350,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     isUserOperate = false;
                     // Changes are refused away from the top list. The box is set back with the
                     // guard cleared so this assignment does not trigger the handler again.
-                    checkBoxOnlyNoPay.Checked = !checkBoxOnlyReturn.Checked;
+                    checkBoxOnlyNoPay.Checked = !checkBoxOnlyNoPay.Checked;
                     isUserOperate = true;
                     MessageBox.Show(this, "必须返回报表首层才可执行此操作！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
@@ -1378,7 +1378,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                 else
                 {
                     isUserOperate = false;
-                    checkBoxOnlyReturn.Checked = !checkBoxOnlyNoPay.Checked;
+                    checkBoxOnlyReturn.Checked = !checkBoxOnlyReturn.Checked;
                     isUserOperate = true;
                     MessageBox.Show(this, "必须返回报表首层才可执行此操作！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }

@@ -829,7 +829,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             // parameters, which need the definition loaded.
             reportViewer.Reset();
             Microsoft.Reporting.WinForms.ReportDataSource reportDataSource = new Microsoft.Reporting.WinForms.ReportDataSource();
-            this.商品销售信息BindingSource.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.商品销售信息BindingSource).BeginInit();
             this.dataSetSell.BeginInit();
             this.SuspendLayout();
             // 
@@ -849,7 +849,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             reportDataSource.Value = this.商品销售信息BindingSource;
             this.reportViewer.LocalReport.DataSources.Add(reportDataSource);
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportSaleCustomerDetail.rdlc";
-            this.商品销售信息BindingSource.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.商品销售信息BindingSource).EndInit();
             this.dataSetSell.EndInit();
             reportViewer.Enabled = true;
 

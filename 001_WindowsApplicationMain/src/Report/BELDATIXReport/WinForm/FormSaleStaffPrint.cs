@@ -996,7 +996,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 			// SetParameters.
 			reportViewer.Reset();
             Microsoft.Reporting.WinForms.ReportDataSource reportDataSource = new Microsoft.Reporting.WinForms.ReportDataSource();
-            this.商品销售信息BindingSource.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.商品销售信息BindingSource).BeginInit();
             this.dataSetSell.BeginInit();
             this.SuspendLayout();
             this.商品销售信息BindingSource.DataMember = "商品销售信息";
@@ -1007,7 +1007,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             reportDataSource.Value = this.商品销售信息BindingSource;
             this.reportViewer.LocalReport.DataSources.Add(reportDataSource);
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportSaleStaff.rdlc";
-            this.商品销售信息BindingSource.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.商品销售信息BindingSource).EndInit();
             this.dataSetSell.EndInit();
             reportViewer.Enabled = true;
 
