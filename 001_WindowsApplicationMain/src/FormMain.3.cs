@@ -232,7 +232,7 @@ namespace WindowsApplicationMain
 			bool IsExist=false;
 			for (int i=0;i<this.MdiChildren.Length;i++)
 			{
-				if (this.MdiChildren[i].Name=="FormSaleProfitSumDetail")
+				if (this.MdiChildren[i].Name=="FormSaleProfitSumDetail2")
 				{
 					IsExist=true;
                     this.MdiChildren[i].Activate();

@@ -68,11 +68,8 @@ namespace WindowsApplicationMain.Report.WinForm
 {
     public class FormAccountBalanceSummary : System.Windows.Forms.Form { public FormAccountBalanceSummary(params object[] args) { } }
     public class FormCkjhhzb : System.Windows.Forms.Form { public FormCkjhhzb(params object[] args) { } }
-    public class FormCustomerSaleSumDetail : System.Windows.Forms.Form { public FormCustomerSaleSumDetail(params object[] args) { } }
     public class FormDebtSummary : System.Windows.Forms.Form { public FormDebtSummary(params object[] args) { } }
     public class FormGHSGHHZJMXB : System.Windows.Forms.Form { public FormGHSGHHZJMXB(params object[] args) { } }
-    public class FormGoodsTypeSaleSum : System.Windows.Forms.Form { public FormGoodsTypeSaleSum(params object[] args) { } }
-    public class FormGoogsSaleSumDetail : System.Windows.Forms.Form { public FormGoogsSaleSumDetail(params object[] args) { } }
     public class FormIncomeByAccount : System.Windows.Forms.Form { public FormIncomeByAccount(params object[] args) { } }
     public class FormIncomeByBargainer : System.Windows.Forms.Form { public FormIncomeByBargainer(params object[] args) { } }
     public class FormIncomeByCategory : System.Windows.Forms.Form { public FormIncomeByCategory(params object[] args) { } }
@@ -97,15 +94,11 @@ namespace WindowsApplicationMain.Report.WinForm
     public class FormPayoutByCategory : System.Windows.Forms.Form { public FormPayoutByCategory(params object[] args) { } }
     public class FormSPLBJHHZB : System.Windows.Forms.Form { public FormSPLBJHHZB(params object[] args) { } }
     public class FormSaleAmountOrder : System.Windows.Forms.Form { public FormSaleAmountOrder(params object[] args) { } }
-    public class FormSaleProfitSumDetail : System.Windows.Forms.Form { public FormSaleProfitSumDetail(params object[] args) { } }
-    public class FormSaleProfitSumDetail2 : System.Windows.Forms.Form { public FormSaleProfitSumDetail2(params object[] args) { } }
-    public class FormSalerSaleSumDetail : System.Windows.Forms.Form { public FormSalerSaleSumDetail(params object[] args) { } }
     public class FormSpjhhzjmxb : System.Windows.Forms.Form { public FormSpjhhzjmxb(params object[] args) { } }
     public class FormStaffMarginTop : System.Windows.Forms.Form { public FormStaffMarginTop(params object[] args) { } }
     public class FormStaffRevenueTop : System.Windows.Forms.Form { public FormStaffRevenueTop(params object[] args) { } }
     public class FormStaffSellAmountTop : System.Windows.Forms.Form { public FormStaffSellAmountTop(params object[] args) { } }
     public class FormStorageByMerchandise : System.Windows.Forms.Form { public FormStorageByMerchandise(params object[] args) { } }
-    public class FormWarehouseSaleSum : System.Windows.Forms.Form { public FormWarehouseSaleSum(params object[] args) { } }
     public class FormWfkjhdlb : System.Windows.Forms.Form { public FormWfkjhdlb(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Video { }
