@@ -134,6 +134,21 @@ namespace Tests
             main.Close();
         }
 
+        // 客户销售明细表 says so when the customer list does not load (here: the password changed since the login).
+        [Fact]
+        public void CustomerSaleDetailReportsTheCustomerListFailing()
+        {
+            string[] bills;
+            FormMain main = Start(out bills);
+            Form form = Open(main, "客户销售明细表ToolStripMenuItem_Click", "FormSaleCustomerDetailPrint");
+            ClassLibraryUserInfo.ClassUserInfo user = new ClassLibraryUserInfo.ClassUserInfo(FormMain.SystemParameter.UserInfoString);
+            user.Password = "wrong";
+            Ui.Set(FormMain.Bargainer, "UserInfoString", user.GetUserInfoString());
+            Ui.Set(form, "FirstActived", true);
+            Assert.Contains("错误代码：0608141850。装载客户信息列表失败", Ui.Run(() => Ui.Call(form, "FormStockPrint_Activated", null, EventArgs.Empty)).Single());
+            main.Close();
+        }
+
         // The summaries of FormMain.3: each pair of handlers opens one window, whose 查看 shows the period's lines.
         [Fact]
         public void SummaryScreensShowThePeriodsLines()
