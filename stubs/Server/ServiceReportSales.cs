@@ -51,7 +51,7 @@ namespace Server
         const string ProfitLines = "SELECT h.销售单编号, h.销售日期, h.业务类型, ifnull(h.顾客, '') AS 顾客, ifnull(h.收款员, '') AS 收款员, trim(d.商品名称 || ' ' || ifnull(g.规格, '')) AS 品名规格, " +
             "d.计量单位, d.销售数量, d.销售单价, d.金额, c.成本价, round(c.成本价 * d.销售数量, 2) AS 成本金额, round(d.金额 - c.成本价 * d.销售数量, 2) AS 毛利 " +
             "FROM 销售单基本信息 h JOIN 销售单详细信息 d ON d.销售单编号 = h.销售单编号 LEFT JOIN 商品基本信息 g ON g.商品内码 = d.商品内码 " +
-            "JOIN (SELECT x.商品内码, ifnull((SELECT SUM(金额) / SUM(进货数量) FROM 进货单详细信息 WHERE 商品内码 = x.商品内码 AND 进货数量 <> 0), " +
+            "JOIN (SELECT x.商品内码, ifnull((SELECT SUM(金额) * 1.0 / SUM(进货数量) FROM 进货单详细信息 WHERE 商品内码 = x.商品内码 AND 进货数量 <> 0), " +
             "ifnull((SELECT 参考进价 FROM 商品基本信息 WHERE 商品内码 = x.商品内码), 0)) AS 成本价 FROM (SELECT DISTINCT 商品内码 FROM 销售单详细信息) x) c ON c.商品内码 = d.商品内码 " +
             "WHERE date(h.销售日期) >= date(@0) AND date(h.销售日期) < date(@1)";
 
@@ -74,7 +74,7 @@ namespace Server
         [WebMethod]
         public DataSet GetSaleYearReport(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage)
         {
-            return Report(UserInfoString, ref ErrorMessage, "SELECT strftime('%Y-%m', h.销售日期) AS 月份, COUNT(DISTINCT h.销售单编号) AS 单据数, SUM(d.销售数量) AS 销售数量, SUM(d.金额) AS 销售金额 " +
+            return Report(UserInfoString, ref ErrorMessage, "SELECT strftime('%Y-%m', h.销售日期) AS 月份, COUNT(DISTINCT h.销售单编号) AS 单据数, CAST(SUM(d.销售数量) AS REAL) AS 销售数量, CAST(SUM(d.金额) AS REAL) AS 销售金额 " +
                 "FROM 销售单基本信息 h JOIN 销售单详细信息 d ON d.销售单编号 = h.销售单编号 WHERE date(h.销售日期) >= date(@0) AND date(h.销售日期) < date(@1) GROUP BY 1 ORDER BY 1", StartDate, EndDate);
         }
 
@@ -100,7 +100,7 @@ namespace Server
         }
 
         // 销售分析: what one customer bought, by merchandise; who bought one merchandise, by customer.
-        const string Analysis = ", COUNT(DISTINCT h.销售单编号) AS 销售次数, SUM(d.销售数量) AS 销售数量, SUM(d.金额) AS 销售金额 FROM 销售单基本信息 h JOIN 销售单详细信息 d ON d.销售单编号 = h.销售单编号 " +
+        const string Analysis = ", COUNT(DISTINCT h.销售单编号) AS 销售次数, CAST(SUM(d.销售数量) AS REAL) AS 销售数量, CAST(SUM(d.金额) AS REAL) AS 销售金额 FROM 销售单基本信息 h JOIN 销售单详细信息 d ON d.销售单编号 = h.销售单编号 " +
             "WHERE date(h.销售日期) >= date(@1) AND date(h.销售日期) < date(@2) AND ";
 
         [WebMethod]
@@ -115,12 +115,11 @@ namespace Server
             return Report(UserInfoString, ref ErrorMessage, "SELECT ifnull(h.顾客, '') AS 项目" + Analysis + "d.商品名称 = @0 GROUP BY 1 ORDER BY 1", Merchandise, StartDate, EndDate);
         }
 
-        // Merchandise ranked by the amount sold.
+        // Merchandise ranked by the amount sold on sales bills and settled till receipts.
         [WebMethod]
         public DataSet GetSalePOSOrder(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage)
         {
-            return Report(UserInfoString, ref ErrorMessage, "SELECT d.商品名称, d.计量单位, SUM(d.销售数量) AS 销售数量, SUM(d.金额) AS 销售金额 FROM 销售单基本信息 h JOIN 销售单详细信息 d ON d.销售单编号 = h.销售单编号 " +
-                "WHERE date(h.销售日期) >= date(@0) AND date(h.销售日期) < date(@1) GROUP BY 1, 2 ORDER BY 4 DESC, 3 DESC", StartDate, EndDate);
+            return Report(UserInfoString, ref ErrorMessage, "SELECT 商品名称, 计量单位, CAST(SUM(销售数量) AS REAL) AS 销售数量, CAST(SUM(金额) AS REAL) AS 销售金额 FROM (" + RankLines + ") GROUP BY 1, 2 ORDER BY 4 DESC, 3 DESC", StartDate, EndDate);
         }
     }
 }
