@@ -117,21 +117,13 @@ namespace WindowsApplicationMain
     {
         private void Chat_Click(object sender, System.EventArgs e) { }
         private void Report库存账明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void Report进货单据列表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void Report销售单列表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void toolStripMenuItem4_Click(object sender, System.EventArgs e) { }
         private void 会员消费明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 会员消费汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 会员等级ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 会员赠品明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 供货商供货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 供货商供货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 员工进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 员工进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品盈亏原因ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 商品类别进货表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 商品进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 商品进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 客户销售明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 库存账汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 收款机POS免收汇总及明细ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
@@ -140,6 +132,5 @@ namespace WindowsApplicationMain
         private void 经营状况流水账ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 资金账户明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 资金账户汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 进货年报表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
     }
 }

@@ -180,7 +180,7 @@ using ClassLibraryUserInfo;
             // 1020. Before activation the designer's maximized size is left alone.
             if (!this.FirstActived)
             {
-                if (grade == 0)
+                if (grade == 0 && this.WindowState == FormWindowState.Normal)
                 {
                     this.Width = 1020;
                 }

@@ -498,7 +498,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
         {
             // At level 1 the form is pinned to 1020 wide, so a resize cannot narrow it below the
             // 1010 report.
-            if (grade == 1)
+            if (grade == 1 && this.WindowState == FormWindowState.Normal)
             {
                 this.Width = 1020;
             }
@@ -969,7 +969,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                 ClassLibraryCommon.ClassWaitMessage WaitDlg = new ClassLibraryCommon.ClassWaitMessage("正在装载数据，请稍候......");
                 WaitDlg.Show();
 
-                if (FormMain.Bargainer.Load("是", "%", "%", "%", out TempStr) == false)
+                if (FormMain.Bargainer.Load("是", "%", "%", "%", ref TempStr) == false)
                 {
                     WaitDlg.Hide();
                     MessageBox.Show(this, TempStr, "装载供货商基本信息失败", MessageBoxButtons.OK, MessageBoxIcon.Information);

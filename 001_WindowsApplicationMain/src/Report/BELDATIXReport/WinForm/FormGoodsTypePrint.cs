@@ -160,7 +160,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
         {
             // At level 2 the form width is pinned to 1020 so the 1010-wide viewer keeps a 5-pixel
             // margin on each side: (1020 - 1010) / 2 = 5.
-            if (grade == 2)
+            if (grade == 2 && this.WindowState == FormWindowState.Normal)
                 this.Width = 1020;
 
             if (this.Width > reportViewer.Width) { reportViewer.Left = (this.Width - reportViewer.Width) / 2; }

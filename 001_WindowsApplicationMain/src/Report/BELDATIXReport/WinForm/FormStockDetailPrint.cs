@@ -218,7 +218,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             // level (grade 0) keeps the form at 1020 wide.
             if (!FirstActived)  //防止在窗体初始化的时候执行该方法
             {
-                if (grade == 0)
+                if (grade == 0 && this.WindowState == FormWindowState.Normal)
                     this.Width = 1020;
             }
 

@@ -240,7 +240,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
         {
             // While supplier detail is shown, the form is held at 1020 wide so the 1010 px viewer
             // fits. Any resize snaps the width back.
-            if (grade == 1)
+            if (grade == 1 && this.WindowState == FormWindowState.Normal)
             {
                 this.Width = 1020;
             }

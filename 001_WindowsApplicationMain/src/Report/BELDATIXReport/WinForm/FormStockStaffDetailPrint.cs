@@ -165,7 +165,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 
                 Wait.Show();
                 //装载供货商基本信息
-                if (!FormMain.Bargainer.Load("是", "%", "%", "%", out ReturnString))
+                if (!FormMain.Bargainer.Load("是", "%", "%", "%", ref ReturnString))
                 {
                     Wait.Hide();
                     MessageBox.Show(this, ReturnString, "装载供货商基本信息失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -502,7 +502,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             // viewer from any drill-through.
             reportViewer.Reset();
             ReportDataSource source = new ReportDataSource();
-            this.商品进货信息BindingSource.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)this.商品进货信息BindingSource).BeginInit();
             this.dataSetStockDetail.BeginInit();
 
             this.SuspendLayout();
@@ -517,7 +517,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             source.Value = this.商品进货信息BindingSource;
             reportViewer.LocalReport.DataSources.Add(source);
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportStockStaffDetail.rdlc";
-            this.商品进货信息BindingSource.EndInit();
+            ((System.ComponentModel.ISupportInitialize)this.商品进货信息BindingSource).EndInit();
 
             this.dataSetStockDetail.EndInit();
 

@@ -1,3 +1,4 @@
+using ClassReport = ClassLibraryOperation.Report.ClassReport;
 using System;
 using System.Data;
 using System.Windows.Forms;

@@ -7,8 +7,6 @@ using ClassLibraryUserInfo;
 using ClassLibraryOperation.Report;
 using System.Globalization;
 using System.Data;
-using ClassLibraryOperation.System;
-using ClassLibraryMerchandiseInfo.StoreHouse;
 
 namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 {
