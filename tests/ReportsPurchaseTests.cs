@@ -87,7 +87,8 @@ namespace Tests
             return report.GetParameters().Single(p => p.Name == name).Values[0];
         }
 
-        // 供货商供货汇总表: the month's bills, drilled to one supplier's lines and to one bill with its payment state.
+        // 供货商供货汇总表: the month's bills, drilled to one supplier's lines and to one bill with its payment state, and back
+        // to the supplier's lines (the maximized window keeps its size).
         [Fact]
         public void SupplierSummaryDrillsToTheSupplierAndTheBill()
         {
@@ -101,6 +102,8 @@ namespace Tests
             Assert.Equal((2, 35m), (((DataTable)bill.DataSources[0].Value).Rows.Count, Total((DataTable)bill.DataSources[0].Value, "金额")));
             Assert.Equal("华联商行 管理员 现金", Parameter(bill, "供货商名称") + " " + Parameter(bill, "经手人") + " " + Parameter(bill, "付款账户"));
             Assert.Contains("未付货款: 15", Parameter(bill, "结算状态"));
+            Ui.Call(form, "reportViewer_Back", null, new BackEventArgs());
+            Assert.Equal((1, 1010), (Ui.Get<int>(form, "grade"), Ui.Get<ReportViewer>(form, "reportViewer").Width));
             main.Close();
         }
 
@@ -178,7 +181,7 @@ namespace Tests
             main.Close();
         }
 
-        // 进货单据列表: every bill, only those not settled, only the returns; drilled to a bill.
+        // 进货单据列表: every bill, only those not settled, only the returns; drilled to a bill, where the filters wait for the way back.
         [Fact]
         public void BillListFiltersUnpaidAndReturns()
         {
@@ -193,6 +196,12 @@ namespace Tests
             Assert.False(Ui.Get<CheckBox>(form, "checkBoxOnlyNoPay").Checked);
             LocalReport bill = Drill(form, "单号", Bills[0]);
             Assert.Equal(35m, Total((DataTable)bill.DataSources[0].Value, "金额"));
+            CheckBox noPay = Ui.Get<CheckBox>(form, "checkBoxOnlyNoPay");
+            Assert.Contains("必须返回报表首层", Ui.Run(() => noPay.Checked = true).Single());
+            Assert.False(noPay.Checked);
+            Ui.Call(form, "reportViewer_Back", null, new BackEventArgs());
+            noPay.Checked = true;
+            Assert.Equal(Bills[0], shown());
             main.Close();
         }
 
