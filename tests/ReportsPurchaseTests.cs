@@ -120,7 +120,7 @@ namespace Tests
             main.Close();
         }
 
-        // 员工进货汇总表 sums the bills by their 经手人, drilled to one staff's lines and a bill; 员工进货明细表 lists the lines.
+        // 员工进货汇总表 sums the bills by their 经手人, drilled to one staff's lines and a bill; 员工进货明细表 lists the lines, drilled to a bill.
         [Fact]
         public void StaffSummaryAndDetail()
         {
@@ -134,6 +134,8 @@ namespace Tests
             Assert.Equal(-2m, Total(bill, "金额"));
             form = Open(main, "员工进货明细表", "FormStockStaffDetailPrint");
             Assert.Equal(43m, Total(Shown(form, "商品进货信息BindingSource"), "金额"));
+            bill = (DataTable)Drill(form, "单号", Bills[0]).DataSources[0].Value;
+            Assert.Equal("1 可乐 20,2 雪碧 15", string.Join(",", bill.Rows.Cast<DataRow>().Select(r => r["单内序号"] + " " + r["商品名称"] + " " + Convert.ToDecimal(r["金额"]))));
             main.Close();
         }
 
