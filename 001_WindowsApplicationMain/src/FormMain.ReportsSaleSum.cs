@@ -8,17 +8,7 @@ namespace WindowsApplicationMain
     {
         private void Report销售单列表ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Form form = Array.Find(this.MdiChildren, f => f.Name == "FormNoPaySellPrint");
-            if (form != null)
-                form.Activate();
-            else
-            {
-                form = new WindowsApplicationMain.Report.BELDATIXReport.WinForm.FormNoPaySellPrint();
-                form.MdiParent = this;
-                form.Show();
-            }
-            if (!this.BrowsingWindow)
-                RegistWindow("Report销售单列表ToolStripMenuItem_Click");
+            OpenChildWindow("FormNoPaySellPrint", () => new WindowsApplicationMain.Report.BELDATIXReport.WinForm.FormNoPaySellPrint(), "Report销售单列表ToolStripMenuItem_Click");
         }
 
         // The menu item 销售单列表 is wired by its field name; its handler is the one above.
@@ -29,17 +19,7 @@ namespace WindowsApplicationMain
 
         private void 客户销售明细表ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Form form = Array.Find(this.MdiChildren, f => f.Name == "FormSaleCustomerDetailPrint");
-            if (form != null)
-                form.Activate();
-            else
-            {
-                form = new WindowsApplicationMain.Report.BELDATIXReport.WinForm.FormSaleCustomerDetailPrint();
-                form.MdiParent = this;
-                form.Show();
-            }
-            if (!this.BrowsingWindow)
-                RegistWindow("客户销售明细表ToolStripMenuItem_Click");
+            OpenChildWindow("FormSaleCustomerDetailPrint", () => new WindowsApplicationMain.Report.BELDATIXReport.WinForm.FormSaleCustomerDetailPrint(), "客户销售明细表ToolStripMenuItem_Click");
         }
     }
 }
