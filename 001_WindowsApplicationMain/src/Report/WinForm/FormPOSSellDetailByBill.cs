@@ -1,170 +1,28 @@
 namespace WindowsApplicationMain.Report.WinForm
 {
-    using ClassLibraryCommon;
-    using CrystalDecisions.Windows.Forms;
+    using CrystalDecisions.CrystalReports.Engine;
     using System;
-    using System.Data;
-    using System.Drawing;
-    using System.Windows.Forms;
     using WindowsApplicationMain.Report.Rpt;
 
     /// <summary>
     /// 收款机(POS)销售汇总及明细 - 根据小票查看 (FormMain.toolStripMenuItem14_Click): the lines of the till receipts, by receipt of a date range,
     /// the current month at first, shown through ReportPOSSellDetailByBill.
     /// </summary>
-    public class FormPOSSellDetailByBill : Form
+    public class FormPOSSellDetailByBill : FormDateRangeCrystalReport
     {
-        private Button buttonClose;
-        private Button buttonPrint;
-        private CrystalReportViewer crystalReportViewer1;
-        private DateTimePicker dateTimePickerFrom;
-        private DateTimePicker dateTimePickerTo;
-        private Label label1;
-        private Label label2;
-
         public FormPOSSellDetailByBill()
+            : base("收款机(POS)销售汇总及明细 - 根据小票查看", "0611021105", "装载收款机(POS)销售单汇总及明细失败", "", "销售单编号, 单内序号")
         {
-            this.InitializeComponent();
         }
 
-        private void FormPOSSellDetailByBill_Load(object sender, EventArgs e)
+        protected override bool LoadData(DateTime from, DateTime to, ref string errInfo)
         {
-            base.KeyPreview = true;
-            DateTime first = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
-            this.dateTimePickerFrom.Value = first;
-            this.dateTimePickerTo.Value = first.AddMonths(1).AddDays(-1);
+            return FormMain.StockReport.LoadPOSSellDetailAll(from, to, ref errInfo);
         }
 
-        private void FormPOSSellDetailByBill_KeyDown(object sender, KeyEventArgs e)
+        protected override ReportDocument NewReport()
         {
-            if (e.KeyCode == Keys.Return)
-            {
-                SendKeys.Send("{TAB}");
-            }
-        }
-
-        private void buttonPrint_Click(object sender, EventArgs e)
-        {
-            this.LoadReportData();
-        }
-
-        private void buttonClose_Click(object sender, EventArgs e)
-        {
-            base.Close();
-        }
-
-        private void LoadReportData()
-        {
-            DateTime date = this.dateTimePickerFrom.Value.Date;
-            // The end is 23:59 of the chosen day, so that day's bills are in the range.
-            DateTime time = Convert.ToDateTime(this.dateTimePickerTo.Value.Date.ToShortDateString() + " 23:59");
-            string errInfo = "";
-            if (time < date)
-            {
-                this.crystalReportViewer1.ReportSource = null;
-                MessageBox.Show(this, "结束日期不应该小于起始日期。", "指定条件无效", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                return;
-            }
-            ClassWaitMessage message = new ClassWaitMessage("正在装载数据，请稍候......");
-            message.Show();
-            if (!FormMain.StockReport.LoadPOSSellDetailAll(date, time, ref errInfo))
-            {
-                message.Hide();
-                errInfo = errInfo + "错误代码：0611021105。装载收款机(POS)销售单汇总及明细失败。\n";
-                MessageBox.Show(this, errInfo, "装载收款机(POS)销售单汇总及明细失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                return;
-            }
-            DataSet dataSource = FormMain.StockReport.DS.Copy();
-            DataTable table = dataSource.Tables[0].Clone();
-            foreach (DataRow row in dataSource.Tables[0].Select("", "销售单编号, 单内序号"))
-            {
-                table.ImportRow(row);
-            }
-            message.Hide();
-            if (table.Rows.Count <= 0)
-            {
-                this.crystalReportViewer1.ReportSource = null;
-                MessageBox.Show(this, "没有满足条件的数据。", "系统提示信息", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                return;
-            }
-            ReportPOSSellDetailByBill rpt = new ReportPOSSellDetailByBill();
-            rpt.SetDataSource(table);
-            this.crystalReportViewer1.ReportSource = rpt;
-            rpt.SetParameterValue("DateScope", "从 " + date.ToLongDateString() + " 到 " + time.ToLongDateString());
-        }
-
-        private void InitializeComponent()
-        {
-            this.buttonClose = new Button();
-            this.buttonPrint = new Button();
-            this.label1 = new Label();
-            this.label2 = new Label();
-            this.dateTimePickerFrom = new DateTimePicker();
-            this.dateTimePickerTo = new DateTimePicker();
-            this.crystalReportViewer1 = new CrystalReportViewer();
-            base.SuspendLayout();
-            this.label1.Location = new Point(16, 13);
-            this.label1.Name = "label1";
-            this.label1.Size = new Size(23, 23);
-            this.label1.Text = "从";
-            this.label1.TextAlign = ContentAlignment.MiddleCenter;
-            this.dateTimePickerFrom.Location = new Point(45, 14);
-            this.dateTimePickerFrom.Name = "dateTimePickerFrom";
-            this.dateTimePickerFrom.Size = new Size(110, 21);
-            this.dateTimePickerFrom.TabIndex = 10;
-            this.label2.Location = new Point(161, 13);
-            this.label2.Name = "label2";
-            this.label2.Size = new Size(23, 23);
-            this.label2.Text = "到";
-            this.label2.TextAlign = ContentAlignment.MiddleCenter;
-            this.dateTimePickerTo.Location = new Point(190, 14);
-            this.dateTimePickerTo.Name = "dateTimePickerTo";
-            this.dateTimePickerTo.Size = new Size(110, 21);
-            this.dateTimePickerTo.TabIndex = 20;
-            this.buttonPrint.Location = new Point(306, 13);
-            this.buttonPrint.Name = "buttonPrint";
-            this.buttonPrint.Size = new Size(88, 23);
-            this.buttonPrint.TabIndex = 30;
-            this.buttonPrint.Text = "查看&R";
-            this.buttonPrint.UseVisualStyleBackColor = true;
-            this.buttonPrint.Click += new EventHandler(this.buttonPrint_Click);
-            this.buttonClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.buttonClose.DialogResult = DialogResult.Cancel;
-            this.buttonClose.Location = new Point(836, 13);
-            this.buttonClose.Name = "buttonClose";
-            this.buttonClose.Size = new Size(88, 23);
-            this.buttonClose.TabIndex = 50;
-            this.buttonClose.Text = "关闭&Q";
-            this.buttonClose.Click += new EventHandler(this.buttonClose_Click);
-            this.crystalReportViewer1.ActiveViewIndex = -1;
-            this.crystalReportViewer1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.crystalReportViewer1.BorderStyle = BorderStyle.FixedSingle;
-            this.crystalReportViewer1.DisplayGroupTree = false;
-            this.crystalReportViewer1.Location = new Point(12, 45);
-            this.crystalReportViewer1.Name = "crystalReportViewer1";
-            this.crystalReportViewer1.SelectionFormula = "";
-            this.crystalReportViewer1.ShowRefreshButton = false;
-            this.crystalReportViewer1.Size = new Size(912, 467);
-            this.crystalReportViewer1.TabIndex = 60;
-            this.crystalReportViewer1.ViewTimeSelectionFormula = "";
-            base.AutoScaleMode = AutoScaleMode.Inherit;
-            base.CancelButton = this.buttonClose;
-            base.ClientSize = new Size(936, 524);
-            base.Controls.Add(this.buttonPrint);
-            base.Controls.Add(this.buttonClose);
-            base.Controls.Add(this.label2);
-            base.Controls.Add(this.label1);
-            base.Controls.Add(this.crystalReportViewer1);
-            base.Controls.Add(this.dateTimePickerTo);
-            base.Controls.Add(this.dateTimePickerFrom);
-            base.Name = "FormPOSSellDetailByBill";
-            base.ShowIcon = false;
-            base.ShowInTaskbar = false;
-            this.Text = "收款机(POS)销售汇总及明细 - 根据小票查看";
-            base.WindowState = FormWindowState.Maximized;
-            base.KeyDown += new KeyEventHandler(this.FormPOSSellDetailByBill_KeyDown);
-            base.Load += new EventHandler(this.FormPOSSellDetailByBill_Load);
-            base.ResumeLayout(false);
+            return new ReportPOSSellDetailByBill();
         }
     }
 }
