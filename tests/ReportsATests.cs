@@ -38,7 +38,7 @@ namespace Tests
             string e = "";
             string id = FormMain.Sell.GetNewSellID(ref e);
             decimal money = lines.Sum(l => (decimal)l[2] * (decimal)l[3]);
-            Assert.True(FormMain.Sell.Load(DateTime.Today, DateTime.Today, ref e), e);
+            Assert.True(FormMain.Sell.Load(DateTime.Today, DateTime.Today.AddDays(1), ref e), e);
             Assert.True(FormMain.Sell.Add(id, DateTime.Today, "销售", buyer, "总仓", money, "", money, "现金", "管理员", "", ref e), e);
             ClassSellDetail detail = (ClassSellDetail)FormMain.Sell.SellDetail[FormMain.Sell.SellListDS.Tables[0].Rows.Count - 1];
             int n = 1;
@@ -113,7 +113,7 @@ namespace Tests
             FormMain main = Start();
             string e = "";
             string id = FormMain.Stock.GetNewStockID(ref e);
-            Assert.True(FormMain.Stock.Load(DateTime.Today, DateTime.Today, ref e) && FormMain.Stock.Add(id, DateTime.Today, "进货", "华联商行", 20, "", 20, "现金", "管理员", "", ref e), e);
+            Assert.True(FormMain.Stock.Load(DateTime.Today, DateTime.Today.AddDays(1), ref e) && FormMain.Stock.Add(id, DateTime.Today, "进货", "华联商行", 20, "", 20, "现金", "管理员", "", ref e), e);
             var lines = (ClassLibraryOperation.Stock.ClassStockDetail)FormMain.Stock.StockDetail[FormMain.Stock.StockListDS.Tables[0].Rows.Count - 1];
             Assert.True(lines.Load(ref e) && lines.Add(lines.GetNewNumber(), FormMain.MerchandiseInfo.ChoosedMerchandiseID, "可乐", "瓶", 2m, 10, 20, "总仓", "", ref e), e);
             Ui.Call(main, "销售毛利汇总表ToolStripMenuItem_Click");

@@ -97,7 +97,7 @@ namespace Tests
         {
             string e = "";
             string id = FormMain.Sell.GetNewSellID(ref e);
-            Assert.True(FormMain.Sell.Load(DateTime.Today, DateTime.Today, ref e) && FormMain.Sell.Add(id, DateTime.Today, type, "", "总仓", money, "", received, "现金", "管理员", "", ref e), e);
+            Assert.True(FormMain.Sell.Load(DateTime.Today, DateTime.Today.AddDays(1), ref e) && FormMain.Sell.Add(id, DateTime.Today, type, "", "总仓", money, "", received, "现金", "管理员", "", ref e), e);
         }
 
         // 员工业绩汇总表 → 查看: each staff's sales less returns, drilled to the staff's bills (as 员工业绩明细表 lists them); a start after the end is refused.

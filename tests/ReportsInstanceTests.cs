@@ -51,7 +51,7 @@ namespace Tests
         {
             string e = "";
             string bill = FormMain.Stock.GetNewStockID(ref e);
-            Assert.True(FormMain.Stock.Load(date, date, ref e) && FormMain.Stock.Add(bill, date, "进货", vendor, price * quantity, "", paid, "现金", "管理员", "", ref e), e);
+            Assert.True(FormMain.Stock.Load(date, date.AddDays(1), ref e) && FormMain.Stock.Add(bill, date, "进货", vendor, price * quantity, "", paid, "现金", "管理员", "", ref e), e);
             ClassStockDetail lines = (ClassStockDetail)FormMain.Stock.StockDetail[FormMain.Stock.StockListDS.Tables[0].Rows.Count - 1];
             Assert.True(lines.Load(ref e) && lines.Add(lines.GetNewNumber(), id, name, "瓶", price, quantity, price * quantity, "总仓", "", ref e), e);
         }
@@ -60,7 +60,7 @@ namespace Tests
         {
             string e = "";
             string bill = FormMain.Sell.GetNewSellID(ref e);
-            Assert.True(FormMain.Sell.Load(DateTime.Today, DateTime.Today, ref e), e);
+            Assert.True(FormMain.Sell.Load(DateTime.Today, DateTime.Today.AddDays(1), ref e), e);
             Assert.True(FormMain.Sell.Add(bill, DateTime.Today, "销售", buyer, "总仓", price * quantity, "", paid, "现金", "管理员", "", ref e), e);
             ClassSellDetail detail = (ClassSellDetail)FormMain.Sell.SellDetail[FormMain.Sell.SellListDS.Tables[0].Rows.Count - 1];
             Assert.True(detail.Add(1, id, name, "瓶", 3.5m, price, quantity, price * quantity, "", ref e), e);

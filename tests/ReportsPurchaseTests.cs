@@ -30,7 +30,7 @@ namespace Tests
             row["商品名称"] = "可乐"; row["商品编号"] = "6901"; row["商品类别"] = "01"; row["计量单位"] = "瓶"; row["零售价"] = 3.5m;
             Assert.True(m.MerchandiseListAdd(row, ref e), e);
             string cola = m.ChoosedMerchandiseID;
-            Assert.True(FormMain.Stock.Load(DateTime.Today, DateTime.Today, ref e), e);
+            Assert.True(FormMain.Stock.Load(DateTime.Today, DateTime.Today.AddDays(1), ref e), e);
             Bills = new[]
             {
                 Purchase("进货", "华联商行", "管理员", 20, new object[] { cola, "可乐", 2m, 10m }, new object[] { "M2", "雪碧", 3m, 5m }),

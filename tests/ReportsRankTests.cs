@@ -39,7 +39,7 @@ namespace Tests
                 return m.ChoosedMerchandiseID;
             }).ToArray();
             string stockID = FormMain.Stock.GetNewStockID(ref e);
-            Assert.True(FormMain.Stock.Load(DateTime.Today, DateTime.Today, ref e) && FormMain.Stock.Add(stockID, DateTime.Today, "进货", "", 15m, "", 15m, "工行", "管理员", "", ref e), e);
+            Assert.True(FormMain.Stock.Load(DateTime.Today, DateTime.Today.AddDays(1), ref e) && FormMain.Stock.Add(stockID, DateTime.Today, "进货", "", 15m, "", 15m, "工行", "管理员", "", ref e), e);
             ClassStockDetail stock = (ClassStockDetail)FormMain.Stock.StockDetail[FormMain.Stock.StockListDS.Tables[0].Rows.Count - 1];
             Assert.True(stock.Add(1, id[0], "可乐", "瓶", 1.5m, 10m, 15m, "总仓", "", ref e), e);
             Sale("张三", "总仓", "管理员", new object[] { id[0], "可乐", 2.5m, 8m }, new object[] { id[1], "雪碧", 4m, 1m });
@@ -52,7 +52,7 @@ namespace Tests
             string e = "";
             string id = FormMain.Sell.GetNewSellID(ref e);
             decimal money = lines.Sum(l => (decimal)l[2] * (decimal)l[3]);
-            Assert.True(FormMain.Sell.Load(DateTime.Today, DateTime.Today, ref e) && FormMain.Sell.Add(id, DateTime.Today, "销售", buyer, warehouse, money, "", money, "工行", staff, "", ref e), e);
+            Assert.True(FormMain.Sell.Load(DateTime.Today, DateTime.Today.AddDays(1), ref e) && FormMain.Sell.Add(id, DateTime.Today, "销售", buyer, warehouse, money, "", money, "工行", staff, "", ref e), e);
             ClassSellDetail detail = (ClassSellDetail)FormMain.Sell.SellDetail[FormMain.Sell.SellListDS.Tables[0].Rows.Count - 1];
             int n = 1;
             foreach (object[] l in lines)

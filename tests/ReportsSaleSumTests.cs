@@ -42,7 +42,7 @@ namespace Tests
             string e = "";
             string id = FormMain.Sell.GetNewSellID(ref e);
             decimal money = lines.Sum(l => (decimal)l[2] * (decimal)l[3]);
-            Assert.True(FormMain.Sell.Load(DateTime.Today, DateTime.Today, ref e), e);
+            Assert.True(FormMain.Sell.Load(DateTime.Today, DateTime.Today.AddDays(1), ref e), e);
             Assert.True(FormMain.Sell.Add(id, DateTime.Today, type, buyer, "总仓", money, "", received, "现金", staff, "", ref e), e);
             ClassSellDetail detail = (ClassSellDetail)FormMain.Sell.SellDetail[FormMain.Sell.SellListDS.Tables[0].Rows.Count - 1];
             int n = 1;

@@ -362,7 +362,7 @@ namespace Tests
             string e = "";
             string id = FormMain.Stock.GetNewStockID(ref e);
             Assert.StartsWith("JH" + DateTime.Today.ToString("yyyyMMdd"), id);
-            Assert.True(FormMain.Stock.Load(DateTime.Today, DateTime.Today, ref e), e);
+            Assert.True(FormMain.Stock.Load(DateTime.Today, DateTime.Today.AddDays(1), ref e), e);
             Assert.True(FormMain.Stock.Add(id, DateTime.Today, "进货", "华联商行", 100, "", 30, "工行", "管理员", "", ref e), e);
             var lines = (ClassLibraryOperation.Stock.ClassStockDetail)FormMain.Stock.StockDetail[FormMain.Stock.StockListDS.Tables[0].Rows.Count - 1];
             Assert.True(lines.Load(ref e), e);
@@ -371,8 +371,11 @@ namespace Tests
             Assert.True(FormMain.Stock.StockIDExist(id, ref e));
             Assert.Equal(70m, Balance("华联商行"));
             DataSet all = new DataSet();
-            Assert.True(FormMain.Stock.LoadAllData(DateTime.Today, DateTime.Today, ref all, ref e), e);
+            Assert.True(FormMain.Stock.LoadAllData(DateTime.Today, DateTime.Today.AddDays(1), ref all, ref e), e);
             Assert.Equal(40m, Convert.ToDecimal(all.Tables[0].Select("进货单编号 = '" + id + "'")[0]["进货数量"]));
+            // The list ends before the day it is given, the day after the last one that FormStock shows.
+            Assert.True(FormMain.Stock.Load(DateTime.Today.AddDays(-1), DateTime.Today, ref e), e);
+            Assert.Empty(FormMain.Stock.StockListDS.Tables[0].Select("进货单编号 = '" + id + "'"));
             Assert.False(FormMain.Stock.Add(id, DateTime.Today, "进货", "华联商行", 1, "", 0, "", "管理员", "", ref e));
             e = "";
             Assert.True(FormMain.Stock.Delete(id, ref e), e);

@@ -15,14 +15,14 @@ namespace Server
         public DataSet GetSellList(string UserInfoString, DateTime DateFrom, DateTime DateTo, ref string ErrorMessage)
         {
             using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT * FROM 销售单基本信息 WHERE date(销售日期) BETWEEN date(@0) AND date(@1) ORDER BY 销售单编号", DateFrom, DateTo);
+                return db == null ? new DataSet() : db.Query("SELECT * FROM 销售单基本信息 WHERE date(销售日期) >= date(@0) AND date(销售日期) < date(@1) ORDER BY 销售单编号", DateFrom, DateTo);
         }
 
         [WebMethod]
         public DataSet GetSellAllDataList(string UserInfoString, DateTime DateFrom, DateTime DateTo, ref string ErrorMessage)
         {
             using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT h.*, d.单内序号, d.商品内码, d.商品名称, d.计量单位, d.零售价, d.销售单价, d.销售数量, d.金额 FROM 销售单基本信息 h JOIN 销售单详细信息 d ON d.销售单编号 = h.销售单编号 WHERE date(h.销售日期) BETWEEN date(@0) AND date(@1) ORDER BY h.销售单编号, d.单内序号", DateFrom, DateTo);
+                return db == null ? new DataSet() : db.Query("SELECT h.*, d.单内序号, d.商品内码, d.商品名称, d.计量单位, d.零售价, d.销售单价, d.销售数量, d.金额 FROM 销售单基本信息 h JOIN 销售单详细信息 d ON d.销售单编号 = h.销售单编号 WHERE date(h.销售日期) >= date(@0) AND date(h.销售日期) < date(@1) ORDER BY h.销售单编号, d.单内序号", DateFrom, DateTo);
         }
 
         [WebMethod]

@@ -100,7 +100,7 @@ namespace ClassLibraryOperation.Sell
                 return false;
             }
             if (SellListDS.Tables.Count == 0)
-                Load(SellDate, SellDate, ref Error);
+                Load(SellDate.Date, SellDate.Date.AddDays(1), ref Error);
             else
             {
                 DataRow Row = SellListDS.Tables[0].NewRow();

@@ -99,7 +99,7 @@ namespace ClassLibraryOperation.Stock
                 return false;
             }
             if (StockListDS.Tables.Count == 0)
-                Load(StockDate, StockDate, ref Error);
+                Load(StockDate.Date, StockDate.Date.AddDays(1), ref Error);
             else
             {
                 DataRow Row = StockListDS.Tables[0].NewRow();

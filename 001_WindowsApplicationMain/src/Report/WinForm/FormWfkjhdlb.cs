@@ -18,7 +18,8 @@ namespace WindowsApplicationMain.Report.WinForm
 
         protected override bool LoadData(DateTime from, DateTime to, ref string errInfo)
         {
-            return FormMain.Stock.Load(from, to, ref errInfo);
+            // The purchase list takes the day after the last day, as FormStock passes it.
+            return FormMain.Stock.Load(from, to.Date.AddDays(1), ref errInfo);
         }
 
         protected override ReportDocument NewReport()
