@@ -399,7 +399,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             switch(currentReport)
             {
                 case  "POS端销售单":
-                    this.Width = 1020;
+                    if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
                     break;
                 default:
                     break;

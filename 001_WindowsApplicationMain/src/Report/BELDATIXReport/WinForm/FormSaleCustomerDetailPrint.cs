@@ -301,7 +301,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                 case "客户销售明细":
                     if (!FirstActived)
                     {
-                        this.Width = 1020;
+                        if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
                     }
                     break;
             }

@@ -495,7 +495,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                 case "客户销售明细":
                     // Detail and POS bill views keep a width of 1020. Assigning it re-raises
                     // Resize, and that second pass assigns the same value.
-                    this.Width = 1020;
+                    if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
                     break;
             }
             if (this.Width > this.reportViewer.Width)

@@ -324,7 +324,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         // user sets. Before the first activation the width is left alone.
                         if (!FirstActived)
                         {
-                            this.Width = 1020;
+                            if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
                         }
                         break;
                     }

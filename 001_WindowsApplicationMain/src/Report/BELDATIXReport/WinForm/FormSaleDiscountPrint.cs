@@ -153,7 +153,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                 // exactly.
                 case "POS端销售单":
                 case "销售货品折扣明细":
-                    this.Width = 1020;
+                    if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
                     break;
                 default:
                     break;

@@ -468,7 +468,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm {
                 case "商品销售明细":
                     // The product lines and the till receipt keep the form 1020 pixels wide. The
                     // 1010 wide viewer then sits 5 pixels from each side: (1020 - 1010) / 2 = 5.
-                    this.Width = 1020;
+                    if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
                     break;
                 default:
                     break;

@@ -155,14 +155,14 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                 case "销售毛利明细":
                     if (!this.FirstActived)
                     {
-                        this.Width = 1020;
+                        if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
                     }
                     break;
             }
             // Matches the designer's MinimumSize width of 770.
             if (this.Width < 770)
             {
-                this.Width = 770;
+                if (this.WindowState == FormWindowState.Normal) this.Width = 770;
             }
             if (this.Width > this.reportViewer.Width)
             {

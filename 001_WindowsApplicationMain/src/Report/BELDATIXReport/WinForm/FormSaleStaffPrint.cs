@@ -407,7 +407,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                 case "POS端销售单":
                     // Only the till sale view pins the form width. Every other view lets the form
                     // be sized freely.
-                    this.Width = 1020;
+                    if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
                     break;
             }
             if (this.Width > reportViewer.Width)

@@ -288,13 +288,13 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     // activation, any resize while they are shown is snapped back to that width.
                     if (!FirstActived)//如果窗口自己产生跳转，保持窗口大小不变
                     {
-                        this.Width = 1020;
+                        if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
                     }
                     break;
                 case "POS端销售单":
                     if (!FirstActived)//如果窗口自己产生跳转，保持窗口大小不变
                     {
-                        this.Width = 1020;
+                        if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
                     }
                     break;
             }

@@ -330,7 +330,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     //子报表在响应前，FormStockPrint_Resize会触发响应(未知原因)，最大化时会加宽250
                     if (!FirstActived)
                     {
-                        this.Width = 1020;
+                        if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
                     }
                     break;
             }

@@ -369,7 +369,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             {
                 case "POS端销售单":
                 case "店铺/仓库销售明细":
-                    this.Width = 1020;
+                    if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
                     break;
                 default:
                     break;

@@ -178,7 +178,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                         // applies after the first activation.
                         if (this.Width != 1020)
                         {
-                            this.Width = 1020;
+                            if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
                         }
                         break;
 

@@ -1032,7 +1032,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
         {
             if(drillTo.Equals("横版级") && !isFirstActived)
             {
-                this.Width = 1020;
+                if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
             }
             setposition();
         }

@@ -117,7 +117,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             // one extra pass.
             if (drillTo.Equals("横版级") && !isFirstActived)
             {
-                this.Width = 1020;
+                if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
             }
             setposition();
         }
