@@ -11,8 +11,8 @@ namespace Tests
     [Collection("ui")]
     public class MenuSmokeTests
     {
-        // Menus owned by parts still in progress, and the item that ends the program.
-        static readonly string[] Skip = { "商品管理", "新报表体验", "退出" };
+        // The item that ends the program.
+        static readonly string[] Skip = { "退出" };
 
         static MethodInfo Handler(ToolStripItem item)
         {
