@@ -168,10 +168,10 @@ namespace WindowsApplicationMain
         private const string ItemTexts =
             "toolStripMenuItem1=资金转账 toolStripMenuItem3=应收款明细账 toolStripMenuItem5=清空账套 toolStripMenuItem6=修改密码 toolStripMenuItem7=数据备份 toolStripMenuItem8=数据恢复 " +
             "业务往来单位toolStripMenuItem=业务往来单位 其他往来单位toolStripMenuItem=其他往来单位 toolStripButtonBack=后退 toolStripButtonForward=前进 " +
-            "toolStripButton3=商品进货 toolStripButton6=销售汇总 toolStripButton8=POS日报";
+            "toolStripButton3=商品进货 toolStripButton6=销售汇总 toolStripButton8=POS日报 库存账明细表ToolStripMenuItem1=库存账明细表";
 
         // 原处理方法挂在分隔线上的菜单项
-        private const string MovedHandlers = "业务往来单位toolStripMenuItem=toolStripMenuItem2 其他往来单位toolStripMenuItem=toolStripMenuItem13";
+        private const string MovedHandlers = "业务往来单位toolStripMenuItem=toolStripMenuItem2 其他往来单位toolStripMenuItem=toolStripMenuItem13 库存账明细表ToolStripMenuItem1=Report库存账明细表ToolStripMenuItem";
 
         private void InitializeComponent()
         {

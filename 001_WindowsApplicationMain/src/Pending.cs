@@ -50,11 +50,6 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 }
 namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
 {
-    public class FormCapitalFlowSummary : System.Windows.Forms.Form { public FormCapitalFlowSummary(params object[] args) { } }
-    public class FormCapitalProfitSummary : System.Windows.Forms.Form { public FormCapitalProfitSummary(params object[] args) { } }
-    public class FrmAccountReceivableDuePayoutBook : System.Windows.Forms.Form { public FrmAccountReceivableDuePayoutBook(params object[] args) { } }
-    public class FrmAccountReceivableDuePayoutDetail : System.Windows.Forms.Form { public FrmAccountReceivableDuePayoutDetail(params object[] args) { } }
-    public class FrmAccountReceivableDuePayoutSummary : System.Windows.Forms.Form { public FrmAccountReceivableDuePayoutSummary(params object[] args) { } }
     public class FrmMemberIntegralSumary : System.Windows.Forms.Form { public FrmMemberIntegralSumary(params object[] args) { } }
     public class FrmMemberIntegralSumaryDetail : System.Windows.Forms.Form { public FrmMemberIntegralSumaryDetail(params object[] args) { } }
 }
@@ -116,7 +111,6 @@ namespace WindowsApplicationMain
     public partial class FormMain
     {
         private void Chat_Click(object sender, System.EventArgs e) { }
-        private void Report库存账明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void Report进货单据列表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void Report销售单列表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void toolStripMenuItem4_Click(object sender, System.EventArgs e) { }
@@ -133,13 +127,9 @@ namespace WindowsApplicationMain
         private void 商品进货明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 商品进货汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 客户销售明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 库存账汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 收款机POS免收汇总及明细ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 收款机POS顾客结算方式ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 短信费用对账单ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 经营状况流水账ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 资金账户明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 资金账户汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 进货年报表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
     }
 }

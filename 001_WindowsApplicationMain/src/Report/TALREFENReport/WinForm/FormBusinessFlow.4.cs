@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Data;
 using ClassLibraryCommon;
 using ClassLibraryUserInfo;
-using ClassLibraryOperation.System;
 using ClassLibraryOperation.Report;
 using ClassLibraryOperation.MerchandiseInfo;
 using Microsoft.Reporting.WinForms;

@@ -17,7 +17,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             string str = "";
             DataSet ds = new DataSet();
             bool flagHaveMember = false;
-            if (ClassLibraryOperation.Report.ClassReport.LoadSaleBillBYID(FormMain.SystemParameter.ServerAddress, FormMain.SystemParameter.UserInfoString, paraValue, out ds, out str))
+            if (ClassLibraryOperation.Report.ClassReport.LoadSaleBillBYID(FormMain.SystemParameter.ServerAddress, FormMain.SystemParameter.UserInfoString, paraValue, ref ds, ref str))
             {
                 if (ds.Tables[0].Rows.Count > 0)
                 {
@@ -39,7 +39,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     str = "";
                     // Both lists must load before either one is searched. If either load fails,
                     // phone and address print blank. The load messages overwrite str.
-                    if (FormMain.Bargainer.Load("%", "是", "%", "%", out str) && FormMain.MemberBaseInfo.Load(out str))
+                    if (FormMain.Bargainer.Load("%", "是", "%", "%", ref str) && FormMain.MemberBaseInfo.Load(ref str))
                     {
                         DataRow[] row = null;
                         //按照特别的名字，过滤查询类型往来单位或顾客
@@ -380,7 +380,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
 
             // Success requires both a true return value and an empty message. A true return that
             // carries a message is treated as a failure and falls through to the blank form.
-            if (ClassLibraryOperation.Report.ClassReport.LoadYBSKDByID(FormMain.SystemParameter.ServerAddress, FormMain.SystemParameter.UserInfoString, paraValue, out ds, out str) && str=="")
+            if (ClassLibraryOperation.Report.ClassReport.LoadYBSKDByID(FormMain.SystemParameter.ServerAddress, FormMain.SystemParameter.UserInfoString, paraValue, ref ds, ref str) && str=="")
             {
                 status = true;
                 ReportParameter[] reP = new ReportParameter[20];
@@ -394,7 +394,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                 reP[7] = new ReportParameter("单位名称", ds.Tables[0].Rows[0]["交款单位"].ToString());//单位名称
                 // This uses the same member-or-partner lookup as the sales slip, applied to the
                 // paying party, with indexes 8 and 9 as the phone and address slots.
-                if (FormMain.Bargainer.Load("%", "是", "%", "%", out str) && FormMain.MemberBaseInfo.Load(out str))
+                if (FormMain.Bargainer.Load("%", "是", "%", "%", ref str) && FormMain.MemberBaseInfo.Load(ref str))
                 {
                     DataRow[] row = null;
                     //按照特别的名字，过滤查询类型往来单位或顾客

@@ -7,7 +7,6 @@ using Microsoft.Reporting.WinForms;
 using ClassLibraryMerchandiseInfo;
 using ClassLibraryCommon;
 using WindowsApplicationMain.Report.TALREFENReport.DS;
-using WindowsApplicationMain.Report.TALREFENReport.Report;
 using WindowsApplicationMain.FormMonitor.FormProcess.FormBillManage.FormSale;
 using ClassLibraryMonitor.FormProcess.FormCurInformation.POS;
 using WindowsApplicationMain.FormMonitor.FormProcess.FormBillManage.FormFinance;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using ClassLibraryCommon;
-using FormMain;
 using ClassLibraryUserInfo;
 using ClassLibraryMerchandiseInfo;
 using ClassLibraryOperation.HLInfoOperation;
@@ -56,11 +55,11 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
         {
             // These names must match the parameters declared in the embedded report definition.
             Microsoft.Reporting.WinForms.ReportParameter[] rptParams = new Microsoft.Reporting.WinForms.ReportParameter[3];
-            rptParams[0] = new Microsoft.Reporting.WinForms.ReportParameter("编制单位", SystemParameter.CompanyName);
+            rptParams[0] = new Microsoft.Reporting.WinForms.ReportParameter("编制单位", FormMain.SystemParameter.CompanyName);
             // Uses the picker values, so the header shows the inclusive end day, not the day-after
             // stopDate used for loading.
             rptParams[1] = new Microsoft.Reporting.WinForms.ReportParameter("时间段", "起始日期：" + this.DTFrom.Value.ToString("yyyy-MM-dd") + "  终止日期：" + this.DTTo.Value.ToString("yyyy-MM-dd"));
-            ClassUserInfo user = new ClassUserInfo(SystemParameter.UserInfoString);
+            ClassUserInfo user = new ClassUserInfo(FormMain.SystemParameter.UserInfoString);
             rptParams[2] = new Microsoft.Reporting.WinForms.ReportParameter("操作员", user.StaffName);
             this.reportViewer.LocalReport.SetParameters(rptParams);
         }
@@ -259,7 +258,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             this.showDS.Clear();
             ClassLibraryCommon.ClassWaitMessage show = new ClassWaitMessage("正在装载数据，请稍候......");
             show.Show();
-            if (ClassReport.LoadCapticalProfitSummary(SystemParameter.ServerAddress,SystemParameter.UserInfoString,startDate, stopDate, ref ds, ref tmpErr))
+            if (ClassReport.LoadCapticalProfitSummary(FormMain.SystemParameter.ServerAddress,FormMain.SystemParameter.UserInfoString,startDate, stopDate, ref ds, ref tmpErr))
             {
                 show.Hide();
                 // Copies by column name: every column of showDS must exist in the returned first

@@ -380,7 +380,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
 
                 // BeginInit and EndInit bracket the property changes in the same way the designer
                 // code does.
-                this.商品库存明细账均价BindingSource.BeginInit();
+                ((System.ComponentModel.ISupportInitialize)this.商品库存明细账均价BindingSource).BeginInit();
                 this.dataSetMerchandiseStorageDetail.BeginInit();
                 this.SuspendLayout();
                 // 
@@ -400,7 +400,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                 // ReportMerchandiseStorageDetail.rdlc, or the report cannot find its data.
                 this.reportViewer.LocalReport.DataSources.Add(reportDataSource1);
                 this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.TALREFENReport.Report.ReportMerchandiseStorageDetail.rdlc";
-                this.商品库存明细账均价BindingSource.EndInit();
+                ((System.ComponentModel.ISupportInitialize)this.商品库存明细账均价BindingSource).EndInit();
                 this.dataSetMerchandiseStorageDetail.EndInit();
 
                 this.reportViewer.Enabled = true;
@@ -839,7 +839,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                             DataRow newDataRow = showDS.Tables[0].NewRow();
                             // The user number comes from the logged-in user and the bill number
                             // from the drill value, not from the result rows.
-                            newDataRow["用户编号"] = (Int32)UserInfo.UserID;
+                            newDataRow["用户编号"] = UserInfo.UserID;
                             newDataRow["进货单编号"] = paraValue;
 
                             // A null line number becomes 0.

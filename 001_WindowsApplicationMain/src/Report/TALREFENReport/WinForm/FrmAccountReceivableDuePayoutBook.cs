@@ -707,7 +707,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                 {
                     if (FormMain.MenuBargainer.Enabled)
                     {
-                        WindowsApplicationMain.BargainerInfo.FormBargainer formBargainer = new WindowsApplicationMain.BargainerInfo.FormBargainer("往来单位模式", "选择", "全部", true);
+                        WindowsApplicationMain.BargainerInfo.FormBargainer formBargainer = new WindowsApplicationMain.BargainerInfo.FormBargainer("往来单位模式", "选择", "全部");
                         formBargainer.MinimizeBox = false;
                         formBargainer.WindowState = FormWindowState.Normal;
                         formBargainer.StartPosition = FormStartPosition.CenterScreen;
@@ -742,7 +742,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             {
                 if (FormMain.MenuBargainer.Enabled)
                 {
-                    WindowsApplicationMain.BargainerInfo.FormBargainer formBargainer = new WindowsApplicationMain.BargainerInfo.FormBargainer("往来单位模式", "选择", "客户", true);
+                    WindowsApplicationMain.BargainerInfo.FormBargainer formBargainer = new WindowsApplicationMain.BargainerInfo.FormBargainer("往来单位模式", "选择", "客户");
                     formBargainer.MinimizeBox = false;
                     formBargainer.WindowState = FormWindowState.Normal;
                     formBargainer.StartPosition = FormStartPosition.CenterScreen;
