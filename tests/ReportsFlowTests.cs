@@ -117,7 +117,7 @@ namespace Tests
             Assert.Equal("收入 收未收售货款 2,收入 销售 10,支出 借出资金 30,支出 进货 15", Rows(Ui.Get<DataSet>(form, "showDS").Tables[0], "分类", "一级分类", "金额"));
             Assert.Equal("100 67", string.Join(" ", new[] { "期初金额", "期末金额" }.Select(n => form.Controls.OfType<ReportViewer>().First().LocalReport.GetParameters().First(p => p.Name == n).Values[0])));
             Assert.Equal("现金 0 10 0 10,工行 100 2 45 57", Rows((DataTable)Drill(form, "账户名称", "全部账户").DataSources[0].Value, "账户名称", "期初金额", "收入金额", "支出金额", "期末金额"));
-            Assert.Equal("期初余额 100,付货款 - 进货货款 85,收应收货款 - 销售收入 87,付借出资金 - 借出资金 57",
+            Assert.Equal("期初余额 100,付借出资金 - 借出资金 70,付货款 - 进货货款 55,收应收货款 - 销售收入 57",
                 Rows((DataTable)Drill(form, "账户名称", "工行").DataSources[0].Value, "业务类型", "余额"));
             Assert.Equal(30m, decimal.Parse(Drill(form, "单号", "JC1", "付借出资金 - 借出资金").GetParameters().First(p => p.Name == "金额").Values[0]));
             Assert.Equal(sale + " 10", Rows((DataTable)Drill(form, "分类信息", "收入", "销售", "").DataSources[0].Value, "单号", "收入金额"));
@@ -174,10 +174,22 @@ namespace Tests
             Assert.Equal("华联商行 2 2 0 5 5 -5", Rows(Ui.Get<DataSet>(form, "showDS").Tables[0], columns));
             string entries = "期初余额 0,欠供货商货款 -5,客户欠货款 -3,收应收货款 -5,期末余额 -5";
             Assert.Equal(entries, Rows((DataTable)Drill(form, "往来单位名称", "华联商行").DataSources[0].Value, "业务类型", "应收应付款余额"));
+            Ui.Call(form, "btViewDZD_Click", null, EventArgs.Empty);
+            var statement = Ui.Get<WindowsApplicationMain.Report.TALREFENReport.WinForm.FrmAccountReceivableDuePayoutBook>(form, "frmDZD");
+            Ui.Run(() => Ui.Call(statement, "FrmAccountReceivableDuePayoutBook_Activated", null, EventArgs.Empty));
+            Assert.Empty(Ui.Run(() => statement.btPreviewMyClick()));
+            Assert.Equal(entries, Rows(Ui.Get<DataSet>(statement, "dataSetAccountReceivableDuePayoutBook").Tables[0], "业务类型", "余额"));
+            statement.Close();
+            Form book = Open(main, "应收应付对账单ToolStripMenuItem_Click", "FrmAccountReceivableDuePayoutBook");
+            Ui.Run(() => Ui.Call(book, "FrmAccountReceivableDuePayoutBook_Activated", null, EventArgs.Empty));
+            Dates(book);
+            Assert.Empty(Ui.Run(() => Ui.Call(book, "btPreview_Click", null, EventArgs.Empty)));
+            Assert.Equal("期初余额 0,付借出资金 30,欠供货商货款 25,客户欠货款 27,收应收货款 25,期末余额 25",
+                Rows(Ui.Get<DataSet>(book, "dataSetAccountReceivableDuePayoutBook").Tables[0], "业务类型", "余额"));
             Form detail = Open(main, "应收应付明细表ToolStripMenuItem_Click", "FrmAccountReceivableDuePayoutDetail");
             Dates(detail);
             Assert.Empty(Ui.Run(() => Ui.Call(detail, "btPreview_Click", null, EventArgs.Empty)));
-            Assert.Equal("期初余额 0,欠供货商货款 -5,客户欠货款 -3,收应收货款 -5,付借出资金 25,期末余额 25",
+            Assert.Equal("期初余额 0,付借出资金 30,欠供货商货款 25,客户欠货款 27,收应收货款 25,期末余额 25",
                 Rows(Ui.Get<DataSet>(detail, "showDS").Tables[0], "业务类型", "应收应付款余额"));
             Ui.Get<DateTimePicker>(detail, "DTFrom").Value = DateTime.Today.AddDays(2);
             Assert.Equal(new[] { "结束日期不应该小于起始日期！" }, Ui.Run(() => Ui.Call(detail, "btPreview_Click", null, EventArgs.Empty)));

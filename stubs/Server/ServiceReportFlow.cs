@@ -166,7 +166,7 @@ namespace Server
                 if (db == null)
                     return new DataSet();
                 DataSet ds = db.Query("SELECT m.日期, m.单据编号 AS 单号, " + AccountType + " AS 业务类型, ifnull(" + MoneyParty + ", '') AS 往来单位, m.收入 AS 收入金额, m.支出 AS 支出金额, " +
-                    "CAST(NULL AS REAL) AS 余额 FROM 资金账户明细 m WHERE " + InRange + " AND m.资金账户 = @2 ORDER BY m.日期, m.rowid", StartDate, EndDate, Account);
+                    "CAST(NULL AS REAL) AS 余额 FROM 资金账户明细 m WHERE " + InRange + " AND m.资金账户 = @2 ORDER BY m.日期, m.单据编号, m.rowid", StartDate, EndDate, Account);
                 DataTable t = ds.Tables[0];
                 foreach (DataColumn c in t.Columns)
                     c.ReadOnly = false;
@@ -217,7 +217,7 @@ namespace Server
                     "CASE WHEN m.数量 >= 0 THEN m.数量 END AS 入库数量, CASE WHEN m.数量 >= 0 THEN m.金额 END AS 入库金额, " +
                     "CASE WHEN m.数量 < 0 THEN -m.数量 END AS 出库数量, CASE WHEN m.数量 < 0 THEN -m.金额 END AS 出库金额, " +
                     "CAST(NULL AS REAL) AS 结存数量, CAST(NULL AS REAL) AS 结存金额, CAST(NULL AS REAL) AS 均价 " +
-                    "FROM 商品出入库明细 m LEFT JOIN 商品基本信息 g ON g.商品内码 = m.商品内码 WHERE " + InRange + " AND m.商品内码 = @2 AND (@3 = '全部仓库' OR m.仓库 = @3) ORDER BY m.日期, m.rowid",
+                    "FROM 商品出入库明细 m LEFT JOIN 商品基本信息 g ON g.商品内码 = m.商品内码 WHERE " + InRange + " AND m.商品内码 = @2 AND (@3 = '全部仓库' OR m.仓库 = @3) ORDER BY m.日期, m.单据编号, m.rowid",
                     StartDate, EndDate, MerchandiseID, Warehouse);
                 DataTable t = ds.Tables[0];
                 foreach (DataColumn c in t.Columns)
@@ -268,7 +268,7 @@ namespace Server
                     decimal due = D(b[2]) + db.Sum("SELECT SUM(应付增加) FROM 往来账明细 m WHERE 往来单位名称 = @0 AND date(日期) < date(@1) AND " + filter, name, StartDate);
                     Add(t, 1, name, StartDate, "", "期初余额", 0, 0, 0, 0, receivable, due);
                     foreach (DataRow r in db.Query("SELECT m.日期, m.单据编号, " + DueType + ", m.应收增加, m.应付增加 FROM 往来账明细 m WHERE m.往来单位名称 = @2 AND " + InRange + " AND " + filter +
-                        " ORDER BY m.日期, m.rowid", StartDate, EndDate, name).Tables[0].Rows)
+                        " ORDER BY m.日期, m.单据编号, m.rowid", StartDate, EndDate, name).Tables[0].Rows)
                     {
                         decimal r1 = D(r[3]), d1 = D(r[4]);
                         receivable += r1; due += d1;

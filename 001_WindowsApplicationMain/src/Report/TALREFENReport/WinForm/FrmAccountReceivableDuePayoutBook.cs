@@ -844,7 +844,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     if (comboBoxCustomer.Items[i].ToString().Trim().ToUpper() == BargainerName.Trim().ToUpper())
                     {
                         comboBoxCustomer.SelectedIndex = i;
-                        comboBoxCustomer.SelectedItem = comboBoxCustomer.SelectedText;
+                        if (comboBoxCustomer.Items.IndexOf(comboBoxCustomer.SelectedText) >= 0) comboBoxCustomer.SelectedItem = comboBoxCustomer.SelectedText;
                         break;
                     }
                 }
