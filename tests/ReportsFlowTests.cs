@@ -121,6 +121,9 @@ namespace Tests
                 Rows((DataTable)Drill(form, "账户名称", "工行").DataSources[0].Value, "业务类型", "余额"));
             Assert.Equal(30m, decimal.Parse(Drill(form, "单号", "JC1", "付借出资金 - 借出资金").GetParameters().First(p => p.Name == "金额").Values[0]));
             Assert.Equal(sale + " 10", Rows((DataTable)Drill(form, "分类信息", "收入", "销售", "").DataSources[0].Value, "单号", "收入金额"));
+            Ui.Get<ComboBox>(form, "comboBoxAccount").SelectedItem = "工行";
+            Assert.Empty(Ui.Run(() => Ui.Call(form, "btPreview_Click", null, EventArgs.Empty)));
+            Assert.Equal("收入 收未收售货款 2,支出 借出资金 30,支出 进货 15", Rows(Ui.Get<DataSet>(form, "showDS").Tables[0], "分类", "一级分类", "金额"));
             main.Close();
         }
 
@@ -155,6 +158,8 @@ namespace Tests
             Assert.Equal("期初结存 0 0,进货入库 10 20,销售出库 6 8", Rows(Ui.Get<DataSet>(form, "showDS").Tables[0], "业务类型", "结存数量", "结存金额"));
             LocalReport bill = Drill(form, "单号", purchase, "进货入库");
             Assert.Equal("可乐 10 20", Rows((DataTable)bill.DataSources[0].Value, "商品名称", "进货数量", "金额"));
+            bill = Drill(form, "单号", sale, "销售出库");
+            Assert.Equal("可乐 4 12", Rows((DataTable)bill.DataSources[0].Value, "商品名称", "销售数量", "金额"));
             main.Close();
         }
 

@@ -904,7 +904,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                 {
                     ReportParameter[] paraArray = new ReportParameter[23];
                     paraArray[0] = new ReportParameter("商户名", FormMain.SystemParameter.CompanyName);
-                    paraArray[1] = new ReportParameter("开单日期", (string)ds.Tables[0].Rows[0]["销售日期"]);
+                    paraArray[1] = new ReportParameter("开单日期", ds.Tables[0].Rows[0]["销售日期"].ToString());
                     paraArray[2] = new ReportParameter("收款账户", (string)ds.Tables[0].Rows[0]["货款收款账户"]);
                     // Month and day are not zero-padded here, unlike the yyyy-MM-dd dates used
                     // elsewhere in this form.
@@ -1012,7 +1012,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
 
                     if (ds.Tables[0].Rows[0]["总金额"] != (object)System.DBNull.Value)
                     {
-                        if (((String)ds.Tables[0].Rows[0]["总金额"]).Substring(0,1).Equals("-"))
+                        if (ds.Tables[0].Rows[0]["总金额"].ToString().Substring(0,1).Equals("-"))
                         {
                             tszje = ds.Tables[0].Rows[0]["总金额"].ToString().Substring(1, ds.Tables[0].Rows[0]["总金额"].ToString().Length - 1);
                         }
@@ -1026,7 +1026,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
 
                     if (ds.Tables[0].Rows[0]["收款金额"] != (object)System.DBNull.Value)
                     { 
-                        if (((String)ds.Tables[0].Rows[0]["收款金额"]).Substring(0, 1).Equals("-"))
+                        if (ds.Tables[0].Rows[0]["收款金额"].ToString().Substring(0, 1).Equals("-"))
                         {
                             tsxssj = ds.Tables[0].Rows[0]["收款金额"].ToString().Substring(1, ds.Tables[0].Rows[0]["收款金额"].ToString().Length - 1);
                         }
@@ -1172,8 +1172,8 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                         DataRow newDataRow = showDS.Tables[0].NewRow();
                         // These are unboxing casts, so 用户编号 and 销售单编号 must arrive as Int32
                         // exactly. Any other numeric type throws InvalidCastException.
-                        newDataRow["用户编号"] = (Int32)ds.Tables[0].Rows[i]["用户编号"];
-                        newDataRow["销售单编号"] = (int)ds.Tables[0].Rows[i]["销售单编号"];
+                        newDataRow["用户编号"] = ds.Tables[0].Rows[i]["用户编号"];
+                        newDataRow["销售单编号"] = ds.Tables[0].Rows[i]["销售单编号"];
                         if (ds.Tables[0].Rows[i]["单内序号"] != DBNull.Value)
                         {
                             newDataRow["单内序号"] = ds.Tables[0].Rows[i]["单内序号"];
@@ -1363,7 +1363,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                     {
                         DataRow newDataRow = showDS.Tables[0].NewRow();
-                        newDataRow["用户编号"] = (Int32)ds.Tables[0].Rows[i]["用户编号"];
+                        newDataRow["用户编号"] = ds.Tables[0].Rows[i]["用户编号"];
                         // Unlike the managed sale bill, the POS bill number is unboxed as Int64,
                         // so the column must be exactly that type.
                         newDataRow["销售单编号"] = (Int64)ds.Tables[0].Rows[i]["销售单编号"];
