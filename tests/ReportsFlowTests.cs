@@ -14,7 +14,7 @@ namespace Tests
     [Collection("ui")]
     public class ReportsFlowTests
     {
-        static string purchase, sale;
+        static string purchase, sale, receipt;
 
         // A fresh merchant: bargainer 华联商行, account 工行 (opened with 100), warehouse 总仓, goods 可乐; then today
         // 10 可乐 bought at 2 (20, 15 paid from 工行), 4 sold at 3 (12, 10 received in 现金), 2 received from 华联商行
@@ -44,7 +44,8 @@ namespace Tests
             ClassSellDetail detail = (ClassSellDetail)FormMain.Sell.SellDetail[FormMain.Sell.SellListDS.Tables[0].Rows.Count - 1];
             Assert.True(detail.Add(1, cola, "可乐", "瓶", 3m, 3m, 4m, 12m, "", ref e), e);
             Assert.True(FormMain.ReceivableIncome.Load(DateTime.Today, DateTime.Today, ref e), e);
-            Assert.True(FormMain.ReceivableIncome.Add(FormMain.ReceivableIncome.GetNewReceivableIncomeID(ref e), DateTime.Today, "华联商行", 2m, "", "工行", "管理员", ref e), e);
+            receipt = FormMain.ReceivableIncome.GetNewReceivableIncomeID(ref e);
+            Assert.True(FormMain.ReceivableIncome.Add(receipt, DateTime.Today, "华联商行", 2m, "", "工行", "管理员", ref e), e);
             Assert.True(FormMain.LoanMoney.Load(DateTime.Today, DateTime.Today, ref e) && FormMain.LoanMoney.Add("JC1", DateTime.Today, "华联商行", 30m, "", "工行", "", "", ref e), e);
             FormMain main = new FormMain();
             Ui.Call(main, "FormMain_Load");
@@ -95,6 +96,9 @@ namespace Tests
                 Rows(t, "业务类型", "库存金额余额", "资金账户余额", "往来款余额"));
             LocalReport bill = Drill(form, "单号", sale, "销售");
             Assert.Equal("可乐 4 12", Rows((DataTable)bill.DataSources[0].Value, "商品名称", "销售数量", "金额"));
+            Assert.Equal("可乐 10 20", Rows((DataTable)Drill(form, "单号", purchase, "进货").DataSources[0].Value, "商品名称", "进货数量", "金额"));
+            Assert.Equal(2m, decimal.Parse(Drill(form, "单号", receipt, "收应收款").GetParameters().First(p => p.Name == "金额").Values[0]));
+            Assert.Equal(30m, decimal.Parse(Drill(form, "单号", "JC1", "资金借出").GetParameters().First(p => p.Name == "金额").Values[0]));
             Ui.Get<DateTimePicker>(form, "DTFrom").Value = DateTime.Today.AddDays(2);
             Assert.Equal(new[] { "结束日期不应该小于起始日期！" }, Ui.Run(() => Ui.Call(form, "btPreview_Click", null, EventArgs.Empty)));
             main.Close();
@@ -185,6 +189,7 @@ namespace Tests
             Assert.Empty(Ui.Run(() => statement.btPreviewMyClick()));
             Assert.Equal(entries, Rows(Ui.Get<DataSet>(statement, "dataSetAccountReceivableDuePayoutBook").Tables[0], "业务类型", "余额"));
             statement.Close();
+            Assert.Equal("可乐 10 20", Rows((DataTable)Drill(form, "单号", purchase, "欠供货商货款").DataSources[0].Value, "商品名称", "进货数量", "金额"));
             Form book = Open(main, "应收应付对账单ToolStripMenuItem_Click", "FrmAccountReceivableDuePayoutBook");
             Ui.Run(() => Ui.Call(book, "FrmAccountReceivableDuePayoutBook_Activated", null, EventArgs.Empty));
             Dates(book);
