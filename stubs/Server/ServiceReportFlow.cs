@@ -11,7 +11,7 @@ namespace Server
 {
     public partial class WebServiceReport
     {
-        const string InRange = "date(m.日期) >= date(@0) AND date(m.日期) < date(@1)";
+        const string FlowRange = "date(m.日期) >= date(@0) AND date(m.日期) < date(@1)";
 
         // The business type the flow reports show for a ledger row (the drill-through picks the bill by it).
         const string FlowType = "CASE m.单据类型 " +
@@ -90,7 +90,7 @@ namespace Server
                     "(SELECT SUM(应收增加) FROM 往来账明细 b WHERE b.单据类型 = m.单据类型 AND b.单据编号 = m.单据编号) AS 应收款, " +
                     "(SELECT SUM(应付增加) FROM 往来账明细 b WHERE b.单据类型 = m.单据类型 AND b.单据编号 = m.单据编号) AS 应付款, CAST(NULL AS REAL) AS 往来款余额 " +
                     "FROM (SELECT 单据类型, 单据编号, MIN(日期) AS 日期 FROM (SELECT 单据类型, 单据编号, 日期 FROM 商品出入库明细 UNION ALL SELECT 单据类型, 单据编号, 日期 FROM 资金账户明细 " +
-                    "UNION ALL SELECT 单据类型, 单据编号, 日期 FROM 往来账明细) GROUP BY 单据类型, 单据编号) m WHERE " + InRange + " ORDER BY m.日期, m.单据编号", StartDate, EndDate);
+                    "UNION ALL SELECT 单据类型, 单据编号, 日期 FROM 往来账明细) GROUP BY 单据类型, 单据编号) m WHERE " + FlowRange + " ORDER BY m.日期, m.单据编号", StartDate, EndDate);
                 DataTable t = ds.Tables[0];
                 foreach (DataColumn c in t.Columns)
                     c.ReadOnly = false;
@@ -132,7 +132,7 @@ namespace Server
                 BeginMoney = AccountBalance(db, Account, StartDate);
                 EndMoney = AccountBalance(db, Account, EndDate);
                 return db.Query("SELECT 分类, 一级分类, 二级分类, SUM(金额) AS 金额 FROM (SELECT CASE WHEN m.收入 > 0 THEN '收入' ELSE '支出' END AS 分类, " + CashType + " AS 一级分类, " +
-                    "ifnull(" + MoneyCategory + ", '') AS 二级分类, m.收入 + m.支出 AS 金额 FROM 资金账户明细 m WHERE " + InRange + " AND (@2 = '全部账户' OR m.资金账户 = @2)) " +
+                    "ifnull(" + MoneyCategory + ", '') AS 二级分类, m.收入 + m.支出 AS 金额 FROM 资金账户明细 m WHERE " + FlowRange + " AND (@2 = '全部账户' OR m.资金账户 = @2)) " +
                     "GROUP BY 分类, 一级分类, 二级分类 ORDER BY 分类 DESC, 一级分类, 二级分类", StartDate, EndDate, Account);
             }
         }
@@ -143,7 +143,7 @@ namespace Server
         {
             return Report(UserInfoString, ref ErrorMessage, "SELECT * FROM (SELECT m.日期, m.单据编号 AS 单号, " + CashType + " AS 业务类型, ifnull(" + MoneyParty + ", '') AS 往来单位, " +
                 "m.资金账户, m.收入 AS 收入金额, m.支出 AS 支出金额, CASE WHEN m.收入 > 0 THEN '收入' ELSE '支出' END AS 分类, ifnull(" + MoneyCategory + ", '') AS 二级分类 " +
-                "FROM 资金账户明细 m WHERE " + InRange + " AND (@2 = '全部账户' OR m.资金账户 = @2)) WHERE 分类 = @3 AND 业务类型 = @4 AND 二级分类 = @5 ORDER BY 日期, 单号",
+                "FROM 资金账户明细 m WHERE " + FlowRange + " AND (@2 = '全部账户' OR m.资金账户 = @2)) WHERE 分类 = @3 AND 业务类型 = @4 AND 二级分类 = @5 ORDER BY 日期, 单号",
                 StartDate, EndDate, Account, Category, FirstCategory, SecondCategory);
         }
 
@@ -152,8 +152,8 @@ namespace Server
         public DataSet GetCapitalAccountSummary(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage)
         {
             return Report(UserInfoString, ref ErrorMessage, "SELECT a.账户名称, a.开户余额 + ifnull((SELECT SUM(收入 - 支出) FROM 资金账户明细 WHERE 资金账户 = a.账户名称 AND date(日期) < date(@0)), 0) AS 期初金额, " +
-                "ifnull((SELECT SUM(收入) FROM 资金账户明细 m WHERE m.资金账户 = a.账户名称 AND " + InRange + "), 0) AS 收入金额, " +
-                "ifnull((SELECT SUM(支出) FROM 资金账户明细 m WHERE m.资金账户 = a.账户名称 AND " + InRange + "), 0) AS 支出金额, " +
+                "ifnull((SELECT SUM(收入) FROM 资金账户明细 m WHERE m.资金账户 = a.账户名称 AND " + FlowRange + "), 0) AS 收入金额, " +
+                "ifnull((SELECT SUM(支出) FROM 资金账户明细 m WHERE m.资金账户 = a.账户名称 AND " + FlowRange + "), 0) AS 支出金额, " +
                 "a.开户余额 + ifnull((SELECT SUM(收入 - 支出) FROM 资金账户明细 WHERE 资金账户 = a.账户名称 AND date(日期) < date(@1)), 0) AS 期末金额 FROM 资金账户信息 a ORDER BY a.rowid", StartDate, EndDate);
         }
 
@@ -166,7 +166,7 @@ namespace Server
                 if (db == null)
                     return new DataSet();
                 DataSet ds = db.Query("SELECT m.日期, m.单据编号 AS 单号, " + AccountType + " AS 业务类型, ifnull(" + MoneyParty + ", '') AS 往来单位, m.收入 AS 收入金额, m.支出 AS 支出金额, " +
-                    "CAST(NULL AS REAL) AS 余额 FROM 资金账户明细 m WHERE " + InRange + " AND m.资金账户 = @2 ORDER BY m.日期, m.单据编号, m.rowid", StartDate, EndDate, Account);
+                    "CAST(NULL AS REAL) AS 余额 FROM 资金账户明细 m WHERE " + FlowRange + " AND m.资金账户 = @2 ORDER BY m.日期, m.单据编号, m.rowid", StartDate, EndDate, Account);
                 DataTable t = ds.Tables[0];
                 foreach (DataColumn c in t.Columns)
                     c.ReadOnly = false;
@@ -217,7 +217,7 @@ namespace Server
                     "CASE WHEN m.数量 >= 0 THEN m.数量 END AS 入库数量, CASE WHEN m.数量 >= 0 THEN m.金额 END AS 入库金额, " +
                     "CASE WHEN m.数量 < 0 THEN -m.数量 END AS 出库数量, CASE WHEN m.数量 < 0 THEN -m.金额 END AS 出库金额, " +
                     "CAST(NULL AS REAL) AS 结存数量, CAST(NULL AS REAL) AS 结存金额, CAST(NULL AS REAL) AS 均价 " +
-                    "FROM 商品出入库明细 m LEFT JOIN 商品基本信息 g ON g.商品内码 = m.商品内码 WHERE " + InRange + " AND m.商品内码 = @2 AND (@3 = '全部仓库' OR m.仓库 = @3) ORDER BY m.日期, m.单据编号, m.rowid",
+                    "FROM 商品出入库明细 m LEFT JOIN 商品基本信息 g ON g.商品内码 = m.商品内码 WHERE " + FlowRange + " AND m.商品内码 = @2 AND (@3 = '全部仓库' OR m.仓库 = @3) ORDER BY m.日期, m.单据编号, m.rowid",
                     StartDate, EndDate, MerchandiseID, Warehouse);
                 DataTable t = ds.Tables[0];
                 foreach (DataColumn c in t.Columns)
@@ -267,7 +267,7 @@ namespace Server
                     decimal receivable = D(b[1]) + db.Sum("SELECT SUM(应收增加) FROM 往来账明细 m WHERE 往来单位名称 = @0 AND date(日期) < date(@1) AND " + filter, name, StartDate);
                     decimal due = D(b[2]) + db.Sum("SELECT SUM(应付增加) FROM 往来账明细 m WHERE 往来单位名称 = @0 AND date(日期) < date(@1) AND " + filter, name, StartDate);
                     Add(t, 1, name, StartDate, "", "期初余额", 0, 0, 0, 0, receivable, due);
-                    foreach (DataRow r in db.Query("SELECT m.日期, m.单据编号, " + DueType + ", m.应收增加, m.应付增加 FROM 往来账明细 m WHERE m.往来单位名称 = @2 AND " + InRange + " AND " + filter +
+                    foreach (DataRow r in db.Query("SELECT m.日期, m.单据编号, " + DueType + ", m.应收增加, m.应付增加 FROM 往来账明细 m WHERE m.往来单位名称 = @2 AND " + FlowRange + " AND " + filter +
                         " ORDER BY m.日期, m.单据编号, m.rowid", StartDate, EndDate, name).Tables[0].Rows)
                     {
                         decimal r1 = D(r[3]), d1 = D(r[4]);
