@@ -144,13 +144,16 @@ namespace Tests
             main.Close();
         }
 
-        // 库存账明细表 (and 库存账汇总表, the same screen): one goods' moves with the running stock and its value; a line drills to
+        // 库存账明细表 (its menu item, and 库存账汇总表, the same screen): one goods' moves with the running stock and its value; a line drills to
         // its purchase bill; without a goods chosen the program asks for one.
         [Fact]
         public void StockLedgerFollowsTheGoods()
         {
             FormMain main = Setup();
-            Form form = Open(main, "Report库存账明细表ToolStripMenuItem_Click", "FormMerchandiseStorageDetail");
+            ToolStripMenuItem item = Ui.Get<ToolStripMenuItem>(main, "库存账明细表ToolStripMenuItem1");
+            Assert.Equal("库存账明细表", item.Text);
+            item.PerformClick();
+            Form form = main.MdiChildren.Single(f => f.Name == "FormMerchandiseStorageDetail");
             Assert.Same(form, Open(main, "库存账汇总表ToolStripMenuItem_Click", "FormMerchandiseStorageDetail"));
             Ui.Call(form, "FormMerchandiseStorageDetail_Load", null, EventArgs.Empty);
             Assert.Empty(Ui.Run(() => Ui.Call(form, "FormMerchandiseStorageDetail_Activated", null, EventArgs.Empty)));
