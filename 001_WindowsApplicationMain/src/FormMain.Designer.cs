@@ -170,7 +170,7 @@ namespace WindowsApplicationMain
             "业务往来单位toolStripMenuItem=业务往来单位 其他往来单位toolStripMenuItem=其他往来单位 toolStripButtonBack=后退 toolStripButtonForward=前进 " +
             "toolStripButton3=商品进货 toolStripButton6=销售汇总 toolStripButton8=POS日报 库存账明细表ToolStripMenuItem1=库存账明细表";
 
-        // 原处理方法挂在分隔线上的菜单项
+        // 原处理方法挂在分隔线上的菜单项，及处理方法另有其名的菜单项（库存账明细表 → Report库存账明细表）
         private const string MovedHandlers = "业务往来单位toolStripMenuItem=toolStripMenuItem2 其他往来单位toolStripMenuItem=toolStripMenuItem13 库存账明细表ToolStripMenuItem1=Report库存账明细表ToolStripMenuItem";
 
         private void InitializeComponent()
