@@ -32,7 +32,7 @@ namespace Server
             "WHEN '其他付款单' THEN (SELECT 支出分类 FROM 其他付款单 WHERE 付款单编号 = m.单据编号) WHEN '摊销付款单' THEN (SELECT 支出分类 FROM 摊销付款单 WHERE 摊销付款单编号 = m.单据编号) ELSE '' END";
 
         // The labels of 现金流汇总表 (and its 收入支出流水账) for a row of 资金账户明细.
-        const string CashType = "CASE m.单据类型 " +
+        const string CashFlowType = "CASE m.单据类型 " +
             "WHEN '销售单基本信息' THEN (SELECT CASE 业务类型 WHEN '退货' THEN '销售退货' ELSE '销售' END FROM 销售单基本信息 WHERE 销售单编号 = m.单据编号) " +
             "WHEN '进货单基本信息' THEN (SELECT CASE 业务类型 WHEN '退货' THEN '进货退货' ELSE '进货' END FROM 进货单基本信息 WHERE 进货单编号 = m.单据编号) " +
             "WHEN 'POS销售单' THEN (SELECT CASE WHEN 业务类型 LIKE '%退%' THEN 'POS销售退货' ELSE 'POS销售' END FROM POS销售单基本信息 WHERE 销售单编号 = m.单据编号) " +
@@ -41,7 +41,7 @@ namespace Server
             "WHEN '借出资金归还单' THEN '还入资金' WHEN '转账单' THEN CASE WHEN m.收入 > 0 THEN '转账收款' ELSE '转账付款' END ELSE m.单据类型 END";
 
         // The labels of 资金账户明细表 for a row of 资金账户明细.
-        const string AccountType = "CASE m.单据类型 " +
+        const string AccountFlowType = "CASE m.单据类型 " +
             "WHEN '销售单基本信息' THEN (SELECT CASE 业务类型 WHEN '退货' THEN '收货款 - 销售收入 - 退货' ELSE '收货款 - 销售收入' END FROM 销售单基本信息 WHERE 销售单编号 = m.单据编号) " +
             "WHEN '进货单基本信息' THEN (SELECT CASE 业务类型 WHEN '退货' THEN '付货款 - 进货货款 - 退货' ELSE '付货款 - 进货货款' END FROM 进货单基本信息 WHERE 进货单编号 = m.单据编号) " +
             "WHEN 'POS销售单' THEN '收货款 - 销售收入(POS)' WHEN '应收账款收款单' THEN '收应收货款 - 销售收入' WHEN '应付账款付款单' THEN '付应付货款 - 进货货款' " +
@@ -51,20 +51,20 @@ namespace Server
             "WHEN '摊销付款单' THEN '摊销付款 - ' || (" + MoneyCategory + ") ELSE m.单据类型 END";
 
         // The labels of 库存账明细表 for a row of 商品出入库明细.
-        const string StockType = "CASE m.单据类型 " +
+        const string StockMoveType = "CASE m.单据类型 " +
             "WHEN '销售单基本信息' THEN CASE WHEN m.数量 < 0 THEN '销售出库' ELSE '退货入库' END WHEN 'POS销售单' THEN CASE WHEN m.数量 < 0 THEN 'POS销售出库' ELSE 'POS退货入库' END " +
             "WHEN '进货单基本信息' THEN CASE WHEN m.数量 >= 0 THEN '进货入库' ELSE '退货出库' END WHEN '商品借入' THEN '借入商品入库' WHEN '商品还出' THEN '还出商品出库' " +
             "WHEN '商品借出' THEN '借出商品出库' WHEN '商品还入' THEN '还入商品入库' WHEN '商品变幻' THEN CASE WHEN m.数量 >= 0 THEN '变幻入库' ELSE '变幻出库' END " +
             "WHEN '商品盘点' THEN CASE WHEN m.数量 >= 0 THEN '盘点报盈入库' ELSE '盘点报亏出库' END WHEN '库存商品盈亏' THEN CASE WHEN m.数量 >= 0 THEN '报盈入库' ELSE '报亏出库' END " +
             "WHEN '商品调拨' THEN CASE WHEN m.数量 >= 0 THEN '调拨入库' ELSE '调拨出库' END WHEN '会员赠品单' THEN '赠品出库' ELSE m.单据类型 END";
 
-        // The labels of 应收应付 reports for a row of 往来账明细; ZJCJ rows are the money lent and borrowed.
-        const string DueType = "CASE m.单据类型 WHEN '销售单基本信息' THEN '客户欠货款' WHEN 'POS销售单' THEN CASE WHEN m.应收增加 < 0 THEN 'POS收应收款' ELSE 'POS客户欠货款' END " +
+        // The labels of 应收应付 reports for a row of 往来账明细; ZJCJBills picks the money lent and borrowed (资金拆借).
+        const string DueFlowType = "CASE m.单据类型 WHEN '销售单基本信息' THEN '客户欠货款' WHEN 'POS销售单' THEN CASE WHEN m.应收增加 < 0 THEN 'POS收应收款' ELSE 'POS客户欠货款' END " +
             "WHEN '进货单基本信息' THEN '欠供货商货款' WHEN '应收账款收款单' THEN '收应收货款' WHEN '应付账款付款单' THEN '付应付货款' WHEN '借入资金单' THEN '收借入资金' " +
             "WHEN '借入资金归还单' THEN '还借入资金' WHEN '借出资金单' THEN '付借出资金' WHEN '借出资金归还单' THEN '还借出资金' ELSE m.单据类型 END";
-        const string ZJCJ = "m.单据类型 IN ('借入资金单', '借入资金归还单', '借出资金单', '借出资金归还单')";
+        const string ZJCJBills = "m.单据类型 IN ('借入资金单', '借入资金归还单', '借出资金单', '借出资金归还单')";
 
-        static decimal D(object o)
+        static decimal Dec(object o)
         {
             return o == null || o is DBNull ? 0 : Convert.ToDecimal(o);
         }
@@ -103,9 +103,9 @@ namespace Server
                 // Each row carries the balances after it.
                 foreach (DataRow r in t.Rows)
                 {
-                    stock += D(r["入库金额"]) - D(r["出库金额"]);
-                    money += D(r["收款金额"]) - D(r["付款金额"]);
-                    due += D(r["应收款"]) - D(r["应付款"]);
+                    stock += Dec(r["入库金额"]) - Dec(r["出库金额"]);
+                    money += Dec(r["收款金额"]) - Dec(r["付款金额"]);
+                    due += Dec(r["应收款"]) - Dec(r["应付款"]);
                     r["库存金额余额"] = stock;
                     r["资金账户余额"] = money;
                     r["往来款余额"] = due;
@@ -115,7 +115,7 @@ namespace Server
         }
 
         // The money of one account (or of 全部账户) before a date, and its ledger rows within the range.
-        static decimal AccountBalance(ServerDb db, string Account, DateTime Before)
+        static decimal AccountMoneyBefore(ServerDb db, string Account, DateTime Before)
         {
             return db.Sum("SELECT SUM(开户余额) FROM 资金账户信息 WHERE @0 = '全部账户' OR 账户名称 = @0", Account)
                 + db.Sum("SELECT SUM(收入 - 支出) FROM 资金账户明细 WHERE (@0 = '全部账户' OR 资金账户 = @0) AND date(日期) < date(@1)", Account, Before);
@@ -129,9 +129,9 @@ namespace Server
             {
                 if (db == null)
                     return new DataSet();
-                BeginMoney = AccountBalance(db, Account, StartDate);
-                EndMoney = AccountBalance(db, Account, EndDate);
-                return db.Query("SELECT 分类, 一级分类, 二级分类, SUM(金额) AS 金额 FROM (SELECT CASE WHEN m.收入 > 0 THEN '收入' ELSE '支出' END AS 分类, " + CashType + " AS 一级分类, " +
+                BeginMoney = AccountMoneyBefore(db, Account, StartDate);
+                EndMoney = AccountMoneyBefore(db, Account, EndDate);
+                return db.Query("SELECT 分类, 一级分类, 二级分类, SUM(金额) AS 金额 FROM (SELECT CASE WHEN m.收入 > 0 THEN '收入' ELSE '支出' END AS 分类, " + CashFlowType + " AS 一级分类, " +
                     "ifnull(" + MoneyCategory + ", '') AS 二级分类, m.收入 + m.支出 AS 金额 FROM 资金账户明细 m WHERE " + FlowRange + " AND (@2 = '全部账户' OR m.资金账户 = @2)) " +
                     "GROUP BY 分类, 一级分类, 二级分类 ORDER BY 分类 DESC, 一级分类, 二级分类", StartDate, EndDate, Account);
             }
@@ -141,7 +141,7 @@ namespace Server
         [WebMethod]
         public DataSet GetIncomeExpendFlowSummary(string UserInfoString, string Account, DateTime StartDate, DateTime EndDate, string Category, string FirstCategory, string SecondCategory, ref string ErrorMessage)
         {
-            return Report(UserInfoString, ref ErrorMessage, "SELECT * FROM (SELECT m.日期, m.单据编号 AS 单号, " + CashType + " AS 业务类型, ifnull(" + MoneyParty + ", '') AS 往来单位, " +
+            return Report(UserInfoString, ref ErrorMessage, "SELECT * FROM (SELECT m.日期, m.单据编号 AS 单号, " + CashFlowType + " AS 业务类型, ifnull(" + MoneyParty + ", '') AS 往来单位, " +
                 "m.资金账户, m.收入 AS 收入金额, m.支出 AS 支出金额, CASE WHEN m.收入 > 0 THEN '收入' ELSE '支出' END AS 分类, ifnull(" + MoneyCategory + ", '') AS 二级分类 " +
                 "FROM 资金账户明细 m WHERE " + FlowRange + " AND (@2 = '全部账户' OR m.资金账户 = @2)) WHERE 分类 = @3 AND 业务类型 = @4 AND 二级分类 = @5 ORDER BY 日期, 单号",
                 StartDate, EndDate, Account, Category, FirstCategory, SecondCategory);
@@ -165,7 +165,7 @@ namespace Server
             {
                 if (db == null)
                     return new DataSet();
-                DataSet ds = db.Query("SELECT m.日期, m.单据编号 AS 单号, " + AccountType + " AS 业务类型, ifnull(" + MoneyParty + ", '') AS 往来单位, m.收入 AS 收入金额, m.支出 AS 支出金额, " +
+                DataSet ds = db.Query("SELECT m.日期, m.单据编号 AS 单号, " + AccountFlowType + " AS 业务类型, ifnull(" + MoneyParty + ", '') AS 往来单位, m.收入 AS 收入金额, m.支出 AS 支出金额, " +
                     "CAST(NULL AS REAL) AS 余额 FROM 资金账户明细 m WHERE " + FlowRange + " AND m.资金账户 = @2 ORDER BY m.日期, m.单据编号, m.rowid", StartDate, EndDate, Account);
                 DataTable t = ds.Tables[0];
                 foreach (DataColumn c in t.Columns)
@@ -173,10 +173,10 @@ namespace Server
                 DataRow open = t.NewRow();
                 open["日期"] = StartDate; open["单号"] = ""; open["业务类型"] = "期初余额"; open["往来单位"] = "";
                 t.Rows.InsertAt(open, 0);
-                decimal balance = AccountBalance(db, Account, StartDate);
+                decimal balance = AccountMoneyBefore(db, Account, StartDate);
                 foreach (DataRow r in t.Rows)
                 {
-                    balance += D(r["收入金额"]) - D(r["支出金额"]);
+                    balance += Dec(r["收入金额"]) - Dec(r["支出金额"]);
                     r["余额"] = balance;
                 }
                 return ds;
@@ -199,7 +199,7 @@ namespace Server
                 DataTable t = ds.Tables[0];
                 decimal profit = 0;
                 foreach (DataRow r in t.Rows)
-                    profit += r["分类"].ToString() == "收入" ? D(r["金额"]) : -D(r["金额"]);
+                    profit += r["分类"].ToString() == "收入" ? Dec(r["金额"]) : -Dec(r["金额"]);
                 t.Rows.Add("利润", "净利润", "", profit);
                 return ds;
             }
@@ -213,7 +213,7 @@ namespace Server
             {
                 if (db == null)
                     return new DataSet();
-                DataSet ds = db.Query("SELECT m.日期, m.单据编号 AS 单号, " + StockType + " AS 业务类型, m.仓库, m.商品内码, g.商品名称, g.计量单位, " +
+                DataSet ds = db.Query("SELECT m.日期, m.单据编号 AS 单号, " + StockMoveType + " AS 业务类型, m.仓库, m.商品内码, g.商品名称, g.计量单位, " +
                     "CASE WHEN m.数量 >= 0 THEN m.数量 END AS 入库数量, CASE WHEN m.数量 >= 0 THEN m.金额 END AS 入库金额, " +
                     "CASE WHEN m.数量 < 0 THEN -m.数量 END AS 出库数量, CASE WHEN m.数量 < 0 THEN -m.金额 END AS 出库金额, " +
                     "CAST(NULL AS REAL) AS 结存数量, CAST(NULL AS REAL) AS 结存金额, CAST(NULL AS REAL) AS 均价 " +
@@ -233,8 +233,8 @@ namespace Server
                 decimal money = db.Sum("SELECT SUM(金额) FROM 商品出入库明细 WHERE 商品内码 = @0 AND (@1 = '全部仓库' OR 仓库 = @1) AND date(日期) < date(@2)", MerchandiseID, Warehouse, StartDate);
                 foreach (DataRow r in t.Rows)
                 {
-                    amount += D(r["入库数量"]) - D(r["出库数量"]);
-                    money += D(r["入库金额"]) - D(r["出库金额"]);
+                    amount += Dec(r["入库数量"]) - Dec(r["出库数量"]);
+                    money += Dec(r["入库金额"]) - Dec(r["出库金额"]);
                     r["结存数量"] = amount;
                     r["结存金额"] = money;
                     r["均价"] = amount != 0 ? Math.Round(money / amount, 2) : 0;
@@ -245,13 +245,13 @@ namespace Server
 
         // 应收应付: the bargainer ledger rows of the range for every bargainer, of one kind: all (""), goods money only ("YSYF")
         // or money lent and borrowed only ("ZJCJ"). Each bargainer's rows sit together: 序号 1 its opening balance, 2 each bill, 3 its closing balance.
-        static DataSet DueBook(string UserInfoString, DateTime StartDate, DateTime EndDate, string Kind, string DateName, ref string ErrorMessage)
+        static DataSet DueBookRows(string UserInfoString, DateTime StartDate, DateTime EndDate, string Kind, string DateName, ref string ErrorMessage)
         {
             using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
             {
                 if (db == null)
                     return new DataSet();
-                string filter = Kind == "ZJCJ" ? ZJCJ : Kind == "YSYF" ? "NOT " + ZJCJ : "1 = 1";
+                string filter = Kind == "ZJCJ" ? ZJCJBills : Kind == "YSYF" ? "NOT " + ZJCJBills : "1 = 1";
                 string init = Kind == "ZJCJ" ? "0, 资金往来初始化余额" : Kind == "YSYF" ? "应收账款初始化余额, 应付账款初始化余额" : "应收账款初始化余额, 应付账款初始化余额 + 资金往来初始化余额";
                 DataTable bargainers = db.Query("SELECT 往来单位名称, " + init + " FROM 往来单位基本信息 WHERE 往来单位名称 IN (SELECT 往来单位名称 FROM 往来账明细 m WHERE " + filter + ") " +
                     "OR (" + init.Replace(", ", " <> 0 OR ") + " <> 0) ORDER BY rowid").Tables[0];
@@ -264,23 +264,23 @@ namespace Server
                 foreach (DataRow b in bargainers.Rows)
                 {
                     string name = b[0].ToString();
-                    decimal receivable = D(b[1]) + db.Sum("SELECT SUM(应收增加) FROM 往来账明细 m WHERE 往来单位名称 = @0 AND date(日期) < date(@1) AND " + filter, name, StartDate);
-                    decimal due = D(b[2]) + db.Sum("SELECT SUM(应付增加) FROM 往来账明细 m WHERE 往来单位名称 = @0 AND date(日期) < date(@1) AND " + filter, name, StartDate);
-                    Add(t, 1, name, StartDate, "", "期初余额", 0, 0, 0, 0, receivable, due);
-                    foreach (DataRow r in db.Query("SELECT m.日期, m.单据编号, " + DueType + ", m.应收增加, m.应付增加 FROM 往来账明细 m WHERE m.往来单位名称 = @2 AND " + FlowRange + " AND " + filter +
+                    decimal receivable = Dec(b[1]) + db.Sum("SELECT SUM(应收增加) FROM 往来账明细 m WHERE 往来单位名称 = @0 AND date(日期) < date(@1) AND " + filter, name, StartDate);
+                    decimal due = Dec(b[2]) + db.Sum("SELECT SUM(应付增加) FROM 往来账明细 m WHERE 往来单位名称 = @0 AND date(日期) < date(@1) AND " + filter, name, StartDate);
+                    AddDueRow(t, 1, name, StartDate, "", "期初余额", 0, 0, 0, 0, receivable, due);
+                    foreach (DataRow r in db.Query("SELECT m.日期, m.单据编号, " + DueFlowType + ", m.应收增加, m.应付增加 FROM 往来账明细 m WHERE m.往来单位名称 = @2 AND " + FlowRange + " AND " + filter +
                         " ORDER BY m.日期, m.单据编号, m.rowid", StartDate, EndDate, name).Tables[0].Rows)
                     {
-                        decimal r1 = D(r[3]), d1 = D(r[4]);
+                        decimal r1 = Dec(r[3]), d1 = Dec(r[4]);
                         receivable += r1; due += d1;
-                        Add(t, 2, name, Convert.ToDateTime(r[0]), r[1].ToString(), r[2].ToString(), Math.Max(r1, 0), Math.Max(-r1, 0), Math.Max(d1, 0), Math.Max(-d1, 0), receivable, due);
+                        AddDueRow(t, 2, name, Convert.ToDateTime(r[0]), r[1].ToString(), r[2].ToString(), Math.Max(r1, 0), Math.Max(-r1, 0), Math.Max(d1, 0), Math.Max(-d1, 0), receivable, due);
                     }
-                    Add(t, 3, name, EndDate.AddDays(-1), "", "期末余额", 0, 0, 0, 0, receivable, due);
+                    AddDueRow(t, 3, name, EndDate.AddDays(-1), "", "期末余额", 0, 0, 0, 0, receivable, due);
                 }
                 return ds;
             }
         }
 
-        static void Add(DataTable t, int order, string name, DateTime date, string bill, string type, decimal receive, decimal received, decimal due, decimal paid, decimal receivable, decimal payable)
+        static void AddDueRow(DataTable t, int order, string name, DateTime date, string bill, string type, decimal receive, decimal received, decimal due, decimal paid, decimal receivable, decimal payable)
         {
             DataRow r = t.NewRow();
             r["序号"] = order; r["往来单位名称"] = name; r[2] = date; r["单号"] = bill; r["单内序号"] = 0; r["业务类型"] = type;
@@ -290,10 +290,10 @@ namespace Server
             t.Rows.Add(r);
         }
 
-        // 应收应付汇总表: per bargainer, from its rows in DueBook: opening, in-range and closing receivable and payable.
-        static DataSet DueSummary(string UserInfoString, DateTime StartDate, DateTime EndDate, string Kind, ref string ErrorMessage)
+        // 应收应付汇总表: per bargainer, from its rows in DueBookRows: opening, in-range and closing receivable and payable.
+        static DataSet DueSummaryRows(string UserInfoString, DateTime StartDate, DateTime EndDate, string Kind, ref string ErrorMessage)
         {
-            DataSet detail = DueBook(UserInfoString, StartDate, EndDate, Kind, "记账日期", ref ErrorMessage), result = new DataSet();
+            DataSet detail = DueBookRows(UserInfoString, StartDate, EndDate, Kind, "记账日期", ref ErrorMessage), result = new DataSet();
             if (detail.Tables.Count == 0)
                 return result;
             DataTable t = result.Tables.Add("应收应付款汇总信息");
@@ -307,7 +307,7 @@ namespace Server
                     s = t.Rows.Add(r["往来单位名称"], r["应收款余额"], 0m, 0m, 0m, r["应付款余额"], 0m, 0m, 0m, 0m);
                 else if (order == 2)
                     foreach (string c in new string[] { "应收金额", "收款金额", "应付金额", "付款金额" })
-                        s[c] = D(s[c]) + D(r[c]);
+                        s[c] = Dec(s[c]) + Dec(r[c]);
                 else
                 {
                     s["期末应收款"] = r["应收款余额"]; s["期末应付款"] = r["应付款余额"]; s["应收应付款余额"] = r["应收应付款余额"];
@@ -316,19 +316,19 @@ namespace Server
             return result;
         }
 
-        [WebMethod] public DataSet GetAccountReceivableDuePayoutAllBook(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) { return DueBook(UserInfoString, StartDate, EndDate, "", "开单日期", ref ErrorMessage); }
-        [WebMethod] public DataSet GetAccountReceivableDuePayoutOnlyYSYFBook(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) { return DueBook(UserInfoString, StartDate, EndDate, "YSYF", "开单日期", ref ErrorMessage); }
-        [WebMethod] public DataSet GetAccountReceivableDuePayoutOnlyZJCJBook(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) { return DueBook(UserInfoString, StartDate, EndDate, "ZJCJ", "开单日期", ref ErrorMessage); }
-        [WebMethod] public DataSet GetAccountReceivableDuePayoutAllDetail(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) { return DueBook(UserInfoString, StartDate, EndDate, "", "记账日期", ref ErrorMessage); }
-        [WebMethod] public DataSet GetAccountReceivableDuePayoutOnlyYSYFDetail(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) { return DueBook(UserInfoString, StartDate, EndDate, "YSYF", "记账日期", ref ErrorMessage); }
-        [WebMethod] public DataSet GetAccountReceivableDuePayoutOnlyZJCJDetail(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) { return DueBook(UserInfoString, StartDate, EndDate, "ZJCJ", "记账日期", ref ErrorMessage); }
-        [WebMethod] public DataSet GetAccountReceivableDuePayoutAllSummay(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) { return DueSummary(UserInfoString, StartDate, EndDate, "", ref ErrorMessage); }
-        [WebMethod] public DataSet GetAccountReceivableDuePayoutOnlyYSYFSummay(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) { return DueSummary(UserInfoString, StartDate, EndDate, "YSYF", ref ErrorMessage); }
-        [WebMethod] public DataSet GetAccountReceivableDuePayoutOnlyZJCJSummay(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) { return DueSummary(UserInfoString, StartDate, EndDate, "ZJCJ", ref ErrorMessage); }
+        [WebMethod] public DataSet GetAccountReceivableDuePayoutAllBook(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) { return DueBookRows(UserInfoString, StartDate, EndDate, "", "开单日期", ref ErrorMessage); }
+        [WebMethod] public DataSet GetAccountReceivableDuePayoutOnlyYSYFBook(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) { return DueBookRows(UserInfoString, StartDate, EndDate, "YSYF", "开单日期", ref ErrorMessage); }
+        [WebMethod] public DataSet GetAccountReceivableDuePayoutOnlyZJCJBook(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) { return DueBookRows(UserInfoString, StartDate, EndDate, "ZJCJ", "开单日期", ref ErrorMessage); }
+        [WebMethod] public DataSet GetAccountReceivableDuePayoutAllDetail(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) { return DueBookRows(UserInfoString, StartDate, EndDate, "", "记账日期", ref ErrorMessage); }
+        [WebMethod] public DataSet GetAccountReceivableDuePayoutOnlyYSYFDetail(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) { return DueBookRows(UserInfoString, StartDate, EndDate, "YSYF", "记账日期", ref ErrorMessage); }
+        [WebMethod] public DataSet GetAccountReceivableDuePayoutOnlyZJCJDetail(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) { return DueBookRows(UserInfoString, StartDate, EndDate, "ZJCJ", "记账日期", ref ErrorMessage); }
+        [WebMethod] public DataSet GetAccountReceivableDuePayoutAllSummay(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) { return DueSummaryRows(UserInfoString, StartDate, EndDate, "", ref ErrorMessage); }
+        [WebMethod] public DataSet GetAccountReceivableDuePayoutOnlyYSYFSummay(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) { return DueSummaryRows(UserInfoString, StartDate, EndDate, "YSYF", ref ErrorMessage); }
+        [WebMethod] public DataSet GetAccountReceivableDuePayoutOnlyZJCJSummay(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) { return DueSummaryRows(UserInfoString, StartDate, EndDate, "ZJCJ", ref ErrorMessage); }
 
         // The bills the flow reports drill to, by number: the head's columns on every line (header-only bills: one row).
         // Bill dates, and a purchase bill's 总金额 and 付款金额, come as text: 库存账明细表 reads them as strings.
-        const string Phones = "ifnull(b.姓名, '') AS 姓名, ifnull(b.联系电话, '') AS 联系电话, ifnull(b.手机电话, '') AS 手机电话, ifnull(b.邮政地址, '') AS 邮政地址 ";
+        const string BargainerPhones = "ifnull(b.姓名, '') AS 姓名, ifnull(b.联系电话, '') AS 联系电话, ifnull(b.手机电话, '') AS 手机电话, ifnull(b.邮政地址, '') AS 邮政地址 ";
 
         [WebMethod]
         public DataSet GetJHDBYID(string UserInfoString, string StockID, ref string ErrorMessage)
@@ -336,14 +336,14 @@ namespace Server
             return Report(UserInfoString, ref ErrorMessage, "SELECT h.用户编号, h.进货单编号, d.单内序号, d.仓库, d.商品内码, d.商品名称, d.计量单位, d.进货单价, d.进货数量, d.金额, ifnull(d.备注, ifnull(h.备注, '')) AS 备注, " +
                 "date(h.进货日期) AS 进货日期, date(h.进货日期) AS 开单日期, h.业务类型, h.供货商, h.供货商 AS 业务往来单位, h.供货商 AS 往来单位名称, CAST(h.总金额 AS TEXT) AS 总金额, h.结算状态, " +
                 "CAST(h.付款金额 AS TEXT) AS 付款金额, ifnull(h.货款支出账户, '') AS 货款支出账户, ifnull(h.货款支出账户, '') AS 账户, " +
-                "ifnull(h.经手人, '') AS 经手人, '' AS 摘要, " + Phones + "FROM 进货单基本信息 h LEFT JOIN 进货单详细信息 d ON d.进货单编号 = h.进货单编号 " +
+                "ifnull(h.经手人, '') AS 经手人, '' AS 摘要, " + BargainerPhones + "FROM 进货单基本信息 h LEFT JOIN 进货单详细信息 d ON d.进货单编号 = h.进货单编号 " +
                 "LEFT JOIN 往来单位基本信息 b ON b.往来单位名称 = h.供货商 WHERE h.进货单编号 = @0 ORDER BY d.单内序号", StockID);
         }
 
         [WebMethod]
         public DataSet GetFKDBYID(string UserInfoString, string ID, ref string ErrorMessage)
         {
-            return Report(UserInfoString, ref ErrorMessage, "SELECT p.*, " + Phones + "FROM 应付账款付款单 p LEFT JOIN 往来单位基本信息 b ON b.往来单位名称 = p.供货商简称 WHERE p.应付账款付款单编号 = @0", ID);
+            return Report(UserInfoString, ref ErrorMessage, "SELECT p.*, " + BargainerPhones + "FROM 应付账款付款单 p LEFT JOIN 往来单位基本信息 b ON b.往来单位名称 = p.供货商简称 WHERE p.应付账款付款单编号 = @0", ID);
         }
 
         [WebMethod]
@@ -425,7 +425,7 @@ namespace Server
         }
 
         // Goods borrowed, lent and returned: the lines (with what came back of them) and the head.
-        static string GoodsBill(string Kind, string Source)
+        static string GoodsBillLines(string Kind, string Source)
         {
             string back = Source == null ? "ifnull((SELECT SUM(r." + (Kind == "借入" ? "还出" : "还入") + "数量) FROM " + (Kind == "借入" ? "还出" : "还入") + "单详细信息 r WHERE r." + Kind + "单编号 = d." + Kind +
                 "单编号 AND r." + Kind + "单单内序号 = d.单内序号), 0)" : null;
@@ -435,10 +435,10 @@ namespace Server
                 "WHERE h." + Kind + "单编号 = @0 ORDER BY d.单内序号";
         }
 
-        [WebMethod] public DataSet GetSPJRDByID(string UserInfoString, string ID, ref string ErrorMessage) { return Report(UserInfoString, ref ErrorMessage, GoodsBill("借入", null), ID); }
-        [WebMethod] public DataSet GetSPHCDByID(string UserInfoString, string ID, ref string ErrorMessage) { return Report(UserInfoString, ref ErrorMessage, GoodsBill("还出", "借入"), ID); }
-        [WebMethod] public DataSet GetSPJCDByID(string UserInfoString, string ID, ref string ErrorMessage) { return Report(UserInfoString, ref ErrorMessage, GoodsBill("借出", null), ID); }
-        [WebMethod] public DataSet GetSPHRDByID(string UserInfoString, string ID, ref string ErrorMessage) { return Report(UserInfoString, ref ErrorMessage, GoodsBill("还入", "借出"), ID); }
+        [WebMethod] public DataSet GetSPJRDByID(string UserInfoString, string ID, ref string ErrorMessage) { return Report(UserInfoString, ref ErrorMessage, GoodsBillLines("借入", null), ID); }
+        [WebMethod] public DataSet GetSPHCDByID(string UserInfoString, string ID, ref string ErrorMessage) { return Report(UserInfoString, ref ErrorMessage, GoodsBillLines("还出", "借入"), ID); }
+        [WebMethod] public DataSet GetSPJCDByID(string UserInfoString, string ID, ref string ErrorMessage) { return Report(UserInfoString, ref ErrorMessage, GoodsBillLines("借出", null), ID); }
+        [WebMethod] public DataSet GetSPHRDByID(string UserInfoString, string ID, ref string ErrorMessage) { return Report(UserInfoString, ref ErrorMessage, GoodsBillLines("还入", "借出"), ID); }
 
         // A member's present bill with its lines and the member's points and level.
         [WebMethod]
