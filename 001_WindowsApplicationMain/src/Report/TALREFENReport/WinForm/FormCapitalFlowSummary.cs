@@ -377,7 +377,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             {
                 if (HVState[0].Equals("横版级"))
                 {
-                    this.Width = 1020;
+                    if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
                 }
             }
             setposition();

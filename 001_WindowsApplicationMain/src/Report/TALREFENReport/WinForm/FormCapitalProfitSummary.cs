@@ -187,7 +187,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             // cannot shrink it.
             if (!this.isFirstActived && this.drillTo.Equals("横版级"))
             {
-                this.Width = 1020;
+                if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
             }
             this.setposition();
         }

@@ -267,7 +267,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             // viewer.
             if (isFirstActived != true && HVState[0].Equals("横版级"))
             {
-                this.Width = 1020;
+                if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
             }
             // Runs on every resize, including the one raised when the width above actually
             // changes.

@@ -285,7 +285,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                 {
                     case "竖版级":
                         {
-                            this.Width = 1020;
+                            if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
                             break;
                         }
                     default: { break; }

@@ -589,7 +589,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
         {
             if (!isFirstActived && drillTo.Equals("竖版级"))
             {
-                this.Width = 1020;
+                if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
             }
 
             setposition();
