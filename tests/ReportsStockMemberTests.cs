@@ -274,6 +274,29 @@ namespace Tests
                 Assert.Empty(Ui.Run(() => Ui.Call(main, handler + "ToolStripMenuItem_Click", null, EventArgs.Empty)));
             Assert.Equal(new[] { "FormPOSSellDetailByBuyer", "FormPOSSellDetailByBuyerSummary", "FormMemberPresentDetail", "FormMemberLevel", "FormPAL" }, main.MdiChildren.Select(f => f.GetType().Name));
         }
+        // The rows a Crystal report screen shows: the table set on the viewer's report.
+        static DataTable Shown(Form form)
+        {
+            return Ui.Get<DataTable>(Ui.Get<CrystalDecisions.Windows.Forms.CrystalReportViewer>(form, "crystalReportViewer1").ReportSource, "Table");
+        }
+
+        // 商品盈亏 根据店铺/仓库查看 and 根据商品查看 → 查看 list the loss lines; 商品库存 根据商品查看 → 查看 each goods' stock; a start after the end is refused.
+        [Fact]
+        public void GainLossAndStockByMerchandise()
+        {
+            string[] id = Setup();
+            Form byWarehouse = Open("根据店铺仓库查看ToolStripMenuItem3_Click", "FormPALDetailByWarehouse");
+            Form byGoods = Open("根据商品查看ToolStripMenuItem4_Click", "FormPALDetailByMerchandise");
+            foreach (Form f in new[] { byWarehouse, byGoods })
+            {
+                Assert.Empty(Ui.Run(() => Ui.Call(f, "buttonPrint_Click", null, EventArgs.Empty)));
+                Assert.Equal(new[] { "总仓 " + id[2] + " 可乐 0 5 损坏" }, Rows(Shown(f), "仓库", "盈亏单编号", "商品名称", "报盈数量", "报亏数量", "盈亏原因"));
+            }
+            Form stock = Open("根据商品查看ToolStripMenuItem5_Click", "FormStorageByMerchandise");
+            Assert.Empty(Ui.Run(() => Ui.Call(stock, "buttonPrint_Click", null, EventArgs.Empty)));
+            Assert.Equal(new[] { "雪碧 40 100" }, Rows(Shown(stock), "商品名称", "库存数量", "库存金额"));
+            Ui.Get<DateTimePicker>(byGoods, "dateTimePickerFrom").Value = Ui.Get<DateTimePicker>(byGoods, "dateTimePickerTo").Value.AddDays(1);
+            Assert.Equal(new[] { "结束日期不应该小于起始日期。" }, Ui.Run(() => Ui.Call(byGoods, "buttonPrint_Click", null, EventArgs.Empty)));
+        }
     }
 }
-

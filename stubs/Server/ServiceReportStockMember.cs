@@ -1,5 +1,5 @@
 // Stand-in server (stubs/Server): WebServiceReport.asmx, the stock summary and quantity reports (from the ledger 商品出入库明细),
-// the other-stock lists and the stock bills they drill to (调拨单, 盈亏单, 商品变幻单, 借入/借出/还入/还出单, 盘点表),
+// the other-stock lists and the stock bills they drill to (调拨单, 盈亏单; the others are in ServiceReportFlow.cs),
 // the member integral and present reports (会员积分明细, 会员赠品单, 会员赠送/扣除积分单) and the POS day reports (POS销售单*).
 using System;
 using System.Data;
@@ -100,12 +100,13 @@ namespace Server
                 "d.报盈数量, d.报亏数量, d.盈亏原因 FROM 盈亏单 h JOIN 盈亏单明细 d ON d.盈亏单编号 = h.盈亏单编号 WHERE h.盈亏单编号 = @0 ORDER BY d.单内序号", ID);
         }
 
-        // A transform bill: its lines with the head's 仓库, 变幻日期, 经手人 and 备注.
+        // The lines of the gain/loss bills from StartDate to EndDate (both days included, as the PAL screens pass them), with their warehouse.
         [WebMethod]
-        public DataSet GetBHDByID(string UserInfoString, string ID, ref string ErrorMessage)
+        public DataSet GetPALDetail(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage)
         {
-            return Report(UserInfoString, ref ErrorMessage, "SELECT d.用户编号, d.变幻单编号, d.单内序号, d.变幻类型, d.商品内码, d.商品名称, d.计量单位, d.单价, d.数量, d.金额, d.建议价, h.仓库, h.变幻日期, " +
-                "ifnull(h.经手人, '') AS 经手人, ifnull(h.备注, '') AS 备注 FROM 商品变幻单 h JOIN 商品变幻单明细 d ON d.变幻单编号 = h.变幻单编号 WHERE h.变幻单编号 = @0 ORDER BY d.单内序号", ID);
+            return Report(UserInfoString, ref ErrorMessage, "SELECT h.仓库, h.盈亏单编号, h.日期, d.单内序号, d.盈亏种类, d.商品内码, d.商品名称, d.计量单位, d.报盈数量, d.报亏数量, d.报盈数量 - d.报亏数量 AS 盈亏数量, " +
+                "ifnull(d.盈亏原因, '') AS 盈亏原因, ifnull(h.经手人, '') AS 经手人 FROM 盈亏单 h JOIN 盈亏单明细 d ON d.盈亏单编号 = h.盈亏单编号 " +
+                "WHERE date(h.日期) >= date(@0) AND date(h.日期) <= date(@1) ORDER BY h.仓库, h.日期, h.盈亏单编号, d.单内序号", StartDate, EndDate);
         }
 
         // Splits and combinations are not kept by this stand-in (see ServiceMerchandiseSplit): no bill is found.
@@ -121,40 +122,6 @@ namespace Server
         public DataSet GetZHByID(string UserInfoString, string ID, ref string ErrorMessage)
         {
             return Report(UserInfoString, ref ErrorMessage, NoSplit);
-        }
-
-        // A goods borrowed/lent/returned bill (Kind 借入, 借出, 还入, 还出): its lines (as the bill screens list them) with the head.
-        static string GoodsBill(string Kind)
-        {
-            string Source = Kind == "还出" ? "借入" : Kind == "还入" ? "借出" : null;
-            string Lines = Source == null
-                ? "d.用户编号, d." + Kind + "单编号, d.单内序号, d.商品内码, d.商品名称, d.计量单位, d." + Kind + "单价, d." + Kind + "数量, d.金额, d.仓库, " +
-                  "ifnull((SELECT SUM(r." + (Kind == "借入" ? "还出" : "还入") + "数量) FROM " + (Kind == "借入" ? "还出" : "还入") + "单详细信息 r WHERE r." + Kind + "单编号 = d." + Kind + "单编号 AND r." + Kind + "单单内序号 = d.单内序号), 0) AS 已还数量, "
-                : "d.用户编号, d." + Kind + "单编号, d.单内序号, d." + Source + "单编号, d." + Source + "单单内序号, d.商品内码, d.商品名称, d.计量单位, d." + Kind + "单价, d." + Kind + "数量, d.金额, d.仓库, ";
-            string sql = "SELECT " + Lines + "h." + Kind + "日期, ifnull(h.债务人, '') AS 债务人, h.总金额, ifnull(h.经手人, '') AS 经手人, ifnull(h.备注, '') AS 备注 FROM " + Kind + "单基本信息 h JOIN " + Kind + "单详细信息 d ON d." + Kind + "单编号 = h." + Kind + "单编号 " +
-                "WHERE h." + Kind + "单编号 = @0 ORDER BY d.单内序号";
-            return Source == null ? "SELECT x.*, CASE WHEN x.已还数量 >= x." + Kind + "数量 THEN '已归还' WHEN x.已还数量 > 0 THEN '部分归还' ELSE '未归还' END AS 归还状态 FROM (" + sql + ") x" : sql;
-        }
-
-        [WebMethod]
-        public DataSet GetSPJRDByID(string UserInfoString, string ID, ref string ErrorMessage) { return Report(UserInfoString, ref ErrorMessage, GoodsBill("借入"), ID); }
-
-        [WebMethod]
-        public DataSet GetSPJCDByID(string UserInfoString, string ID, ref string ErrorMessage) { return Report(UserInfoString, ref ErrorMessage, GoodsBill("借出"), ID); }
-
-        [WebMethod]
-        public DataSet GetSPHRDByID(string UserInfoString, string ID, ref string ErrorMessage) { return Report(UserInfoString, ref ErrorMessage, GoodsBill("还入"), ID); }
-
-        [WebMethod]
-        public DataSet GetSPHCDByID(string UserInfoString, string ID, ref string ErrorMessage) { return Report(UserInfoString, ref ErrorMessage, GoodsBill("还出"), ID); }
-
-        // A member present slip: its lines (a slip without lines gives one row) with the head and the member's level and usable integral.
-        [WebMethod]
-        public DataSet GetPresentBillBYID(string UserInfoString, string ID, ref string ErrorMessage)
-        {
-            return Report(UserInfoString, ref ErrorMessage, "SELECT h.用户编号, h.赠品单编号, h.赠送日期, h.会员编号, ifnull(h.会员姓名, '') AS 会员姓名, ifnull(m.当前等级, '') AS 当前等级, h.仓库, ifnull(m.当前可用积分, 0) AS 当前可用积分, " +
-                "h.抵扣积分总数, ifnull(h.经手人, '') AS 经手人, ifnull(h.备注, '') AS 备注, d.单内序号, d.商品内码, d.商品名称, d.计量单位, d.单品抵扣积分, d.数量, d.抵扣积分小计 " +
-                "FROM 会员赠品单 h LEFT JOIN 会员赠品单详细信息 d ON d.赠品单编号 = h.赠品单编号 LEFT JOIN 会员基本信息 m ON m.往来单位名称 = h.会员编号 WHERE h.赠品单编号 = @0 ORDER BY d.单内序号", ID);
         }
 
         // An integral slip (赠送 or 扣除) with the member's name, phones and address.

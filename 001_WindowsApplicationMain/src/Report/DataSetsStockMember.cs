@@ -82,9 +82,3 @@ namespace WindowsApplicationMain.Report.TALREFENReport.DS
         public DataSetCFZH() : base("DataSetCFZH", "拆分信息含计量单位", "用户编号 拆分单编号 商品名称 计量单位 单内序号 商品内码 规格 型号 数量 颜色 尺码 品牌 厂商 单价 金额 建议价 仓库 日期 经手人 类型 备注") { }
     }
 }
-
-namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
-{
-    // 会员积分报表钻取到收款机小票时用这个名字
-    public class DataSetPOSSaleDetail : DS.DataSetPOSSaleDetail { }
-}

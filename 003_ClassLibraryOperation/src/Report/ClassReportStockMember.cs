@@ -30,45 +30,9 @@ namespace ClassLibraryOperation.Report
             catch (Exception ex) { ErrorMessage = ex.Message; return false; }
         }
 
-        public static bool LoadBHDByID(string ServerAddress, string UserInfoString, string ID, ref DataSet DS, ref string ErrorMessage)
-        {
-            try { return Done(Service(ServerAddress).GetBHDByID(UserInfoString, ID, ref ErrorMessage), ref DS, ref ErrorMessage); }
-            catch (Exception ex) { ErrorMessage = ex.Message; return false; }
-        }
-
         public static bool LoadPALByID(string ServerAddress, string UserInfoString, string ID, ref DataSet DS, ref string ErrorMessage)
         {
             try { return Done(Service(ServerAddress).GetPALByID(UserInfoString, ID, ref ErrorMessage), ref DS, ref ErrorMessage); }
-            catch (Exception ex) { ErrorMessage = ex.Message; return false; }
-        }
-
-        public static bool LoadSPJRDByID(string ServerAddress, string UserInfoString, string ID, ref DataSet DS, ref string ErrorMessage)
-        {
-            try { return Done(Service(ServerAddress).GetSPJRDByID(UserInfoString, ID, ref ErrorMessage), ref DS, ref ErrorMessage); }
-            catch (Exception ex) { ErrorMessage = ex.Message; return false; }
-        }
-
-        public static bool LoadSPJCDByID(string ServerAddress, string UserInfoString, string ID, ref DataSet DS, ref string ErrorMessage)
-        {
-            try { return Done(Service(ServerAddress).GetSPJCDByID(UserInfoString, ID, ref ErrorMessage), ref DS, ref ErrorMessage); }
-            catch (Exception ex) { ErrorMessage = ex.Message; return false; }
-        }
-
-        public static bool LoadSPHRDByID(string ServerAddress, string UserInfoString, string ID, ref DataSet DS, ref string ErrorMessage)
-        {
-            try { return Done(Service(ServerAddress).GetSPHRDByID(UserInfoString, ID, ref ErrorMessage), ref DS, ref ErrorMessage); }
-            catch (Exception ex) { ErrorMessage = ex.Message; return false; }
-        }
-
-        public static bool LoadSPHCDByID(string ServerAddress, string UserInfoString, string ID, ref DataSet DS, ref string ErrorMessage)
-        {
-            try { return Done(Service(ServerAddress).GetSPHCDByID(UserInfoString, ID, ref ErrorMessage), ref DS, ref ErrorMessage); }
-            catch (Exception ex) { ErrorMessage = ex.Message; return false; }
-        }
-
-        public static bool LoadMemberPresentBillBYID(string ServerAddress, string UserInfoString, string ID, ref DataSet DS, ref string ErrorMessage)
-        {
-            try { return Done(Service(ServerAddress).GetPresentBillBYID(UserInfoString, ID, ref ErrorMessage), ref DS, ref ErrorMessage); }
             catch (Exception ex) { ErrorMessage = ex.Message; return false; }
         }
 

@@ -25,39 +25,9 @@ namespace ClassLibraryOperation.ReportService {
             return Call("GetDiaoboByID", ref ErrorMessage, UserInfoString, ID);
         }
 
-        [SoapDocumentMethod("http://tempuri.org/GetBHDByID")]
-        public DataSet GetBHDByID(string UserInfoString, string ID, ref string ErrorMessage) {
-            return Call("GetBHDByID", ref ErrorMessage, UserInfoString, ID);
-        }
-
         [SoapDocumentMethod("http://tempuri.org/GetPALByID")]
         public DataSet GetPALByID(string UserInfoString, string ID, ref string ErrorMessage) {
             return Call("GetPALByID", ref ErrorMessage, UserInfoString, ID);
-        }
-
-        [SoapDocumentMethod("http://tempuri.org/GetSPJRDByID")]
-        public DataSet GetSPJRDByID(string UserInfoString, string ID, ref string ErrorMessage) {
-            return Call("GetSPJRDByID", ref ErrorMessage, UserInfoString, ID);
-        }
-
-        [SoapDocumentMethod("http://tempuri.org/GetSPJCDByID")]
-        public DataSet GetSPJCDByID(string UserInfoString, string ID, ref string ErrorMessage) {
-            return Call("GetSPJCDByID", ref ErrorMessage, UserInfoString, ID);
-        }
-
-        [SoapDocumentMethod("http://tempuri.org/GetSPHRDByID")]
-        public DataSet GetSPHRDByID(string UserInfoString, string ID, ref string ErrorMessage) {
-            return Call("GetSPHRDByID", ref ErrorMessage, UserInfoString, ID);
-        }
-
-        [SoapDocumentMethod("http://tempuri.org/GetSPHCDByID")]
-        public DataSet GetSPHCDByID(string UserInfoString, string ID, ref string ErrorMessage) {
-            return Call("GetSPHCDByID", ref ErrorMessage, UserInfoString, ID);
-        }
-
-        [SoapDocumentMethod("http://tempuri.org/GetPresentBillBYID")]
-        public DataSet GetPresentBillBYID(string UserInfoString, string ID, ref string ErrorMessage) {
-            return Call("GetPresentBillBYID", ref ErrorMessage, UserInfoString, ID);
         }
 
         [SoapDocumentMethod("http://tempuri.org/GetPresentIntegralBillBYID")]
@@ -108,6 +78,10 @@ namespace ClassLibraryOperation.ReportService {
         [SoapDocumentMethod("http://tempuri.org/GetZHByID")]
         public DataSet GetZHByID(string UserInfoString, string ID, ref string ErrorMessage) {
             return Call("GetZHByID", ref ErrorMessage, UserInfoString, ID);
+        }
+        [SoapDocumentMethod("http://tempuri.org/GetPALDetail")]
+        public DataSet GetPALDetail(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage) {
+            return Call("GetPALDetail", ref ErrorMessage, UserInfoString, StartDate, EndDate);
         }
     }
 }

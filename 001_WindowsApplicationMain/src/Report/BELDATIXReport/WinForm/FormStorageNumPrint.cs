@@ -563,9 +563,9 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
         /// </summary>
         private void FormStockPrint_Resize(object sender, EventArgs e)
         {
-            if ((currentReport == "POS端销售单" || currentReport == "库存明细") && this.WindowState != FormWindowState.Maximized)
+            if (currentReport == "POS端销售单" || currentReport == "库存明细")
             {
-                this.Width = 1020;
+                if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
             }
             this.reportViewer.Left = (this.Width - this.reportViewer.Width) / 2;
             this.reportViewer.Top = 60;

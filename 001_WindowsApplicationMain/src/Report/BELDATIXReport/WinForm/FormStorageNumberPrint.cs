@@ -386,13 +386,13 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
         /// </summary>
         private void FormStockPrint_Resize(object sender, EventArgs e)
         {
-            switch(this.WindowState == FormWindowState.Maximized ? "" : currentReport)
+            switch(currentReport)
             {
                 case "POS端销售单":
-                    this.Width = 1020;
+                    if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
                     break;
                 case "库存数量明细":
-                    this.Width = 1020;
+                    if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
                     break;
                 default:
                 break;

@@ -308,9 +308,9 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                 case "POS端销售单":
                 case "库存汇总":
                 case "库存明细":
-                    if (FirstActived == false && this.WindowState != FormWindowState.Maximized)
+                    if (FirstActived == false)
                     {
-                        this.Width = 1020;
+                        if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
                     }
                     break;
                 default:

@@ -285,7 +285,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                 {
                     case "竖版级":
                         {
-                            this.Width = 1020;
+                            if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
                             break;
                         }
                     default: { break; }
@@ -707,7 +707,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                 {
                     if (FormMain.MenuBargainer.Enabled)
                     {
-                        WindowsApplicationMain.BargainerInfo.FormBargainer formBargainer = new WindowsApplicationMain.BargainerInfo.FormBargainer("往来单位模式", "选择", "全部", true);
+                        WindowsApplicationMain.BargainerInfo.FormBargainer formBargainer = new WindowsApplicationMain.BargainerInfo.FormBargainer("往来单位模式", "选择", "全部");
                         formBargainer.MinimizeBox = false;
                         formBargainer.WindowState = FormWindowState.Normal;
                         formBargainer.StartPosition = FormStartPosition.CenterScreen;
@@ -742,7 +742,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             {
                 if (FormMain.MenuBargainer.Enabled)
                 {
-                    WindowsApplicationMain.BargainerInfo.FormBargainer formBargainer = new WindowsApplicationMain.BargainerInfo.FormBargainer("往来单位模式", "选择", "客户", true);
+                    WindowsApplicationMain.BargainerInfo.FormBargainer formBargainer = new WindowsApplicationMain.BargainerInfo.FormBargainer("往来单位模式", "选择", "客户");
                     formBargainer.MinimizeBox = false;
                     formBargainer.WindowState = FormWindowState.Normal;
                     formBargainer.StartPosition = FormStartPosition.CenterScreen;
@@ -844,7 +844,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     if (comboBoxCustomer.Items[i].ToString().Trim().ToUpper() == BargainerName.Trim().ToUpper())
                     {
                         comboBoxCustomer.SelectedIndex = i;
-                        comboBoxCustomer.SelectedItem = comboBoxCustomer.SelectedText;
+                        if (comboBoxCustomer.Items.IndexOf(comboBoxCustomer.SelectedText) >= 0) comboBoxCustomer.SelectedItem = comboBoxCustomer.SelectedText;
                         break;
                     }
                 }

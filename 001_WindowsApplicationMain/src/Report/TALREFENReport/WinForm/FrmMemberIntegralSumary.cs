@@ -1386,9 +1386,9 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             // more, but the width then already matches.
             if (!this.isFirstActived)//第一次激活窗口之后，横版布局时固定窗体宽度。
             {
-                if (this.drillTo.Equals("横版级") && this.WindowState != FormWindowState.Maximized)
+                if (this.drillTo.Equals("横版级"))
                 {
-                    this.Width = 1020;
+                    if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
                 }
             }
             this.setposition();//窗体改变时刷新界面。

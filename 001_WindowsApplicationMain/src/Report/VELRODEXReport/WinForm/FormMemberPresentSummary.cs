@@ -421,12 +421,12 @@ namespace WindowsApplicationMain.Report.VELRODEXReport.WinForm
         private void FormMemberPresentSummary_Resize(object sender, EventArgs e)
         {
             // 当显示模式为横版时，强制设置窗体宽度为特定值
-            if (this.drillTo.Equals("横版级") && this.WindowState != FormWindowState.Maximized)
+            if (this.drillTo.Equals("横版级"))
             {
                 // Setting Width inside Resize raises Resize again, but the second call finds the
                 // width already 1020 and changes nothing, so it stops there. 1020 leaves 5 pixels
                 // each side of the 1010-pixel landscape viewer.
-                this.Width = 1020;
+                if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
             }
             // 无论在何种显示模式下，均调用用于调整控件位置的方法，确保控件始终处于合适的布局位置
             this.setposition();

@@ -349,9 +349,9 @@ namespace WindowsApplicationMain.Report.VELRODEXReport.WinForm
             // At the landscape level, once the form has been shown, width stays fixed at 1020,
             // matching MinimumSize. Setting Width here raises Resize again, which stops once the
             // width already equals 1020.
-            if (drillTo.Equals("横版级") && isFirstActived == false && this.WindowState != FormWindowState.Maximized)
+            if (drillTo.Equals("横版级") && isFirstActived == false)
             {
-                this.Width = 1020;
+                if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
             }
             setposition();
         }

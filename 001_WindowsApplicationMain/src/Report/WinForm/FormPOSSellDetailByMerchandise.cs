@@ -1,0 +1,28 @@
+namespace WindowsApplicationMain.Report.WinForm
+{
+    using CrystalDecisions.CrystalReports.Engine;
+    using System;
+    using WindowsApplicationMain.Report.Rpt;
+
+    /// <summary>
+    /// 收款机(POS)销售汇总及明细 - 根据商品查看 (FormMain.根据商品查看ToolStripMenuItem2_Click): the lines of the till receipts, by merchandise of a date range,
+    /// the current month at first, shown through ReportPOSSellDetailByMerchandise.
+    /// </summary>
+    public class FormPOSSellDetailByMerchandise : FormDateRangeCrystalReport
+    {
+        public FormPOSSellDetailByMerchandise()
+            : base("收款机(POS)销售汇总及明细 - 根据商品查看", "0611021108", "装载收款机(POS)销售单汇总及明细失败", "", "品名规格, 销售单编号, 单内序号")
+        {
+        }
+
+        protected override bool LoadData(DateTime from, DateTime to, ref string errInfo)
+        {
+            return FormMain.StockReport.LoadPOSSellDetailAll(from, to, ref errInfo);
+        }
+
+        protected override ReportDocument NewReport()
+        {
+            return new ReportPOSSellDetailByMerchandise();
+        }
+    }
+}
