@@ -15,30 +15,15 @@ namespace WindowsApplicationMain.AD
 namespace WindowsApplicationMain.MobileMessage { }
 namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 {
-    public class FormOtherStorageDetailPrint : System.Windows.Forms.Form { public FormOtherStorageDetailPrint(params object[] args) { } }
-    public class FormOtherStoragePrint : System.Windows.Forms.Form { public FormOtherStoragePrint(params object[] args) { } }
-    public class FormStorageNumPrint : System.Windows.Forms.Form { public FormStorageNumPrint(params object[] args) { } }
-    public class FormStorageNumberDetailPrint : System.Windows.Forms.Form { public FormStorageNumberDetailPrint(params object[] args) { } }
-    public class FormStorageNumberPrint : System.Windows.Forms.Form { public FormStorageNumberPrint(params object[] args) { } }
-    public class FormStoragePrint : System.Windows.Forms.Form { public FormStoragePrint(params object[] args) { } }
-    public class FrmSalePOSDetail : System.Windows.Forms.Form { public FrmSalePOSDetail(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
 {
-    public class FrmMemberIntegralSumary : System.Windows.Forms.Form { public FrmMemberIntegralSumary(params object[] args) { } }
-    public class FrmMemberIntegralSumaryDetail : System.Windows.Forms.Form { public FrmMemberIntegralSumaryDetail(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Report.VELRODEXReport.WinForm
 {
-    public class FormMemberPresentDetail : System.Windows.Forms.Form { public FormMemberPresentDetail(params object[] args) { } }
-    public class FormMemberPresentSummary : System.Windows.Forms.Form { public FormMemberPresentSummary(params object[] args) { } }
-    public class FormPOSDayBusinessSummary : System.Windows.Forms.Form { public FormPOSDayBusinessSummary(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Report.WinForm
 {
-    public class FormPALDetailByMerchandise : System.Windows.Forms.Form { public FormPALDetailByMerchandise(params object[] args) { } }
-    public class FormPALDetailByWarehouse : System.Windows.Forms.Form { public FormPALDetailByWarehouse(params object[] args) { } }
-    public class FormStorageByMerchandise : System.Windows.Forms.Form { public FormStorageByMerchandise(params object[] args) { } }
 }
 namespace WindowsApplicationMain.Video { }
 namespace WindowsApplicationMain.Sell { }
@@ -49,11 +34,6 @@ namespace WindowsApplicationMain
     {
         private void Chat_Click(object sender, System.EventArgs e) { }
         private void toolStripMenuItem4_Click(object sender, System.EventArgs e) { }
-        private void 会员消费明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 会员消费汇总表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 会员等级ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 会员赠品明细表ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
-        private void 商品盈亏原因ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 收款机POS免收汇总及明细ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
         private void 短信费用对账单ToolStripMenuItem_Click(object sender, System.EventArgs e) { }
     }

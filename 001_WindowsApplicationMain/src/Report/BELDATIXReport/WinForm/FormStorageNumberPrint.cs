@@ -389,10 +389,10 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             switch(currentReport)
             {
                 case "POS端销售单":
-                    this.Width = 1020;
+                    if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
                     break;
                 case "库存数量明细":
-                    this.Width = 1020;
+                    if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
                     break;
                 default:
                 break;
@@ -1788,7 +1788,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 
             // BeginInit and EndInit bracket the rebinding so the BindingSource and the DataSet
             // take their new settings together.
-            this.库存汇总表BindingSource.BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.库存汇总表BindingSource)).BeginInit();
             this.dataSetStorageSum.BeginInit();
 
             this.SuspendLayout();
@@ -1813,7 +1813,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 
             reportViewer.Enabled = true;
 
-            this.库存汇总表BindingSource.EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.库存汇总表BindingSource)).EndInit();
             this.dataSetStorageSum.EndInit();
 
             // Parameters are set before the range check, so the header shows the chosen range even

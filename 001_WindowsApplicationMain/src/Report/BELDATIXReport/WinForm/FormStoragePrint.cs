@@ -310,7 +310,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                 case "库存明细":
                     if (FirstActived == false)
                     {
-                        this.Width = 1020;
+                        if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
                     }
                     break;
                 default:

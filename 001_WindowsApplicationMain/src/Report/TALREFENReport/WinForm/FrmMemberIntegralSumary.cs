@@ -643,7 +643,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
 
             //加载明细数据
             DataSet resDS = new DataSet();
-            if (ClassReport.LoadMemberIntegralDetail(FormMain.SystemParameter.ServerAddress, FormMain.SystemParameter.UserInfoString, paraValue, this.DTFrom.Value, this.DTTo.Value, ref resDS, ref strErrMsg))
+            if (ClassReport.LoadMemberIntegralDetail(FormMain.SystemParameter.ServerAddress, FormMain.SystemParameter.UserInfoString, paraValue, this.DTFrom.Value, this.DTTo.Value.Date.AddDays(1), ref resDS, ref strErrMsg))
             {
                 //创建报表参数列表
                 ReportParameter[] reportParameter = new ReportParameter[9];
@@ -1388,7 +1388,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             {
                 if (this.drillTo.Equals("横版级"))
                 {
-                    this.Width = 1020;
+                    if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
                 }
             }
             this.setposition();//窗体改变时刷新界面。

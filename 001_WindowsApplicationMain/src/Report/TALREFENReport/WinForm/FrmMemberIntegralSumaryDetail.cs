@@ -147,7 +147,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             // raises Resize again, but the width is already 1020 by then.
             if (drillTo.Equals("横版级") && !isFirstActived)
             {//当为横板级并且是resize不是扩大窗体时，设置为1020，这个值为报表启动默认值
-                this.Width = 1020;
+                if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
             }
             setposition();
         }

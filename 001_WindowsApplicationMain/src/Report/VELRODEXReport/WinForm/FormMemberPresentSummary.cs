@@ -426,7 +426,7 @@ namespace WindowsApplicationMain.Report.VELRODEXReport.WinForm
                 // Setting Width inside Resize raises Resize again, but the second call finds the
                 // width already 1020 and changes nothing, so it stops there. 1020 leaves 5 pixels
                 // each side of the 1010-pixel landscape viewer.
-                this.Width = 1020;
+                if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
             }
             // 无论在何种显示模式下，均调用用于调整控件位置的方法，确保控件始终处于合适的布局位置
             this.setposition();

@@ -351,7 +351,7 @@ namespace WindowsApplicationMain.Report.VELRODEXReport.WinForm
             // width already equals 1020.
             if (drillTo.Equals("横版级") && isFirstActived == false)
             {
-                this.Width = 1020;
+                if (this.WindowState == FormWindowState.Normal) this.Width = 1020;
             }
             setposition();
         }
