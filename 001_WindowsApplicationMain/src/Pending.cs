@@ -1,5 +1,6 @@
-// Placeholders for classes that FormMain's files need and that are not in the build yet;
-// each part takes its entries out as the real class comes in.
+// Empty placeholders: types that FormMain's and FormPOSMain's fields are declared with but that nothing creates
+// or calls (the advert window and its operation class, the survey), and the handlers that OpenWindow names for
+// items with no screen in the code base (Chat, toolStripMenuItem4, 收款机POS免收汇总及明细, 短信费用对账单).
 namespace ClassLibraryOperation.AD
 {
     public class ClassAD { public ClassAD(params object[] args) { } }
@@ -12,22 +13,6 @@ namespace WindowsApplicationMain.AD
 {
     public class FormADMain : System.Windows.Forms.Form { public FormADMain(params object[] args) { } }
 }
-namespace WindowsApplicationMain.MobileMessage { }
-namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
-{
-}
-namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
-{
-}
-namespace WindowsApplicationMain.Report.VELRODEXReport.WinForm
-{
-}
-namespace WindowsApplicationMain.Report.WinForm
-{
-}
-namespace WindowsApplicationMain.Video { }
-namespace WindowsApplicationMain.Sell { }
-namespace WindowsApplicationMain.Stock { }
 namespace WindowsApplicationMain
 {
     public partial class FormMain
