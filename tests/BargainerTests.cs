@@ -11,13 +11,6 @@ namespace Tests
     [Collection("ui")]
     public class BargainerTests
     {
-        static void LoggedIn()
-        {
-            string merchant = LoginTests.Register("pw1234");
-            Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
-            FormMain.CreateOperationObjects();
-        }
-
         static FormBargainer Open(string mode, string kind)
         {
             FormBargainer form = new FormBargainer("往来单位模式", mode, kind);
@@ -37,7 +30,7 @@ namespace Tests
         [Fact]
         public void BargainerIsAddedFromTheMenuAndChosenInThePicker()
         {
-            LoggedIn();
+            LoginTests.LoggedIn();
             FormMain main = new FormMain();
             Ui.Call(main, "toolStripMenuItem2_Click");
             FormBargainer list = (FormBargainer)main.MdiChildren.Single(f => f.Name == "FormBargainer");
@@ -58,7 +51,7 @@ namespace Tests
         [Fact]
         public void SavingChecksNameRolesAndDuplicatesAndDeletedNamesCanBeRestored()
         {
-            LoggedIn();
+            LoginTests.LoggedIn();
             FormBargainer form = Open("管理", "");
             Assert.Contains(Save(form, "", true, false), t => t.Contains("往来单位名称不能为空"));
             Assert.Contains(Save(form, "东方超市", false, false), t => t.Contains("请至少选择一种往来属性"));
@@ -80,7 +73,7 @@ namespace Tests
         [Fact]
         public void OpeningBookIsSavedAndGivesTheBalance()
         {
-            LoggedIn();
+            LoginTests.LoggedIn();
             FormMain main = new FormMain();
             Form chooser = null;
             Ui.Run(() => Ui.Call(main, "往来账务初始化ToolStripMenuItem_Click"), f => (chooser = f) == null);
@@ -107,7 +100,7 @@ namespace Tests
         [Fact]
         public void OtherBargainerIsAddedFromTheMenuAndDeleted()
         {
-            LoggedIn();
+            LoginTests.LoggedIn();
             FormMain main = new FormMain();
             Ui.Call(main, "toolStripMenuItem13_Click");
             FormOtherBargainer list = (FormOtherBargainer)main.MdiChildren.Single(f => f.Name == "FormOtherBargainer");
@@ -140,7 +133,7 @@ namespace Tests
         [Fact]
         public void BuyerLevelsAreAddedAndDuplicatesRefused()
         {
-            LoggedIn();
+            LoginTests.LoggedIn();
             FormBuyerLevel levels = new FormBuyerLevel();
             levels.RefreshBuyerLevelList();
             FormInputBuyerLevel input = new FormInputBuyerLevel(levels, 1, "");

@@ -14,14 +14,6 @@ namespace Tests
     [Collection("ui")]
     public class BasicStaffTests
     {
-        static string LoggedIn()
-        {
-            string merchant = LoginTests.Register("pw1234");
-            Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
-            FormMain.CreateOperationObjects();
-            return merchant;
-        }
-
         // Opens a screen through its FormMain menu handler and returns it, loaded.
         static T Open<T>(FormMain main, string handler) where T : Form
         {
@@ -51,7 +43,7 @@ namespace Tests
         [Fact]
         public void StaffAreAddedEditedAndLeave()
         {
-            string merchant = LoggedIn();
+            string merchant = LoginTests.LoggedIn();
             FormMain main = new FormMain();
             main.Show();
             try
@@ -105,7 +97,7 @@ namespace Tests
         [Fact]
         public void OperationClassesKeepTheirListsOnTheServer()
         {
-            LoggedIn();
+            LoginTests.LoggedIn();
             string e = "";
             Assert.True(FormMain.Staff.Load(ref e), e);
             Assert.True(FormMain.Staff.Add("张三", "zs", "1", "是", "是", "否", "店员", "", "男", new DateTime(1990, 1, 1), "", "", "是", "", ref e), e);
@@ -132,7 +124,7 @@ namespace Tests
         [Fact]
         public void ShopsWarehousesAndPOSTerminals()
         {
-            LoggedIn();
+            LoginTests.LoggedIn();
             FormMain main = new FormMain();
             main.Show();
             try
@@ -207,7 +199,7 @@ namespace Tests
         [Fact]
         public void AccountsBanksAndIncomePayoutCategories()
         {
-            LoggedIn();
+            LoginTests.LoggedIn();
             FormMain main = new FormMain();
             main.Show();
             try
@@ -285,7 +277,7 @@ namespace Tests
         [Fact]
         public void BillsPickAShopOrWarehouseThroughFormChooseMode()
         {
-            LoggedIn();
+            LoginTests.LoggedIn();
             string e = "";
             Assert.True(FormMain.Warehouse.Load(ref e) && FormMain.Warehouse.Add("总仓", "仓库", "", "", "", "", "", ref e), e);
             Ui.Run(() => new FormChooseMode().ShowDialog(), f => { ((RadioButton)f.Controls[1]).Checked = true; f.AcceptButton.PerformClick(); return true; });

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using ClassLibraryOperation;
 using ClassLibraryOperation.MerchandiseBorrow;
 using ClassLibraryOperation.MerchandiseLoan;
 using WindowsApplicationMain;
@@ -21,19 +20,11 @@ namespace Tests
         // A fresh merchant with warehouse 总仓, goods bargainer 华联商行 and the merchandise 可乐; returns its ID.
         static string Setup()
         {
-            string merchant = LoginTests.Register("pw1234");
-            Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
-            FormMain.CreateOperationObjects();
+            LoginTests.LoggedIn();
             string e = "";
             Assert.True(FormMain.Warehouse.Add("总仓", "仓库", "", "", "", "", "", ref e), e);
             Assert.True(FormMain.Bargainer.Add("华联商行", "否", "否", "否", "是", "", "", DateTime.Today, DateTime.Today, "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", ref e), e);
-            ClassMerchandiseInfo m = FormMain.MerchandiseInfo;
-            Assert.True(m.CategoryListLoad(ref e) && m.MerchandiseListLoad("是", ref e), e);
-            Assert.True(m.CategoryListAdd("饮料", m.GetNewCategoryCode(m.merchandiseTreeRootNodeName), "", "饮料", ref e), e);
-            DataRow row = m.MerchandiseListDS.Tables[0].NewRow();
-            row["商品编号"] = "6901"; row["商品名称"] = "可乐"; row["商品类别"] = "01"; row["计量单位"] = "瓶"; row["零售价"] = 3m; row["参考进价"] = 2m;
-            Assert.True(m.MerchandiseListAdd(row, ref e), e);
-            return m.ChoosedMerchandiseID;
+            return LoginTests.Cola(3m, 2m, "饮料");
         }
 
         static decimal Stock(string id)

@@ -48,6 +48,96 @@ namespace Tests
             });
         }
 
+        // A fresh merchant logged in as 管理员, with the operation objects created; returns its name.
+        public static string LoggedIn(string password = "pw1234")
+        {
+            string merchant = Register(password);
+            Assert.Empty(Login(merchant, "管理员", password));
+            FormMain.CreateOperationObjects();
+            return merchant;
+        }
+
+        // Loads the category and merchandise lists and adds the category 01 under the root.
+        public static void Category(string name)
+        {
+            string e = "";
+            ClassLibraryOperation.ClassMerchandiseInfo m = FormMain.MerchandiseInfo;
+            Assert.True(m.CategoryListLoad(ref e) && m.MerchandiseListLoad("是", ref e), e);
+            Assert.True(m.CategoryListAdd(name, m.GetNewCategoryCode(m.merchandiseTreeRootNodeName), "", name, ref e), e);
+        }
+
+        // Adds a merchandise sold by the 瓶 to category 01 (参考进价 left empty when cost is null); returns its 商品内码.
+        public static string Merchandise(string code, string name, decimal retail, decimal? cost)
+        {
+            string e = "";
+            ClassLibraryOperation.ClassMerchandiseInfo m = FormMain.MerchandiseInfo;
+            DataRow row = m.MerchandiseListDS.Tables[0].NewRow();
+            row["商品名称"] = name; row["商品编号"] = code; row["商品类别"] = "01"; row["计量单位"] = "瓶"; row["零售价"] = retail;
+            if (cost != null) row["参考进价"] = cost.Value;
+            Assert.True(m.MerchandiseListAdd(row, ref e), e);
+            return m.ChoosedMerchandiseID;
+        }
+
+        // The category 01 (食品 unless named) and in it 可乐 6901 瓶; returns its 商品内码.
+        public static string Cola(decimal retail, decimal? cost = null, string category = "食品")
+        {
+            Category(category);
+            return Merchandise("6901", "可乐", retail, cost);
+        }
+
+        // The bargainer 华联商行 (vendor, customer, money and goods dealings) and the account 工行 opened with 100.
+        public static void BargainerAndAccount()
+        {
+            string e = "";
+            Assert.True(FormMain.Bargainer.Add("华联商行", "是", "是", "是", "是", "", "", DateTime.Today, DateTime.Today, "", "", "", "", "HLSH", "王五", "", "", "", "010-1", "", "", "", "", "", ref e), e);
+            Assert.True(FormMain.Account.Add("工行", "工行账户", DateTime.Today, 100m, "工商银行", "", "", "", "", 100m, ref e), e);
+        }
+
+        // A sales bill of today entered through FormMain.Sell; each line is { 商品内码, 商品名称, 单价, 数量, ..., 零售价 }
+        // (the 零售价 is the line's last item). Returns the bill's number.
+        public static string Sale(string type, string buyer, string warehouse, string staff, decimal received, string account, params object[][] lines)
+        {
+            string e = "";
+            string id = FormMain.Sell.GetNewSellID(ref e);
+            decimal money = lines.Sum(l => (decimal)l[2] * (decimal)l[3]);
+            Assert.True(FormMain.Sell.Load(DateTime.Today, DateTime.Today.AddDays(1), ref e), e);
+            Assert.True(FormMain.Sell.Add(id, DateTime.Today, type, buyer, warehouse, money, "", received, account, staff, "", ref e), e);
+            ClassLibraryOperation.Sell.ClassSellDetail detail = (ClassLibraryOperation.Sell.ClassSellDetail)FormMain.Sell.SellDetail[FormMain.Sell.SellListDS.Tables[0].Rows.Count - 1];
+            int n = 1;
+            foreach (object[] l in lines)
+                Assert.True(detail.Add(n++, (string)l[0], (string)l[1], "瓶", (decimal)l[l.Length - 1], (decimal)l[2], (decimal)l[3], (decimal)l[2] * (decimal)l[3], "", ref e), e);
+            return id;
+        }
+
+        // A purchase bill of that date into 总仓 entered through FormMain.Stock; each line is { 商品内码, 商品名称, 单价, 数量 }.
+        // Returns the bill's number.
+        public static string Purchase(DateTime date, string type, string vendor, string staff, decimal paid, string account, params object[][] lines)
+        {
+            string e = "";
+            string id = FormMain.Stock.GetNewStockID(ref e);
+            decimal money = lines.Sum(l => (decimal)l[2] * (decimal)l[3]);
+            Assert.True(FormMain.Stock.Load(date, date.AddDays(1), ref e) && FormMain.Stock.Add(id, date, type, vendor, money, "", paid, account, staff, "", ref e), e);
+            ClassLibraryOperation.Stock.ClassStockDetail detail = (ClassLibraryOperation.Stock.ClassStockDetail)FormMain.Stock.StockDetail[FormMain.Stock.StockListDS.Tables[0].Rows.Count - 1];
+            Assert.True(detail.Load(ref e), e);
+            foreach (object[] l in lines)
+                Assert.True(detail.Add(detail.GetNewNumber(), (string)l[0], (string)l[1], "瓶", (decimal)l[2], (decimal)l[3], (decimal)l[2] * (decimal)l[3], "总仓", "", ref e), e);
+            return id;
+        }
+
+        // The POS terminal 01 (总仓, cash into 工行) on a fresh local database, and the POS window opened on it.
+        public static WindowsApplicationMain.POS.FormPOSMain OpenPOS()
+        {
+            string e = "";
+            Assert.True(FormMain.POS.Load(ref e), e);
+            Assert.True(FormMain.POS.Add("01", "总仓", "是", "是", "否", "是", "是", "工行", "否", "否", "", "", "", "无顾显", "", "", "", "", "", "", "", "", "POS", ref e), e);
+            string local = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "pos-" + Guid.NewGuid().ToString("N") + ".MDB");
+            System.IO.File.Copy("LocalDatabase.sql", local);
+            FormMain.LocalConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + local;
+            WindowsApplicationMain.POS.FormPOSMain pos = new WindowsApplicationMain.POS.FormPOSMain();
+            Assert.Empty(Ui.Run(() => { pos.Show(); Ui.Call(pos, "FormPOSMain_Activated"); }));
+            return pos;
+        }
+
         [Fact]
         public void RegisteredAdministratorLogsInAndSeesEveryMenu()
         {

@@ -13,9 +13,7 @@ namespace Tests
     {
         public static FormMain Start()
         {
-            string merchant = LoginTests.Register("pw1234");
-            Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
-            FormMain.CreateOperationObjects();
+            LoginTests.LoggedIn();
             FormMain main = new FormMain();
             Ui.Call(main, "FormMain_Load");
             return main;
@@ -289,18 +287,6 @@ namespace Tests
             }
         }
 
-        static string AddCola()
-        {
-            string e = "";
-            var m = FormMain.MerchandiseInfo;
-            Assert.True(m.CategoryListLoad(ref e) && m.MerchandiseListLoad("是", ref e), e);
-            Assert.True(m.CategoryListAdd("食品", m.GetNewCategoryCode(m.merchandiseTreeRootNodeName), "", "食品", ref e), e);
-            DataRow row = m.MerchandiseListDS.Tables[0].NewRow();
-            row["商品名称"] = "可乐"; row["商品编号"] = "6901"; row["商品类别"] = "01"; row["计量单位"] = "瓶"; row["零售价"] = 3.5m; row["参考进价"] = 2m;
-            Assert.True(m.MerchandiseListAdd(row, ref e), e);
-            return m.ChoosedMerchandiseID;
-        }
-
         static TreeNode FindNode(TreeNodeCollection nodes, string text)
         {
             return nodes.Cast<TreeNode>().Select(n => n.Text.Contains(text) ? n : FindNode(n.Nodes, text)).FirstOrDefault(n => n != null);
@@ -312,7 +298,7 @@ namespace Tests
         {
             using (FormMain main = Start())
             {
-                string id = AddCola(), e = "";
+                string id = LoginTests.Cola(3.5m, 2m), e = "";
                 FormSetPresent form = Child<FormSetPresent>(main, "设置赠品ToolStripMenuItem_Click");
                 Ui.Call(form, "FormSetPresent_Activated");
                 TreeView tree = Ui.Get<TreeView>(form, "treeViewMerchandise");
@@ -338,7 +324,7 @@ namespace Tests
             {
                 string e = "";
                 Assert.True(FormMain.MemberLevel.Add("金卡", 0, 1, "", ref e), e);
-                string id = AddCola();
+                string id = LoginTests.Cola(3.5m, 2m);
                 FormMain.SystemParameter.MemberFunctionState = "开启";
                 var prices = new System.Collections.Generic.Queue<string>(new[] { "abc", "3" });
                 var texts = Ui.Run(() => Ui.Call(main, "设置商品会员价ToolStripMenuItem_Click"), f =>

@@ -11,14 +11,6 @@ namespace Tests
     [Collection("ui")]
     public class MerchandiseTests
     {
-        // A fresh merchant, logged in as 管理员, with the operation objects created.
-        static void LoggedIn()
-        {
-            string merchant = LoginTests.Register("pw1234");
-            Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
-            FormMain.CreateOperationObjects();
-        }
-
         // Adds a category under the root and one merchandise in it; returns the merchandise ID.
         static string AddMerchandise(string name, string code, decimal price)
         {
@@ -28,16 +20,13 @@ namespace Tests
             Assert.True(m.MerchandiseListLoad("是", ref err), err);
             string category = m.GetNewCategoryCode(m.merchandiseTreeRootNodeName);
             if (!m.CategoryNameExist("食品")) Assert.True(m.CategoryListAdd("食品", category, "", "食品", ref err), err);
-            DataRow row = m.MerchandiseListDS.Tables[0].NewRow();
-            row["商品名称"] = name; row["商品编号"] = code; row["商品类别"] = "01"; row["计量单位"] = "瓶"; row["零售价"] = price; row["参考进价"] = price / 2;
-            Assert.True(m.MerchandiseListAdd(row, ref err), err);
-            return m.ChoosedMerchandiseID;
+            return LoginTests.Merchandise(code, name, price, price / 2);
         }
 
         [Fact]
         public void MerchandiseIsSavedAndFoundByCodeNameAndCategory()
         {
-            LoggedIn();
+            LoginTests.LoggedIn();
             string id = AddMerchandise("可乐", "6901", 3.5m);
             ClassMerchandiseInfo m = FormMain.MerchandiseInfo;
             m.MerchandiseListLoaded = false; m.CategoryListLoaded = false;
@@ -79,7 +68,7 @@ namespace Tests
         [Fact]
         public void MerchandiseScreenAddsCategoryAndMerchandiseThatShowAgain()
         {
-            LoggedIn();
+            LoginTests.LoggedIn();
             var form = OpenMerchandiseInfo();
             TreeView tree = Ui.Get<TreeView>(form, "treeViewCategory");
             tree.SelectedNode = tree.Nodes[0];
@@ -103,7 +92,7 @@ namespace Tests
         [Fact]
         public void MerchandiseInputRefusesAnEmptyNameAndABadPrice()
         {
-            LoggedIn();
+            LoginTests.LoggedIn();
             AddMerchandise("可乐", "6901", 3m);
             var form = OpenMerchandiseInfo();
             TreeView tree = Ui.Get<TreeView>(form, "treeViewCategory");
@@ -118,7 +107,7 @@ namespace Tests
         [Fact]
         public void UnitListAddsThroughItsDialogAndRefusesADuplicate()
         {
-            LoggedIn();
+            LoginTests.LoggedIn();
             FormMain main = new FormMain();
             Ui.Call(main, "FormMain_Load");
             Ui.Call(main, "商品计量单位ToolStripMenuItem_Click");
@@ -146,7 +135,7 @@ namespace Tests
         [Fact]
         public void EveryAttributeListKeepsWhatIsAddedRenamedAndDeleted()
         {
-            LoggedIn();
+            LoginTests.LoggedIn();
             var sp = FormMain.SystemParameter;
             var lists = new (Func<string, string, bool> add, Func<string, string, bool> update, Func<string, bool> delete, Func<DataSet> load, string column)[]
             {
@@ -181,7 +170,7 @@ namespace Tests
         [Fact]
         public void TreePickerReturnsTheChosenMerchandiseAndRefusesACategory()
         {
-            LoggedIn();
+            LoginTests.LoggedIn();
             string id = AddMerchandise("可乐", "6901", 3m);
             var pick = new FormChooseMerchandiseInTree("", false);
             Ui.Call(pick, "FormChooseMerchandiseInTree_Activated");
@@ -199,7 +188,7 @@ namespace Tests
         [Fact]
         public void ACodeSharedByTwoMerchandiseIsResolvedByThePicker()
         {
-            LoggedIn();
+            LoginTests.LoggedIn();
             AddMerchandise("可乐", "6901", 3m);
             string second = AddMerchandise("雪碧", "6901", 3m);
             DataRow row = null;
@@ -222,7 +211,7 @@ namespace Tests
         [Fact]
         public void DeletedMerchandiseLeavesTheListAndIsRestoredIntoTheCategory()
         {
-            LoggedIn();
+            LoginTests.LoggedIn();
             string id = AddMerchandise("可乐", "6901", 3m);
             var form = OpenMerchandiseInfo();
             TreeView tree = Ui.Get<TreeView>(form, "treeViewCategory");
@@ -248,7 +237,7 @@ namespace Tests
         [Fact]
         public void CategoriesAreRenamedMergedAndRefusedDeletionWhileTheyHoldMerchandise()
         {
-            LoggedIn();
+            LoginTests.LoggedIn();
             string id = AddMerchandise("可乐", "6901", 3m);
             ClassMerchandiseInfo m = FormMain.MerchandiseInfo;
             string err = "";
@@ -271,7 +260,7 @@ namespace Tests
         [Fact]
         public void SellPriceAndPresentSettingsAreSaved()
         {
-            LoggedIn();
+            LoginTests.LoggedIn();
             string id = AddMerchandise("可乐", "6901", 3m);
             ClassMerchandiseInfo m = FormMain.MerchandiseInfo;
             string err = "";
@@ -289,7 +278,7 @@ namespace Tests
         [Fact]
         public void CodeListAndInfoPrintsListTheCategoryMerchandise()
         {
-            LoggedIn();
+            LoginTests.LoggedIn();
             AddMerchandise("可乐", "6901", 3m);
             var pa = new[] { new Microsoft.Reporting.WinForms.ReportParameter("单位", "测试"), new Microsoft.Reporting.WinForms.ReportParameter("操作员", "管理员"), new Microsoft.Reporting.WinForms.ReportParameter("商品类别全称", "食品") };
             var codeList = new ClassLibraryMerchandiseInfo.FormMerchandiseCodeListForPrint(pa, "01", FormMain.MerchandiseInfo);
@@ -304,7 +293,7 @@ namespace Tests
         [Fact]
         public void SellPriceScreenSavesThePricesAndRefusesText()
         {
-            LoggedIn();
+            LoginTests.LoggedIn();
             string id = AddMerchandise("可乐", "6901", 3m);
             Ui.Call(new FormMain(), "FormMain_Load");
             var parent = (WindowsApplicationMain.Stock.FormInputStockDetail)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(WindowsApplicationMain.Stock.FormInputStockDetail));

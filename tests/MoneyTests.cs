@@ -15,12 +15,9 @@ namespace Tests
     {
         static void LoggedIn()
         {
-            string merchant = LoginTests.Register("pw1234");
-            Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
-            FormMain.CreateOperationObjects();
+            LoginTests.LoggedIn();
+            LoginTests.BargainerAndAccount();
             string e = "";
-            Assert.True(FormMain.Bargainer.Add("华联商行", "是", "是", "是", "是", "", "", DateTime.Today, DateTime.Today, "", "", "", "", "HLSH", "王五", "", "", "", "010-1", "", "", "", "", "", ref e), e);
-            Assert.True(FormMain.Account.Add("工行", "工行账户", DateTime.Today, 100m, "工商银行", "", "", "", "", 100m, ref e), e);
             Assert.True(FormMain.IncomeCategory.Add("租金", "其他业务收入", "有效", "", ref e) && FormMain.PayoutCategory.Add("水电", "管理费用", "有效", "", ref e), e);
         }
 

@@ -17,9 +17,7 @@ namespace Tests
         // Logs in, adds the account 银行卡 and opens the screen through FormMain's handler.
         static FormPOSCustomPayMethod Open(FormMain main)
         {
-            string merchant = LoginTests.Register("pw1234");
-            Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
-            FormMain.CreateOperationObjects();
+            LoginTests.LoggedIn();
             string e = "";
             Assert.True(FormMain.Account.Add("银行卡", "银行卡", DateTime.Today, 0m, "", "", "", "", "", 0m, ref e), e);
             main.Show();

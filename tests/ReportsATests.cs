@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using ClassLibraryOperation.Sell;
-using Microsoft.Reporting.WinForms;
 using WindowsApplicationMain;
 using Xunit;
 
@@ -15,47 +13,16 @@ namespace Tests
         // A fresh merchant with two sales bills of today entered through FormMain.Sell: 可乐 2 x 3.5 to 张三, 可乐 3 x 3 (retail 3.5) + 雪碧 1 x 4 to 李四.
         static FormMain Start()
         {
-            string merchant = LoginTests.Register("pw1234");
-            Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
-            FormMain.CreateOperationObjects();
-            string e = "";
-            ClassLibraryOperation.ClassMerchandiseInfo m = FormMain.MerchandiseInfo;
-            Assert.True(m.CategoryListLoad(ref e) && m.MerchandiseListLoad("是", ref e), e);
-            Assert.True(m.CategoryListAdd("食品", m.GetNewCategoryCode(m.merchandiseTreeRootNodeName), "", "食品", ref e), e);
-            DataRow row = m.MerchandiseListDS.Tables[0].NewRow();
-            row["商品名称"] = "可乐"; row["商品编号"] = "6901"; row["商品类别"] = "01"; row["计量单位"] = "瓶"; row["零售价"] = 3.5m;
-            Assert.True(m.MerchandiseListAdd(row, ref e), e);
-            string cola = m.ChoosedMerchandiseID;
-            Sale("张三", new object[] { cola, "可乐", 3.5m, 2m });
-            Sale("李四", new object[] { cola, "可乐", 3m, 3m, 3.5m }, new object[] { "M2", "雪碧", 4m, 1m });
+            LoginTests.LoggedIn();
+            string cola = LoginTests.Cola(3.5m);
+            LoginTests.Sale("销售", "张三", "总仓", "管理员", 7m, "现金", new object[] { cola, "可乐", 3.5m, 2m });
+            LoginTests.Sale("销售", "李四", "总仓", "管理员", 13m, "现金", new object[] { cola, "可乐", 3m, 3m, 3.5m }, new object[] { "M2", "雪碧", 4m, 1m });
             FormMain main = new FormMain();
             Ui.Call(main, "FormMain_Load");
             return main;
         }
 
-        static string Sale(string buyer, params object[][] lines)
-        {
-            string e = "";
-            string id = FormMain.Sell.GetNewSellID(ref e);
-            decimal money = lines.Sum(l => (decimal)l[2] * (decimal)l[3]);
-            Assert.True(FormMain.Sell.Load(DateTime.Today, DateTime.Today.AddDays(1), ref e), e);
-            Assert.True(FormMain.Sell.Add(id, DateTime.Today, "销售", buyer, "总仓", money, "", money, "现金", "管理员", "", ref e), e);
-            ClassSellDetail detail = (ClassSellDetail)FormMain.Sell.SellDetail[FormMain.Sell.SellListDS.Tables[0].Rows.Count - 1];
-            int n = 1;
-            foreach (object[] l in lines)
-                Assert.True(detail.Add(n++, (string)l[0], (string)l[1], "瓶", (decimal)l[l.Length - 1], (decimal)l[2], (decimal)l[3], (decimal)l[2] * (decimal)l[3], "", ref e), e);
-            return id;
-        }
-
         static decimal Total(DataTable t, string column) { return t.Rows.Cast<DataRow>().Sum(r => Convert.ToDecimal(r[column])); }
-
-        static LocalReport Drill(Form form, string parameter, string value)
-        {
-            LocalReport report = new LocalReport();
-            report.SetParameters(new[] { new ReportParameter(parameter, value) });
-            Assert.Empty(Ui.Run(() => Ui.Call(form, "reportViewer_Drillthrough", null, new DrillthroughEventArgs(report))));
-            return report;
-        }
 
         // 商品销售汇总表: the lines of the month's bills, drilled to one merchandise's lines and to one bill.
         [Fact]
@@ -67,10 +34,10 @@ namespace Tests
             Assert.Equal(new string[0], Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
             DataTable rows = Ui.Get<DataSet>(form, "dataSetSell").Tables[0];
             Assert.Equal((3, 20m, 6m), (rows.Rows.Count, Total(rows, "金额"), Total(rows, "销售数量")));
-            DataTable cola = (DataTable)Drill(form, "品名规格", "可乐").DataSources[0].Value;
+            DataTable cola = (DataTable)Ui.Drill(form, "品名规格", "可乐").DataSources[0].Value;
             Assert.Equal((2, 16m), (cola.Rows.Count, Total(cola, "金额")));
             string id = rows.Rows[1]["销售单编号"].ToString();
-            DataTable bill = (DataTable)Drill(form, "单号", id).DataSources[0].Value;
+            DataTable bill = (DataTable)Ui.Drill(form, "单号", id).DataSources[0].Value;
             Assert.Equal((2, 13m), (bill.Rows.Count, Total(bill, "金额")));
             main.Close();
         }
@@ -91,7 +58,7 @@ namespace Tests
             Assert.Equal(new string[0], Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
             DataTable types = ((DataSet)Ui.Get<BindingSource>(form, "商品类别进货信息BindingSource").DataSource).Tables[0];
             Assert.Equal(new[] { ":4", "01食品:16" }, types.Rows.Cast<DataRow>().Select(r => r["商品类别编号"] + "" + r["商品类别"] + ":" + Convert.ToDecimal(r["金额"])));
-            DataTable food = (DataTable)Drill(form, "商品类别", "01").DataSources[0].Value;
+            DataTable food = (DataTable)Ui.Drill(form, "商品类别", "01").DataSources[0].Value;
             Assert.Equal((2, 16m), (food.Rows.Count, Total(food, "金额")));
             Ui.Call(main, "销售年报表ToolStripMenuItem_Click");
             form = main.MdiChildren.First(f => f.Name == "FormSaleYearReportPrint");
@@ -111,11 +78,7 @@ namespace Tests
         public void SaleProfitReports()
         {
             FormMain main = Start();
-            string e = "";
-            string id = FormMain.Stock.GetNewStockID(ref e);
-            Assert.True(FormMain.Stock.Load(DateTime.Today, DateTime.Today.AddDays(1), ref e) && FormMain.Stock.Add(id, DateTime.Today, "进货", "华联商行", 20, "", 20, "现金", "管理员", "", ref e), e);
-            var lines = (ClassLibraryOperation.Stock.ClassStockDetail)FormMain.Stock.StockDetail[FormMain.Stock.StockListDS.Tables[0].Rows.Count - 1];
-            Assert.True(lines.Load(ref e) && lines.Add(lines.GetNewNumber(), FormMain.MerchandiseInfo.ChoosedMerchandiseID, "可乐", "瓶", 2m, 10, 20, "总仓", "", ref e), e);
+            LoginTests.Purchase(DateTime.Today, "进货", "华联商行", "管理员", 20, "现金", new object[] { FormMain.MerchandiseInfo.ChoosedMerchandiseID, "可乐", 2m, 10m });
             Ui.Call(main, "销售毛利汇总表ToolStripMenuItem_Click");
             Form form = main.MdiChildren.First(f => f.Name == "FormSaleProfitPrint");
             Ui.Call(form, "FormStockPrint_Load", null, EventArgs.Empty);
@@ -133,7 +96,7 @@ namespace Tests
             Assert.Equal(new string[0], Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
             DataTable bills = Ui.Get<DataSet>(form, "dataSetSaleProfitSum").Tables[0];
             Assert.Equal("3 7,7 13", string.Join(",", bills.Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r["毛利"]) + " " + Convert.ToDecimal(r["销售金额"]))));
-            DataTable bill = (DataTable)Drill(form, "单号", bills.Rows[1]["条件1"].ToString()).DataSources[0].Value;
+            DataTable bill = (DataTable)Ui.Drill(form, "单号", bills.Rows[1]["条件1"].ToString()).DataSources[0].Value;
             Assert.Equal((2, 13m), (bill.Rows.Count, Total(bill, "金额")));
             main.Close();
         }

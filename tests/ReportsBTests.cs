@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
-using ClassLibraryOperation;
 using WindowsApplicationMain;
 using Xunit;
 
@@ -16,21 +15,11 @@ namespace Tests
         // A fresh merchant with warehouse 总仓 and the goods 可乐 and 雪碧 (opening stock 5 and 40); returns their IDs.
         static string[] Setup()
         {
-            string merchant = LoginTests.Register("pw1234");
-            Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
-            FormMain.CreateOperationObjects();
+            LoginTests.LoggedIn();
             string e = "";
             Assert.True(FormMain.Warehouse.Add("总仓", "仓库", "", "", "", "", "", ref e), e);
-            ClassMerchandiseInfo m = FormMain.MerchandiseInfo;
-            Assert.True(m.CategoryListLoad(ref e) && m.MerchandiseListLoad("是", ref e), e);
-            Assert.True(m.CategoryListAdd("饮料", m.GetNewCategoryCode(m.merchandiseTreeRootNodeName), "", "饮料", ref e), e);
-            string[] id = new[] { "6901 可乐", "6902 雪碧" }.Select(n =>
-            {
-                DataRow row = m.MerchandiseListDS.Tables[0].NewRow();
-                row["商品编号"] = n.Split(' ')[0]; row["商品名称"] = n.Split(' ')[1]; row["商品类别"] = "01"; row["计量单位"] = "瓶"; row["零售价"] = 3m; row["参考进价"] = 2m;
-                Assert.True(m.MerchandiseListAdd(row, ref e), e);
-                return m.ChoosedMerchandiseID;
-            }).ToArray();
+            LoginTests.Category("饮料");
+            string[] id = { LoginTests.Merchandise("6901", "可乐", 3m, 2m), LoginTests.Merchandise("6902", "雪碧", 3m, 2m) };
             var init = FormMain.InitStorageBalance;
             Assert.True(init.Load(ref e) && init.Add("总仓", new DateTime(2026, 1, 1), "管理员", ref e), e);
             var d = (ClassLibraryOperation.MerchandiseStorage.ClassInitStorageBalanceDetail)init.InitStorageBalanceDetail[0];
@@ -111,9 +100,7 @@ namespace Tests
             Assert.Empty(Ui.Run(() => Ui.Call(form, "btPreview_Click", null, EventArgs.Empty)));
             DataRow row = Ui.Get<DataSet>(form, "dataSetStaffAchievementSummary").Tables[0].Rows.Cast<DataRow>().Single();
             Assert.Equal("管理员 3 55 10 45 45", string.Join(" ", new[] { "员工姓名", "单据数", "销售金额", "退货金额", "收款金额", "业绩金额" }.Select(c => row[c] is string ? row[c].ToString() : Convert.ToDecimal(row[c]).ToString("0"))));
-            LocalReport report = new LocalReport();
-            report.SetParameters(new[] { new ReportParameter("员工姓名", "管理员") });
-            Assert.Empty(Ui.Run(() => Ui.Call(form, "reportViewer_Drillthrough", null, new DrillthroughEventArgs(report))));
+            LocalReport report = Ui.Drill(form, "员工姓名", "管理员");
             Assert.Equal(new[] { "销售", "销售", "退货" }, ((DataTable)report.DataSources[0].Value).Rows.Cast<DataRow>().Select(r => r["业务类型"].ToString()));
             Form detail = Open("员工业绩明细表ToolStripMenuItem_Click", "FormStaffAchievementDetail");
             Ui.Call(detail, "FormFormStaffAchievementDetail_Load", null, EventArgs.Empty);

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using ClassLibraryOperation;
 using Microsoft.Reporting.WinForms;
 using WindowsApplicationMain;
 using Xunit;
@@ -18,12 +17,9 @@ namespace Tests
         // income 20 (租金, no bargainer, 现金), payout 15 (水电, 华联商行, 工行), transfer 10 工行 → 现金.
         static void Setup()
         {
-            string merchant = LoginTests.Register("pw1234");
-            Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
-            FormMain.CreateOperationObjects();
+            LoginTests.LoggedIn();
+            LoginTests.BargainerAndAccount();
             string e = "";
-            Assert.True(FormMain.Bargainer.Add("华联商行", "是", "是", "是", "是", "", "", DateTime.Today, DateTime.Today, "", "", "", "", "HLSH", "王五", "", "", "", "010-1", "", "", "", "", "", ref e), e);
-            Assert.True(FormMain.Account.Add("工行", "工行账户", DateTime.Today, 100m, "工商银行", "", "", "", "", 100m, ref e), e);
             Assert.True(FormMain.IncomeCategory.Add("租金", "其他业务收入", "有效", "", ref e) && FormMain.PayoutCategory.Add("水电", "管理费用", "有效", "", ref e), e);
             var income = FormMain.OtherIncome;
             Assert.True(income.Load(DateTime.Today, DateTime.Today, ref e), e);
@@ -176,13 +172,7 @@ namespace Tests
             Setup();
             string e = "";
             Assert.True(FormMain.Warehouse.Add("总仓", "仓库", "", "", "", "", "", ref e), e);
-            ClassMerchandiseInfo m = FormMain.MerchandiseInfo;
-            Assert.True(m.CategoryListLoad(ref e) && m.MerchandiseListLoad("是", ref e), e);
-            Assert.True(m.CategoryListAdd("饮料", m.GetNewCategoryCode(m.merchandiseTreeRootNodeName), "", "饮料", ref e), e);
-            DataRow row = m.MerchandiseListDS.Tables[0].NewRow();
-            row["商品编号"] = "6901"; row["商品名称"] = "可乐"; row["商品类别"] = "01"; row["计量单位"] = "瓶"; row["零售价"] = 3m; row["参考进价"] = 2m;
-            Assert.True(m.MerchandiseListAdd(row, ref e), e);
-            string id = m.ChoosedMerchandiseID;
+            string id = LoginTests.Cola(3m, 2m, "饮料");
             var b = FormMain.MerchandiseBorrow;
             Assert.True(b.Load(DateTime.Today, DateTime.Today, ref e) && b.Add(b.GetNewBorrowID(ref e), DateTime.Now, "华联商行", 20m, "尚未归还", "管理员", "", ref e), e);
             Assert.True(((ClassLibraryOperation.MerchandiseBorrow.ClassMerchandiseBorrowDetail)b.BorrowDetail[0]).Add(1, id, "可乐", "瓶", 2m, 10m, 20m, "总仓", "尚未归还", 0, ref e), e);

@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
-using ClassLibraryOperation.Sell;
 using WindowsApplicationMain;
 using Xunit;
 
@@ -21,28 +20,13 @@ namespace Tests
         // into 工行 and 30 lent to it from 工行. Returns the FormMain the reports open from.
         static FormMain Setup()
         {
-            string merchant = LoginTests.Register("pw1234");
-            Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
-            FormMain.CreateOperationObjects();
+            LoginTests.LoggedIn();
+            LoginTests.BargainerAndAccount();
             string e = "";
-            Assert.True(FormMain.Bargainer.Add("华联商行", "是", "是", "是", "是", "", "", DateTime.Today, DateTime.Today, "", "", "", "", "HLSH", "王五", "", "", "", "010-1", "", "", "", "", "", ref e), e);
-            Assert.True(FormMain.Account.Add("工行", "工行账户", DateTime.Today, 100m, "工商银行", "", "", "", "", 100m, ref e), e);
             Assert.True(FormMain.Warehouse.Add("总仓", "仓库", "", "", "", "", "", ref e), e);
-            ClassLibraryOperation.ClassMerchandiseInfo m = FormMain.MerchandiseInfo;
-            Assert.True(m.CategoryListLoad(ref e) && m.MerchandiseListLoad("是", ref e), e);
-            Assert.True(m.CategoryListAdd("饮料", m.GetNewCategoryCode(m.merchandiseTreeRootNodeName), "", "饮料", ref e), e);
-            DataRow row = m.MerchandiseListDS.Tables[0].NewRow();
-            row["商品名称"] = "可乐"; row["商品编号"] = "6901"; row["商品类别"] = "01"; row["计量单位"] = "瓶"; row["零售价"] = 3m;
-            Assert.True(m.MerchandiseListAdd(row, ref e), e);
-            string cola = m.ChoosedMerchandiseID;
-            purchase = FormMain.Stock.GetNewStockID(ref e);
-            Assert.True(FormMain.Stock.Load(DateTime.Today, DateTime.Today, ref e) && FormMain.Stock.Add(purchase, DateTime.Today, "进货", "华联商行", 20, "", 15, "工行", "管理员", "", ref e), e);
-            var lines = (ClassLibraryOperation.Stock.ClassStockDetail)FormMain.Stock.StockDetail[FormMain.Stock.StockListDS.Tables[0].Rows.Count - 1];
-            Assert.True(lines.Load(ref e) && lines.Add(lines.GetNewNumber(), cola, "可乐", "瓶", 2m, 10, 20, "总仓", "", ref e), e);
-            sale = FormMain.Sell.GetNewSellID(ref e);
-            Assert.True(FormMain.Sell.Load(DateTime.Today, DateTime.Today, ref e) && FormMain.Sell.Add(sale, DateTime.Today, "销售", "华联商行", "总仓", 12, "", 10, "现金", "管理员", "", ref e), e);
-            ClassSellDetail detail = (ClassSellDetail)FormMain.Sell.SellDetail[FormMain.Sell.SellListDS.Tables[0].Rows.Count - 1];
-            Assert.True(detail.Add(1, cola, "可乐", "瓶", 3m, 3m, 4m, 12m, "", ref e), e);
+            string cola = LoginTests.Cola(3m, null, "饮料");
+            purchase = LoginTests.Purchase(DateTime.Today, "进货", "华联商行", "管理员", 15, "工行", new object[] { cola, "可乐", 2m, 10m });
+            sale = LoginTests.Sale("销售", "华联商行", "总仓", "管理员", 10, "现金", new object[] { cola, "可乐", 3m, 4m, 3m });
             Assert.True(FormMain.ReceivableIncome.Load(DateTime.Today, DateTime.Today, ref e), e);
             receipt = FormMain.ReceivableIncome.GetNewReceivableIncomeID(ref e);
             Assert.True(FormMain.ReceivableIncome.Add(receipt, DateTime.Today, "华联商行", 2m, "", "工行", "管理员", ref e), e);
@@ -56,18 +40,6 @@ namespace Tests
         {
             Ui.Call(main, handler);
             return main.MdiChildren.First(f => f.Name == name);
-        }
-
-        // A drill-through into the report with parameter Name holding Values.
-        static LocalReport Drill(Form form, string name, params string[] values)
-        {
-            LocalReport report = new LocalReport();
-            ReportParameter p = new ReportParameter(name, values[0]);
-            foreach (string v in values.Skip(1))
-                p.Values.Add(v);
-            report.SetParameters(new[] { p });
-            Assert.Empty(Ui.Run(() => Ui.Call(form, "reportViewer_Drillthrough", null, new DrillthroughEventArgs(report))));
-            return report;
         }
 
         static string Rows(DataTable t, params string[] columns)
@@ -94,11 +66,11 @@ namespace Tests
             DataTable t = Ui.Get<DataSet>(form, "showDS").Tables[0];
             Assert.Equal("期初余额 0 100 0,资金借出 0 70 30,进货 20 55 25,销售 8 65 27,收应收款 8 67 25",
                 Rows(t, "业务类型", "库存金额余额", "资金账户余额", "往来款余额"));
-            LocalReport bill = Drill(form, "单号", sale, "销售");
+            LocalReport bill = Ui.Drill(form, "单号", sale, "销售");
             Assert.Equal("可乐 4 12", Rows((DataTable)bill.DataSources[0].Value, "商品名称", "销售数量", "金额"));
-            Assert.Equal("可乐 10 20", Rows((DataTable)Drill(form, "单号", purchase, "进货").DataSources[0].Value, "商品名称", "进货数量", "金额"));
-            Assert.Equal(2m, decimal.Parse(Drill(form, "单号", receipt, "收应收款").GetParameters().First(p => p.Name == "金额").Values[0]));
-            Assert.Equal(30m, decimal.Parse(Drill(form, "单号", "JC1", "资金借出").GetParameters().First(p => p.Name == "金额").Values[0]));
+            Assert.Equal("可乐 10 20", Rows((DataTable)Ui.Drill(form, "单号", purchase, "进货").DataSources[0].Value, "商品名称", "进货数量", "金额"));
+            Assert.Equal(2m, decimal.Parse(Ui.Drill(form, "单号", receipt, "收应收款").GetParameters().First(p => p.Name == "金额").Values[0]));
+            Assert.Equal(30m, decimal.Parse(Ui.Drill(form, "单号", "JC1", "资金借出").GetParameters().First(p => p.Name == "金额").Values[0]));
             Ui.Get<DateTimePicker>(form, "DTFrom").Value = DateTime.Today.AddDays(2);
             Assert.Equal(new[] { "结束日期不应该小于起始日期！" }, Ui.Run(() => Ui.Call(form, "btPreview_Click", null, EventArgs.Empty)));
             main.Close();
@@ -120,11 +92,11 @@ namespace Tests
             Assert.Empty(Ui.Run(() => Ui.Call(form, "btPreview_Click", null, EventArgs.Empty)));
             Assert.Equal("收入 收未收售货款 2,收入 销售 10,支出 借出资金 30,支出 进货 15", Rows(Ui.Get<DataSet>(form, "showDS").Tables[0], "分类", "一级分类", "金额"));
             Assert.Equal("100 67", string.Join(" ", new[] { "期初金额", "期末金额" }.Select(n => form.Controls.OfType<ReportViewer>().First().LocalReport.GetParameters().First(p => p.Name == n).Values[0])));
-            Assert.Equal("现金 0 10 0 10,工行 100 2 45 57", Rows((DataTable)Drill(form, "账户名称", "全部账户").DataSources[0].Value, "账户名称", "期初金额", "收入金额", "支出金额", "期末金额"));
+            Assert.Equal("现金 0 10 0 10,工行 100 2 45 57", Rows((DataTable)Ui.Drill(form, "账户名称", "全部账户").DataSources[0].Value, "账户名称", "期初金额", "收入金额", "支出金额", "期末金额"));
             Assert.Equal("期初余额 100,付借出资金 - 借出资金 70,付货款 - 进货货款 55,收应收货款 - 销售收入 57",
-                Rows((DataTable)Drill(form, "账户名称", "工行").DataSources[0].Value, "业务类型", "余额"));
-            Assert.Equal(30m, decimal.Parse(Drill(form, "单号", "JC1", "付借出资金 - 借出资金").GetParameters().First(p => p.Name == "金额").Values[0]));
-            Assert.Equal(sale + " 10", Rows((DataTable)Drill(form, "分类信息", "收入", "销售", "").DataSources[0].Value, "单号", "收入金额"));
+                Rows((DataTable)Ui.Drill(form, "账户名称", "工行").DataSources[0].Value, "业务类型", "余额"));
+            Assert.Equal(30m, decimal.Parse(Ui.Drill(form, "单号", "JC1", "付借出资金 - 借出资金").GetParameters().First(p => p.Name == "金额").Values[0]));
+            Assert.Equal(sale + " 10", Rows((DataTable)Ui.Drill(form, "分类信息", "收入", "销售", "").DataSources[0].Value, "单号", "收入金额"));
             Ui.Get<ComboBox>(form, "comboBoxAccount").SelectedItem = "工行";
             Assert.Empty(Ui.Run(() => Ui.Call(form, "btPreview_Click", null, EventArgs.Empty)));
             Assert.Equal("收入 收未收售货款 2,支出 借出资金 30,支出 进货 15", Rows(Ui.Get<DataSet>(form, "showDS").Tables[0], "分类", "一级分类", "金额"));
@@ -163,9 +135,9 @@ namespace Tests
             Ui.Get<TextBox>(form, "textBoxMerchandiseShortName").Text = "可乐";
             Assert.Empty(Ui.Run(() => Ui.Call(form, "btPreview_Click", null, EventArgs.Empty)));
             Assert.Equal("期初结存 0 0,进货入库 10 20,销售出库 6 8", Rows(Ui.Get<DataSet>(form, "showDS").Tables[0], "业务类型", "结存数量", "结存金额"));
-            LocalReport bill = Drill(form, "单号", purchase, "进货入库");
+            LocalReport bill = Ui.Drill(form, "单号", purchase, "进货入库");
             Assert.Equal("可乐 10 20", Rows((DataTable)bill.DataSources[0].Value, "商品名称", "进货数量", "金额"));
-            bill = Drill(form, "单号", sale, "销售出库");
+            bill = Ui.Drill(form, "单号", sale, "销售出库");
             Assert.Equal("可乐 4 12", Rows((DataTable)bill.DataSources[0].Value, "商品名称", "销售数量", "金额"));
             main.Close();
         }
@@ -185,14 +157,14 @@ namespace Tests
             Ui.Get<CheckBox>(form, "checkBoxNoneZJCJ").Checked = true;
             Assert.Equal("华联商行 2 2 0 5 5 -5", Rows(Ui.Get<DataSet>(form, "showDS").Tables[0], columns));
             string entries = "期初余额 0,欠供货商货款 -5,客户欠货款 -3,收应收货款 -5,期末余额 -5";
-            Assert.Equal(entries, Rows((DataTable)Drill(form, "往来单位名称", "华联商行").DataSources[0].Value, "业务类型", "应收应付款余额"));
+            Assert.Equal(entries, Rows((DataTable)Ui.Drill(form, "往来单位名称", "华联商行").DataSources[0].Value, "业务类型", "应收应付款余额"));
             Ui.Call(form, "btViewDZD_Click", null, EventArgs.Empty);
             var statement = Ui.Get<WindowsApplicationMain.Report.TALREFENReport.WinForm.FrmAccountReceivableDuePayoutBook>(form, "frmDZD");
             Ui.Run(() => Ui.Call(statement, "FrmAccountReceivableDuePayoutBook_Activated", null, EventArgs.Empty));
             Assert.Empty(Ui.Run(() => statement.btPreviewMyClick()));
             Assert.Equal(entries, Rows(Ui.Get<DataSet>(statement, "dataSetAccountReceivableDuePayoutBook").Tables[0], "业务类型", "余额"));
             statement.Close();
-            Assert.Equal("可乐 10 20", Rows((DataTable)Drill(form, "单号", purchase, "欠供货商货款").DataSources[0].Value, "商品名称", "进货数量", "金额"));
+            Assert.Equal("可乐 10 20", Rows((DataTable)Ui.Drill(form, "单号", purchase, "欠供货商货款").DataSources[0].Value, "商品名称", "进货数量", "金额"));
             Form book = Open(main, "应收应付对账单ToolStripMenuItem_Click", "FrmAccountReceivableDuePayoutBook");
             Ui.Run(() => Ui.Call(book, "FrmAccountReceivableDuePayoutBook_Activated", null, EventArgs.Empty));
             Dates(book);

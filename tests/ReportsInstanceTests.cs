@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using ClassLibraryOperation.Sell;
-using ClassLibraryOperation.Stock;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Windows.Forms;
 using WindowsApplicationMain;
@@ -22,22 +20,13 @@ namespace Tests
         // R2 李四 可乐 2 x 3.5 + 雪碧 1 x 4 (已赊账), R3 李四 collecting 11 (收应收款) and R4 on hold (未结账).
         static FormMain Start()
         {
-            string merchant = LoginTests.Register("pw1234");
-            Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
-            FormMain.CreateOperationObjects();
-            string e = "";
-            ClassLibraryOperation.ClassMerchandiseInfo m = FormMain.MerchandiseInfo;
-            Assert.True(m.CategoryListLoad(ref e) && m.MerchandiseListLoad("是", ref e), e);
-            Assert.True(m.CategoryListAdd("食品", m.GetNewCategoryCode(m.merchandiseTreeRootNodeName), "", "食品", ref e), e);
-            DataRow row = m.MerchandiseListDS.Tables[0].NewRow();
-            row["商品名称"] = "可乐"; row["商品编号"] = "6901"; row["商品类别"] = "01"; row["计量单位"] = "瓶"; row["零售价"] = 3.5m;
-            Assert.True(m.MerchandiseListAdd(row, ref e), e);
-            Cola = m.ChoosedMerchandiseID;
-            Stock(DateTime.Today, "华联商行", 20, Cola, "可乐", 2m, 10m);
-            Stock(DateTime.Today, "大润发", 5, "M2", "雪碧", 3m, 5m);
-            Stock(DateTime.Today.AddDays(-1), "华联商行", 2, Cola, "可乐", 2m, 1m);
-            Sale("张三", 7, Cola, "可乐", 3.5m, 2m);
-            Sale("李四", 4, Cola, "可乐", 3m, 3m);
+            LoginTests.LoggedIn();
+            Cola = LoginTests.Cola(3.5m);
+            LoginTests.Purchase(DateTime.Today, "进货", "华联商行", "管理员", 20, "现金", new object[] { Cola, "可乐", 2m, 10m });
+            LoginTests.Purchase(DateTime.Today, "进货", "大润发", "管理员", 5, "现金", new object[] { "M2", "雪碧", 3m, 5m });
+            LoginTests.Purchase(DateTime.Today.AddDays(-1), "进货", "华联商行", "管理员", 2, "现金", new object[] { Cola, "可乐", 2m, 1m });
+            LoginTests.Sale("销售", "张三", "总仓", "管理员", 7, "现金", new object[] { Cola, "可乐", 3.5m, 2m, 3.5m });
+            LoginTests.Sale("销售", "李四", "总仓", "管理员", 4, "现金", new object[] { Cola, "可乐", 3m, 3m, 3.5m });
             Receipt("R1", "已结账", "张三", 3.5m, new object[] { Cola, "可乐", 3.5m, 1m });
             Receipt("R2", "已赊账", "李四", 11m, new object[] { Cola, "可乐", 3.5m, 2m }, new object[] { "M2", "雪碧", 4m, 1m });
             Receipt("R3", "收应收款", "李四", 11m);
@@ -45,25 +34,6 @@ namespace Tests
             FormMain main = new FormMain();
             Ui.Call(main, "FormMain_Load");
             return main;
-        }
-
-        static void Stock(DateTime date, string vendor, decimal paid, string id, string name, decimal price, decimal quantity)
-        {
-            string e = "";
-            string bill = FormMain.Stock.GetNewStockID(ref e);
-            Assert.True(FormMain.Stock.Load(date, date.AddDays(1), ref e) && FormMain.Stock.Add(bill, date, "进货", vendor, price * quantity, "", paid, "现金", "管理员", "", ref e), e);
-            ClassStockDetail lines = (ClassStockDetail)FormMain.Stock.StockDetail[FormMain.Stock.StockListDS.Tables[0].Rows.Count - 1];
-            Assert.True(lines.Load(ref e) && lines.Add(lines.GetNewNumber(), id, name, "瓶", price, quantity, price * quantity, "总仓", "", ref e), e);
-        }
-
-        static void Sale(string buyer, decimal paid, string id, string name, decimal price, decimal quantity)
-        {
-            string e = "";
-            string bill = FormMain.Sell.GetNewSellID(ref e);
-            Assert.True(FormMain.Sell.Load(DateTime.Today, DateTime.Today.AddDays(1), ref e), e);
-            Assert.True(FormMain.Sell.Add(bill, DateTime.Today, "销售", buyer, "总仓", price * quantity, "", paid, "现金", "管理员", "", ref e), e);
-            ClassSellDetail detail = (ClassSellDetail)FormMain.Sell.SellDetail[FormMain.Sell.SellListDS.Tables[0].Rows.Count - 1];
-            Assert.True(detail.Add(1, id, name, "瓶", 3.5m, price, quantity, price * quantity, "", ref e), e);
         }
 
         // A till receipt as the cashier uploads it (FormMain.POS.UploadLocalData): its head, then its lines.

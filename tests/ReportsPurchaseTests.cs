@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using ClassLibraryOperation.Stock;
 using Microsoft.Reporting.WinForms;
 using WindowsApplicationMain;
 using Xunit;
@@ -19,40 +18,17 @@ namespace Tests
         // C a return to 华联商行 by 管理员: 可乐 -1 x 2 = -2, paid back. 可乐 is in category 01 食品, 雪碧 in none.
         static FormMain Start()
         {
-            string merchant = LoginTests.Register("pw1234");
-            Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
-            FormMain.CreateOperationObjects();
-            string e = "";
-            ClassLibraryOperation.ClassMerchandiseInfo m = FormMain.MerchandiseInfo;
-            Assert.True(m.CategoryListLoad(ref e) && m.MerchandiseListLoad("是", ref e), e);
-            Assert.True(m.CategoryListAdd("食品", m.GetNewCategoryCode(m.merchandiseTreeRootNodeName), "", "食品", ref e), e);
-            DataRow row = m.MerchandiseListDS.Tables[0].NewRow();
-            row["商品名称"] = "可乐"; row["商品编号"] = "6901"; row["商品类别"] = "01"; row["计量单位"] = "瓶"; row["零售价"] = 3.5m;
-            Assert.True(m.MerchandiseListAdd(row, ref e), e);
-            string cola = m.ChoosedMerchandiseID;
-            Assert.True(FormMain.Stock.Load(DateTime.Today, DateTime.Today.AddDays(1), ref e), e);
+            LoginTests.LoggedIn();
+            string cola = LoginTests.Cola(3.5m);
             Bills = new[]
             {
-                Purchase("进货", "华联商行", "管理员", 20, new object[] { cola, "可乐", 2m, 10m }, new object[] { "M2", "雪碧", 3m, 5m }),
-                Purchase("进货", "百货公司", "李四", 10, new object[] { cola, "可乐", 2.5m, 4m }),
-                Purchase("退货", "华联商行", "管理员", -2, new object[] { cola, "可乐", 2m, -1m }),
+                LoginTests.Purchase(DateTime.Today, "进货", "华联商行", "管理员", 20, "现金", new object[] { cola, "可乐", 2m, 10m }, new object[] { "M2", "雪碧", 3m, 5m }),
+                LoginTests.Purchase(DateTime.Today, "进货", "百货公司", "李四", 10, "现金", new object[] { cola, "可乐", 2.5m, 4m }),
+                LoginTests.Purchase(DateTime.Today, "退货", "华联商行", "管理员", -2, "现金", new object[] { cola, "可乐", 2m, -1m }),
             };
             FormMain main = new FormMain();
             Ui.Call(main, "FormMain_Load");
             return main;
-        }
-
-        static string Purchase(string type, string vendor, string staff, decimal paid, params object[][] lines)
-        {
-            string e = "";
-            string id = FormMain.Stock.GetNewStockID(ref e);
-            decimal money = lines.Sum(l => (decimal)l[2] * (decimal)l[3]);
-            Assert.True(FormMain.Stock.Add(id, DateTime.Today, type, vendor, money, "", paid, "现金", staff, "", ref e), e);
-            ClassStockDetail detail = (ClassStockDetail)FormMain.Stock.StockDetail[FormMain.Stock.StockListDS.Tables[0].Rows.Count - 1];
-            Assert.True(detail.Load(ref e), e);
-            foreach (object[] l in lines)
-                Assert.True(detail.Add(detail.GetNewNumber(), (string)l[0], (string)l[1], "瓶", (decimal)l[2], (decimal)l[3], (decimal)l[2] * (decimal)l[3], "总仓", "", ref e), e);
-            return id;
         }
 
         // Opens the screen as the menu does, loads the supplier list as its first activation does, presses 查看.
@@ -74,14 +50,6 @@ namespace Tests
 
         static decimal Total(DataTable t, string column) { return t.Rows.Cast<DataRow>().Sum(r => Convert.ToDecimal(r[column])); }
 
-        static LocalReport Drill(Form form, string parameter, string value)
-        {
-            LocalReport report = new LocalReport();
-            report.SetParameters(new[] { new ReportParameter(parameter, value) });
-            Assert.Empty(Ui.Run(() => Ui.Call(form, "reportViewer_Drillthrough", null, new DrillthroughEventArgs(report))));
-            return report;
-        }
-
         static string Parameter(LocalReport report, string name)
         {
             return report.GetParameters().Single(p => p.Name == name).Values[0];
@@ -96,9 +64,9 @@ namespace Tests
             Form form = Open(main, "供货商供货汇总表", "FormStockPrint", "buttonRefresh_Click");
             DataTable bills = Shown(form, "进货单基本信息BindingSource");
             Assert.Equal((3, 43m), (bills.Rows.Count, Total(bills, "总金额")));
-            DataTable vendor = (DataTable)Drill(form, "供货商", "华联商行").DataSources[0].Value;
+            DataTable vendor = (DataTable)Ui.Drill(form, "供货商", "华联商行").DataSources[0].Value;
             Assert.Equal((3, 33m), (vendor.Rows.Count, Total(vendor, "金额")));
-            LocalReport bill = Drill(form, "单号", Bills[0]);
+            LocalReport bill = Ui.Drill(form, "单号", Bills[0]);
             Assert.Equal((2, 35m), (((DataTable)bill.DataSources[0].Value).Rows.Count, Total((DataTable)bill.DataSources[0].Value, "金额")));
             Assert.Equal("华联商行 管理员 现金", Parameter(bill, "供货商名称") + " " + Parameter(bill, "经手人") + " " + Parameter(bill, "付款账户"));
             Assert.Contains("未付货款: 15", Parameter(bill, "结算状态"));
@@ -115,7 +83,7 @@ namespace Tests
             Form form = Open(main, "供货商供货明细表", "FormStockDetailPrint");
             DataTable lines = Shown(form, "商品进货信息BindingSource");
             Assert.Equal((4, 43m, 18m), (lines.Rows.Count, Total(lines, "金额"), Total(lines, "进货数量")));
-            DataTable bill = (DataTable)Drill(form, "单号", Bills[1]).DataSources[0].Value;
+            DataTable bill = (DataTable)Ui.Drill(form, "单号", Bills[1]).DataSources[0].Value;
             Assert.Equal("可乐 4 10", string.Join(",", bill.Rows.Cast<DataRow>().Select(r => r["商品名称"] + " " + Convert.ToDecimal(r["进货数量"]) + " " + Convert.ToDecimal(r["金额"]))));
             main.Close();
         }
@@ -128,13 +96,13 @@ namespace Tests
             Form form = Open(main, "员工进货汇总表", "FormStockStaffPrint");
             DataTable staff = Shown(form, "员工进货基本信息BindingSource");
             Assert.Equal("李四 1 4 10,管理员 2 14 33", string.Join(",", staff.Rows.Cast<DataRow>().Select(r => r["员工"] + " " + r["单据数"] + " " + Convert.ToDecimal(r["进货数量"]) + " " + Convert.ToDecimal(r["金额"]))));
-            DataTable lines = (DataTable)Drill(form, "员工", "管理员").DataSources[0].Value;
+            DataTable lines = (DataTable)Ui.Drill(form, "员工", "管理员").DataSources[0].Value;
             Assert.Equal((3, 33m), (lines.Rows.Count, Total(lines, "金额")));
-            DataTable bill = (DataTable)Drill(form, "单号", Bills[2]).DataSources[0].Value;
+            DataTable bill = (DataTable)Ui.Drill(form, "单号", Bills[2]).DataSources[0].Value;
             Assert.Equal(-2m, Total(bill, "金额"));
             form = Open(main, "员工进货明细表", "FormStockStaffDetailPrint");
             Assert.Equal(43m, Total(Shown(form, "商品进货信息BindingSource"), "金额"));
-            bill = (DataTable)Drill(form, "单号", Bills[0]).DataSources[0].Value;
+            bill = (DataTable)Ui.Drill(form, "单号", Bills[0]).DataSources[0].Value;
             Assert.Equal("1 可乐 20,2 雪碧 15", string.Join(",", bill.Rows.Cast<DataRow>().Select(r => r["单内序号"] + " " + r["商品名称"] + " " + Convert.ToDecimal(r["金额"]))));
             main.Close();
         }
@@ -147,12 +115,12 @@ namespace Tests
             Form form = Open(main, "商品进货汇总表", "FormGoodsPrint");
             DataTable lines = Shown(form, "商品进货信息BindingSource");
             Assert.Equal("可乐,可乐,可乐,雪碧", string.Join(",", lines.Rows.Cast<DataRow>().Select(r => r["商品名称"])));
-            DataTable cola = (DataTable)Drill(form, "商品名称", "可乐").DataSources[0].Value;
+            DataTable cola = (DataTable)Ui.Drill(form, "商品名称", "可乐").DataSources[0].Value;
             Assert.Equal((3, 13m, 28m), (cola.Rows.Count, Total(cola, "进货数量"), Total(cola, "金额")));
-            Assert.Equal(35m, Total((DataTable)Drill(form, "单号", Bills[0]).DataSources[0].Value, "金额"));
+            Assert.Equal(35m, Total((DataTable)Ui.Drill(form, "单号", Bills[0]).DataSources[0].Value, "金额"));
             form = Open(main, "商品进货明细表", "FormGoodsDetailPrint");
             Assert.Equal((4, 43m), (Shown(form, "商品进货信息BindingSource").Rows.Count, Total(Shown(form, "商品进货信息BindingSource"), "金额")));
-            Assert.Equal(2, ((DataTable)Drill(form, "单号", Bills[0]).DataSources[0].Value).Rows.Count);
+            Assert.Equal(2, ((DataTable)Ui.Drill(form, "单号", Bills[0]).DataSources[0].Value).Rows.Count);
             main.Close();
         }
 
@@ -164,11 +132,11 @@ namespace Tests
             Form form = Open(main, "商品类别进货表", "FormGoodsTypePrint");
             DataTable types = Shown(form, "商品类别进货信息BindingSource");
             Assert.Equal(new[] { ":15", "01食品:28" }, types.Rows.Cast<DataRow>().Select(r => r["商品类别编号"] + "" + r["商品类别"] + ":" + Convert.ToDecimal(r["金额"])));
-            DataTable food = (DataTable)Drill(form, "商品类别", "01").DataSources[0].Value;
+            DataTable food = (DataTable)Ui.Drill(form, "商品类别", "01").DataSources[0].Value;
             Assert.Equal((3, 28m), (food.Rows.Count, Total(food, "金额")));
-            DataTable sprite = (DataTable)Drill(form, "商品名称", "雪碧").DataSources[0].Value;
+            DataTable sprite = (DataTable)Ui.Drill(form, "商品名称", "雪碧").DataSources[0].Value;
             Assert.Equal((1, 15m), (sprite.Rows.Count, Total(sprite, "金额")));
-            Assert.Equal(10m, Total((DataTable)Drill(form, "单号", Bills[1]).DataSources[0].Value, "金额"));
+            Assert.Equal(10m, Total((DataTable)Ui.Drill(form, "单号", Bills[1]).DataSources[0].Value, "金额"));
             main.Close();
         }
 
@@ -196,7 +164,7 @@ namespace Tests
             Ui.Get<CheckBox>(form, "checkBoxOnlyReturn").Checked = true;
             Assert.Equal(Bills[2], shown());
             Assert.False(Ui.Get<CheckBox>(form, "checkBoxOnlyNoPay").Checked);
-            LocalReport bill = Drill(form, "单号", Bills[0]);
+            LocalReport bill = Ui.Drill(form, "单号", Bills[0]);
             Assert.Equal(35m, Total((DataTable)bill.DataSources[0].Value, "金额"));
             CheckBox noPay = Ui.Get<CheckBox>(form, "checkBoxOnlyNoPay");
             Assert.Contains("必须返回报表首层", Ui.Run(() => noPay.Checked = true).Single());

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using ClassLibraryOperation.Sell;
-using ClassLibraryOperation.Stock;
 using CrystalDecisions.CrystalReports.Engine;
 using WindowsApplicationMain;
 using WindowsApplicationMain.POS;
@@ -21,42 +19,17 @@ namespace Tests
         // Returns the IDs of 可乐 and 雪碧.
         static string[] Setup()
         {
-            string merchant = LoginTests.Register("pw1234");
-            Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
-            FormMain.CreateOperationObjects();
+            LoginTests.LoggedIn();
             string e = "";
             Assert.True(FormMain.Warehouse.Add("总仓", "仓库", "", "", "", "", "", ref e) && FormMain.Warehouse.Add("一号店", "店铺", "", "", "", "", "", ref e), e);
             Assert.True(FormMain.Bargainer.Add("张三", "否", "是", "否", "否", "", "", DateTime.Today, DateTime.Today, "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", ref e), e);
             Assert.True(FormMain.Account.Add("工行", "工行", DateTime.Today, 0m, "", "", "", "", "", 0m, ref e), e);
-            ClassLibraryOperation.ClassMerchandiseInfo m = FormMain.MerchandiseInfo;
-            Assert.True(m.CategoryListLoad(ref e) && m.MerchandiseListLoad("是", ref e), e);
-            Assert.True(m.CategoryListAdd("饮料", m.GetNewCategoryCode(m.merchandiseTreeRootNodeName), "", "饮料", ref e), e);
-            string[] id = new[] { "6901 可乐 2", "6902 雪碧 2.5" }.Select(n =>
-            {
-                DataRow row = m.MerchandiseListDS.Tables[0].NewRow();
-                row["商品编号"] = n.Split(' ')[0]; row["商品名称"] = n.Split(' ')[1]; row["商品类别"] = "01"; row["计量单位"] = "瓶"; row["零售价"] = 3.5m; row["参考进价"] = decimal.Parse(n.Split(' ')[2]);
-                Assert.True(m.MerchandiseListAdd(row, ref e), e);
-                return m.ChoosedMerchandiseID;
-            }).ToArray();
-            string stockID = FormMain.Stock.GetNewStockID(ref e);
-            Assert.True(FormMain.Stock.Load(DateTime.Today, DateTime.Today.AddDays(1), ref e) && FormMain.Stock.Add(stockID, DateTime.Today, "进货", "", 15m, "", 15m, "工行", "管理员", "", ref e), e);
-            ClassStockDetail stock = (ClassStockDetail)FormMain.Stock.StockDetail[FormMain.Stock.StockListDS.Tables[0].Rows.Count - 1];
-            Assert.True(stock.Add(1, id[0], "可乐", "瓶", 1.5m, 10m, 15m, "总仓", "", ref e), e);
-            Sale("张三", "总仓", "管理员", new object[] { id[0], "可乐", 2.5m, 8m }, new object[] { id[1], "雪碧", 4m, 1m });
-            Sale("", "一号店", "李明", new object[] { id[1], "雪碧", 4m, 5m });
+            LoginTests.Category("饮料");
+            string[] id = { LoginTests.Merchandise("6901", "可乐", 3.5m, 2m), LoginTests.Merchandise("6902", "雪碧", 3.5m, 2.5m) };
+            LoginTests.Purchase(DateTime.Today, "进货", "", "管理员", 15m, "工行", new object[] { id[0], "可乐", 1.5m, 10m });
+            LoginTests.Sale("销售", "张三", "总仓", "管理员", 24m, "工行", new object[] { id[0], "可乐", 2.5m, 8m, 3.5m }, new object[] { id[1], "雪碧", 4m, 1m, 3.5m });
+            LoginTests.Sale("销售", "", "一号店", "李明", 20m, "工行", new object[] { id[1], "雪碧", 4m, 5m, 3.5m });
             return id;
-        }
-
-        static void Sale(string buyer, string warehouse, string staff, params object[][] lines)
-        {
-            string e = "";
-            string id = FormMain.Sell.GetNewSellID(ref e);
-            decimal money = lines.Sum(l => (decimal)l[2] * (decimal)l[3]);
-            Assert.True(FormMain.Sell.Load(DateTime.Today, DateTime.Today.AddDays(1), ref e) && FormMain.Sell.Add(id, DateTime.Today, "销售", buyer, warehouse, money, "", money, "工行", staff, "", ref e), e);
-            ClassSellDetail detail = (ClassSellDetail)FormMain.Sell.SellDetail[FormMain.Sell.SellListDS.Tables[0].Rows.Count - 1];
-            int n = 1;
-            foreach (object[] l in lines)
-                Assert.True(detail.Add(n++, (string)l[0], (string)l[1], "瓶", 3.5m, (decimal)l[2], (decimal)l[3], (decimal)l[2] * (decimal)l[3], "", ref e), e);
         }
 
         // The screen that the FormMain handler opens (name: its Name).
@@ -144,14 +117,7 @@ namespace Tests
         public void POSSalesOfACustomerAndTheOnlineRanking()
         {
             string[] id = Setup();
-            string e = "";
-            Assert.True(FormMain.POS.Load(ref e), e);
-            Assert.True(FormMain.POS.Add("01", "总仓", "是", "是", "否", "是", "是", "工行", "否", "否", "", "", "", "无顾显", "", "", "", "", "", "", "", "", "POS", ref e), e);
-            string local = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "pos-" + Guid.NewGuid().ToString("N") + ".MDB");
-            System.IO.File.Copy("LocalDatabase.sql", local);
-            FormMain.LocalConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + local;
-            FormPOSMain pos = new FormPOSMain();
-            Assert.Empty(Ui.Run(() => { pos.Show(); Ui.Call(pos, "FormPOSMain_Activated"); }));
+            FormPOSMain pos = LoginTests.OpenPOS();
             Ui.Get<TextBox>(pos, "textBoxMerchandiseCode").Text = "6901";
             Assert.Empty(Ui.Run(() => Ui.Call(pos, "PressEnterInMerchandiseCode")));
             Ui.Get<TextBox>(pos, "textBoxCustom").Text = "张三";

@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using ClassLibraryOperation.Sell;
-using Microsoft.Reporting.WinForms;
 using WindowsApplicationMain;
 using Xunit;
 
@@ -17,38 +15,15 @@ namespace Tests
         // and pays 10 of 13 (by 王五); 张三 returns 可乐 1 x 3.5 (by 管理员). Returns the main window and the bills' numbers.
         static FormMain Start(out string[] bills)
         {
-            string merchant = LoginTests.Register("pw1234");
-            Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
-            FormMain.CreateOperationObjects();
-            string e = "";
-            ClassLibraryOperation.ClassMerchandiseInfo m = FormMain.MerchandiseInfo;
-            Assert.True(m.CategoryListLoad(ref e) && m.MerchandiseListLoad("是", ref e), e);
-            Assert.True(m.CategoryListAdd("食品", m.GetNewCategoryCode(m.merchandiseTreeRootNodeName), "", "食品", ref e), e);
-            DataRow row = m.MerchandiseListDS.Tables[0].NewRow();
-            row["商品名称"] = "可乐"; row["商品编号"] = "6901"; row["商品类别"] = "01"; row["计量单位"] = "瓶"; row["零售价"] = 3.5m;
-            Assert.True(m.MerchandiseListAdd(row, ref e), e);
-            string cola = m.ChoosedMerchandiseID;
+            LoginTests.LoggedIn();
+            string cola = LoginTests.Cola(3.5m);
             bills = new[] {
-                Sale("销售", "张三", "管理员", 7m, new object[] { cola, "可乐", 3.5m, 2m }),
-                Sale("销售", "李四", "王五", 10m, new object[] { cola, "可乐", 3m, 3m, 3.5m }, new object[] { "M2", "雪碧", 4m, 1m }),
-                Sale("退货", "张三", "管理员", 3.5m, new object[] { cola, "可乐", 3.5m, 1m }) };
+                LoginTests.Sale("销售", "张三", "总仓", "管理员", 7m, "现金", new object[] { cola, "可乐", 3.5m, 2m }),
+                LoginTests.Sale("销售", "李四", "总仓", "王五", 10m, "现金", new object[] { cola, "可乐", 3m, 3m, 3.5m }, new object[] { "M2", "雪碧", 4m, 1m }),
+                LoginTests.Sale("退货", "张三", "总仓", "管理员", 3.5m, "现金", new object[] { cola, "可乐", 3.5m, 1m }) };
             FormMain main = new FormMain();
             Ui.Call(main, "FormMain_Load");
             return main;
-        }
-
-        static string Sale(string type, string buyer, string staff, decimal received, params object[][] lines)
-        {
-            string e = "";
-            string id = FormMain.Sell.GetNewSellID(ref e);
-            decimal money = lines.Sum(l => (decimal)l[2] * (decimal)l[3]);
-            Assert.True(FormMain.Sell.Load(DateTime.Today, DateTime.Today.AddDays(1), ref e), e);
-            Assert.True(FormMain.Sell.Add(id, DateTime.Today, type, buyer, "总仓", money, "", received, "现金", staff, "", ref e), e);
-            ClassSellDetail detail = (ClassSellDetail)FormMain.Sell.SellDetail[FormMain.Sell.SellListDS.Tables[0].Rows.Count - 1];
-            int n = 1;
-            foreach (object[] l in lines)
-                Assert.True(detail.Add(n++, (string)l[0], (string)l[1], "瓶", (decimal)l[l.Length - 1], (decimal)l[2], (decimal)l[3], (decimal)l[2] * (decimal)l[3], "", ref e), e);
-            return id;
         }
 
         static decimal Total(DataTable t, string column) { return t.Rows.Cast<DataRow>().Sum(r => Convert.ToDecimal(r[column])); }
@@ -62,14 +37,6 @@ namespace Tests
         static void View(Form form)
         {
             Assert.Equal(new string[0], Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
-        }
-
-        static LocalReport Drill(Form form, string parameter, string value)
-        {
-            LocalReport report = new LocalReport();
-            report.SetParameters(new[] { new ReportParameter(parameter, value) });
-            Assert.Empty(Ui.Run(() => Ui.Call(form, "reportViewer_Drillthrough", null, new DrillthroughEventArgs(report))));
-            return report;
         }
 
         // 销售单列表 (the menu item 销售单列表) → 查看: one row per bill; 只显示未收单据 keeps 李四's, 只显示退货单据 the return
@@ -92,7 +59,7 @@ namespace Tests
             returns.Checked = true;
             Assert.False(noPay.Checked);
             Assert.Equal(bills[2] + " 退货", string.Join(",", shown.Rows.Cast<DataRow>().Select(r => r["销售单编号"] + " " + r["业务类型"])));
-            DataTable bill = (DataTable)Drill(form, "单号", bills[1]).DataSources[0].Value;
+            DataTable bill = (DataTable)Ui.Drill(form, "单号", bills[1]).DataSources[0].Value;
             Assert.Equal((2, 13m), (bill.Rows.Count, Total(bill, "金额")));
             main.Close();
         }
@@ -110,7 +77,7 @@ namespace Tests
             Ui.Get<DateTimePicker>(form, "DT1").Value = DateTime.Today;
             Ui.Get<DateTimePicker>(form, "DT2").Value = DateTime.Today;
             View(form);
-            Drill(form, "单号", bills[0]);
+            Ui.Drill(form, "单号", bills[0]);
             CheckBox noPay = Ui.Get<CheckBox>(form, "checkBoxOnlyNoPay");
             Assert.Contains("必须返回报表首层", Ui.Run(() => noPay.Checked = true).Single());
             Assert.False(noPay.Checked);
@@ -129,7 +96,7 @@ namespace Tests
             View(form);
             DataTable rows = Ui.Get<DataSet>(form, "dataSetSell").Tables[0];
             Assert.Equal((4, 23.5m), (rows.Rows.Count, Total(rows, "金额")));
-            DataTable bill = (DataTable)Drill(form, "单号", bills[1]).DataSources[0].Value;
+            DataTable bill = (DataTable)Ui.Drill(form, "单号", bills[1]).DataSources[0].Value;
             Assert.Equal((2, 13m), (bill.Rows.Count, Total(bill, "金额")));
             main.Close();
         }
@@ -205,9 +172,9 @@ namespace Tests
             View(form);
             DataTable rows = Ui.Get<DataSet>(form, "dataSetSell").Tables[0];
             Assert.Equal(new[] { "王五:13", "管理员:10.5" }, rows.Rows.Cast<DataRow>().GroupBy(r => r["收款员"].ToString()).Select(g => g.Key + ":" + g.Sum(r => Convert.ToDecimal(r["金额"]))).OrderBy(s => s));
-            DataTable his = (DataTable)Drill(form, "员工", "王五").DataSources[0].Value;
+            DataTable his = (DataTable)Ui.Drill(form, "员工", "王五").DataSources[0].Value;
             Assert.Equal(bills[1], his.Rows.Cast<DataRow>().Single()["销售单编号"]);
-            DataTable bill = (DataTable)Drill(form, "单号", bills[1]).DataSources[0].Value;
+            DataTable bill = (DataTable)Ui.Drill(form, "单号", bills[1]).DataSources[0].Value;
             Assert.Equal((2, 13m), (bill.Rows.Count, Total(bill, "金额")));
             main.Close();
         }

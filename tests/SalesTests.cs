@@ -13,13 +13,6 @@ namespace Tests
     [Collection("ui")]
     public class SalesTests
     {
-        static void Start()
-        {
-            string merchant = LoginTests.Register("pw1234");
-            Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
-            FormMain.CreateOperationObjects();
-        }
-
         static void AddBargainer(string name, string vendor, string buyer)
         {
             string e = "";
@@ -42,13 +35,7 @@ namespace Tests
             AddBargainer("张三", "否", "是");
             Assert.True(FormMain.Warehouse.Add("总仓", "仓库", "", "", "", "", "", ref e), e);
             Assert.True(FormMain.Account.Add("工行", "工行", DateTime.Today, 0m, "", "", "", "", "", 0m, ref e), e);
-            ClassLibraryOperation.ClassMerchandiseInfo m = FormMain.MerchandiseInfo;
-            Assert.True(m.CategoryListLoad(ref e) && m.MerchandiseListLoad("是", ref e), e);
-            Assert.True(m.CategoryListAdd("食品", m.GetNewCategoryCode(m.merchandiseTreeRootNodeName), "", "食品", ref e), e);
-            DataRow row = m.MerchandiseListDS.Tables[0].NewRow();
-            row["商品名称"] = "可乐"; row["商品编号"] = "6901"; row["商品类别"] = "01"; row["计量单位"] = "瓶"; row["零售价"] = 3.5m; row["参考进价"] = 2m;
-            Assert.True(m.MerchandiseListAdd(row, ref e), e);
-            return m.ChoosedMerchandiseID;
+            return LoginTests.Cola(3.5m, 2m);
         }
 
         // The stock of one merchandise over all warehouses (商品出入库明细).
@@ -71,7 +58,7 @@ namespace Tests
         [Fact]
         public void PurchaseBillEnteredOnTheScreens()
         {
-            Start();
+            LoginTests.LoggedIn();
             string mid = BasicData();
             FormMain main = Main();
             Ui.Call(main, "商品进货ToolStripMenuItem_Click");
@@ -124,7 +111,7 @@ namespace Tests
         [Fact]
         public void SalesBillEnteredOnTheScreens()
         {
-            Start();
+            LoginTests.LoggedIn();
             string mid = BasicData();
             FormMain main = Main();
             Ui.Call(main, "商品销售ToolStripMenuItem_Click");
@@ -174,14 +161,7 @@ namespace Tests
         // POS mode on a fresh local database, with the POS terminal 01 (总仓, cash into 工行).
         static FormPOSMain OpenPOS()
         {
-            string e = "";
-            Assert.True(FormMain.POS.Load(ref e), e);
-            Assert.True(FormMain.POS.Add("01", "总仓", "是", "是", "否", "是", "是", "工行", "否", "否", "", "", "", "无顾显", "", "", "", "", "", "", "", "", "POS", ref e), e);
-            string local = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "pos-" + Guid.NewGuid().ToString("N") + ".MDB");
-            System.IO.File.Copy("LocalDatabase.sql", local);
-            FormMain.LocalConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + local;
-            FormPOSMain pos = new FormPOSMain();
-            Assert.Empty(Ui.Run(() => { pos.Show(); Ui.Call(pos, "FormPOSMain_Activated"); }));
+            FormPOSMain pos = LoginTests.OpenPOS();
             Assert.Equal("总仓", Ui.Get<FormPOSMain.POSParametersClass>(pos, "POSParameters").Warehouse);
             return pos;
         }
@@ -204,7 +184,7 @@ namespace Tests
         [Fact]
         public void POSHoldRecallCustomPayHandOverAndDayEnd()
         {
-            Start();
+            LoginTests.LoggedIn();
             BasicData();
             string e = "";
             Assert.True(FormMain.Account.Add("银行卡", "银行卡", DateTime.Today, 0m, "", "", "", "", "", 0m, ref e), e);
@@ -241,7 +221,7 @@ namespace Tests
         [Fact]
         public void POSSaleOnCreditRaisesTheReceivable()
         {
-            Start();
+            LoginTests.LoggedIn();
             BasicData();
             FormPOSMain pos = OpenPOS();
             Scan(pos, "6901");
@@ -260,7 +240,7 @@ namespace Tests
         [Fact]
         public void POSMemberPaysTheMemberPrice()
         {
-            Start();
+            LoginTests.LoggedIn();
             string mid = BasicData(), e = "";
             Assert.True(FormMain.MemberLevel.Add("金卡会员", 0, 1, "", ref e), e);
             Assert.True(FormMain.MemberBaseInfo.Add("00000001", "王五", "", "", "男", "先生", DateTime.Today, DateTime.Today, "", "", "", "", "13900000000", "", "", 0, 0, "金卡会员", "", "", ref e), e);
@@ -283,7 +263,7 @@ namespace Tests
         [Fact]
         public void POSSaleIsPaidUploadedAndBooked()
         {
-            Start();
+            LoginTests.LoggedIn();
             string mid = BasicData();
             string e = "";
             FormPOSMain pos = OpenPOS();
@@ -311,7 +291,7 @@ namespace Tests
         [Fact]
         public void BillsRefuseIncompleteEntries()
         {
-            Start();
+            LoginTests.LoggedIn();
             BasicData();
             FormMain main = Main();
             Ui.Call(main, "商品销售ToolStripMenuItem_Click");
@@ -357,7 +337,7 @@ namespace Tests
         [Fact]
         public void PurchaseBillRaisesTheSuppliersDue()
         {
-            Start();
+            LoginTests.LoggedIn();
             AddBargainer("华联商行", "是", "否");
             string e = "";
             string id = FormMain.Stock.GetNewStockID(ref e);

@@ -10,18 +10,10 @@ namespace Tests
     [Collection("ui")]
     public class ShellTests
     {
-        static string LoggedIn(string password)
-        {
-            string merchant = LoginTests.Register(password);
-            Assert.Empty(LoginTests.Login(merchant, "管理员", password));
-            FormMain.CreateOperationObjects();
-            return merchant;
-        }
-
         [Fact]
         public void SystemParametersAreSavedAndShownAgain()
         {
-            LoggedIn("pw12");
+            LoginTests.LoggedIn("pw12");
             FormMain main = new FormMain();
             Form opened = null;
             Ui.Run(() => Ui.Call(main, "系统参数ToolStripMenuItem_Click"), f => (opened = f) == null);
@@ -54,7 +46,7 @@ namespace Tests
         [Fact]
         public void PasswordChangeTakesEffectAtNextLogin()
         {
-            string merchant = LoggedIn("old1");
+            string merchant = LoginTests.LoggedIn("old1");
             Func<string, string, string, System.Collections.Generic.List<string>> change = (oldPassword, newPassword, again) =>
             {
                 using (FormChangePassword form = new FormChangePassword())
@@ -78,7 +70,7 @@ namespace Tests
         [Fact]
         public void WindowMenuArrangesWindowsAndGoesBackAndForward()
         {
-            LoggedIn("pw12");
+            LoginTests.LoggedIn("pw12");
             FormMain main = new FormMain();
             main.Show();
             try
@@ -198,7 +190,7 @@ namespace Tests
         [Fact]
         public void UserPermissionsAreSavedAndCopiedToAnotherStaff()
         {
-            LoggedIn("pw12");
+            LoginTests.LoggedIn("pw12");
             string e = "";
             Assert.True(FormMain.Staff.Load(ref e), e);
             foreach (string name in new[] { "张三", "李四" })

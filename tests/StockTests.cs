@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using ClassLibraryOperation;
 using WindowsApplicationMain;
 using WindowsApplicationMain.MerchandiseStorage;
 using WindowsApplicationMain.MerchandiseTransform;
@@ -19,21 +18,11 @@ namespace Tests
         // A fresh merchant with warehouses 总仓 and 一号店 and the merchandise 可乐 (6901) and 雪碧 (6902); returns their IDs.
         static string[] Setup()
         {
-            string merchant = LoginTests.Register("pw1234");
-            Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
-            FormMain.CreateOperationObjects();
+            LoginTests.LoggedIn();
             string e = "";
             Assert.True(FormMain.Warehouse.Add("总仓", "仓库", "", "", "", "", "", ref e) && FormMain.Warehouse.Add("一号店", "店铺", "", "", "", "", "", ref e), e);
-            ClassMerchandiseInfo m = FormMain.MerchandiseInfo;
-            Assert.True(m.CategoryListLoad(ref e) && m.MerchandiseListLoad("是", ref e), e);
-            Assert.True(m.CategoryListAdd("饮料", m.GetNewCategoryCode(m.merchandiseTreeRootNodeName), "", "饮料", ref e), e);
-            return new[] { "6901 可乐", "6902 雪碧" }.Select(n =>
-            {
-                DataRow row = m.MerchandiseListDS.Tables[0].NewRow();
-                row["商品编号"] = n.Split(' ')[0]; row["商品名称"] = n.Split(' ')[1]; row["商品类别"] = "01"; row["计量单位"] = "瓶"; row["零售价"] = 3m; row["参考进价"] = 2m;
-                Assert.True(m.MerchandiseListAdd(row, ref e), e);
-                return m.ChoosedMerchandiseID;
-            }).ToArray();
+            LoginTests.Category("饮料");
+            return new[] { LoginTests.Merchandise("6901", "可乐", 3m, 2m), LoginTests.Merchandise("6902", "雪碧", 3m, 2m) };
         }
 
         static decimal Stock(string warehouse, string id)

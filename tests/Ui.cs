@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
+using Microsoft.Reporting.WinForms;
 using WindowsApplicationMain;
 
 namespace Tests
@@ -77,6 +78,19 @@ namespace Tests
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
             return texts;
+        }
+
+        // Drills through the form's report viewer into the report with the parameter holding the values (no message may show);
+        // returns the report it filled.
+        public static LocalReport Drill(Form form, string parameter, params string[] values)
+        {
+            LocalReport report = new LocalReport();
+            ReportParameter p = new ReportParameter(parameter, values[0]);
+            for (int i = 1; i < values.Length; i++)
+                p.Values.Add(values[i]);
+            report.SetParameters(new[] { p });
+            Xunit.Assert.Empty(Run(() => Call(form, "reportViewer_Drillthrough", null, new DrillthroughEventArgs(report))));
+            return report;
         }
 
         static IEnumerable<Form> Cast(this FormCollection forms)
