@@ -30,8 +30,8 @@ namespace Tests
             return merchant;
         }
 
-        // Logs in through the login window as the program does; returns the messages shown.
-        public static System.Collections.Generic.List<string> Login(string merchant, string staff, string password)
+        // Logs in through the login window as the program does, choosing 管理功能 (or the given chooser button); returns the messages shown.
+        public static System.Collections.Generic.List<string> Login(string merchant, string staff, string password, string choice = "buttonManagement")
         {
             FormMain.ApplicationName = "";
             FormMain.loginState = "";
@@ -43,7 +43,7 @@ namespace Tests
             return Ui.Run(() => Ui.Call(login, "buttonLogin_Click"), f =>
             {
                 if (!(f is FormChooseApplication)) return false;
-                ((Button)f.Controls.Find("buttonManagement", true)[0]).PerformClick();
+                ((Button)f.Controls.Find(choice, true)[0]).PerformClick();
                 return true;
             });
         }

@@ -13,7 +13,7 @@ namespace Tests
     [Collection("ui")]
     public class SalesTests
     {
-        static void Start()
+        internal static void Start()
         {
             string merchant = LoginTests.Register("pw1234");
             Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
@@ -26,7 +26,7 @@ namespace Tests
             Assert.True(FormMain.Bargainer.Add(name, vendor, buyer, "否", "否", "", "", DateTime.Today, DateTime.Today, "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", ref e), e);
         }
 
-        static decimal Balance(string name)
+        internal static decimal Balance(string name)
         {
             string e = ""; decimal b = 0;
             Assert.True(FormMain.Bargainer.GetBargainerBalance(name, ref b, ref e), e);
@@ -35,7 +35,7 @@ namespace Tests
 
 
         // The basic data a bill needs: a supplier and a customer, a warehouse, a cash account and one merchandise; returns its 商品内码.
-        static string BasicData()
+        internal static string BasicData()
         {
             string e = "";
             AddBargainer("华联商行", "是", "否");
@@ -52,7 +52,7 @@ namespace Tests
         }
 
         // The stock of one merchandise over all warehouses (商品出入库明细).
-        static decimal Stock(string mid)
+        internal static decimal Stock(string mid)
         {
             string e = "";
             DataSet ds = new DataSet();
@@ -60,7 +60,7 @@ namespace Tests
             return ds.Tables[0].Rows.Cast<DataRow>().Sum(r => Convert.ToDecimal(r["数量余额"]));
         }
 
-        static FormMain Main()
+        internal static FormMain Main()
         {
             FormMain main = new FormMain();
             Ui.Call(main, "FormMain_Load");
@@ -172,7 +172,7 @@ namespace Tests
         }
 
         // POS mode on a fresh local database, with the POS terminal 01 (总仓, cash into 工行).
-        static FormPOSMain OpenPOS()
+        internal static FormPOSMain OpenPOS()
         {
             string e = "";
             Assert.True(FormMain.POS.Load(ref e), e);
@@ -186,13 +186,13 @@ namespace Tests
             return pos;
         }
 
-        static void Scan(FormPOSMain pos, string code)
+        internal static void Scan(FormPOSMain pos, string code)
         {
             Ui.Get<TextBox>(pos, "textBoxMerchandiseCode").Text = code;
             Assert.Empty(Ui.Run(() => Ui.Call(pos, "PressEnterInMerchandiseCode")));
         }
 
-        static decimal AccountBalance(string account)
+        internal static decimal AccountBalance(string account)
         {
             string e = "";
             FormMain.Account.BalanceListLoaded = false;

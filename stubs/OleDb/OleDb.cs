@@ -159,24 +159,32 @@ namespace System.Data.OleDb
         }
     }
 
+    // Jet lets other connections write while a reader is open (the code leaves some readers unclosed);
+    // an open SQLite reader keeps the file locked, so the rows are read at once and the SQLite reader closed.
     public sealed class OleDbDataReader
     {
-        private readonly SqliteDataReader reader;
-        private readonly SqliteCommand command;
+        private readonly System.Collections.Generic.List<object[]> rows = new System.Collections.Generic.List<object[]>();
+        private int row = -1;
 
-        internal OleDbDataReader(SqliteDataReader reader, SqliteCommand command) { this.reader = reader; this.command = command; }
-
-        public bool Read() { return OleDbException.Wrap(() => reader.Read()); }
-        public bool IsDBNull(int ordinal) { return reader.IsDBNull(ordinal); }
-        public object GetValue(int ordinal) { return JetValue(reader.GetValue(ordinal)); }
-        public decimal GetDecimal(int ordinal) { return Convert.ToDecimal(reader.GetValue(ordinal)); }
-        public int GetInt32(int ordinal) { return Convert.ToInt32(reader.GetValue(ordinal)); }
-
-        public void Close()
+        internal OleDbDataReader(SqliteDataReader reader, SqliteCommand command)
         {
+            while (reader.Read())
+            {
+                object[] values = new object[reader.FieldCount];
+                reader.GetValues(values);
+                rows.Add(values);
+            }
             reader.Close();
             command.Dispose();
         }
+
+        public bool Read() { return ++row < rows.Count; }
+        public bool IsDBNull(int ordinal) { return rows[row][ordinal] is DBNull; }
+        public object GetValue(int ordinal) { return JetValue(rows[row][ordinal]); }
+        public decimal GetDecimal(int ordinal) { return Convert.ToDecimal(rows[row][ordinal]); }
+        public int GetInt32(int ordinal) { return Convert.ToInt32(rows[row][ordinal]); }
+
+        public void Close() { }
 
         // SUM and the like come back from SQLite as long or double; Jet gives the money columns' decimal.
         internal static object JetValue(object value)

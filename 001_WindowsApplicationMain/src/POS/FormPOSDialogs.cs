@@ -37,7 +37,10 @@ namespace WindowsApplicationMain.POS
             Controls.Add(buttonCancel);
             AcceptButton = buttonOK;
             CancelButton = buttonCancel;
-            ClientSize = new System.Drawing.Size(Math.Max(290, NextTop > 300 ? 480 : 290), NextTop + 44);
+            int Width = 290;
+            foreach (Control c in Extra)
+                Width = Math.Max(Width, c.Right + 12);
+            ClientSize = new System.Drawing.Size(Width, NextTop + 44);
         }
 
         protected static Label Line(string Text)
@@ -352,14 +355,15 @@ namespace WindowsApplicationMain.POS
     }
 
     /// <summary>
-    /// 本机销售汇总
+    /// 本机当天销售汇总（当前收款员）：各项依次是FormPOSMain.GetDailyCollectSummary算出的销售金额、退货金额、销售净额、
+    /// 赊账金额（未收货款）、实收货款、收应收款、实收金额
     /// </summary>
     public class FormPOSShowSummary : FormPOSDialogBase
     {
-        public FormPOSShowSummary(decimal cashMoney, decimal memberCardMoney, decimal icCardMoney, decimal bankCardMoney, decimal couponMoney, decimal otherMoney, decimal saleConfirmation)
+        public FormPOSShowSummary(decimal sellMoney, decimal returnMoney, decimal netSellMoney, decimal onCreditMoney, decimal checkedOutMoney, decimal receivableGatherMoney, decimal gatheredMoney)
         {
-            Build("销售汇总", DialogResult.OK, Line("现金：" + cashMoney.ToString("0.00")), Line("会员卡：" + memberCardMoney.ToString("0.00")), Line("IC卡：" + icCardMoney.ToString("0.00")),
-                Line("银行卡：" + bankCardMoney.ToString("0.00")), Line("购物券：" + couponMoney.ToString("0.00")), Line("其他：" + otherMoney.ToString("0.00")), Line("合计：" + saleConfirmation.ToString("0.00")));
+            Build("销售汇总", DialogResult.OK, Line("销售金额：" + sellMoney.ToString("0.00")), Line("退货金额：" + returnMoney.ToString("0.00")), Line("销售净额：" + netSellMoney.ToString("0.00")),
+                Line("赊账金额：" + onCreditMoney.ToString("0.00")), Line("实收货款：" + checkedOutMoney.ToString("0.00")), Line("收应收款：" + receivableGatherMoney.ToString("0.00")), Line("实收金额：" + gatheredMoney.ToString("0.00")));
             buttonCancel.Visible = false;
         }
     }
@@ -423,7 +427,10 @@ namespace WindowsApplicationMain.POS
             DataSet DS = new DataSet();
             string ErrorMessage = "";
             FormMain.MerchandiseStorage.GetMerchandiseStorageBalanceList(merchandiseID, ref DS, ref ErrorMessage);
-            Build("库存查询", DialogResult.OK, Grid(DS.Tables.Count > 0 ? DS.Tables[0] : new DataTable()));
+            DataTable Table = DS.Tables.Count > 0 ? DS.Tables[0] : new DataTable();
+            if (warehouse != "" && Table.Columns.Contains("仓库"))
+                Table.DefaultView.RowFilter = "仓库 = '" + warehouse.Replace("'", "''") + "'";
+            Build("库存查询：" + warehouse, DialogResult.OK, Grid(Table));
             buttonCancel.Visible = false;
         }
     }

@@ -24,6 +24,8 @@ namespace WindowsApplicationMain.POS
         public FormPOSMain()
         {
             InitializeComponent();
+            // The shortcut keys (F1-F12, Ctrl/Alt+F keys, PgUp/PgDn, ';') are read in FormPOSMain_KeyDown/KeyPress while a text box has the focus.
+            KeyPreview = true;
             POSParameters = new POSParametersClass();
             POSRunningState = new POSRunningStateClass();
             DS = new DataSet();
@@ -100,7 +102,7 @@ namespace WindowsApplicationMain.POS
             labelWarehouse.Text = POSParameters.Warehouse;
         }
 
-        // 下载销售用数据：顾客、会员与商品会员价从服务器复制到本地数据库
+        // 下载销售用数据：顾客、会员、商品与商品会员价从服务器复制到本地数据库
         private void DownLoadBaseInfo()
         {
             string ErrorMessage = "";
@@ -108,7 +110,7 @@ namespace WindowsApplicationMain.POS
             FormMain.Bargainer.Loaded = false;
             FormMain.MemberBaseInfo.Loaded = false;
             FormMain.MemberPrice.AllLoaded = false;
-            if (FormMain.Bargainer.Load("%", "是", "%", "%", ref ErrorMessage) && FormMain.MemberBaseInfo.Load(ref ErrorMessage) && FormMain.MemberPrice.AllLoad(ref ErrorMessage))
+            if (FormMain.Bargainer.Load("%", "是", "%", "%", ref ErrorMessage) && FormMain.MemberBaseInfo.Load(ref ErrorMessage) && FormMain.MemberPrice.AllLoad(ref ErrorMessage) && FormMain.MerchandiseInfo.MerchandiseListLoad("是", ref ErrorMessage))
             {
                 DataTable Members = FormMain.MemberBaseInfo.MemberBaseInfoListDS.Tables[0].Copy();
                 if (!Members.Columns.Contains("是否为会员"))
@@ -117,10 +119,12 @@ namespace WindowsApplicationMain.POS
                     Row["是否为会员"] = "是";
                 CopyToLocal("往来单位基本信息", FormMain.Bargainer.BargainerListDS.Tables[0], Members);
                 CopyToLocal("商品会员价格信息", FormMain.MemberPrice.AllMemberPriceListDS.Tables[0]);
+                CopyToLocal("商品基本信息", FormMain.MerchandiseInfo.MerchandiseListDS.Tables[0]);
                 FormMain.Bargainer.Loaded = false;
                 FormMain.MemberPrice.AllLoaded = false;
             }
             FormMain.POSCustomPayMethod.Load(ref ErrorMessage);
+            FormMain.MerchandiseInfo.MerchandiseListLoad("是", FormMain.LocalConnectionString, ref ErrorMessage);
             if (ErrorMessage != "")
                 MessageBox.Show(this, ErrorMessage, "下载销售用数据失败", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }

@@ -236,9 +236,20 @@ namespace WindowsApplicationMain.Sell
                 }
             if (Detail.RowCount == 0 && Detail.SellDetailListDS.Tables.Count == 0)
                 Detail.Load(ref ErrorMessage);
-            new FormInputSellDetail(this, comboBoxWarehouse.Text.Trim(), OperatingSellID, OperatingSellRow, Number, NumberRow, checkBoxReturn.Checked, "", "").ShowDialog(this);
+            new FormInputSellDetail(this, comboBoxWarehouse.Text.Trim(), OperatingSellID, OperatingSellRow, Number, NumberRow, checkBoxReturn.Checked, MemberLevel(comboBoxBuyer.Text.Trim()), "").ShowDialog(this);
             RefreshDetail();
             SaveTotal();
+        }
+
+        // 会员（会员基本信息中的往来单位）的当前等级，商品明细按它取会员价；不是会员时为空
+        private string MemberLevel(string Buyer)
+        {
+            string ErrorMessage = "";
+            if (FormMain.MemberBaseInfo.Load(ref ErrorMessage))
+                foreach (DataRow Row in FormMain.MemberBaseInfo.MemberBaseInfoListDS.Tables[0].Rows)
+                    if (Row["往来单位名称"].ToString() == Buyer)
+                        return Row["当前等级"].ToString();
+            return "";
         }
 
         private void buttonDelete_Click(object sender, EventArgs e)
