@@ -1,0 +1,216 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using WindowsApplicationMain;
+using WindowsApplicationMain.POS;
+using WindowsApplicationMain.Sell;
+using Xunit;
+
+namespace Tests
+{
+    [Collection("ui")]
+    public class POSTests
+    {
+        // The texts of the labels of a POS dialog, top to bottom.
+        static string[] Lines(Form f)
+        {
+            return f.Controls.OfType<Label>().OrderBy(l => l.Top).Select(l => l.Text).ToArray();
+        }
+
+        // The rows a POS dialog's grid shows.
+        static DataRowView[] Rows(Form f)
+        {
+            DataTable t = (DataTable)f.Controls.OfType<DataGridView>().Single().DataSource;
+            return t.DefaultView.Cast<DataRowView>().ToArray();
+        }
+
+        // Opens a POS dialog through the FormPOSMain handler (its button focused first, as its shortcut does) and returns what the dialog showed.
+        static T Show<T>(FormPOSMain pos, string button, Func<Form, T> read)
+        {
+            T shown = default(T);
+            Button b = Ui.Get<Button>(pos, button);
+            if (b.Visible) b.Focus();
+            Assert.Empty(Ui.Run(() => Ui.Call(pos, button + "_Click"), f => { if (f is FormPOSDialogBase) shown = read(f); return false; }));
+            return shown;
+        }
+
+        static void CheckOut(FormPOSMain pos, string paied)
+        {
+            Ui.Get<Button>(pos, "buttonCheckOut").Focus();
+            Assert.Empty(Ui.Run(() => Ui.Call(pos, "buttonCheckOut_Click"), f => f is FormPOSPayment && f.BeginInvoke((Action)(() =>
+            {
+                Ui.Get<TextBox>(f, "textBoxPaied").Text = paied;
+                Ui.Get<Button>(f, "buttonOK").PerformClick();
+            })) != null));
+        }
+
+        static void Quit(FormPOSMain pos)
+        {
+            Ui.Set(pos, "ForceQuit", true);
+            pos.Close();
+        }
+
+        // 收款机(POS)功能 chosen at login: the POS window opens on freshly created operation objects, downloads the goods and sells them.
+        [Fact]
+        public void POSChosenAtLoginSellsTheGoodsEnteredInManagement()
+        {
+            string merchant = LoginTests.Register("pw1234");
+            Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
+            FormMain.CreateOperationObjects();
+            SalesTests.BasicData();
+            Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234", "buttonPOS"));
+            Assert.Equal("POS", FormMain.ApplicationName);
+            FormMain.CreateOperationObjects();
+            FormPOSMain pos = SalesTests.OpenPOS();
+            SalesTests.Scan(pos, "6901");
+            Assert.Equal(("6901 可乐", "3.50"), (Ui.Get<DataGridView>(pos, "dataGridViewDetail")["商品名称", 0].Value.ToString(), Ui.Get<Label>(pos, "labelSum").Text));
+            Quit(pos);
+        }
+
+        // A-F4销售汇总: the day's sales of this cashier, one paid in cash and one on credit.
+        [Fact]
+        public void SummaryShowsTheDaysCashAndCreditSales()
+        {
+            SalesTests.Start();
+            SalesTests.BasicData();
+            FormPOSMain pos = SalesTests.OpenPOS();
+            SalesTests.Scan(pos, "6901");
+            CheckOut(pos, "10");
+            SalesTests.Scan(pos, "6901");
+            SalesTests.Scan(pos, "6901");
+            Ui.Get<TextBox>(pos, "textBoxCustom").Text = "张三";
+            Ui.Get<Button>(pos, "buttonOnCredit").Focus();
+            Assert.Empty(Ui.Run(() => Ui.Call(pos, "buttonOnCredit_Click"), f => f is FormPOSOnCredit && f.BeginInvoke((Action)(() => Ui.Get<Button>(f, "buttonOK").PerformClick())) != null));
+            Assert.Equal(new[] { "销售金额：10.50", "退货金额：0.00", "销售净额：10.50", "赊账金额：7.00", "实收货款：3.50", "收应收款：0.00", "实收金额：3.50" },
+                Show(pos, "buttonPOSSummary", Lines));
+            Quit(pos);
+        }
+
+        // A-F1查积分: the member's name, level and points as the member list holds them; without a customer it asks for one.
+        [Fact]
+        public void IntegralShowsTheMembersPoints()
+        {
+            SalesTests.Start();
+            SalesTests.BasicData();
+            string e = "";
+            Assert.True(FormMain.MemberLevel.Add("金卡会员", 0, 1, "", ref e), e);
+            Assert.True(FormMain.MemberBaseInfo.Add("00000001", "王五", "", "", "男", "先生", DateTime.Today, DateTime.Today, "", "", "", "", "13900000000", "", "", 120, 80, "金卡会员", "", "", ref e), e);
+            FormPOSMain pos = SalesTests.OpenPOS();
+            FormMain.SystemParameter.MemberFunctionState = "开启";
+            Ui.Get<TextBox>(pos, "textBoxCustom").Text = "";
+            Assert.Contains("请您先输入需要检查积分情况的客户姓名。", Ui.Run(() => Ui.Call(pos, "buttonIntegral_Click")));
+            Ui.Get<TextBox>(pos, "textBoxCustom").Text = "00000001";
+            Assert.Equal(new[] { "姓名：王五", "会员等级：金卡会员", "总积分：120", "可用积分：80" }, Show(pos, "buttonIntegral", Lines));
+            Quit(pos);
+        }
+
+        // A-F2消费历史: the prices the customer paid for the selected goods on earlier bills of this POS.
+        [Fact]
+        public void PriceHistoryListsTheCustomersEarlierPrices()
+        {
+            SalesTests.Start();
+            SalesTests.BasicData();
+            FormPOSMain pos = SalesTests.OpenPOS();
+            Ui.Get<TextBox>(pos, "textBoxCustom").Text = "张三";
+            SalesTests.Scan(pos, "6901");
+            Ui.Get<TextBox>(pos, "textBoxPrice").Text = "3";
+            Ui.Call(pos, "textBoxPrice_Leave");
+            CheckOut(pos, "3");
+            Ui.Get<TextBox>(pos, "textBoxCustom").Text = "张三";
+            SalesTests.Scan(pos, "6901");
+            DataRowView[] rows = Show(pos, "buttonCheckPrice", Rows);
+            Assert.Equal(new[] { 3m, 3.5m }, rows.Select(r => Convert.ToDecimal(r["销售单价"])).OrderBy(p => p).ToArray());
+            Quit(pos);
+        }
+
+        // A-F6查库存: the stock of the goods on the current line in the POS's own warehouse, after an uploaded sale.
+        [Fact]
+        public void StorageShowsTheGoodsInThePOSWarehouse()
+        {
+            SalesTests.Start();
+            string mid = SalesTests.BasicData();
+            FormPOSMain pos = SalesTests.OpenPOS();
+            SalesTests.Scan(pos, "6901");
+            CheckOut(pos, "5");
+            object[] args = { "" };
+            Assert.Empty(Ui.Run(() => Assert.True((bool)Ui.Call(pos, "UploadSellInfoAndAccount", args), (string)args[0])));
+            SalesTests.Scan(pos, "6901");
+            DataRowView[] rows = Show(pos, "buttonCheckMerchandiseStorage", Rows);
+            Assert.Equal(new[] { ("总仓", mid, -1m) }, rows.Select(r => (r["仓库"].ToString(), r["商品内码"].ToString(), Convert.ToDecimal(r["数量余额"]))).ToArray());
+            Quit(pos);
+        }
+
+        // 商品销售 → 新增 with a member as the customer: the goods line takes the member price of the member's level.
+        [Fact]
+        public void SalesBillToAMemberTakesTheMemberPrice()
+        {
+            SalesTests.Start();
+            string mid = SalesTests.BasicData(), e = "";
+            Assert.True(FormMain.MemberLevel.Add("金卡会员", 0, 1, "", ref e), e);
+            Assert.True(FormMain.MemberBaseInfo.Add("00000001", "王五", "", "", "男", "先生", DateTime.Today, DateTime.Today, "", "", "", "", "13900000000", "", "", 0, 0, "金卡会员", "", "", ref e), e);
+            DataSet prices = new DataSet();
+            prices.Tables.Add().Columns.AddRange(new[] { new DataColumn("会员等级"), new DataColumn("会员价") });
+            prices.Tables[0].Rows.Add("金卡会员", 3m);
+            Assert.True(FormMain.MemberPrice.Update(mid, "可乐", prices, ref e), e);
+            FormMain main = SalesTests.Main();
+            Ui.Call(main, "商品销售ToolStripMenuItem_Click");
+            FormSell list = (FormSell)main.MdiChildren.First(f => f.Name == "FormSell");
+            Ui.Call(list, "FormSell_Activated");
+            FormInputSell input = new FormInputSell(list, "");
+            input.Show();
+            Ui.Get<ComboBox>(input, "comboBoxBuyer").Text = "00000001";
+            Ui.Get<ComboBox>(input, "comboBoxWarehouse").Text = "总仓";
+            string price = "";
+            Assert.Empty(Ui.Run(() => Ui.Call(input, "buttonAdd_Click"), f => f is FormInputSellDetail && f.BeginInvoke((Action)(() =>
+            {
+                Ui.Call(f, "FormInputSellDetail_Activated");
+                Ui.Get<TextBox>(f, "textBoxShortName").Text = "6901";
+                Ui.Call(f, "textBoxShortName_Leave");
+                price = Ui.Get<TextBox>(f, "textBoxPrice").Text;
+                Ui.Set(f, "DataModified", false);
+                f.Close();
+            })) != null));
+            Assert.Equal("3.00", price);
+            Ui.Set(input, "DataModified", false);
+            input.Close();
+            main.Close();
+        }
+
+        // 基本信息管理 → 收款机POS顾客结算方式 → 新增: the POS offers the new pay method, books the money into its account, and the method can no longer be deleted.
+        [Fact]
+        public void CustomPayMethodEnteredOnItsScreenIsBookedIntoItsAccount()
+        {
+            SalesTests.Start();
+            SalesTests.BasicData();
+            string e = "";
+            Assert.True(FormMain.Account.Add("银行卡", "银行卡", DateTime.Today, 0m, "", "", "", "", "", 0m, ref e), e);
+            FormMain main = SalesTests.Main();
+            Ui.Call(main, "收款机POS顾客结算方式ToolStripMenuItem_Click");
+            FormPOSCustomPayMethod list = (FormPOSCustomPayMethod)main.MdiChildren.First(f => f.Name == "FormPOSCustomPayMethod");
+            Assert.Empty(Ui.Run(() => Ui.Call(list, "buttonNew_Click"), f => f is FormInputPOSCustomPayMethod && f.BeginInvoke((Action)(() =>
+            {
+                Ui.Get<TextBox>(f, "textBoxPayMethod").Text = "银行卡";
+                Ui.Get<ComboBox>(f, "comboBoxAccount").Text = "银行卡";
+                Ui.Get<Button>(f, "buttonOK").PerformClick();
+            })) != null));
+            DataGridView grid = Ui.Get<DataGridView>(list, "dataGridViewList");
+            Assert.Equal(("银行卡", "银行卡"), (grid["结算方式", 0].Value.ToString(), grid["收款账户", 0].Value.ToString()));
+            FormPOSMain pos = SalesTests.OpenPOS();
+            SalesTests.Scan(pos, "6901");
+            Ui.Get<Button>(pos, "buttonCheckOut").Focus();
+            Assert.Empty(Ui.Run(() => Ui.Call(pos, "buttonCheckOut_Click"), f => f is FormPOSPayment && f.BeginInvoke((Action)(() =>
+            {
+                Ui.Get<ComboBox>(f, "comboBoxPayMethod").SelectedItem = "银行卡";
+                Ui.Get<Button>(f, "buttonOK").PerformClick();
+            })) != null));
+            object[] args = { "" };
+            Assert.Empty(Ui.Run(() => Assert.True((bool)Ui.Call(pos, "UploadSellInfoAndAccount", args), (string)args[0])));
+            Quit(pos);
+            Assert.Equal((3.5m, 0m), (SalesTests.AccountBalance("银行卡"), SalesTests.AccountBalance("工行")));
+            Assert.Contains(Ui.Run(() => Ui.Call(list, "buttonDelete_Click")), t => t.Contains("结算方式“银行卡”已经用于收款，不能删除。"));
+            Assert.Equal(1, grid.RowCount);
+            main.Close();
+        }
+    }
+}
