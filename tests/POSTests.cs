@@ -68,6 +68,31 @@ namespace Tests
             Quit(pos);
         }
 
+        // C-F2设置收款机编号 (after the user is confirmed) binds this computer to the terminal; C-F3下载销售用数据 then takes that terminal's settings.
+        [Fact]
+        public void POSNumberSetAndDownloadTakeTheTerminalsSettings()
+        {
+            SalesTests.Start();
+            SalesTests.BasicData();
+            FormPOSMain pos = SalesTests.OpenPOS();
+            Ui.Get<Button>(pos, "buttonSystemParameter").Focus();
+            Ui.Run(() => Ui.Call(pos, "buttonSystemParameter_Click"), f => (f is FormConfirmUser || f is FormPOSSystemParameter) && f.BeginInvoke((Action)(() =>
+            {
+                if (f is FormConfirmUser)
+                {
+                    Ui.Get<TextBox>(f, "textBoxStaff").Text = "管理员";
+                    Ui.Get<TextBox>(f, "textBoxPassword").Text = "pw1234";
+                }
+                Ui.Get<Button>(f, "buttonOK").PerformClick();
+            })) != null);
+            FormPOSMain.POSParametersClass parameters = Ui.Get<FormPOSMain.POSParametersClass>(pos, "POSParameters");
+            parameters.POSSellToAccount = "";
+            Ui.Get<Button>(pos, "buttonDownloadBaseInfo").Focus();
+            Assert.Contains("下载网络数据库中的数据成功，您现在可以开始销售了。", Ui.Run(() => Ui.Call(pos, "buttonDownloadBaseInfo_Click")));
+            Assert.Equal(("01", "总仓", "工行"), (parameters.POSID, parameters.Warehouse, parameters.POSSellToAccount));
+            Quit(pos);
+        }
+
         // A-F4销售汇总: the day's sales of this cashier, one paid in cash and one on credit.
         [Fact]
         public void SummaryShowsTheDaysCashAndCreditSales()

@@ -298,8 +298,15 @@ namespace WindowsApplicationMain.POS
             Build("POS参数", DialogResult.OK, Line("收款机编号"), textBoxPOSID, Line("仓库"), textBoxWarehouse);
         }
 
+        // 本机从此用这个收款机编号：服务器上的收款机绑定本计算机，“下载销售用数据”按它取收款机参数
         protected override bool Accept()
         {
+            string ErrorMessage = "";
+            if (!FormMain.POS.BindingPOSID(textBoxPOSID.Text.Trim(), ClassLibraryCommon.ClassData.GetComputerSN(), ref ErrorMessage))
+            {
+                MessageBox.Show(this, ErrorMessage, "设置收款机编号失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return false;
+            }
             Main.POSParameters.POSID = textBoxPOSID.Text.Trim();
             Main.POSParameters.Warehouse = textBoxWarehouse.Text.Trim();
             return true;
