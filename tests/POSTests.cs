@@ -166,6 +166,32 @@ namespace Tests
             Quit(pos);
         }
 
+        // 新报表体验 → POS报表 → POS销售排行表 → 查看: the goods of the uploaded POS sales ranked by amount; the sales bills (销售单) are not POS sales.
+        [Fact]
+        public void POSRankingListsTheUploadedPOSSales()
+        {
+            SalesTests.Start();
+            string mid = SalesTests.BasicData(), e = "";
+            string id = FormMain.Sell.GetNewSellID(ref e);
+            Assert.True(FormMain.Sell.Load(DateTime.Today, DateTime.Today, ref e) && FormMain.Sell.Add(id, DateTime.Today, "销售", "张三", "总仓", 35, "已结账", 35, "工行", "管理员", "", ref e), e);
+            var lines = (ClassLibraryOperation.Sell.ClassSellDetail)FormMain.Sell.SellDetail[FormMain.Sell.SellListDS.Tables[0].Rows.Count - 1];
+            Assert.True(lines.Load(ref e) && lines.Add(lines.GetNewNumber(), mid, "可乐", "瓶", 3.5m, 3.5m, 10, 35, "", ref e), e);
+            FormPOSMain pos = SalesTests.OpenPOS();
+            SalesTests.Scan(pos, "6901");
+            SalesTests.Scan(pos, "6901");
+            CheckOut(pos, "7");
+            object[] args = { "" };
+            Assert.Empty(Ui.Run(() => Assert.True((bool)Ui.Call(pos, "UploadSellInfoAndAccount", args), (string)args[0])));
+            Quit(pos);
+            FormMain main = SalesTests.Main();
+            Ui.Call(main, "pOS销售排行表ToolStripMenuItem_Click");
+            Form form = main.MdiChildren.First(f => f.Name == "FormSalePOSOrder");
+            Assert.Empty(Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
+            DataTable order = ((DataSet)Ui.Get<BindingSource>(form, "销售排行BindingSource").DataSource).Tables[0];
+            Assert.Equal(new[] { "可乐 瓶 2 7" }, order.Rows.Cast<DataRow>().Select(r => r["商品名称"] + " " + r["计量单位"] + " " + Convert.ToDecimal(r["销售数量"]) + " " + Convert.ToDecimal(r["销售金额"])).ToArray());
+            main.Close();
+        }
+
         // 商品销售 → 新增 with a member as the customer: the goods line takes the member price of the member's level.
         [Fact]
         public void SalesBillToAMemberTakesTheMemberPrice()

@@ -98,11 +98,6 @@ namespace Tests
             Assert.Equal(new string[0], Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
             DataRow month = ((DataSet)Ui.Get<BindingSource>(form, "销售年报BindingSource").DataSource).Tables[0].Rows.Cast<DataRow>().Single();
             Assert.Equal(DateTime.Today.ToString("yyyy-MM") + " 2 6 20", month["月份"] + " " + month["单据数"] + " " + Convert.ToDecimal(month["销售数量"]) + " " + Convert.ToDecimal(month["销售金额"]));
-            Ui.Call(main, "pOS销售排行表ToolStripMenuItem_Click");
-            form = main.MdiChildren.First(f => f.Name == "FormSalePOSOrder");
-            Assert.Equal(new string[0], Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
-            DataTable order = ((DataSet)Ui.Get<BindingSource>(form, "销售排行BindingSource").DataSource).Tables[0];
-            Assert.Equal("可乐 16,雪碧 4", string.Join(",", order.Rows.Cast<DataRow>().Select(r => r["商品名称"] + " " + Convert.ToDecimal(r["销售金额"]))));
             main.Close();
         }
 

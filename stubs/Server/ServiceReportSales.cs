@@ -112,12 +112,13 @@ namespace Server
             return Report(UserInfoString, ref ErrorMessage, "SELECT ifnull(h.顾客, '') AS 项目" + Analysis + "d.商品名称 = @0 GROUP BY 1 ORDER BY 1", Merchandise, StartDate, EndDate);
         }
 
-        // Merchandise ranked by the amount sold.
+        // Merchandise ranked by the amount sold at the POS (the uploaded POS sales; the POS line keeps the name as shown, with its code).
         [WebMethod]
         public DataSet GetSalePOSOrder(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage)
         {
-            return Report(UserInfoString, ref ErrorMessage, "SELECT d.商品名称, d.计量单位, SUM(d.销售数量) AS 销售数量, SUM(d.金额) AS 销售金额 FROM 销售单基本信息 h JOIN 销售单详细信息 d ON d.销售单编号 = h.销售单编号 " +
-                "WHERE date(h.销售日期) >= date(@0) AND date(h.销售日期) < date(@1) GROUP BY 1, 2 ORDER BY 4 DESC, 3 DESC", StartDate, EndDate);
+            return Report(UserInfoString, ref ErrorMessage, "SELECT IFNULL(m.商品名称, d.商品名称) AS 商品名称, d.计量单位, SUM(d.销售数量) AS 销售数量, SUM(d.金额) AS 销售金额 FROM POS销售单基本信息 h " +
+                "JOIN POS销售单详细信息 d ON d.销售单编号 = h.销售单编号 LEFT JOIN 商品基本信息 m ON m.商品内码 = d.商品内码 " +
+                "WHERE h.结账状态 <> '未结账' AND date(h.销售日期) >= date(@0) AND date(h.销售日期) < date(@1) GROUP BY 1, 2 ORDER BY 4 DESC, 3 DESC", StartDate, EndDate);
         }
     }
 }
