@@ -19,7 +19,7 @@ namespace Tests
             Assert.True(FormMain.Bargainer.Add(name, vendor, buyer, "否", "否", "", "", DateTime.Today, DateTime.Today, "", "", "", "", "", "", "", "", "", "", "", "", "", "", "", ref e), e);
         }
 
-        static decimal Balance(string name)
+        internal static decimal Balance(string name)
         {
             string e = ""; decimal b = 0;
             Assert.True(FormMain.Bargainer.GetBargainerBalance(name, ref b, ref e), e);
@@ -28,7 +28,7 @@ namespace Tests
 
 
         // The basic data a bill needs: a supplier and a customer, a warehouse, a cash account and one merchandise; returns its 商品内码.
-        static string BasicData()
+        internal static string BasicData()
         {
             string e = "";
             AddBargainer("华联商行", "是", "否");
@@ -39,7 +39,7 @@ namespace Tests
         }
 
         // The stock of one merchandise over all warehouses (商品出入库明细).
-        static decimal Stock(string mid)
+        internal static decimal Stock(string mid)
         {
             string e = "";
             DataSet ds = new DataSet();
@@ -47,7 +47,7 @@ namespace Tests
             return ds.Tables[0].Rows.Cast<DataRow>().Sum(r => Convert.ToDecimal(r["数量余额"]));
         }
 
-        static FormMain Main()
+        internal static FormMain Main()
         {
             FormMain main = new FormMain();
             Ui.Call(main, "FormMain_Load");
@@ -159,20 +159,20 @@ namespace Tests
         }
 
         // POS mode on a fresh local database, with the POS terminal 01 (总仓, cash into 工行).
-        static FormPOSMain OpenPOS()
+        internal static FormPOSMain OpenPOS()
         {
             FormPOSMain pos = LoginTests.OpenPOS();
             Assert.Equal("总仓", Ui.Get<FormPOSMain.POSParametersClass>(pos, "POSParameters").Warehouse);
             return pos;
         }
 
-        static void Scan(FormPOSMain pos, string code)
+        internal static void Scan(FormPOSMain pos, string code)
         {
             Ui.Get<TextBox>(pos, "textBoxMerchandiseCode").Text = code;
             Assert.Empty(Ui.Run(() => Ui.Call(pos, "PressEnterInMerchandiseCode")));
         }
 
-        static decimal AccountBalance(string account)
+        internal static decimal AccountBalance(string account)
         {
             string e = "";
             FormMain.Account.BalanceListLoaded = false;
