@@ -86,6 +86,13 @@ namespace Server
             Connection.Open();
         }
 
+        // Query on the caller's merchant database; an empty DataSet with ErrorMessage set when the login is refused.
+        public static DataSet Query(string UserInfoString, ref string ErrorMessage, string sql, params object[] args)
+        {
+            using (ServerDb db = Open(UserInfoString, ref ErrorMessage))
+                return db == null ? new DataSet() : db.Query(sql, args);
+        }
+
         // The result as a one-table DataSet; the table has its columns even when no row matches.
         public DataSet Query(string sql, params object[] args)
         {

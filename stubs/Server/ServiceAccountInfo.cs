@@ -175,8 +175,7 @@ namespace Server
 
         DataSet Query(string UserInfoString, ref string ErrorMessage, string sql, params object[] args)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query(sql, args);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, sql, args);
         }
 
         bool Execute(string UserInfoString, ref string ErrorMessage, string NotFound, string sql, params object[] args)

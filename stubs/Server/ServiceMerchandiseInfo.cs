@@ -17,8 +17,7 @@ namespace Server
         [WebMethod]
         public DataSet GetMerchandiseList(string UserInfoString, string Display, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT * FROM 商品基本信息 WHERE @0 = '' OR 是否正在经营 = @0 ORDER BY 商品编号, 商品名称", Display);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT * FROM 商品基本信息 WHERE @0 = '' OR 是否正在经营 = @0 ORDER BY 商品编号, 商品名称", Display);
         }
 
         // Inserts the rows of DS (columns as GetMerchandiseList); returns the new 商品内码 of the last row.
@@ -122,8 +121,7 @@ namespace Server
         [WebMethod]
         public DataSet GetCategoryList(string UserInfoString, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT * FROM 商品类别 ORDER BY 类别编号");
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT * FROM 商品类别 ORDER BY 类别编号");
         }
 
         [WebMethod]
@@ -251,8 +249,7 @@ namespace Server
         public DataSet GetMerchandiseAttribute(string UserInfoString, string Attribute, ref string ErrorMessage)
         {
             if (!Valid(Attribute, ref ErrorMessage)) return new DataSet();
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT 用户编号, " + Attribute + ", 说明 FROM " + Attribute + " ORDER BY " + Attribute);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT 用户编号, " + Attribute + ", 说明 FROM " + Attribute + " ORDER BY " + Attribute);
         }
 
         [WebMethod]

@@ -21,8 +21,7 @@ namespace Server
 
         public DataSet List(string UserInfoString, DateTime From, DateTime To, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT * FROM " + Table + " WHERE date(" + DateColumn + ") >= date(@0) AND date(" + DateColumn + ") <= date(@1) ORDER BY " + DateColumn + ", rowid", From, To);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT * FROM " + Table + " WHERE date(" + DateColumn + ") >= date(@0) AND date(" + DateColumn + ") <= date(@1) ORDER BY " + DateColumn + ", rowid", From, To);
         }
 
         public string NewID(string UserInfoString, ref string ErrorMessage)
@@ -174,8 +173,7 @@ namespace Server
         [WebMethod]
         public DataSet GetReceivableIncomeBalanceList(string UserInfoString, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT 往来单位名称 AS 顾客, 应收账款初始化余额 + IFNULL((SELECT SUM(应收增加) FROM 往来账明细 l WHERE l.往来单位名称 = b.往来单位名称), 0) AS 余额, 联系电话, 邮政地址 FROM 往来单位基本信息 b WHERE 是否为顾客 = '是' AND 有效 = '是' ORDER BY b.rowid");
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT 往来单位名称 AS 顾客, 应收账款初始化余额 + IFNULL((SELECT SUM(应收增加) FROM 往来账明细 l WHERE l.往来单位名称 = b.往来单位名称), 0) AS 余额, 联系电话, 邮政地址 FROM 往来单位基本信息 b WHERE 是否为顾客 = '是' AND 有效 = '是' ORDER BY b.rowid");
         }
     }
 
@@ -198,8 +196,7 @@ namespace Server
         [WebMethod]
         public DataSet GetDuePayoutBalanceList(string UserInfoString, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT 往来单位名称 AS 供货商简称, 应付账款初始化余额 + IFNULL((SELECT SUM(应付增加) FROM 往来账明细 l WHERE l.往来单位名称 = b.往来单位名称), 0) AS 余额, 联系电话, 邮政地址 FROM 往来单位基本信息 b WHERE 是否为供货商 = '是' AND 有效 = '是' ORDER BY b.rowid");
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT 往来单位名称 AS 供货商简称, 应付账款初始化余额 + IFNULL((SELECT SUM(应付增加) FROM 往来账明细 l WHERE l.往来单位名称 = b.往来单位名称), 0) AS 余额, 联系电话, 邮政地址 FROM 往来单位基本信息 b WHERE 是否为供货商 = '是' AND 有效 = '是' ORDER BY b.rowid");
         }
     }
 
@@ -324,16 +321,14 @@ namespace Server
         [WebMethod]
         public DataSet GetAmortizeAllDataList(string UserInfoString, DateTime FromDate, DateTime BeforeDate, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT a.*, p.付款单编号, p.付款日期 AS 摊销日期, p.付款金额 AS 摊销金额 FROM 摊销付款单 a LEFT JOIN " + Plan +
-                    " p ON p.摊销付款单编号 = a.摊销付款单编号 WHERE date(a.付款日期) >= date(@0) AND date(a.付款日期) <= date(@1) ORDER BY a.付款日期, a.rowid, p.付款日期", FromDate, BeforeDate);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT a.*, p.付款单编号, p.付款日期 AS 摊销日期, p.付款金额 AS 摊销金额 FROM 摊销付款单 a LEFT JOIN " + Plan +
+                " p ON p.摊销付款单编号 = a.摊销付款单编号 WHERE date(a.付款日期) >= date(@0) AND date(a.付款日期) <= date(@1) ORDER BY a.付款日期, a.rowid, p.付款日期", FromDate, BeforeDate);
         }
 
         [WebMethod]
         public DataSet GetAmortizeDetailList(string UserInfoString, string AmortizeID, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT * FROM " + Plan + " WHERE 摊销付款单编号 = @0 ORDER BY 付款日期, 付款单编号", AmortizeID);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT * FROM " + Plan + " WHERE 摊销付款单编号 = @0 ORDER BY 付款日期, 付款单编号", AmortizeID);
         }
 
         // PayID "" gets a new number, handed back.

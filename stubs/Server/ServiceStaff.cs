@@ -14,8 +14,7 @@ namespace Server
         [WebMethod]
         public DataSet GetStaffList(string UserInfoString, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT " + Columns + " FROM 员工基本信息 WHERE 是否在职 <> '否' ORDER BY rowid");
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT " + Columns + " FROM 员工基本信息 WHERE 是否在职 <> '否' ORDER BY rowid");
         }
 
         [WebMethod]
@@ -132,8 +131,7 @@ namespace Server
         [WebMethod]
         public DataSet GetStaffsPermissionList(string UserInfoString, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT 员工姓名, 登录名称, 功能名称 FROM 员工功能权限");
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT 员工姓名, 登录名称, 功能名称 FROM 员工功能权限");
         }
 
         // FunctionNameList: the staff member's whole new set of function names, comma separated.

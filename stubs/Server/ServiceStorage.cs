@@ -18,20 +18,18 @@ namespace Server
         [WebMethod]
         public DataSet GetMerchandiseStorageBalanceList(string UserInfoString, string Warehouse, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query(Goods + "@0 AS 仓库, CAST(IFNULL(SUM(l.数量), 0) AS REAL) AS 数量余额, CAST(IFNULL(SUM(l.金额), 0) AS REAL) AS 金额余额,"
-                    + " CAST(CASE WHEN IFNULL(SUM(l.数量), 0) = 0 THEN 0 ELSE ROUND(SUM(l.金额) / SUM(l.数量), 4) END AS REAL) AS 平均价 FROM 商品基本信息 m"
-                    + " LEFT JOIN 商品出入库明细 l ON l.商品内码 = m.商品内码 AND (@0 IN ('', '%') OR l.仓库 = @0)"
-                    + " WHERE m.是否正在经营 <> '否' GROUP BY m.商品内码 ORDER BY m.商品编号", Warehouse);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, Goods + "@0 AS 仓库, CAST(IFNULL(SUM(l.数量), 0) AS REAL) AS 数量余额, CAST(IFNULL(SUM(l.金额), 0) AS REAL) AS 金额余额,"
+                + " CAST(CASE WHEN IFNULL(SUM(l.数量), 0) = 0 THEN 0 ELSE ROUND(SUM(l.金额) / SUM(l.数量), 4) END AS REAL) AS 平均价 FROM 商品基本信息 m"
+                + " LEFT JOIN 商品出入库明细 l ON l.商品内码 = m.商品内码 AND (@0 IN ('', '%') OR l.仓库 = @0)"
+                + " WHERE m.是否正在经营 <> '否' GROUP BY m.商品内码 ORDER BY m.商品编号", Warehouse);
         }
 
         // One item's balance in each warehouse.
         [WebMethod]
         public DataSet LoadMerchandiseStorageBalanceList(string UserInfoString, string MerchandiseID, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT w.仓库简称 AS 仓库, @0 AS 商品内码, CAST(IFNULL(SUM(l.数量), 0) AS REAL) AS 数量余额, CAST(IFNULL(SUM(l.金额), 0) AS REAL) AS 金额余额"
-                    + " FROM 仓库信息 w LEFT JOIN 商品出入库明细 l ON l.仓库 = w.仓库简称 AND l.商品内码 = @0 WHERE w.有效 = '是' GROUP BY w.仓库简称 ORDER BY w.rowid", MerchandiseID);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT w.仓库简称 AS 仓库, @0 AS 商品内码, CAST(IFNULL(SUM(l.数量), 0) AS REAL) AS 数量余额, CAST(IFNULL(SUM(l.金额), 0) AS REAL) AS 金额余额"
+                + " FROM 仓库信息 w LEFT JOIN 商品出入库明细 l ON l.仓库 = w.仓库简称 AND l.商品内码 = @0 WHERE w.有效 = '是' GROUP BY w.仓库简称 ORDER BY w.rowid", MerchandiseID);
         }
 
         [WebMethod]
@@ -100,10 +98,9 @@ namespace Server
         [WebMethod]
         public DataSet GetMerchandiseStorageBook(string UserInfoString, string Warehouse, string MerchandiseName, DateTime BeginDate, DateTime EndDate, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT l.日期 AS 记账日期, l.单据类型 AS 业务类型, l.单据编号 AS 票据编号, l.仓库, l.商品内码, m.商品名称, l.数量, l.金额"
-                    + " FROM 商品出入库明细 l LEFT JOIN 商品基本信息 m ON m.商品内码 = l.商品内码 WHERE (@0 = '' OR l.仓库 = @0) AND (@1 = '' OR m.商品名称 = @1)"
-                    + " AND l.日期 >= @2 AND l.日期 <= @3 ORDER BY l.日期, l.rowid", Warehouse, MerchandiseName, BeginDate, EndDate);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT l.日期 AS 记账日期, l.单据类型 AS 业务类型, l.单据编号 AS 票据编号, l.仓库, l.商品内码, m.商品名称, l.数量, l.金额"
+                + " FROM 商品出入库明细 l LEFT JOIN 商品基本信息 m ON m.商品内码 = l.商品内码 WHERE (@0 = '' OR l.仓库 = @0) AND (@1 = '' OR m.商品名称 = @1)"
+                + " AND l.日期 >= @2 AND l.日期 <= @3 ORDER BY l.日期, l.rowid", Warehouse, MerchandiseName, BeginDate, EndDate);
         }
 
         [WebMethod]
@@ -171,8 +168,7 @@ namespace Server
         [WebMethod]
         public DataSet GetPALReason(string UserInfoString, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT 盈亏原因, 说明 FROM 商品盈亏原因 ORDER BY rowid");
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT 盈亏原因, 说明 FROM 商品盈亏原因 ORDER BY rowid");
         }
     }
 
@@ -185,17 +181,15 @@ namespace Server
         [WebMethod]
         public DataSet GetList(string UserInfoString, DateTime From, DateTime To, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT * FROM " + Head + " WHERE " + Date + " >= @0 AND " + Date + " <= @1 ORDER BY " + Date + ", rowid", From, To);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT * FROM " + Head + " WHERE " + Date + " >= @0 AND " + Date + " <= @1 ORDER BY " + Date + ", rowid", From, To);
         }
 
         // Headers joined with their detail rows.
         [WebMethod]
         public DataSet GetAllData(string UserInfoString, DateTime From, DateTime To, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT h.*, " + string.Join(", ", Array.ConvertAll(DetailColumns, c => "d." + c)) + " FROM " + Head + " h JOIN " + Detail
-                    + " d ON d." + ID + " = h." + ID + " WHERE h." + Date + " >= @0 AND h." + Date + " <= @1 ORDER BY h." + Date + ", h.rowid, d.rowid", From, To);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT h.*, " + string.Join(", ", Array.ConvertAll(DetailColumns, c => "d." + c)) + " FROM " + Head + " h JOIN " + Detail
+                + " d ON d." + ID + " = h." + ID + " WHERE h." + Date + " >= @0 AND h." + Date + " <= @1 ORDER BY h." + Date + ", h.rowid, d.rowid", From, To);
         }
 
         [WebMethod]
@@ -270,8 +264,7 @@ namespace Server
         [WebMethod]
         public DataSet GetDetail(string UserInfoString, string BillID, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT * FROM " + Detail + " WHERE " + ID + " = @0 ORDER BY rowid", BillID);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT * FROM " + Detail + " WHERE " + ID + " = @0 ORDER BY rowid", BillID);
         }
 
         // Adds or replaces the detail row with this key (the first of Values, in the order of DetailColumns).
@@ -368,9 +361,8 @@ namespace Server
         [WebMethod]
         public DataSet LoadInitDetail(string UserInfoString, string Warehouse, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT d.*, m.商品类别, h.初始化日期, h.经手人 FROM 库存初始化明细 d JOIN 库存初始化 h ON h.仓库 = d.仓库"
-                    + " LEFT JOIN 商品基本信息 m ON m.商品内码 = d.商品内码 WHERE @0 = '' OR d.仓库 = @0 ORDER BY d.rowid", Warehouse);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT d.*, m.商品类别, h.初始化日期, h.经手人 FROM 库存初始化明细 d JOIN 库存初始化 h ON h.仓库 = d.仓库"
+                + " LEFT JOIN 商品基本信息 m ON m.商品内码 = d.商品内码 WHERE @0 = '' OR d.仓库 = @0 ORDER BY d.rowid", Warehouse);
         }
     }
 
@@ -532,8 +524,7 @@ namespace Server
         [WebMethod]
         public DataSet GetModelList(string UserInfoString, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT DISTINCT 模板名称, 备注 FROM 商品变幻模板 ORDER BY 模板名称");
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT DISTINCT 模板名称, 备注 FROM 商品变幻模板 ORDER BY 模板名称");
         }
 
         [WebMethod]

@@ -14,8 +14,7 @@ namespace Server
         [WebMethod]
         public DataSet GetWarehouseList(string UserInfoString, string State, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT 用户编号, 仓库简称, 仓库全称, 类别, 联系电话, 负责人, 地址, 说明, 有效 FROM 仓库信息 WHERE 有效 LIKE @0 ORDER BY rowid", State);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT 用户编号, 仓库简称, 仓库全称, 类别, 联系电话, 负责人, 地址, 说明, 有效 FROM 仓库信息 WHERE 有效 LIKE @0 ORDER BY rowid", State);
         }
 
         [WebMethod]

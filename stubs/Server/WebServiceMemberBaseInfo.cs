@@ -13,15 +13,13 @@ namespace Server
         [WebMethod]
         public DataSet GetMemberBaseInfo(string UserInfoString, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT * FROM 会员基本信息 ORDER BY 往来单位名称");
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT * FROM 会员基本信息 ORDER BY 往来单位名称");
         }
 
         [WebMethod]
         public DataSet FindMember(string UserInfoString, string keyword, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT * FROM 会员基本信息 WHERE 往来单位名称 LIKE @0 OR 姓名 LIKE @0 OR 手机电话 LIKE @0 OR 联系电话 LIKE @0 OR 往来单位助记码 LIKE @0 ORDER BY 往来单位名称", "%" + keyword + "%");
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT * FROM 会员基本信息 WHERE 往来单位名称 LIKE @0 OR 姓名 LIKE @0 OR 手机电话 LIKE @0 OR 联系电话 LIKE @0 OR 往来单位助记码 LIKE @0 ORDER BY 往来单位名称", "%" + keyword + "%");
         }
 
         [WebMethod]
@@ -125,8 +123,7 @@ namespace Server
         [WebMethod]
         public DataSet GetMemberIntegralRule(string UserInfoString, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT * FROM 会员积分规则");
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT * FROM 会员积分规则");
         }
 
         [WebMethod]
@@ -184,9 +181,8 @@ namespace Server
         [WebMethod]
         public DataSet GetMemberIntegralBook(string UserInfoString, string MemberID, DateTime BeginDate, DateTime EndDate, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT d.*, m.姓名 FROM 会员积分明细 d LEFT JOIN 会员基本信息 m ON m.往来单位名称 = d.往来单位名称"
-                    + " WHERE (@0 = '' OR d.往来单位名称 = @0) AND date(d.单据日期) BETWEEN date(@1) AND date(@2) ORDER BY d.单据日期", MemberID ?? "", BeginDate, EndDate);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT d.*, m.姓名 FROM 会员积分明细 d LEFT JOIN 会员基本信息 m ON m.往来单位名称 = d.往来单位名称"
+                + " WHERE (@0 = '' OR d.往来单位名称 = @0) AND date(d.单据日期) BETWEEN date(@1) AND date(@2) ORDER BY d.单据日期", MemberID ?? "", BeginDate, EndDate);
         }
 
         [WebMethod]

@@ -19,9 +19,8 @@ namespace Server
         public DataSet GetIntegralBillList(string UserInfoString, string Kind, DateTime DateFrom, DateTime DateTo, ref string ErrorMessage)
         {
             string[] n = Names(Kind);
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT 用户编号, " + n[1] + ", " + n[2] + ", 会员编号, " + n[3] + ", 经手人, 说明 FROM " + n[0]
-                    + " WHERE date(" + n[2] + ") BETWEEN date(@0) AND date(@1) ORDER BY " + n[1], DateFrom, DateTo);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT 用户编号, " + n[1] + ", " + n[2] + ", 会员编号, " + n[3] + ", 经手人, 说明 FROM " + n[0]
+                + " WHERE date(" + n[2] + ") BETWEEN date(@0) AND date(@1) ORDER BY " + n[1], DateFrom, DateTo);
         }
 
         [WebMethod]

@@ -11,8 +11,7 @@ namespace Server
         [WebMethod]
         public DataSet GetMemberLevelList(string UserInfoString, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT 等级名称, 积分线, 积分比例, 说明, 序号, 用户编号 FROM 会员等级 ORDER BY 序号");
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT 等级名称, 积分线, 积分比例, 说明, 序号, 用户编号 FROM 会员等级 ORDER BY 序号");
         }
 
         [WebMethod]

@@ -12,10 +12,9 @@ namespace Server
         [WebMethod]
         public DataSet GetMemberPresentList(string UserInfoString, DateTime DateFrom, DateTime DateTo, int WithDetail, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query(WithDetail == 0 ? "SELECT * FROM 会员赠品单 p WHERE date(赠送日期) BETWEEN date(@0) AND date(@1) ORDER BY 赠品单编号"
-                    : "SELECT p.*, d.单内序号, d.商品内码, d.商品名称, d.计量单位, d.单品抵扣积分, d.数量, d.抵扣积分小计 FROM 会员赠品单 p LEFT JOIN 会员赠品单详细信息 d ON d.赠品单编号 = p.赠品单编号"
-                    + " WHERE date(p.赠送日期) BETWEEN date(@0) AND date(@1) ORDER BY p.赠品单编号, d.单内序号", DateFrom, DateTo);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, WithDetail == 0 ? "SELECT * FROM 会员赠品单 p WHERE date(赠送日期) BETWEEN date(@0) AND date(@1) ORDER BY 赠品单编号"
+                : "SELECT p.*, d.单内序号, d.商品内码, d.商品名称, d.计量单位, d.单品抵扣积分, d.数量, d.抵扣积分小计 FROM 会员赠品单 p LEFT JOIN 会员赠品单详细信息 d ON d.赠品单编号 = p.赠品单编号"
+                + " WHERE date(p.赠送日期) BETWEEN date(@0) AND date(@1) ORDER BY p.赠品单编号, d.单内序号", DateFrom, DateTo);
         }
 
         [WebMethod]
@@ -76,8 +75,7 @@ namespace Server
         [WebMethod]
         public DataSet GetMemberPresentDetail(string UserInfoString, string MemberPresentID, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT * FROM 会员赠品单详细信息 WHERE 赠品单编号 = @0 ORDER BY 单内序号", MemberPresentID);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT * FROM 会员赠品单详细信息 WHERE 赠品单编号 = @0 ORDER BY 单内序号", MemberPresentID);
         }
 
         [WebMethod]

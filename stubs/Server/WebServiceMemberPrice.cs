@@ -13,15 +13,13 @@ namespace Server
         [WebMethod]
         public DataSet GetMemberPrice(string UserInfoString, string merchandiseID, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query(Columns + " WHERE 商品内码 = @0", merchandiseID);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, Columns + " WHERE 商品内码 = @0", merchandiseID);
         }
 
         [WebMethod]
         public DataSet GetAllMemberPrice(string UserInfoString, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query(Columns + " ORDER BY 商品内码");
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, Columns + " ORDER BY 商品内码");
         }
 
         [WebMethod]

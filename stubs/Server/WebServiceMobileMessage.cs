@@ -29,8 +29,7 @@ namespace Server
         [WebMethod]
         public DataSet GetMessageParameter(string UserInfoString, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT 参数名称, 参数值 FROM 短信参数");
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT 参数名称, 参数值 FROM 短信参数");
         }
 
         [WebMethod]
@@ -43,8 +42,7 @@ namespace Server
         [WebMethod]
         public DataSet GetKQStaff(string UserInfoString, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT 用户编号, 员工姓名, 考勤手机 FROM 考勤员工 ORDER BY 员工姓名");
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT 用户编号, 员工姓名, 考勤手机 FROM 考勤员工 ORDER BY 员工姓名");
         }
 
         // The rows (staffName, phoneID) become the staff that get attendance messages.

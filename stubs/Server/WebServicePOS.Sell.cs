@@ -25,8 +25,7 @@ namespace Server
         [WebMethod]
         public DataSet GetUnaccountingDailyCollectID(string UserInfoString, string POSID, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT POS日结账单编号 FROM POS日结账记录 WHERE POS机编号 = @0 AND 是否已记账 = '否'", POSID);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT POS日结账单编号 FROM POS日结账记录 WHERE POS机编号 = @0 AND 是否已记账 = '否'", POSID);
         }
 
         [WebMethod]

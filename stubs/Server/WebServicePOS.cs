@@ -15,8 +15,7 @@ namespace Server
         [WebMethod]
         public DataSet GetPOSList(string UserInfoString, string State, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT " + Columns + " FROM POS机信息 WHERE 有效 LIKE @0 ORDER BY rowid", State);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT " + Columns + " FROM POS机信息 WHERE 有效 LIKE @0 ORDER BY rowid", State);
         }
 
         // Whether the number is in the database at all, deleted terminals included.
@@ -99,8 +98,7 @@ namespace Server
         [WebMethod]
         public DataSet GetPOSPrinterList(string UserInfoString, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT 打印机型号, 开钱箱指令 FROM POS打印机 ORDER BY rowid");
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT 打印机型号, 开钱箱指令 FROM POS打印机 ORDER BY rowid");
         }
     }
 }

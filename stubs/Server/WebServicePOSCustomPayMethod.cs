@@ -11,8 +11,7 @@ namespace Server
         [WebMethod]
         public DataSet GetPOSPayMethodList(string UserInfoString, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT * FROM POS自定义付款方式 ORDER BY 结算方式");
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT * FROM POS自定义付款方式 ORDER BY 结算方式");
         }
 
         [WebMethod]

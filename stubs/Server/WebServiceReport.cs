@@ -12,8 +12,7 @@ namespace Server
         // Runs one query for the caller; an empty DataSet (no table) with ErrorMessage when the login fails.
         static DataSet Report(string UserInfoString, ref string ErrorMessage, string sql, params object[] args)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query(sql, args);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, sql, args);
         }
     }
 }

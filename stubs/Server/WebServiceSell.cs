@@ -14,22 +14,19 @@ namespace Server
         [WebMethod]
         public DataSet GetSellList(string UserInfoString, DateTime DateFrom, DateTime DateTo, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT * FROM 销售单基本信息 WHERE date(销售日期) >= date(@0) AND date(销售日期) < date(@1) ORDER BY 销售单编号", DateFrom, DateTo);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT * FROM 销售单基本信息 WHERE date(销售日期) >= date(@0) AND date(销售日期) < date(@1) ORDER BY 销售单编号", DateFrom, DateTo);
         }
 
         [WebMethod]
         public DataSet GetSellAllDataList(string UserInfoString, DateTime DateFrom, DateTime DateTo, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT h.*, d.单内序号, d.商品内码, d.商品名称, d.计量单位, d.零售价, d.销售单价, d.销售数量, d.金额 FROM 销售单基本信息 h JOIN 销售单详细信息 d ON d.销售单编号 = h.销售单编号 WHERE date(h.销售日期) >= date(@0) AND date(h.销售日期) < date(@1) ORDER BY h.销售单编号, d.单内序号", DateFrom, DateTo);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT h.*, d.单内序号, d.商品内码, d.商品名称, d.计量单位, d.零售价, d.销售单价, d.销售数量, d.金额 FROM 销售单基本信息 h JOIN 销售单详细信息 d ON d.销售单编号 = h.销售单编号 WHERE date(h.销售日期) >= date(@0) AND date(h.销售日期) < date(@1) ORDER BY h.销售单编号, d.单内序号", DateFrom, DateTo);
         }
 
         [WebMethod]
         public DataSet GetSellDetailList(string UserInfoString, string SellID, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT * FROM 销售单详细信息 WHERE 销售单编号 = @0 ORDER BY 单内序号", SellID);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT * FROM 销售单详细信息 WHERE 销售单编号 = @0 ORDER BY 单内序号", SellID);
         }
 
         [WebMethod]

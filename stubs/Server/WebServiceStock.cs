@@ -14,22 +14,19 @@ namespace Server
         [WebMethod]
         public DataSet GetStockList(string UserInfoString, DateTime DateFrom, DateTime DateTo, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT * FROM 进货单基本信息 WHERE date(进货日期) >= date(@0) AND date(进货日期) < date(@1) ORDER BY 进货单编号", DateFrom, DateTo);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT * FROM 进货单基本信息 WHERE date(进货日期) >= date(@0) AND date(进货日期) < date(@1) ORDER BY 进货单编号", DateFrom, DateTo);
         }
 
         [WebMethod]
         public DataSet GetStockAllDataList(string UserInfoString, DateTime DateFrom, DateTime DateTo, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT h.*, d.单内序号, d.商品内码, d.商品名称, d.计量单位, d.进货单价, d.进货数量, d.金额, d.仓库 FROM 进货单基本信息 h JOIN 进货单详细信息 d ON d.进货单编号 = h.进货单编号 WHERE date(h.进货日期) >= date(@0) AND date(h.进货日期) < date(@1) ORDER BY h.进货单编号, d.单内序号", DateFrom, DateTo);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT h.*, d.单内序号, d.商品内码, d.商品名称, d.计量单位, d.进货单价, d.进货数量, d.金额, d.仓库 FROM 进货单基本信息 h JOIN 进货单详细信息 d ON d.进货单编号 = h.进货单编号 WHERE date(h.进货日期) >= date(@0) AND date(h.进货日期) < date(@1) ORDER BY h.进货单编号, d.单内序号", DateFrom, DateTo);
         }
 
         [WebMethod]
         public DataSet GetStockDetailList(string UserInfoString, string StockID, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT * FROM 进货单详细信息 WHERE 进货单编号 = @0 ORDER BY 单内序号", StockID);
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT * FROM 进货单详细信息 WHERE 进货单编号 = @0 ORDER BY 单内序号", StockID);
         }
 
         [WebMethod]

@@ -12,8 +12,7 @@ namespace Server
         [WebMethod]
         public DataSet GetVideoList(string UserInfoString, ref string ErrorMessage)
         {
-            using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db == null ? new DataSet() : db.Query("SELECT * FROM 摄像机信息 ORDER BY 监控窗口号, 摄像机机身编号");
+            return ServerDb.Query(UserInfoString, ref ErrorMessage, "SELECT * FROM 摄像机信息 ORDER BY 监控窗口号, 摄像机机身编号");
         }
 
         // Adds (OldVidiconID "") or replaces the camera in the first row of VidiconDS, with the columns the table has.
