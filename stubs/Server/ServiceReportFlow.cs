@@ -82,7 +82,9 @@ namespace Server
                 decimal due = db.Sum("SELECT SUM(应收账款初始化余额 - 应付账款初始化余额 - 资金往来初始化余额) FROM 往来单位基本信息")
                     + db.Sum("SELECT SUM(应收增加 - 应付增加) FROM 往来账明细 WHERE date(日期) < date(@0)", StartDate);
                 DataSet ds = db.Query("SELECT m.日期, m.单据编号 AS 单号, " + FlowType + " AS 业务类型, " +
-                    "ifnull((SELECT MAX(往来单位名称) FROM 往来账明细 b WHERE b.单据类型 = m.单据类型 AND b.单据编号 = m.单据编号), '') AS 往来单位, " +
+                    "coalesce((SELECT MAX(往来单位名称) FROM 往来账明细 b WHERE b.单据类型 = m.单据类型 AND b.单据编号 = m.单据编号), " +
+                    "(SELECT 供货商 FROM 进货单基本信息 WHERE m.单据类型 = '进货单基本信息' AND 进货单编号 = m.单据编号), " +
+                    "(SELECT 顾客 FROM 销售单基本信息 WHERE m.单据类型 = '销售单基本信息' AND 销售单编号 = m.单据编号), '') AS 往来单位, " +
                     "(SELECT SUM(金额) FROM 商品出入库明细 s WHERE s.单据类型 = m.单据类型 AND s.单据编号 = m.单据编号 AND s.金额 > 0) AS 入库金额, " +
                     "(SELECT -SUM(金额) FROM 商品出入库明细 s WHERE s.单据类型 = m.单据类型 AND s.单据编号 = m.单据编号 AND s.金额 < 0) AS 出库金额, CAST(NULL AS REAL) AS 库存金额余额, " +
                     "(SELECT NULLIF(SUM(收入), 0) FROM 资金账户明细 a WHERE a.单据类型 = m.单据类型 AND a.单据编号 = m.单据编号) AS 收款金额, " +
