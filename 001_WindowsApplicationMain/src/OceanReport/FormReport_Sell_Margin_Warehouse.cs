@@ -21,9 +21,7 @@ namespace WindowsApplicationMain.OceanReport
             // 两处打开它的菜单（单品利润、销售利润汇总）都按这个窗体名查找已打开的窗口
             Name = "FormReport_Sell_Margin_Merchandise";
             Text = "报表 - 销售 - 店铺/仓库 - 单品利润";
-            ClientSize = new Size(992, 713);
-            StartPosition = FormStartPosition.Manual;
-            ShowInTaskbar = false;
+            OceanReportFrame.Lay(this, dateTimePickerFrom, dateTimePickerTo, buttonHelp, buttonClose, crystalReportViewer);
             KeyPreview = true;
             Label label8 = new Label { Text = "店铺/仓库", Location = new Point(2, 11), Size = new Size(66, 23), TextAlign = ContentAlignment.MiddleRight };
             Label label1 = new Label { Text = "从", Location = new Point(11, 40), Size = new Size(57, 23), TextAlign = ContentAlignment.MiddleRight };
@@ -32,18 +30,8 @@ namespace WindowsApplicationMain.OceanReport
             comboBoxWarehouse.SetBounds(73, 12, 186, 20);
             dateTimePickerFrom.SetBounds(73, 41, 120, 21);
             dateTimePickerTo.SetBounds(218, 41, 120, 21);
-            dateTimePickerFrom.Value = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
-            dateTimePickerTo.Value = dateTimePickerFrom.Value.AddMonths(1).AddDays(-1);
             buttonRefreshList.Text = "刷新报表数据"; buttonRefreshList.SetBounds(423, 40, 136, 23);
-            buttonHelp.Text = "帮助&H"; buttonHelp.SetBounds(798, 11, 88, 23);
-            buttonClose.Text = "关闭&Q"; buttonClose.SetBounds(892, 11, 88, 23);
-            buttonHelp.Anchor = buttonClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            crystalReportViewer.SetBounds(12, 74, 968, 627);
-            crystalReportViewer.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            crystalReportViewer.ShowRefreshButton = false;
-            CancelButton = buttonClose;
             buttonRefreshList.Click += buttonRefreshList_Click;
-            buttonClose.Click += (s, e) => Close();
             Activated += FormReport_Sell_Margin_Warehouse_Activated;
             Controls.AddRange(new Control[] { crystalReportViewer, comboBoxWarehouse, label8, buttonHelp, dateTimePickerTo, label6, buttonRefreshList, label2, label1, dateTimePickerFrom, buttonClose });
         }

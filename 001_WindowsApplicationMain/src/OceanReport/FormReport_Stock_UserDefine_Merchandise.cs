@@ -21,9 +21,7 @@ namespace WindowsApplicationMain.OceanReport
         {
             Name = "FormReport_Stock_UserDefine_Merchandise";
             Text = "报表 - 进货 - 自选商品 - 商品";
-            ClientSize = new Size(992, 713);
-            StartPosition = FormStartPosition.Manual;
-            ShowInTaskbar = false;
+            OceanReportFrame.Lay(this, dateTimePickerFrom, dateTimePickerTo, buttonHelp, buttonClose, crystalReportViewer);
             Label label8 = new Label { Text = "商品", Location = new Point(11, 11), Size = new Size(39, 23), TextAlign = ContentAlignment.MiddleRight };
             Label label1 = new Label { Text = "从", Location = new Point(280, 11), Size = new Size(24, 23), TextAlign = ContentAlignment.MiddleRight };
             Label label6 = new Label { Text = "到", Location = new Point(430, 11), Size = new Size(24, 23), TextAlign = ContentAlignment.MiddleCenter };
@@ -33,20 +31,10 @@ namespace WindowsApplicationMain.OceanReport
             buttonRemoveMerchandise.Text = "×"; buttonRemoveMerchandise.SetBounds(247, 36, 21, 20);
             dateTimePickerFrom.SetBounds(306, 12, 120, 21);
             dateTimePickerTo.SetBounds(456, 12, 120, 21);
-            dateTimePickerFrom.Value = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
-            dateTimePickerTo.Value = dateTimePickerFrom.Value.AddMonths(1).AddDays(-1);
             buttonRefreshList.Text = "刷新报表数据"; buttonRefreshList.SetBounds(306, 41, 136, 23);
-            buttonHelp.Text = "帮助&H"; buttonHelp.SetBounds(798, 11, 88, 23);
-            buttonClose.Text = "关闭&Q"; buttonClose.SetBounds(892, 11, 88, 23);
-            buttonHelp.Anchor = buttonClose.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            crystalReportViewer.SetBounds(12, 74, 968, 627);
-            crystalReportViewer.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            crystalReportViewer.ShowRefreshButton = false;
-            CancelButton = buttonClose;
             buttonAddMerchandise.Click += buttonAddMerchandise_Click;
             buttonRemoveMerchandise.Click += buttonRemoveMerchandise_Click;
             buttonRefreshList.Click += buttonRefreshList_Click;
-            buttonClose.Click += (s, e) => Close();
             Activated += (s, e) => WindowState = FormWindowState.Maximized;
             Controls.AddRange(new Control[] { crystalReportViewer, comboBoxMerchandise, buttonAddMerchandise, buttonRemoveMerchandise, label8, buttonHelp, dateTimePickerTo, label6, buttonRefreshList, label2, label1, dateTimePickerFrom, buttonClose });
         }
