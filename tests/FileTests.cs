@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Windows.Forms;
 using WindowsApplicationMain;
+using WindowsApplicationMain.BargainerInfo;
 using WindowsApplicationMain.File;
 using Xunit;
 
@@ -36,17 +37,38 @@ namespace Tests
             }
         }
 
-        // 从Excel文件导入业务往来单位基本信息: no file name, and a spreadsheet the OleDb stand-in cannot read, get the program's messages.
+        // 从Excel文件导入业务往来单位基本信息: no file name and a file that is no workbook get the program's messages; the
+        // workbook's two bargainers are added (listed in 业务往来单位 with their fields), and importing it again reports them as there already.
         [Fact]
-        public void ImportBargainersFromExcelReportsWhatItCannotRead()
+        public void ImportBargainersFromExcel()
         {
             using (FormMain main = MembersTests.Start())
             {
-                Assert.Contains("请您先输入或选择导入的Excel文件。", MembersTests.Dialog<FormImportBargainerInfo>(main, "从Excel文件导入业务往来单位基本信息ToolStripMenuItem_Click", f => { }, "buttonStart_Click"));
+                const string handler = "从Excel文件导入业务往来单位基本信息ToolStripMenuItem_Click";
+                Assert.Contains("请您先输入或选择导入的Excel文件。", MembersTests.Dialog<FormImportBargainerInfo>(main, handler, f => { }, "buttonStart_Click"));
                 string xls = System.IO.Path.GetTempFileName() + ".xls";
                 System.IO.File.WriteAllText(xls, "x");
-                var texts = MembersTests.Dialog<FormImportBargainerInfo>(main, "从Excel文件导入业务往来单位基本信息ToolStripMenuItem_Click", f => Ui.Get<TextBox>(f, "textBoxFileName").Text = xls, "buttonStart_Click");
+                var texts = MembersTests.Dialog<FormImportBargainerInfo>(main, handler, f => Ui.Get<TextBox>(f, "textBoxFileName").Text = xls, "buttonStart_Click");
                 Assert.Contains(texts, t => t.StartsWith("从Excel文件导入数据失败"));
+
+                string workbook = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(FileTests).Assembly.Location), "Bargainers.xls");
+                texts = MembersTests.Dialog<FormImportBargainerInfo>(main, handler, f => Ui.Get<TextBox>(f, "textBoxFileName").Text = workbook, "buttonStart_Click");
+                Assert.Equal("全部业务往来单位信息都被成功的导入生财宝系统。", texts.Single());
+                Ui.Call(main, "toolStripMenuItem2_Click");
+                FormBargainer list = main.MdiChildren.OfType<FormBargainer>().Single();
+                Ui.Call(list, "FormBargainer_Activated");
+                var rows = Ui.Get<DataGridView>(list, "dataGridViewList").Rows.Cast<DataGridViewRow>()
+                    .Select(r => string.Join("|", new[] { 0, 2, 3, 4, 5, 6, 7, 8, 9 }.Select(i => r.Cells[i].Value))).ToList();
+                Assert.Contains("华北食品批发部|是|否|是|否|张建国|010-66668888|北京市东城区和平街1号|进货", rows);
+                Assert.Contains("李记小卖部|否|是|否|否|李秀英|13800001111|上海市黄浦区南京路2号|", rows);
+                list.SelectRow("华北食品批发部");
+                Assert.Equal(new[] { "工商银行", "6222000011112222", "110101000000001", "hb@example.com", "100010" },
+                    new[] { "textBoxBank", "textBoxAccountID", "textBoxTaxID", "textBoxEmail", "textBoxPostCode" }.Select(t => Ui.Get<TextBox>(list, t).Text));
+
+                FormImportBargainerInfo form = null;
+                texts = MembersTests.Dialog<FormImportBargainerInfo>(main, handler, f => Ui.Get<TextBox>(form = f, "textBoxFileName").Text = workbook, "buttonStart_Click");
+                Assert.StartsWith("在导入的过程中发生了错误", texts.Single());
+                Assert.Contains("往来单位“李记小卖部”已经存在，不能再次导入", Ui.Get<RichTextBox>(form, "richTextBoxEcho").Text);
             }
         }
     }

@@ -2,13 +2,16 @@
 // Compiled into the program, so these types take the place of System.Data's. The work is handed on to
 // SQLite (Mono.Data.Sqlite): the "Data Source" file is a SQLite file; a missing or empty one, or a copy of
 // the shipped model (LocalBackupModel.MDB, which holds the schema as SQL text), is built from that schema
-// (LocalDatabase.sql beside the program). Only the members the program calls are here.
+// (LocalDatabase.sql beside the program). An Excel connection ("Excel 8.0") names an .xls workbook instead, which
+// OleDbDataAdapter.Fill reads through ExcelDataReader. Only the members the program calls are here.
 using System;
 using System.Collections.ObjectModel;
 using System.Data.Common;
 using System.Globalization;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
+using ExcelDataReader;
 using Mono.Data.Sqlite;
 
 namespace System.Data.OleDb
@@ -24,22 +27,33 @@ namespace System.Data.OleDb
 
         internal SqliteConnection Inner
         {
-            get { return inner ?? (inner = OleDbException.Wrap(() => new SqliteConnection(Prepare(connectionString)))); }
+            get { return inner ?? (inner = OleDbException.Wrap(() => new SqliteConnection(Prepare()))); }
         }
 
         public void Open() { OleDbException.Wrap(() => { Inner.Open(); return 0; }); }
 
         public void Close() { inner?.Close(); }
 
-        // The SQLite file named by "Data Source", built from the schema when it is missing, empty or still the model's SQL text.
-        private static string Prepare(string connectionString)
+        internal bool IsExcel { get { return connectionString.IndexOf("Excel", StringComparison.OrdinalIgnoreCase) >= 0; } }
+
+        internal string DataSource
         {
-            if (connectionString.IndexOf("Excel", StringComparison.OrdinalIgnoreCase) >= 0)
-                throw new OleDbException("不支持读取 Excel 文件。", null);
-            string file = "";
-            foreach (string part in connectionString.Split(';'))
-                if (part.Trim().StartsWith("Data Source", StringComparison.OrdinalIgnoreCase))
-                    file = part.Substring(part.IndexOf('=') + 1).Trim().Replace('\\', Path.DirectorySeparatorChar);
+            get
+            {
+                string file = "";
+                foreach (string part in connectionString.Split(';'))
+                    if (part.Trim().StartsWith("Data Source", StringComparison.OrdinalIgnoreCase))
+                        file = part.Substring(part.IndexOf('=') + 1).Trim().Replace('\\', Path.DirectorySeparatorChar);
+                return file;
+            }
+        }
+
+        // The SQLite file named by "Data Source", built from the schema when it is missing, empty or still the model's SQL text.
+        private string Prepare()
+        {
+            if (IsExcel)
+                throw new OleDbException("Excel 文件只能以 SELECT * FROM [工作表$] 读取。", null);
+            string file = DataSource;
             string dir = Path.GetDirectoryName(Path.GetFullPath(file));
             if (!File.Exists(file) && Directory.Exists(dir))
                 foreach (string f in Directory.GetFiles(dir))
@@ -208,12 +222,37 @@ namespace System.Data.OleDb
         {
             return OleDbException.Wrap(() =>
             {
+                if (SelectCommand.Connection.IsExcel) return FillFromWorkbook(dataSet);
                 using (SqliteCommand c = SelectCommand.Make())
                 {
                     inner.SelectCommand = c;
                     return inner.Fill(dataSet);
                 }
             });
+        }
+
+        // Jet's "Excel 8.0" with HDR on: SELECT * FROM [Sheet$] gives that sheet's rows, its first row naming the columns
+        // (a blank name becomes F1, F2, ... as with Jet); an empty cell is DBNull.
+        private int FillFromWorkbook(DataSet dataSet)
+        {
+            string sheet = Regex.Match(SelectCommand.CommandText, @"\[(.*)\$\]").Groups[1].Value;
+            using (FileStream file = File.OpenRead(SelectCommand.Connection.DataSource))
+            using (IExcelDataReader reader = ExcelReaderFactory.CreateBinaryReader(file))
+            {
+                while (reader.Name != sheet)
+                    if (!reader.NextResult()) throw new OleDbException("找不到工作表“" + sheet + "$”。", null);
+                DataTable table = dataSet.Tables.Add("Table");
+                if (reader.Read())
+                    for (int i = 0; i < reader.FieldCount; i++)
+                        table.Columns.Add(Convert.ToString(reader.GetValue(i)) is string name && name != "" ? name : "F" + (i + 1), typeof(object));
+                while (reader.Read())
+                {
+                    object[] values = new object[table.Columns.Count];
+                    for (int i = 0; i < values.Length; i++) values[i] = reader.GetValue(i) ?? DBNull.Value;
+                    table.Rows.Add(values);
+                }
+                return table.Rows.Count;
+            }
         }
 
         public int Update(DataSet dataSet)
@@ -260,6 +299,7 @@ namespace System.Data.OleDb
             catch (IOException e) { throw new OleDbException(e.Message, e); }
             catch (UnauthorizedAccessException e) { throw new OleDbException(e.Message, e); }
             catch (FormatException e) { throw new OleDbException(e.Message, e); }
+            catch (ExcelDataReader.Exceptions.ExcelReaderException e) { throw new OleDbException(e.Message, e); }
         }
     }
 }
