@@ -9,7 +9,8 @@ namespace Tests
     [Collection("ui")]
     public class VideoTests
     {
-        // A camera entered in 视频监控参数设置 is listed again when the screen reopens (and in 历史视频录像查阅 on this computer); a bad number is refused.
+        // A camera entered in 视频监控参数设置 is listed again when the screen reopens (and in 历史视频录像查阅 on this computer, whose
+        // wait box closes once the list is loaded); a bad number is refused.
         [Fact]
         public void CamerasAreSavedAndListedAgain()
         {
@@ -32,6 +33,7 @@ namespace Tests
                 var history = main.MdiChildren.OfType<WindowsApplicationMain.video.FormHistory>().Single();
                 Ui.Call(history, "FormHistory_Activated");
                 Assert.Contains("收银台[]", Ui.Get<ComboBox>(history, "CB1").Items.Cast<object>().Select(i => i.ToString()));
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.Controls.OfType<Label>().Any(l => l.Text == "正在装载数据，请稍候......"));
                 history.Close();
             }
         }

@@ -224,6 +224,7 @@ namespace WindowsApplicationMain.video
                 DG1.Rows.Clear();
                 if (FormMain.Video.LoadVideoList(ref ls_err) == true)
                 {
+                    cwm.Hide();
                     DS.Clear();
                     // A copy keeps this form's rows apart from later reloads of the shared list.
                     DS = FormMain.Video.VideoListDS.Copy();
