@@ -22,6 +22,9 @@ namespace WindowsApplicationMain.File
             StartPosition = FormStartPosition.CenterScreen;
         }
 
+        // Mono does not close a window on Close() while another one (the backup dialog) is modal, so Close disposes it.
+        public new void Close() { Dispose(); }
+
         public void SetTableName(string TableName)
         {
             labelTableName.Text = TableName;
