@@ -51,7 +51,8 @@ namespace Tests
             pos.Close();
         }
 
-        // 收款机(POS)功能 chosen at login: the POS window opens on freshly created operation objects, downloads the goods and sells them.
+        // 收款机(POS)功能 chosen at login: the POS window opens on freshly created operation objects, downloads the goods and sells them
+        // (scanned, and picked with F8选择商品 from the downloaded categories).
         [Fact]
         public void POSChosenAtLoginSellsTheGoodsEnteredInManagement()
         {
@@ -65,6 +66,17 @@ namespace Tests
             FormPOSMain pos = SalesTests.OpenPOS();
             SalesTests.Scan(pos, "6901");
             Assert.Equal(("6901 可乐", "3.50"), (Ui.Get<DataGridView>(pos, "dataGridViewDetail")["商品名称", 0].Value.ToString(), Ui.Get<Label>(pos, "labelSum").Text));
+            Ui.Get<Button>(pos, "buttonSelectMerchandise").Focus();
+            Ui.Run(() => Ui.Call(pos, "buttonSelectMerchandise_Click"), f => f is FormChooseMerchandiseInTree && f.BeginInvoke((Action)(() =>
+            {
+                Ui.Call(f, "FormChooseMerchandiseInTree_Activated");
+                TreeView tree = Ui.Get<TreeView>(f, "treeViewMerchandise");
+                tree.ExpandAll();
+                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().SelectMany(c => c.Nodes.Cast<TreeNode>()).FirstOrDefault(n => n.Text == "6901 可乐");
+                Ui.Call(f, "buttonOK_Click");
+                if (f.Visible) f.Close();
+            })) != null);
+            Assert.Equal("7.00", Ui.Get<Label>(pos, "labelSum").Text);
             Quit(pos);
         }
 

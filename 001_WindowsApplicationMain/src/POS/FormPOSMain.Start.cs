@@ -102,15 +102,16 @@ namespace WindowsApplicationMain.POS
             labelWarehouse.Text = POSParameters.Warehouse;
         }
 
-        // 下载销售用数据：顾客、会员、商品与商品会员价从服务器复制到本地数据库
+        // 下载销售用数据：顾客、会员、商品类别、商品与商品会员价从服务器复制到本地数据库
         private void DownLoadBaseInfo()
         {
             string ErrorMessage = "";
             FormMain.MerchandiseInfo.MerchandiseListLoaded = false;
+            FormMain.MerchandiseInfo.CategoryListLoaded = false;
             FormMain.Bargainer.Loaded = false;
             FormMain.MemberBaseInfo.Loaded = false;
             FormMain.MemberPrice.AllLoaded = false;
-            if (FormMain.Bargainer.Load("%", "是", "%", "%", ref ErrorMessage) && FormMain.MemberBaseInfo.Load(ref ErrorMessage) && FormMain.MemberPrice.AllLoad(ref ErrorMessage) && FormMain.MerchandiseInfo.MerchandiseListLoad("是", ref ErrorMessage))
+            if (FormMain.Bargainer.Load("%", "是", "%", "%", ref ErrorMessage) && FormMain.MemberBaseInfo.Load(ref ErrorMessage) && FormMain.MemberPrice.AllLoad(ref ErrorMessage) && FormMain.MerchandiseInfo.CategoryListLoad(ref ErrorMessage) && FormMain.MerchandiseInfo.MerchandiseListLoad("是", ref ErrorMessage))
             {
                 DataTable Members = FormMain.MemberBaseInfo.MemberBaseInfoListDS.Tables[0].Copy();
                 if (!Members.Columns.Contains("是否为会员"))
@@ -119,6 +120,7 @@ namespace WindowsApplicationMain.POS
                     Row["是否为会员"] = "是";
                 CopyToLocal("往来单位基本信息", FormMain.Bargainer.BargainerListDS.Tables[0], Members);
                 CopyToLocal("商品会员价格信息", FormMain.MemberPrice.AllMemberPriceListDS.Tables[0]);
+                CopyToLocal("商品类别", FormMain.MerchandiseInfo.CategoryListDS.Tables[0]);
                 CopyToLocal("商品基本信息", FormMain.MerchandiseInfo.MerchandiseListDS.Tables[0]);
                 FormMain.Bargainer.Loaded = false;
                 FormMain.MemberPrice.AllLoaded = false;
