@@ -160,7 +160,7 @@ namespace WindowsApplicationMain
             "会员报表1: 会员积分汇总表 会员积分明细表 会员赠品汇总表 会员赠品明细表1\n" +
             "pOS报表: pOS营业日报表汇总 pOS销售排行表 pOS销售明细表\n" +
             "店面视频监控: 视频监控参数设置 店面视频监视 历史视频录像查阅 - 摄像机购买及安装方法\n" +
-            "手机短信: 会员手机短信群发 考勤短信 经营状况短信 短信费用对账单\n" +
+            "手机短信: 会员手机短信群发 考勤短信\n" +
             "窗口: 层叠 水平平铺 垂直平铺 - 显示工具栏 - 后退 前进 刷新\n" +
             "toolStrip: toolStripButtonBack toolStripButtonForward - toolStripButton3 toolStripButton6 toolStripButton8";
 
@@ -172,6 +172,9 @@ namespace WindowsApplicationMain
 
         // 原处理方法挂在分隔线上的菜单项，及处理方法另有其名的菜单项（库存账明细表 → Report库存账明细表）
         private const string MovedHandlers = "业务往来单位toolStripMenuItem=toolStripMenuItem2 其他往来单位toolStripMenuItem=toolStripMenuItem13 库存账明细表ToolStripMenuItem1=Report库存账明细表ToolStripMenuItem";
+
+        // 代码中没有其窗口的菜单项，不放入菜单（toolStripMenuItem4 亦不放入：它没有菜单文字）
+        private const string ItemsWithoutScreen = "经营状况短信ToolStripMenuItem 短信费用对账单ToolStripMenuItem";
 
         private void InitializeComponent()
         {
@@ -240,7 +243,7 @@ namespace WindowsApplicationMain
             foreach (FieldInfo f in typeof(FormMain).GetFields(BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public))
             {
                 ToolStripMenuItem item = f.GetValue(f.IsStatic ? null : this) as ToolStripMenuItem;
-                if (item != null && !placed.ContainsKey(item) && !item.Text.StartsWith("toolStrip") && HasClick(item.Name))
+                if (item != null && !placed.ContainsKey(item) && !item.Text.StartsWith("toolStrip") && HasClick(item.Name) && Array.IndexOf(ItemsWithoutScreen.Split(' '), item.Name) < 0)
                 {
                     帮助ToolStripMenuItem.DropDownItems.Add(item);
                 }
