@@ -263,10 +263,18 @@ namespace Tests
                     Ui.Call(f, "buttonSaveQuit_Click");
                 });
                 Assert.True(Has(payouts, "水电"));
+                // 修改: the note typed (into the box the dialog puts the focus on) is saved with 保存并退出.
+                payouts.SelectRow("水电");
+                Dialog<FormInputPayoutCategory>(() => Ui.Call(payouts, "buttonModify_Click"), f =>
+                {
+                    f.ActiveControl.Text = "电费";
+                    Ui.Get<Button>(f, "buttonSaveQuit").PerformClick();
+                });
                 FormMain.IncomeCategory.Loaded = FormMain.PayoutCategory.Loaded = false;
                 Assert.True(FormMain.IncomeCategory.Load(ref e) && FormMain.PayoutCategory.Load(ref e), e);
                 Assert.Equal("主营业务收入", FormMain.IncomeCategory.IncomeCategoryListDS.Tables[0].Select("收入分类 = '租金'")[0]["核算类别"]);
-                Assert.Equal("营业费用", FormMain.PayoutCategory.PayoutCategoryListDS.Tables[0].Select("支出分类 = '水电'")[0]["核算类别"]);
+                DataRow payout = FormMain.PayoutCategory.PayoutCategoryListDS.Tables[0].Select("支出分类 = '水电'")[0];
+                Assert.Equal(("营业费用", "电费"), (payout["核算类别"].ToString(), payout["说明"].ToString()));
             }
             finally
             {

@@ -85,7 +85,7 @@ namespace WindowsApplicationMain.AccountInfo
                     this.labelNameTip.ForeColor = System.Drawing.SystemColors.InactiveCaption;
                     this.labelSummaryCategoryTip.ForeColor = System.Drawing.SystemColors.InactiveCaption; 
 
-                    this.comboBoxSummaryCategory.Focus();
+                    this.richTextBoxMemo.Focus();
                 }
                 else     //新增二级分类
                 {
