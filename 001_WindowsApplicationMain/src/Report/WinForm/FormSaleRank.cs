@@ -47,7 +47,7 @@ namespace WindowsApplicationMain.Report.WinForm
             crystalReportViewer1.DisplayGroupTree = false;
             crystalReportViewer1.ShowRefreshButton = false;
             buttonPrint.Click += buttonPrint_Click;
-            buttonHelp.Click += (s, e) => MessageBox.Show("帮助文档正在制作中，请随时关注浩莲网站。");
+            buttonHelp.Click += (s, e) => MessageBox.Show("帮助文档正在制作中。");
             buttonClose.Click += (s, e) => Close();
             KeyDown += (s, e) => { if (e.KeyCode == Keys.Return) SendKeys.Send("{TAB}"); };
             CancelButton = buttonClose;
