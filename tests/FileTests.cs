@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using WindowsApplicationMain;
@@ -9,7 +10,8 @@ namespace Tests
     [Collection("ui")]
     public class FileTests
     {
-        // 数据备份 writes the server's tables to a file, 数据恢复 brings them back, 清空账套 empties the books.
+        // 数据备份 writes the server's tables but the staff to a file, 数据恢复 brings them back (a staff added since stays), 清空账套
+        // empties the bills and their ledgers and keeps the base information: units, accounts, the opening stock.
         [Fact]
         public void BackupRestoreAndClearBooks()
         {
@@ -18,6 +20,13 @@ namespace Tests
                 string e = "";
                 Assert.True(FormMain.MemberLevel.Add("普通会员", 0, 1, "", ref e), e);
                 MembersTests.AddMember("00000003", "普通会员", 80);
+                string mid = SalesTests.BasicData();
+                var init = FormMain.InitStorageBalance;
+                Assert.True(init.Load(ref e) && init.Add("总仓", DateTime.Today, "管理员", ref e), e);
+                Assert.True(((ClassLibraryOperation.MerchandiseStorage.ClassInitStorageBalanceDetail)init.InitStorageBalanceDetail[0]).Add(mid, "可乐", "瓶", 2m, 5m, ref e), e);
+                LoginTests.Sale("销售", "张三", "总仓", "管理员", 7m, "工行", new object[] { mid, "可乐", 3.5m, 2m, 3.5m });
+                var units = new ClassLibraryOperation.ClassMerchandiseUnit(FormMain.SystemParameter);
+                Assert.True(units.Load(ref e) && units.Add("箱", "", ref e), e);
                 var texts = MembersTests.Dialog<FormBackupCenter>(main, "toolStripMenuItem7_Click", f =>
                 {
                     Ui.Call(f, "FormBackupCenter_Load");
@@ -26,12 +35,19 @@ namespace Tests
                 });
                 string file = texts.Single().Split('\n')[2];
                 Assert.True(System.IO.File.Exists(file), file);
+                Assert.True(FormMain.Staff.Load(ref e) && FormMain.Staff.Add("李四", "ls", "1", "否", "否", "否", "店员", "", "男", DateTime.Today, "", "", "是", "", ref e), e);
                 Assert.True(FormMain.MemberBaseInfo.Load(ref e) && FormMain.MemberBaseInfo.Delete("00000003", ref e), e);
                 Assert.False(FormMain.MemberBaseInfo.MemberIDExistInNetwork("00000003", ref e));
                 Assert.Contains("数据恢复成功", MembersTests.Dialog<FormRestoreCenter>(main, "toolStripMenuItem8_Click", f => Ui.Get<TextBox>(f, "textBoxFileName").Text = file).Last());
                 Assert.Equal((80m, 80m), MembersTests.Integral("00000003"));
+                FormMain.Staff.Loaded = false;
+                Assert.True(FormMain.Staff.Load(ref e) && FormMain.Staff.NameExist("李四"), e);
+                Assert.Equal((3m, 7m), (SalesTests.Stock(mid), SalesTests.AccountBalance("工行")));
                 Assert.Contains("账套已经清空。", MembersTests.Dialog<FormClearBook>(main, "toolStripMenuItem5_Click", f => { }));
                 Assert.Equal((0m, 0m), MembersTests.Integral("00000003"));
+                Assert.Equal((5m, 0m), (SalesTests.Stock(mid), SalesTests.AccountBalance("工行")));
+                units = new ClassLibraryOperation.ClassMerchandiseUnit(FormMain.SystemParameter);
+                Assert.True(units.Load(ref e) && units.UnitNameExist("箱"), e);
                 Assert.Contains("不存在", MembersTests.Dialog<FormRestoreCenter>(main, "toolStripMenuItem8_Click", f => Ui.Get<TextBox>(f, "textBoxFileName").Text = file + ".none").Single());
             }
         }

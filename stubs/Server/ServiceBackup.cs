@@ -1,6 +1,6 @@
 // Stand-in server (stubs/Server): ServiceBackup.asmx, a merchant's tables for backup and restore, uploads of
-// POS records, and clearing the books. Bill and book tables are those whose name holds 单, 明细, 记录 or 账 (but not 基本信息);
-// every other table (but 商户信息) is base information.
+// POS records, and clearing the books. The tables of BaseInfo are base information; every other table holds bills and
+// the ledgers they book. 商户信息 and the staff (员工基本信息, 员工功能权限) are neither backed up nor restored.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -65,7 +65,7 @@ namespace Server
             }
         }
 
-        // Empties the bill and book tables; the members' integral starts again from 0.
+        // Empties the bill and book tables (but the opening stock's ledger rows); the members' integral starts again from 0.
         [WebMethod]
         public bool ClearBook(string UserInfoString, ref string ErrorMessage)
         {
@@ -75,7 +75,7 @@ namespace Server
                     return false;
                 foreach (string table in Tables(db))
                     if (IsBook(table))
-                        db.Execute("DELETE FROM \"" + table + "\"");
+                        db.Execute("DELETE FROM \"" + table + "\"" + (table == "商品出入库明细" ? " WHERE 单据类型 <> '库存初始化'" : ""));
                 db.Execute("UPDATE 会员基本信息 SET 当前总积分 = 0, 当前可用积分 = 0");
                 return true;
             }
@@ -84,14 +84,18 @@ namespace Server
         static List<string> Tables(ServerDb db)
         {
             List<string> tables = new List<string>();
-            foreach (DataRow row in db.Query("SELECT name FROM sqlite_master WHERE type = 'table' AND name <> '商户信息' ORDER BY name").Tables[0].Rows)
+            foreach (DataRow row in db.Query("SELECT name FROM sqlite_master WHERE type = 'table' AND name NOT IN ('商户信息', '员工基本信息', '员工功能权限') ORDER BY name").Tables[0].Rows)
                 tables.Add(row[0].ToString());
             return tables;
         }
 
+        static readonly string[] BaseInfo = ("系统参数信息 仓库信息 POS机信息 资金账户信息 金融机构信息 核算类别信息 收入分类信息 支出分类信息 商品基本信息 商品类别 商品计量单位 "
+            + "商品尺码 商品颜色 商品规格 商品型号 商品厂商 商品品牌 往来单位基本信息 其他往来单位 客户等级 会员基本信息 会员积分规则 会员等级 商品会员价格信息 POS打印机 "
+            + "库存初始化 库存初始化明细 商品盈亏原因 商品变幻模板 POS自定义付款方式 摄像机信息 短信参数 考勤员工").Split(' ');
+
         static bool IsBook(string table)
         {
-            return !table.Contains("基本信息") && table.IndexOfAny("单细录账".ToCharArray()) >= 0;
+            return Array.IndexOf(BaseInfo, table) < 0;
         }
 
         // Only the merchant's own tables may be named.
