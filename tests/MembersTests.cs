@@ -104,7 +104,8 @@ namespace Tests
             }
         }
 
-        // A member is added in 会员基本信息 (a wrong card number is refused), gets a new card number and is deleted.
+        // A member is added in 会员基本信息 (a number outside the trial range 00000000 to 00000049, the only one allocated, is refused),
+        // gets a new card number and is deleted.
         [Fact]
         public void MembersAreAddedRenumberedAndDeleted()
         {
@@ -121,17 +122,17 @@ namespace Tests
                     Ui.Get<TextBox>(f, "textBoxMemberName").Text = "赵六";
                     Ui.Get<TextBox>(f, "textBoxMobTel").Text = "13800000000";
                 };
-                var texts = Modal<FormInputMemberBaseInfo>(() => Ui.Call(form, "buttonNew_Click"), f => fill(f, "123"), "buttonSaveQuit_Click");
+                var texts = Modal<FormInputMemberBaseInfo>(() => Ui.Call(form, "buttonNew_Click"), f => fill(f, "12345678"), "buttonSaveQuit_Click");
                 Assert.Contains(texts, t => t.Contains("您输入的会员编号尚未开通"));
                 Assert.Empty(Modal<FormInputMemberBaseInfo>(() => Ui.Call(form, "buttonNew_Click"), f => fill(f, "00000007"), "buttonSaveQuit_Click"));
                 DataGridView grid = Ui.Get<DataGridView>(form, "dataGridViewList");
                 grid.CurrentCell = grid[0, 0];
-                Modal<FormChangeMemberID>(() => Ui.Call(form, "buttonChangeMemberID_Click"), f => Ui.Get<TextBox>(f, "textBoxNewMemberID").Text = "12345678");
+                Modal<FormChangeMemberID>(() => Ui.Call(form, "buttonChangeMemberID_Click"), f => Ui.Get<TextBox>(f, "textBoxNewMemberID").Text = "00000049");
                 Ui.Run(form.Close);
                 form = Child<FormMemberBaseInfo>(main, "会员基本信息ToolStripMenuItem_Click");
                 form.RefreshMemberBaseInfoList();
                 grid = Ui.Get<DataGridView>(form, "dataGridViewList");
-                Assert.Equal(("12345678", "赵六", "普通会员"), (grid[0, 0].Value.ToString(), grid[1, 0].Value.ToString(), ((DataRowView)grid.Rows[0].DataBoundItem)["当前等级"].ToString()));
+                Assert.Equal(("00000049", "赵六", "普通会员"), (grid[0, 0].Value.ToString(), grid[1, 0].Value.ToString(), ((DataRowView)grid.Rows[0].DataBoundItem)["当前等级"].ToString()));
                 grid.CurrentCell = grid[0, 0];
                 Ui.Run(() => Ui.Call(form, "buttonDelete_Click"));
                 FormMain.MemberBaseInfo.Loaded = false;
@@ -192,7 +193,8 @@ namespace Tests
             }
         }
 
-        // 派发赠品: a new present slip needs an existing member; it previews its print and, once saved, is listed.
+        // 派发赠品: a new present slip needs an existing member; it previews its print and, once saved, is listed;
+        // its 2 可乐 leave 总仓 at their average cost.
         [Fact]
         public void PresentSlipIsEnteredAndListed()
         {
@@ -201,7 +203,9 @@ namespace Tests
                 string e = "";
                 Assert.True(FormMain.MemberLevel.Add("普通会员", 0, 1, "", ref e), e);
                 AddMember("00000008", "普通会员", 100);
-                Assert.True(FormMain.Warehouse.Add("总仓", "仓库", "", "", "", "", "", ref e), e);
+                string mid = SalesTests.BasicData();
+                Assert.True(FormMain.MerchandiseInfo.UpdatePresentState(mid, "是", ref e) && FormMain.MerchandiseInfo.UpdatePresentRequireIntegral(mid, 10, ref e), e);
+                LoginTests.Purchase(DateTime.Today, "进货", "华联商行", "管理员", 25, "工行", new object[] { mid, "可乐", 2.5m, 10m });
                 FormPresent form = Child<FormPresent>(main, "派发赠品ToolStripMenuItem_Click");
                 Ui.Call(form, "FormPresent_Activated");
                 Action<FormInputPresent, string> fill = (f, member) =>
@@ -212,8 +216,28 @@ namespace Tests
                     Ui.Call(f, "buttonPrintPreview_Click");
                 };
                 Assert.Contains(Modal<FormInputPresent>(() => Ui.Call(form, "buttonNew_Click"), f => fill(f, "99999999"), "buttonSaveClose_Click"), t => t.StartsWith("请检查以下项目："));
-                Assert.Empty(Modal<FormInputPresent>(() => Ui.Call(form, "buttonNew_Click"), f => fill(f, "00000008"), "buttonSaveClose_Click"));
+                Assert.Empty(Ui.Run(() => Ui.Call(form, "buttonNew_Click"), f => (f is FormInputPresent || f is FormInputPresentDetail) && f.BeginInvoke((Action)(() =>
+                {
+                    if (f is FormInputPresent)
+                    {
+                        fill((FormInputPresent)f, "00000008");
+                        Ui.Call(f, "buttonNewDetail_Click");
+                    }
+                    else
+                    {
+                        Ui.Call(f, "FormInputPresentDetail_Activated");
+                        Ui.Get<TextBox>(f, "textBoxShortName").Text = "6901";
+                        Ui.Call(f, "textBoxShortName_Leave");
+                        Ui.Get<TextBox>(f, "textBoxAmount").Text = "2";
+                        Ui.Call(f, "textBoxAmount_Leave");
+                    }
+                    Ui.Call(f, "buttonSaveClose_Click");
+                })) != null));
                 Assert.Equal(1, Ui.Get<DataGridView>(form, "dataGridViewList").RowCount);
+                DataSet stock = new DataSet();
+                Assert.True(FormMain.MerchandiseStorage.GetMerchandiseStorageBalanceList(mid, ref stock, ref e), e);
+                DataRow row = stock.Tables[0].Select("仓库 = '总仓'").Single();
+                Assert.Equal((8m, 20m), (Convert.ToDecimal(row["数量余额"]), Convert.ToDecimal(row["金额余额"])));
                 Ui.Run(form.Close);
             }
         }

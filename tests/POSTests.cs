@@ -3,6 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using WindowsApplicationMain;
+using WindowsApplicationMain.Member;
 using WindowsApplicationMain.POS;
 using WindowsApplicationMain.Sell;
 using Xunit;
@@ -189,6 +190,42 @@ namespace Tests
             Assert.Empty(Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
             DataTable order = ((DataSet)Ui.Get<BindingSource>(form, "销售排行BindingSource").DataSource).Tables[0];
             Assert.Equal(new[] { "可乐 瓶 2 7" }, order.Rows.Cast<DataRow>().Select(r => r["商品名称"] + " " + r["计量单位"] + " " + Convert.ToDecimal(r["销售数量"]) + " " + Convert.ToDecimal(r["销售金额"])).ToArray());
+            main.Close();
+        }
+
+        // With members on, 积分率 2 and 自动晋级, a sales bill and a POS sale to a member earn 2 integral a yuan of their 积分 goods
+        // (雪碧 is not one): 会员积分明细账 lists them, the member's totals grow and it rises to the level its total reaches.
+        [Fact]
+        public void SalesToAMemberEarnIntegral()
+        {
+            LoginTests.LoggedIn();
+            string mid = SalesTests.BasicData(), e = "";
+            string other = LoginTests.Merchandise("6902", "雪碧", 3m, 2m);
+            Assert.True(FormMain.MerchandiseInfo.UpdateMerchandisePriceInfo(other, 3m, 0m, "否", 0m, ref e), e);
+            Assert.True(FormMain.MemberLevel.Add("普通会员", 0, 1, "", ref e) && FormMain.MemberLevel.Add("金卡会员", 75, 1, "", ref e), e);
+            MembersTests.AddMember("00000001", "普通会员", 0);
+            FormMain main = SalesTests.Main();
+            MembersTests.Dialog<FormEnableMemberFunction>(main, "开通停用会员管理功能ToolStripMenuItem_Click", f => Ui.Get<CheckBox>(f, "checkBoxEnable").Checked = true);
+            MembersTests.Dialog<FormSetIntegralRate>(main, "设置积分率ToolStripMenuItem_Click", f => Ui.Get<TextBox>(f, "textBoxIntegralRate").Text = "2");
+            MembersTests.Dialog<FormSetMemberLevelAutoGrade>(main, "设置自动晋级ToolStripMenuItem_Click", f => Ui.Get<CheckBox>(f, "checkBoxAutoGrade").Checked = true);
+            LoginTests.Sale("销售", "00000001", "总仓", "管理员", 38m, "工行", new object[] { mid, "可乐", 3.5m, 10m, 3.5m }, new object[] { other, "雪碧", 3m, 1m, 3m });
+            Assert.Equal((70m, 70m), MembersTests.Integral("00000001"));
+            FormPOSMain pos = SalesTests.OpenPOS();
+            Ui.Get<TextBox>(pos, "textBoxCustom").Text = "00000001";
+            SalesTests.Scan(pos, "6901");
+            CheckOut(pos, "5");
+            object[] args = { "" };
+            Assert.Empty(Ui.Run(() => Assert.True((bool)Ui.Call(pos, "UploadSellInfoAndAccount", args), (string)args[0])));
+            Quit(pos);
+            string name = "", level = ""; decimal total = 0, usage = 0;
+            Assert.True(FormMain.MemberBaseInfo.GetMemberIntegralInfo("00000001", ref name, ref level, ref total, ref usage, ref e), e);
+            Assert.Equal(("金卡会员", 77m, 77m), (level, total, usage));
+            Ui.Call(main, "会员积分明细账ToolStripMenuItem_Click");
+            FormMemberIntegralBook book = main.MdiChildren.OfType<FormMemberIntegralBook>().Single();
+            Ui.Get<TextBox>(book, "textBoxMemberID").Text = "00000001";
+            Ui.Call(book, "buttonFind_Click");
+            DataGridView rows = Ui.Get<DataGridView>(book, "dataGridViewList");
+            Assert.Equal(new[] { "销售 70", "销售 7" }, Enumerable.Range(0, rows.RowCount).Select(i => rows["业务类别", i].Value + " " + Convert.ToDecimal(rows["增加总积分", i].Value)));
             main.Close();
         }
 

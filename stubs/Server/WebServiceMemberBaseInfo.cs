@@ -108,16 +108,16 @@ namespace Server
                 return db != null && Convert.ToInt32(db.Scalar("SELECT COUNT(*) FROM 会员积分明细 WHERE 往来单位名称 = @0 AND 业务类别 <> '初始积分'", MemberID)) > 0;
         }
 
-        // Card numbers outside the trial range are valid here when they are at least 8 digits.
+        // This stand-in allocates no card numbers to a merchant: only the trial range 00000000 to 00000049 is valid.
         [WebMethod]
         public bool IsValidMID(string UserInfoString, string MID, ref string ErrorMessage)
         {
-            if (MID == null || MID.Length < 8)
+            if (MID == null || MID.Length != 8)
                 return false;
             foreach (char c in MID)
                 if (c < '0' || c > '9')
                     return false;
-            return true;
+            return string.CompareOrdinal(MID, "00000049") <= 0;
         }
 
         [WebMethod]
@@ -214,7 +214,7 @@ namespace Server
             }
         }
 
-        static bool Exists(ServerDb db, string MID)
+        internal static bool Exists(ServerDb db, string MID)
         {
             return Convert.ToInt32(db.Scalar("SELECT COUNT(*) FROM 会员基本信息 WHERE 往来单位名称 = @0", MID)) > 0;
         }

@@ -1,5 +1,6 @@
 // Stand-in server (stubs/Server): WebServiceMemberIntegral.asmx, the integral slips 赠送积分 (会员赠送积分单, adds
-// total and usable integral) and 扣除积分 (会员扣除积分单, takes usable integral); each is booked in 会员积分明细.
+// total and usable integral) and 扣除积分 (会员扣除积分单, takes usable integral); each is booked in 会员积分明细, as is
+// what a sale to a member earns (BookSale).
 using System;
 using System.Data;
 using System.Web.Services;
@@ -71,6 +72,24 @@ namespace Server
         {
             using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
                 return db != null && Remove(db, Kind, BillID, AutoGrade);
+        }
+
+        // A sale (销售单 or POS销售单, its lines in Lines) to a member earns 积分比率 integral a yuan of its integral goods (是否积分 not 否,
+        // sold at no less than their 积分单价) while the member function is on, from the rule's 开始日期; a return (退货) takes it back.
+        // Booked again on each change, under the bill's 业务类型, as the sales list deletes it; levels follow with 是否自动升级会员等级.
+        internal static void BookSale(ServerDb db, string Lines, string BillID, DateTime Date, string Kind, string Member)
+        {
+            DataTable t = db.Query("SELECT * FROM 会员积分规则").Tables[0];
+            DataRow rule = t.Rows.Count == 0 ? null : t.Rows[0];
+            string grade = rule == null ? "" : rule["是否自动升级会员等级"].ToString();
+            foreach (DataRow r in db.Query("SELECT DISTINCT 往来单位名称, 业务类别 FROM 会员积分明细 WHERE 单据编号 = @0 AND 业务类别 IN ('销售', '退货')", BillID).Tables[0].Rows)
+                WebServiceMemberBaseInfo.RemoveIntegral(db, r[0].ToString(), r[1].ToString(), BillID, grade);
+            if (rule == null || rule["积分功能状态"].ToString() != "开启" || Convert.ToDateTime(rule["开始日期"]).Date > Date.Date || !WebServiceMemberBaseInfo.Exists(db, Member))
+                return;
+            decimal x = Convert.ToDecimal(rule["积分比率"]) * db.Sum("SELECT SUM(d.金额) FROM " + Lines + " d JOIN 商品基本信息 m ON m.商品内码 = d.商品内码"
+                + " WHERE d.销售单编号 = @0 AND m.是否积分 IS NOT '否' AND d.销售单价 >= IFNULL(m.积分单价, 0)", BillID);
+            if (x != 0)
+                WebServiceMemberBaseInfo.AddIntegral(db, Member, Date, Kind, BillID, Kind, Math.Max(x, 0), Math.Max(-x, 0), Math.Max(x, 0), Math.Max(-x, 0), grade);
         }
 
         static bool Remove(ServerDb db, string Kind, string BillID, string AutoGrade)

@@ -1,5 +1,5 @@
 // Stand-in server (stubs/Server): WebServiceMemberPresent.asmx, the member present slips (会员赠品单 and its lines);
-// a slip's 抵扣积分总数 is booked in 会员积分明细 as usable integral taken (业务类别 派发赠品).
+// a slip's 抵扣积分总数 is booked in 会员积分明细 as usable integral taken (业务类别 派发赠品), its lines leave its 仓库 at cost.
 using System;
 using System.Data;
 using System.Web.Services;
@@ -53,6 +53,7 @@ namespace Server
                     WebServiceMemberBaseInfo.RemoveIntegral(db, oldMember.ToString(), "派发赠品", OldMemberPresentID, AutoGrade);
                 db.Execute("INSERT OR REPLACE INTO 会员赠品单 (用户编号, 赠品单编号, 会员编号, 赠送日期, 仓库, 会员姓名, 抵扣积分总数, 经手人, 备注) VALUES (@0, @1, @2, @3, @4, @5, @6, @7, @8)",
                     db.User.UserID, MemberPresentID, MemberID, PresentDate, Warehouse, MemberName, UseIntegral, Staff, Memo);
+                Book(db, MemberPresentID);
                 return WebServiceMemberBaseInfo.AddIntegral(db, MemberID, PresentDate, "派发赠品", MemberPresentID, "派发赠品", 0, 0, 0, UseIntegral, AutoGrade);
             }
         }
@@ -67,6 +68,7 @@ namespace Server
                     return false;
                 db.Execute("DELETE FROM 会员赠品单详细信息 WHERE 赠品单编号 = @0", MemberPresentID);
                 db.Execute("DELETE FROM 会员赠品单 WHERE 赠品单编号 = @0", MemberPresentID);
+                db.Unbook("会员赠品单", MemberPresentID);
                 WebServiceMemberBaseInfo.RemoveIntegral(db, member.ToString(), "派发赠品", MemberPresentID, AutoGrade);
                 return true;
             }
@@ -83,14 +85,27 @@ namespace Server
         {
             using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
                 return db != null && db.Execute("INSERT OR REPLACE INTO 会员赠品单详细信息 (用户编号, 赠品单编号, 单内序号, 商品内码, 商品名称, 计量单位, 单品抵扣积分, 数量, 抵扣积分小计) VALUES (@0, @1, @2, @3, @4, @5, @6, @7, @8)",
-                    db.User.UserID, MemberPresentID, Number, MerchandiseID, MerchandiseName, Unit, Integral, Amount, SubTotal) > 0;
+                    db.User.UserID, MemberPresentID, Number, MerchandiseID, MerchandiseName, Unit, Integral, Amount, SubTotal) > 0 && Book(db, MemberPresentID);
         }
 
         [WebMethod]
         public bool DeleteMemberPresentDetail(string UserInfoString, string MemberPresentID, int Number, ref string ErrorMessage)
         {
             using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
-                return db != null && db.Execute("DELETE FROM 会员赠品单详细信息 WHERE 赠品单编号 = @0 AND 单内序号 = @1", MemberPresentID, Number) > 0;
+                return db != null && db.Execute("DELETE FROM 会员赠品单详细信息 WHERE 赠品单编号 = @0 AND 单内序号 = @1", MemberPresentID, Number) > 0 && Book(db, MemberPresentID);
+        }
+
+        // Books the slip's lines again as stock leaving its 仓库 at the average cost, as a loss does.
+        static bool Book(ServerDb db, string MemberPresentID)
+        {
+            db.Unbook("会员赠品单", MemberPresentID);
+            foreach (DataRow r in db.Query("SELECT p.赠送日期, p.仓库, d.商品内码, d.数量 FROM 会员赠品单 p JOIN 会员赠品单详细信息 d ON d.赠品单编号 = p.赠品单编号 WHERE p.赠品单编号 = @0", MemberPresentID).Tables[0].Rows)
+            {
+                DateTime day = Convert.ToDateTime(r[0]);
+                decimal q = -Convert.ToDecimal(r[3]);
+                db.BookStock("会员赠品单", MemberPresentID, day, r[1].ToString(), r[2].ToString(), q, Math.Round(q * WebServiceMerchandiseStorage.CostOf(db, r[1].ToString(), r[2].ToString(), day), 2));
+            }
+            return true;
         }
     }
 }

@@ -52,6 +52,7 @@ namespace Server
                         foreach (DataRow p in db.Query("SELECT * FROM POS销售单付款信息 WHERE 销售单编号 = @0", ID).Tables[0].Rows)
                             db.BookAccount(POSBill, ID, Date, p["收款账户"].ToString(), Convert.ToDecimal(p["顾客付款"]) - Convert.ToDecimal(p["找零金额"]), 0);
                     }
+                    WebServiceMemberIntegral.BookSale(db, "POS销售单详细信息", ID, Date, h["业务类型"].ToString(), Custom);
                     db.Execute("UPDATE POS销售单基本信息 SET 是否已记账 = '是' WHERE 销售单编号 = @0", ID);
                 }
                 db.Execute("UPDATE POS日结账记录 SET 是否已记账 = '是' WHERE POS机编号 = @0", POSID);

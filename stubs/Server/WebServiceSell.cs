@@ -144,6 +144,7 @@ namespace Server
                 db.BookBargainer(Head, SellID, Date, h["顾客"].ToString(), Money - Paid, 0);
             if (Paid != 0)
                 db.BookAccount(Head, SellID, Date, h["货款收款账户"].ToString(), Paid, 0);
+            WebServiceMemberIntegral.BookSale(db, Lines, SellID, Date, h["业务类型"].ToString(), h["顾客"].ToString());
         }
     }
 }
