@@ -64,7 +64,7 @@ namespace Tests
             Dates(form);
             Assert.Empty(Ui.Run(() => Ui.Call(form, "btPreview_Click", null, EventArgs.Empty)));
             DataTable t = Ui.Get<DataSet>(form, "showDS").Tables[0];
-            Assert.Equal("期初余额 0 100 0,资金借出 0 70 30,进货 20 55 25,销售 8 65 27,收应收款 8 67 25",
+            Assert.Equal("期初余额 0 100 0,资金借出 0 70 30,进货 20 55 25,销售 12 65 27,收应收款 12 67 25",
                 Rows(t, "业务类型", "库存金额余额", "资金账户余额", "往来款余额"));
             LocalReport bill = Ui.Drill(form, "单号", sale, "销售");
             Assert.Equal("可乐 4 12", Rows((DataTable)bill.DataSources[0].Value, "商品名称", "销售数量", "金额"));
@@ -116,7 +116,7 @@ namespace Tests
             main.Close();
         }
 
-        // 库存账明细表 (its menu item, and 库存账汇总表, the same screen): one goods' moves with the running stock and its value; a line drills to
+        // 库存账明细表 (its menu item, and 库存账汇总表, the same screen): one goods' moves with the running stock and its value (at cost); a line drills to
         // its purchase bill; without a goods chosen the program asks for one.
         [Fact]
         public void StockLedgerFollowsTheGoods()
@@ -134,7 +134,7 @@ namespace Tests
             Ui.Set(form, "operatingMerchandiseID", FormMain.MerchandiseInfo.ChoosedMerchandiseID);
             Ui.Get<TextBox>(form, "textBoxMerchandiseShortName").Text = "可乐";
             Assert.Empty(Ui.Run(() => Ui.Call(form, "btPreview_Click", null, EventArgs.Empty)));
-            Assert.Equal("期初结存 0 0,进货入库 10 20,销售出库 6 8", Rows(Ui.Get<DataSet>(form, "showDS").Tables[0], "业务类型", "结存数量", "结存金额"));
+            Assert.Equal("期初结存 0 0,进货入库 10 20,销售出库 6 12", Rows(Ui.Get<DataSet>(form, "showDS").Tables[0], "业务类型", "结存数量", "结存金额"));
             LocalReport bill = Ui.Drill(form, "单号", purchase, "进货入库");
             Assert.Equal("可乐 10 20", Rows((DataTable)bill.DataSources[0].Value, "商品名称", "进货数量", "金额"));
             bill = Ui.Drill(form, "单号", sale, "销售出库");

@@ -34,6 +34,7 @@ namespace Tests
             return q;
         }
 
+        // Goods leave the stock at their cost: transferred 可乐 go out at 2, not at the transfer price 3.
         [Fact]
         public void BillsBookTheStockLedger()
         {
@@ -54,7 +55,7 @@ namespace Tests
             var rd = FormMain.Redeploy;
             string rdID = rd.GetNewRedeployID(ref e);
             Assert.True(rd.Load(DateTime.Today.AddDays(-1), DateTime.Today.AddDays(1), ref e) && rd.Add(rdID, DateTime.Now, "总仓", "一号店", 0, "管理员", ref e), e);
-            Assert.True(((ClassLibraryOperation.Redeploy.ClassRedeployDetail)rd.RedeployDetail[0]).Add(1, id[0], "可乐", "瓶", 2m, 20m, 40m, ref e), e);
+            Assert.True(((ClassLibraryOperation.Redeploy.ClassRedeployDetail)rd.RedeployDetail[0]).Add(1, id[0], "可乐", "瓶", 3m, 20m, 60m, ref e), e);
             Assert.Equal(new[] { 75m, 20m }, new[] { Stock("总仓", id[0]), Stock("一号店", id[0]) });
 
             var tf = FormMain.MerchandiseTransform;
@@ -68,12 +69,37 @@ namespace Tests
             Assert.True(FormMain.MerchandiseStorage.Load("总仓", id[0], new DateTime(2026, 1, 1), DateTime.Now.AddDays(1), ref e), e);
             var ledger = FormMain.MerchandiseStorage.MerchandiseStorageListDS.Tables[0].Rows.Cast<DataRow>().ToList();
             Assert.Equal(new[] { "库存初始化", "库存商品盈亏", "商品调拨", "商品变幻" }, ledger.Select(r => r["业务类型"].ToString()));
-            Assert.Equal(85m, Convert.ToDecimal(ledger.Last()["数量余额"]));
+            Assert.Equal((85m, 175m), (Convert.ToDecimal(ledger.Last()["库存数量"]), Convert.ToDecimal(ledger.Last()["库存金额"])));
 
             Assert.True(rd.Delete(rdID, ref e), e);
             Assert.Equal(0m, Stock("一号店", id[0]));
         }
     
+        // Sold goods leave the stock at their cost: 商品库存 opens on all goods with what is left, and its 查看明细账 shows
+        // each move with the stock after it and the sale with its cost and profit.
+        [Fact]
+        public void SalesLeaveTheStockAtCostInTheStockListAndLedger()
+        {
+            string[] id = Setup();
+            LoginTests.Purchase(DateTime.Today, "进货", "", "管理员", 900m, "现金", new object[] { id[0], "可乐", 5m, 100m }, new object[] { id[1], "雪碧", 2m, 200m });
+            LoginTests.Sale("销售", "", "总仓", "管理员", 190m, "现金", new object[] { id[0], "可乐", 8m, 15m, 8m }, new object[] { id[1], "雪碧", 3.5m, 20m, 3.5m });
+            FormMerchandiseStorage1 stock = new FormMerchandiseStorage1();
+            Assert.Empty(Ui.Run(() => { stock.Show(); Ui.Call(stock, "FormMerchandiseStorage1_Load"); Ui.Call(stock, "FormMerchandiseStorage1_Activated"); }));
+            DataGridView list = Ui.Get<DataGridView>(stock, "dataGridViewMerchandiseList");
+            Assert.Equal(new[] { "6901 可乐 85 425", "6902 雪碧 180 360" }, ((DataSet)list.DataSource).Tables[0].Rows.Cast<DataRow>().Select(r => r["商品名称"] + " " + Convert.ToDecimal(r["数量余额"]) + " " + Convert.ToDecimal(r["金额余额"])));
+
+            Ui.Get<ComboBox>(stock, "comboBoxWarehouse").Text = "总仓";
+            DataTable ledger = null;
+            Assert.Empty(Ui.Run(() => Ui.Call(stock, "buttonDetailBook_Click"), f =>
+            {
+                Ui.Call(f, "FormMerchandiseStorage_Activated");
+                ledger = ((DataSet)Ui.Get<DataGridView>(f, "dataGridViewList").DataSource).Tables[0];
+                return false;
+            }));
+            Assert.Equal(new[] { "100 500  ", "85 425 75 45" }, ledger.Rows.Cast<DataRow>().Select(r => string.Join(" ", new[] { "库存数量", "库存金额", "库存成本", "毛利润" }.Select(c => r[c] is DBNull ? "" : Convert.ToDecimal(r[c]).ToString("0.##")))));
+            stock.Close();
+        }
+
         // Fills a FormStorageInput dialog: merchandise code first, then the other fields by label order.
         static Func<Form, bool> Fill(params string[] values)
         {

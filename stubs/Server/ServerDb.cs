@@ -127,6 +127,14 @@ namespace Server
             Execute("INSERT INTO 商品出入库明细 VALUES (@0, @1, @2, @3, @4, @5, @6, @7)", User == null ? "" : User.UserID, BillType, BillID, Date, Warehouse, MerchandiseID, Quantity, Amount);
         }
 
+        // Goods out of stock (and goods taken back) are booked at their average cost there (WebServiceMerchandiseStorage.CostOf); returns the amount.
+        public decimal BookStockAtCost(string BillType, string BillID, DateTime Date, string Warehouse, string MerchandiseID, decimal Quantity)
+        {
+            decimal Amount = Math.Round(Quantity * WebServiceMerchandiseStorage.CostOf(this, Warehouse, MerchandiseID, Date), 2);
+            BookStock(BillType, BillID, Date, Warehouse, MerchandiseID, Quantity, Amount);
+            return Amount;
+        }
+
         public void BookBargainer(string BillType, string BillID, DateTime Date, string BargainerName, decimal Receivable, decimal Due)
         {
             Execute("INSERT INTO 往来账明细 VALUES (@0, @1, @2, @3, @4, @5, @6)", User == null ? "" : User.UserID, BillType, BillID, Date, BargainerName, Receivable, Due);

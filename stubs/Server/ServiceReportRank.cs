@@ -32,7 +32,7 @@ namespace Server
         }
 
         // 商品进销存汇总: each merchandise's stock before StartDate, what came in by purchase, went out by sale (sales bills
-        // and booked till receipts) or moved otherwise (initial stock, losses, transfers, loans) up to EndDate, and the stock then.
+        // and booked till receipts, at their prices) or moved otherwise (initial stock, losses, transfers, loans) up to EndDate, and the stock then.
         [WebMethod]
         public DataSet GetMerchandiseSSS(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage)
         {
@@ -40,7 +40,7 @@ namespace Server
             return Report(UserInfoString, ref ErrorMessage, "SELECT g.商品内码, g.商品名称, g.计量单位, " +
                 "SUM(CASE WHEN " + In + " THEN 0 ELSE m.数量 END) AS 期初数量, " +
                 "SUM(CASE WHEN " + In + " AND " + Buy + " THEN m.数量 ELSE 0 END) AS 进货数量, SUM(CASE WHEN " + In + " AND " + Buy + " THEN m.金额 ELSE 0 END) AS 进货金额, " +
-                "SUM(CASE WHEN " + In + " AND " + Sell + " THEN -m.数量 ELSE 0 END) AS 销售数量, SUM(CASE WHEN " + In + " AND " + Sell + " THEN -m.金额 ELSE 0 END) AS 销售金额, " +
+                "SUM(CASE WHEN " + In + " AND " + Sell + " THEN -m.数量 ELSE 0 END) AS 销售数量, ROUND(SUM(CASE WHEN " + In + " AND " + Sell + " THEN " + WebServiceMerchandiseStorage.SaleAmount + " ELSE 0 END), 2) AS 销售金额, " +
                 "SUM(CASE WHEN " + In + " AND NOT " + Buy + " AND NOT " + Sell + " THEN m.数量 ELSE 0 END) AS 其它数量, SUM(m.数量) AS 期末数量 " +
                 "FROM 商品出入库明细 m JOIN 商品基本信息 g ON g.商品内码 = m.商品内码 WHERE date(m.日期) < date(@1) GROUP BY g.商品内码, g.商品名称, g.计量单位 ORDER BY g.商品名称, g.商品内码",
                 StartDate, EndDate);

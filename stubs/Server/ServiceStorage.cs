@@ -12,6 +12,11 @@ namespace Server
     [WebService(Namespace = "http://tempuri.org/")]
     public class WebServiceMerchandiseStorage : WebService
     {
+        // What the sale (or POS sale) behind row m of the stock ledger sold its goods for, at the bill's price; NULL for other rows.
+        public const string SaleAmount = "(-m.数量 * CASE m.单据类型 WHEN '销售单基本信息' THEN (SELECT SUM(d.金额) * 1.0 / SUM(d.销售数量) FROM 销售单详细信息 d"
+            + " WHERE d.销售单编号 = m.单据编号 AND d.商品内码 = m.商品内码) WHEN 'POS销售单' THEN (SELECT SUM(d.金额) * 1.0 / SUM(d.销售数量) FROM POS销售单详细信息 d"
+            + " WHERE d.销售单编号 = m.单据编号 AND d.商品内码 = m.商品内码) END)";
+
         const string Goods = "SELECT m.商品内码, m.商品编号, m.商品名称, m.商品类别, m.商品类别 AS 类别编号, m.计量单位, '' AS 条形码, m.店内码, m.助记码, ";
 
         // Balance of every item (Warehouse "" or % = all warehouses): 数量余额, 金额余额, 平均价.
@@ -38,7 +43,8 @@ namespace Server
             return GetMerchandiseStorage(UserInfoString, Warehouse, MerchandiseID, DateTime.MinValue, DateTime.MaxValue, ref ErrorMessage);
         }
 
-        // One item's ledger from DateFrom to DateTo: a row 上期结存 for what came before, then each move with its running balance.
+        // One item's ledger from DateFrom to DateTo: a row 上期结存 for what came before, then each move with its running balance
+        // (库存数量, 库存金额), the cost of a move out (库存成本) and the profit of a sale (毛利润: its amount less that cost).
         [WebMethod]
         public DataSet GetMerchandiseStorage(string UserInfoString, string Warehouse, string MerchandiseID, DateTime DateFrom, DateTime DateTo, ref string ErrorMessage)
         {
@@ -46,12 +52,14 @@ namespace Server
             {
                 if (db == null)
                     return new DataSet();
-                DataSet ds = db.Query("SELECT 日期 AS 记账日期, 单据类型 AS 业务类型, 单据编号 AS 票据编号, 仓库, 商品内码, 数量, 金额 FROM 商品出入库明细"
+                DataSet ds = db.Query("SELECT 日期 AS 记账日期, 单据类型 AS 业务类型, 单据编号 AS 票据编号, 仓库, 商品内码, 数量, 金额, " + SaleAmount + " AS 销售金额 FROM 商品出入库明细 m"
                     + " WHERE 商品内码 = @0 AND (@1 = '' OR 仓库 = @1) AND 日期 <= @2 ORDER BY 日期, rowid", MerchandiseID, Warehouse, DateTo);
                 DataTable t = ds.Tables[0];
-                string[] cs = { "入库数量", "入库单价", "入库金额", "出库数量", "出库单价", "出库金额", "数量余额", "金额余额" };
+                string[] cs = { "入库数量", "入库单价", "入库金额", "出库数量", "出库单价", "出库金额", "库存数量", "库存金额" };
                 foreach (string c in cs)
                     t.Columns.Add(c, typeof(decimal));
+                t.Columns.Add("库存成本", typeof(decimal));
+                t.Columns.Add("毛利润", typeof(decimal));
                 decimal q = 0, m = 0;
                 for (int i = 0; i < t.Rows.Count; i++)
                 {
@@ -70,9 +78,14 @@ namespace Server
                     r[p + "数量"] = Math.Abs(rq);
                     r[p + "金额"] = Math.Abs(rm);
                     r[p + "单价"] = rq == 0 ? 0 : Math.Round(rm / rq, 4);
-                    r["数量余额"] = q;
-                    r["金额余额"] = m;
+                    r["库存数量"] = q;
+                    r["库存金额"] = m;
+                    if (rq < 0)
+                        r["库存成本"] = -rm;
+                    if (!(r["销售金额"] is DBNull))
+                        r["毛利润"] = Math.Round(rm + Convert.ToDecimal(r["销售金额"]), 2);
                 }
+                t.Columns.Remove("销售金额");
                 decimal q0 = q, m0 = m;
                 foreach (DataRow r in t.Rows)
                 {
@@ -87,8 +100,8 @@ namespace Server
                     r["记账日期"] = DateFrom;
                     r["业务类型"] = "上期结存";
                     r["票据编号"] = "";
-                    r["数量余额"] = q0;
-                    r["金额余额"] = m0;
+                    r["库存数量"] = q0;
+                    r["库存金额"] = m0;
                     t.Rows.InsertAt(r, 0);
                 }
                 return ds;
@@ -384,10 +397,7 @@ namespace Server
             DateTime day = Convert.ToDateTime(h["日期"]);
             string w = h["仓库"].ToString();
             foreach (DataRow r in Rows(db, BillID))
-            {
-                decimal q = D(r["报盈数量"]) - D(r["报亏数量"]);
-                db.BookStock(Type, BillID, day, w, r["商品内码"].ToString(), q, Math.Round(q * WebServiceMerchandiseStorage.CostOf(db, w, r["商品内码"].ToString(), day), 2));
-            }
+                db.BookStockAtCost(Type, BillID, day, w, r["商品内码"].ToString(), D(r["报盈数量"]) - D(r["报亏数量"]));
         }
 
         // A new bill from the differences of the given items of a stocktaking sheet; the sheet's rows are marked as booked.
@@ -455,7 +465,7 @@ namespace Server
             DetailColumns = new string[] { "单内序号", "商品内码", "商品名称", "计量单位", "调拨单价", "调拨数量", "调拨金额" };
         }
 
-        // Out of 调出仓库, into 调入仓库, at the transfer price.
+        // Out of 调出仓库 at its cost, into 调入仓库 at the same amount.
         protected override void Book(ServerDb db, string BillID)
         {
             DataRow h = Header(db, BillID);
@@ -465,10 +475,9 @@ namespace Server
             decimal total = 0;
             foreach (DataRow r in Rows(db, BillID))
             {
-                decimal q = D(r["调拨数量"]), m = D(r["调拨金额"]);
-                total += m;
-                db.BookStock(Type, BillID, day, h["调出仓库"].ToString(), r["商品内码"].ToString(), -q, -m);
-                db.BookStock(Type, BillID, day, h["调入仓库"].ToString(), r["商品内码"].ToString(), q, m);
+                decimal q = D(r["调拨数量"]), m = db.BookStockAtCost(Type, BillID, day, h["调出仓库"].ToString(), r["商品内码"].ToString(), -q);
+                total += D(r["调拨金额"]);
+                db.BookStock(Type, BillID, day, h["调入仓库"].ToString(), r["商品内码"].ToString(), q, -m);
             }
             db.Execute("UPDATE 调拨单 SET 调拨总金额 = @1 WHERE 调拨单编号 = @0", BillID, total);
         }
@@ -498,7 +507,7 @@ namespace Server
         }
     }
 
-    // 商品变幻: 变出 rows leave the warehouse, 变入 rows come in; models keep a bill's rows under a name.
+    // 商品变幻: 变出 rows leave the warehouse at cost, 变入 rows come in at their amount; models keep a bill's rows under a name.
     public class WebServiceMerchandiseTransform : ServiceStorageBill
     {
         public WebServiceMerchandiseTransform()
@@ -516,8 +525,10 @@ namespace Server
             if (h != null)
                 foreach (DataRow r in Rows(db, BillID))
                 {
-                    int s = r["变幻类型"].ToString() == "变出" ? -1 : 1;
-                    db.BookStock(Type, BillID, Convert.ToDateTime(h["变幻日期"]), h["仓库"].ToString(), r["商品内码"].ToString(), s * D(r["数量"]), s * D(r["金额"]));
+                    if (r["变幻类型"].ToString() == "变出")
+                        db.BookStockAtCost(Type, BillID, Convert.ToDateTime(h["变幻日期"]), h["仓库"].ToString(), r["商品内码"].ToString(), -D(r["数量"]));
+                    else
+                        db.BookStock(Type, BillID, Convert.ToDateTime(h["变幻日期"]), h["仓库"].ToString(), r["商品内码"].ToString(), D(r["数量"]), D(r["金额"]));
                 }
         }
 

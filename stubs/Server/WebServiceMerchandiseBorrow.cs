@@ -1,7 +1,7 @@
 // Stand-in server (stubs/Server): WebServiceMerchandiseBorrow.asmx, goods borrowed in (借入), returned out (还出),
 // lent out (借出) and returned in (还入): tables <Kind>单基本信息 + <Kind>单详细信息. A return's lines name the
 // line they return (借入单编号/借出单编号 + …单单内序号); 已还数量 and 归还状态 are summed from them. Every change
-// books the bill's lines again in 商品出入库明细: 借入 and 还入 raise stock, 还出 and 借出 lower it.
+// books the bill's lines again in 商品出入库明细: 借入 and 还入 raise stock, 还出 and 借出 lower it; all but 借入 at cost.
 using System;
 using System.Data;
 using System.Web.Services;
@@ -219,7 +219,10 @@ namespace Server
             DateTime Date = Convert.ToDateTime(H.Rows[0][Kind + "日期"]);
             int Sign = Kind == "借入" || Kind == "还入" ? 1 : -1;
             foreach (DataRow d in db.Query("SELECT * FROM " + Kind + "单详细信息 WHERE " + Kind + "单编号 = @0", BillID).Tables[0].Rows)
-                db.BookStock("商品" + Kind, BillID, Date, d["仓库"].ToString(), d["商品内码"].ToString(), Sign * Convert.ToDecimal(d[Kind + "数量"]), Sign * Convert.ToDecimal(d["金额"]));
+                if (Kind == "借入")
+                    db.BookStock("商品" + Kind, BillID, Date, d["仓库"].ToString(), d["商品内码"].ToString(), Convert.ToDecimal(d[Kind + "数量"]), Convert.ToDecimal(d["金额"]));
+                else
+                    db.BookStockAtCost("商品" + Kind, BillID, Date, d["仓库"].ToString(), d["商品内码"].ToString(), Sign * Convert.ToDecimal(d[Kind + "数量"]));
         }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in server (stubs/Server): WebServicePOS.asmx, the cashier's part: uploaded POS sales (POS销售单*, sent through
-// ServiceBackup.UploadLocalData) and their booking (整理POS销售数据): lines lower the warehouse's stock, paid bills enter
+// ServiceBackup.UploadLocalData) and their booking (整理POS销售数据): lines lower the warehouse's stock at cost, paid bills enter
 // the pay rows' accounts, bills on credit raise the customer's receivable and gathered receivables lower it.
 using System;
 using System.Data;
@@ -42,7 +42,7 @@ namespace Server
                     decimal Income = Convert.ToDecimal(h["销售收入"]);
                     db.Unbook(POSBill, ID);
                     foreach (DataRow d in db.Query("SELECT * FROM POS销售单详细信息 WHERE 销售单编号 = @0", ID).Tables[0].Rows)
-                        db.BookStock(POSBill, ID, Date, h["仓库"].ToString(), d["商品内码"].ToString(), -Convert.ToDecimal(d["销售数量"]), -Convert.ToDecimal(d["金额"]));
+                        db.BookStockAtCost(POSBill, ID, Date, h["仓库"].ToString(), d["商品内码"].ToString(), -Convert.ToDecimal(d["销售数量"]));
                     if (State == "已赊账")
                         db.BookBargainer(POSBill, ID, Date, Custom, Income, 0);
                     else

@@ -1,5 +1,5 @@
 // Stand-in server (stubs/Server): WebServiceSell.asmx, sales bills (销售单基本信息 + 销售单详细信息). Every change
-// books the bill again: its lines lower the stock of its 仓库, 总金额 - 收款金额 raises the customer's receivable, 收款金额 enters the account.
+// books the bill again: its lines lower the stock of its 仓库 at cost, 总金额 - 收款金额 raises the customer's receivable, 收款金额 enters the account.
 using System;
 using System.Data;
 using System.Web.Services;
@@ -138,7 +138,7 @@ namespace Server
             DataRow h = H.Rows[0];
             DateTime Date = Convert.ToDateTime(h["销售日期"]);
             foreach (DataRow d in db.Query("SELECT * FROM 销售单详细信息 WHERE 销售单编号 = @0", SellID).Tables[0].Rows)
-                db.BookStock(Head, SellID, Date, h["仓库"].ToString(), d["商品内码"].ToString(), -Convert.ToDecimal(d["销售数量"]), -Convert.ToDecimal(d["金额"]));
+                db.BookStockAtCost(Head, SellID, Date, h["仓库"].ToString(), d["商品内码"].ToString(), -Convert.ToDecimal(d["销售数量"]));
             decimal Money = Convert.ToDecimal(h["总金额"]), Paid = Convert.ToDecimal(h["收款金额"]);
             if (Money != Paid)
                 db.BookBargainer(Head, SellID, Date, h["顾客"].ToString(), Money - Paid, 0);

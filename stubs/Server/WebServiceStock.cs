@@ -1,5 +1,5 @@
 // Stand-in server (stubs/Server): WebServiceStock.asmx, purchase bills (进货单基本信息 + 进货单详细信息). Every change
-// books the bill again: its lines raise stock, 总金额 - 付款金额 raises the supplier's due, 付款金额 leaves the account.
+// books the bill again: its lines raise stock (a return's lines lower it at cost), 总金额 - 付款金额 raises the supplier's due, 付款金额 leaves the account.
 using System;
 using System.Data;
 using System.Web.Services;
@@ -158,7 +158,10 @@ namespace Server
             DataRow h = H.Rows[0];
             DateTime Date = Convert.ToDateTime(h["进货日期"]);
             foreach (DataRow d in db.Query("SELECT * FROM 进货单详细信息 WHERE 进货单编号 = @0", StockID).Tables[0].Rows)
-                db.BookStock(Head, StockID, Date, d["仓库"].ToString(), d["商品内码"].ToString(), Convert.ToDecimal(d["进货数量"]), Convert.ToDecimal(d["金额"]));
+                if (Convert.ToDecimal(d["进货数量"]) < 0)
+                    db.BookStockAtCost(Head, StockID, Date, d["仓库"].ToString(), d["商品内码"].ToString(), Convert.ToDecimal(d["进货数量"]));
+                else
+                    db.BookStock(Head, StockID, Date, d["仓库"].ToString(), d["商品内码"].ToString(), Convert.ToDecimal(d["进货数量"]), Convert.ToDecimal(d["金额"]));
             decimal Money = Convert.ToDecimal(h["总金额"]), Paid = Convert.ToDecimal(h["付款金额"]);
             if (Money != Paid)
                 db.BookBargainer(Head, StockID, Date, h["供货商"].ToString(), 0, Money - Paid);

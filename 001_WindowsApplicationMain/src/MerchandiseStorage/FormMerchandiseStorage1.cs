@@ -328,9 +328,9 @@ namespace WindowsApplicationMain.MerchandiseStorage
             }
 
             // The root node's Name is 商品分类, so selecting the root arrives here and is widened to
-            // the wildcard % for all categories. This literal must stay equal to
-            // merchandiseTreeRootNodeName.
-            if (Category == "商品分类")
+            // the wildcard % for all categories, as is "" (no node chosen, as the screen opens).
+            // This literal must stay equal to merchandiseTreeRootNodeName.
+            if (Category == "商品分类" || Category == "")
             {
                 Category = "%";
             }
