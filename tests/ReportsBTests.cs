@@ -35,7 +35,7 @@ namespace Tests
             return main.MdiChildren.First(f => f.GetType().Name == name);
         }
 
-        // 库存预警表 → 查看: goods whose stock ran out (可乐 after a loss of 5) are listed, the others not; with none, the program's message. 库存明细表 lists the moves.
+        // 库存预警表 → 查看: goods whose stock ran out (可乐 after a loss of 5) are listed, the others not; with none, the program's message. 库存明细表 lists the moves with their unit price.
         [Fact]
         public void StockAlertListsTheGoodsThatRanOut()
         {
@@ -52,7 +52,7 @@ namespace Tests
             Ui.Call(detail, "FormStorageDetailPrint_Load", null, EventArgs.Empty);
             Ui.Get<DateTimePicker>(detail, "DTFrom").Value = new DateTime(2026, 1, 1);
             Assert.Empty(Ui.Run(() => Ui.Call(detail, "buttonFind_Click", null, EventArgs.Empty)));
-            Assert.Equal(new[] { "库存初始化 可乐 5", "库存初始化 雪碧 40", "库存商品盈亏 可乐 -5" }, Ui.Get<DataSet>(detail, "DS").Tables[0].Rows.Cast<DataRow>().Select(r => r["业务分类"] + " " + r["商品名称"] + " " + Convert.ToDecimal(r["数量"]).ToString("0")));
+            Assert.Equal(new[] { "库存初始化 可乐 5 2", "库存初始化 雪碧 40 2.5", "库存商品盈亏 可乐 -5 2" }, Ui.Get<DataSet>(detail, "DS").Tables[0].Rows.Cast<DataRow>().Select(r => r["业务分类"] + " " + r["商品名称"] + " " + Convert.ToDecimal(r["数量"]).ToString("0") + " " + Convert.ToDecimal(r["单价"]).ToString("0.##")));
             DataRow row = Ui.Get<DataSet>(alert, "showDS").Tables[0].Rows.Cast<DataRow>().Single();
             Assert.Equal(new[] { id[0], "总仓", "0" }, new[] { row["商品内码"].ToString(), row["仓库"].ToString(), Convert.ToDecimal(row["库存数量"]).ToString("0") });
         }

@@ -39,7 +39,7 @@ namespace Tests
             Assert.Equal(new string[0], Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
         }
 
-        // 销售单列表 (the menu item 销售单列表) → 查看: one row per bill; 只显示未收单据 keeps 李四's, 只显示退货单据 the return
+        // 销售单列表 (the menu item 销售单列表) → 查看: one row per bill, with the account it was paid into; 只显示未收单据 keeps 李四's, 只显示退货单据 the return
         // and clears the other box; 单号 drills to the bill's lines.
         [Fact]
         public void SaleBillListFiltersUnpaidBillsAndReturns()
@@ -52,6 +52,7 @@ namespace Tests
             View(form);
             DataTable all = Ui.Get<DataSet>(form, "showDS").Tables[0];
             Assert.Equal((3, 23.5m, 20.5m), (all.Rows.Count, Total(all, "总金额"), Total(all, "收款金额")));
+            Assert.All(all.Rows.Cast<DataRow>(), r => Assert.Equal("现金", r["货款收款账户"]));
             CheckBox noPay = Ui.Get<CheckBox>(form, "checkBoxOnlyNoPay"), returns = Ui.Get<CheckBox>(form, "checkBoxOnlyReturn");
             noPay.Checked = true;
             DataTable shown = Ui.Get<DataSet>(form, "tempShowDS").Tables[0];
@@ -84,7 +85,7 @@ namespace Tests
             main.Close();
         }
 
-        // 客户销售明细表 → 查看: every line of the period; 单号 drills to a bill.
+        // 客户销售明细表 → 查看: every line of the period with its goods' category by name; 单号 drills to a bill.
         [Fact]
         public void CustomerSaleDetailListsTheLines()
         {
@@ -96,6 +97,7 @@ namespace Tests
             View(form);
             DataTable rows = Ui.Get<DataSet>(form, "dataSetSell").Tables[0];
             Assert.Equal((4, 23.5m), (rows.Rows.Count, Total(rows, "金额")));
+            Assert.Equal("食品", rows.Rows[0]["商品类别"]);
             DataTable bill = (DataTable)Ui.Drill(form, "单号", bills[1]).DataSources[0].Value;
             Assert.Equal((2, 13m), (bill.Rows.Count, Total(bill, "金额")));
             main.Close();

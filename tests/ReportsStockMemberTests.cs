@@ -93,7 +93,8 @@ namespace Tests
             Ui.Get<DateTimePicker>(form, "DT1").Value = DateTime.Today.AddDays(2);
             Assert.Equal(new[] { "结束日期应该大于等于起始日期，请重新输入。" }, Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
         }
-        // 库存数量分类表, 库存数量汇总表 and 库存数量明细表 → 查看: the quantities each goods moved by business kind, its stock summary, its moves.
+        // 库存数量分类表, 库存数量汇总表 and 库存数量明细表 → 查看: the quantities each goods moved by business kind, its stock summary, its moves
+        // (雪碧 in at 100 for 40: 2.5 each).
         [Fact]
         public void StockQuantityReports()
         {
@@ -110,7 +111,7 @@ namespace Tests
             }
             Assert.Equal(new[] { "可乐 库存初始化 5", "可乐 报亏出库 -5", "雪碧 库存初始化 40" }, Rows(Bound(byKind, "dataSetStorageChange"), "商品名称", "业务分类", "数量"));
             Assert.Equal(new[] { "可乐 0 5 5 0", "雪碧 0 40 0 40" }, Rows(Bound(sum, "dataSetStorageSum"), "商品名称", "上期结存数量", "本期收入数量", "本期发出数量", "本期结存数量"));
-            Assert.Equal(new[] { "可乐 5", "雪碧 40", "可乐 -5" }, Rows(Bound(moves, "dataSetStorageChange"), "商品名称", "数量"));
+            Assert.Equal(new[] { "可乐 5 2", "雪碧 40 2.5", "可乐 -5 2" }, Rows(Bound(moves, "dataSetStorageChange"), "商品名称", "数量", "单价"));
         }
 
         // 仓库调拨汇总表 → 查看 lists the transfer lines (drilled to one goods), 仓库调拨明细表 the same; a sheet type with no bills gives the program's message.

@@ -14,8 +14,8 @@ namespace Server
         const string SaleLines = "SELECT h.用户编号, h.销售单编号, h.销售日期, h.业务类型, h.仓库, ifnull(h.顾客, '') AS 往来单位名称, h.总金额, h.收款金额, h.结算状态, " +
             "ifnull(h.货款收款账户, '') AS 货款收款账户, ifnull(h.收款员, '') AS 收款员, " +
             "d.单内序号, d.商品名称, d.计量单位, d.销售单价, d.销售数量, d.金额, ifnull(d.备注, '') AS 备注, ifnull(h.顾客, '') AS 顾客, d.零售价, " +
-            "d.商品内码, trim(d.商品名称 || ' ' || ifnull(g.规格, '')) AS 品名规格, ifnull(g.商品类别, '') AS 商品类别, ifnull(g.商品类别, '') AS 商品类别编号 " +
-            "FROM 销售单基本信息 h JOIN 销售单详细信息 d ON d.销售单编号 = h.销售单编号 LEFT JOIN 商品基本信息 g ON g.商品内码 = d.商品内码 ";
+            "d.商品内码, trim(d.商品名称 || ' ' || ifnull(g.规格, '')) AS 品名规格, ifnull(c.商品类别, '') AS 商品类别, ifnull(g.商品类别, '') AS 商品类别编号 " +
+            "FROM 销售单基本信息 h JOIN 销售单详细信息 d ON d.销售单编号 = h.销售单编号 LEFT JOIN 商品基本信息 g ON g.商品内码 = d.商品内码 LEFT JOIN 商品类别 c ON c.类别编号 = g.商品类别 ";
 
         [WebMethod]
         public DataSet GetSaleList(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage)
