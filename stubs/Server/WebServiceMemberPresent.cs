@@ -100,11 +100,7 @@ namespace Server
         {
             db.Unbook("会员赠品单", MemberPresentID);
             foreach (DataRow r in db.Query("SELECT p.赠送日期, p.仓库, d.商品内码, d.数量 FROM 会员赠品单 p JOIN 会员赠品单详细信息 d ON d.赠品单编号 = p.赠品单编号 WHERE p.赠品单编号 = @0", MemberPresentID).Tables[0].Rows)
-            {
-                DateTime day = Convert.ToDateTime(r[0]);
-                decimal q = -Convert.ToDecimal(r[3]);
-                db.BookStock("会员赠品单", MemberPresentID, day, r[1].ToString(), r[2].ToString(), q, Math.Round(q * WebServiceMerchandiseStorage.CostOf(db, r[1].ToString(), r[2].ToString(), day), 2));
-            }
+                db.BookStockAtCost("会员赠品单", MemberPresentID, Convert.ToDateTime(r[0]), r[1].ToString(), r[2].ToString(), -Convert.ToDecimal(r[3]));
             return true;
         }
     }
