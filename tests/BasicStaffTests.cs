@@ -58,6 +58,8 @@ namespace Tests
                     Ui.Call(f, "buttonSaveQuit_Click");
                     Ui.Get<TextBox>(f, "textBoxPwd1").Text = Ui.Get<TextBox>(f, "textBoxPwd2").Text = "1234";
                     Ui.Get<TextBox>(f, "textBoxTelNo").Text = "13800000000";
+                    Ui.Call(f, "buttonSaveNew_Click");
+                    Ui.Get<TextBox>(f, "textBoxStaffName").Text = "李四";
                     Ui.Call(f, "buttonSaveQuit_Click");
                 });
                 Assert.Equal(new[] { "请检查以下项目：\n“密码”长度不得少于四位。\n" }, texts);
@@ -85,7 +87,7 @@ namespace Tests
                 Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
                 list.SelectRow("张三");
                 Assert.Contains(Ui.Run(() => Ui.Call(list, "buttonDelete_Click")), t => t.Contains("是否删除员工姓名为 “张三”"));
-                Assert.DoesNotContain(grid.Rows.Cast<DataGridViewRow>(), r => r.Cells[0].Value.ToString() == "张三");
+                Assert.Equal(new[] { "管理员", "李四" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString().Trim()));
                 Assert.Contains(LoginTests.Login(merchant, "张三", "1234"), t => t.Contains("不存在"));
             }
             finally

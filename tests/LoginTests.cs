@@ -155,12 +155,15 @@ namespace Tests
             Assert.Contains(main.menuStrip1.Items.OfType<ToolStripMenuItem>(), m => m.Text == "基本信息管理" && m.DropDownItems.OfType<ToolStripMenuItem>().Any(c => c.Text == "员工基本信息"));
         }
 
+        // A refused login says so, and (with no recorder set up in the settings file) nothing about recording.
         [Fact]
         public void WrongPasswordIsRefused()
         {
             string merchant = Register("right");
+            string e = "";
+            Assert.True(ClassLibraryCommon.ClassXML.DelNode(FormMain.AppConfigFileName, "TotalKinescope", ref e), e);
             var texts = Login(merchant, "管理员", "wrong");
-            Assert.Contains(texts, t => t.Contains("密码"));
+            Assert.Contains("密码", Assert.Single(texts));
             Assert.Equal("", FormMain.ApplicationName);
             Assert.NotEqual("已登录", FormMain.loginState);
         }
@@ -173,6 +176,7 @@ namespace Tests
             Assert.Equal("", FormMain.ApplicationName);
         }
 
+        // The menus, and the toolbar's 商品进货 and 销售汇总 buttons with them, follow the staff member's rights.
         [Fact]
         public void MenusFollowTheStaffPermissions()
         {
@@ -187,18 +191,22 @@ namespace Tests
             table.Rows.Add("李四", "商品销售");
             FormMain.UserPermissionDS.Tables.Clear();
             FormMain.UserPermissionDS.Tables.Add(table);
+            FormMain.CreateOperationObjects();
+            FormMain main = new FormMain();
             try
             {
-                FormMain main = new FormMain();
-                Ui.Call(main, "FormMain_Load");
+                Ui.Run(() => { main.Show(); Application.DoEvents(); });
                 ToolStripMenuItem goods = main.menuStrip1.Items.OfType<ToolStripMenuItem>().Single(m => m.Text == "商品管理");
                 Assert.True(goods.Enabled);
                 Assert.True(goods.DropDownItems.OfType<ToolStripMenuItem>().Single(m => m.Text == "商品进货").Enabled);
                 Assert.False(goods.DropDownItems.OfType<ToolStripMenuItem>().Single(m => m.Text == "商品销售").Enabled);
                 Assert.False(main.menuStrip1.Items.OfType<ToolStripMenuItem>().Single(m => m.Text == "会员管理").Enabled);
+                ToolStripItemCollection bar = Ui.Get<ToolStrip>(main, "toolStrip").Items;
+                Assert.Equal((true, false), (bar["toolStripButton3"].Enabled, bar["toolStripButton6"].Enabled));
             }
             finally
             {
+                main.Close();
                 FormMain.UserPermissionDS.Tables.Clear();
             }
         }

@@ -31,10 +31,10 @@ namespace Tests
             return main;
         }
 
-        // Opens the screen as the menu does, loads the supplier list as its first activation does, presses 查看.
+        // Opens the screen by clicking its 进货报表 menu item, loads the supplier list as its first activation does, presses 查看.
         static Form Open(FormMain main, string item, string name, string button = "button1_Click")
         {
-            Ui.Call(main, item + "ToolStripMenuItem_Click");
+            Ui.Get<ToolStripMenuItem>(main, item + "ToolStripMenuItem").PerformClick();
             Form form = main.MdiChildren.First(f => f.Name == name);
             foreach (string activated in new[] { "FormStockPrint_Activated", "FormNoPayStockPrint_Activated" })
                 if (form.GetType().GetMethod(activated, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic) != null)
@@ -151,12 +151,12 @@ namespace Tests
             main.Close();
         }
 
-        // 进货单据列表: every bill, only those not settled, only the returns; drilled to a bill, where the filters wait for the way back.
+        // 进货未付单据列表: every bill, only those not settled, only the returns; drilled to a bill, where the filters wait for the way back.
         [Fact]
         public void BillListFiltersUnpaidAndReturns()
         {
             FormMain main = Start();
-            Form form = Open(main, "Report进货单据列表", "FormNoPayStockPrint");
+            Form form = Open(main, "进货未付单据列表", "FormNoPayStockPrint");
             Func<string> shown = () => string.Join(",", Shown(form, "进货单基本信息BindingSource").Rows.Cast<DataRow>().Select(r => r["进货单编号"]));
             Assert.Equal(string.Join(",", Bills), shown());
             Ui.Get<CheckBox>(form, "checkBoxOnlyNoPay").Checked = true;

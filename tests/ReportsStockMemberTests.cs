@@ -77,6 +77,12 @@ namespace Tests
             return Ui.Get<DataSet>(form, dataSet).Tables[0];
         }
 
+        // How many rows the form's report viewer lists (through the binding source it is given).
+        static int Listed(Form form, string viewer)
+        {
+            return ((BindingSource)Ui.Get<ReportViewer>(form, viewer).LocalReport.DataSources[0].Value).Count;
+        }
+
         // 库存汇总表 → 查看: each goods' stock before the range, out, in and at its end; drilled to the goods' moves and on to the loss bill.
         [Fact]
         public void StockSummaryDrillsToTheMovesAndTheBill()
@@ -183,6 +189,7 @@ namespace Tests
             Assert.Empty(Ui.Run(() => Ui.Call(form, "btPreview_Click", null, EventArgs.Empty)));
             Assert.Equal(new[] { "00000001 期初结存 100", "00000001 赠送积分 150", "00000001 扣除积分 130", "00000001 期末结存 130", "00000002 期初结存 0", "00000002 期末结存 0" },
                 Rows(Bound(form, "dataSetMemberIntegralDetail"), "会员编号", "业务类型", "可用积分余额"));
+            Assert.Equal(6, Listed(form, "reportViewer1"));
             Ui.Get<CheckBox>(form, "checkBoxZeroChange").Checked = true;
             Assert.Equal(4, Bound(form, "dataSetMemberIntegralDetail").Rows.Count);
         }
@@ -203,6 +210,7 @@ namespace Tests
             Form sum = Open("会员赠品汇总表ToolStripMenuItem_Click", "FormMemberPresentSummary");
             Assert.Empty(Ui.Run(() => Ui.Call(sum, "btPreview_Click", null, EventArgs.Empty)));
             Assert.Equal(new[] { id + " 王五 水杯 2 60" }, Rows(Bound(sum, "dataSetMemberPresentReport"), "赠品单编号", "会员姓名", "商品名称", "数量", "抵扣积分小计"));
+            Assert.Equal(1, Listed(sum, "reportViewer"));
             Assert.Single(Drill(sum, "reportViewer1_Drillthrough", "商品名", "水杯").Rows);
             Form detail = Open("会员赠品明细表ToolStripMenuItem1_Click", "FormMemberPresentDetail");
             Assert.Empty(Ui.Run(() => Ui.Call(detail, "btPreview_Click", null, EventArgs.Empty)));
@@ -237,16 +245,18 @@ namespace Tests
             pos.Close();
         }
 
-        // pOS营业日报表汇总 → 查看: each day's till takings per POS, drilled to the day and to the POS's lines; POS销售明细表 → 查看 lists the lines.
+        // pOS营业日报表汇总 (here through the toolbar's POS日报) → 查看: each day's till takings per POS, drilled to the day and to the POS's lines;
+        // POS销售明细表 → 查看 lists the lines.
         [Fact]
         public void POSDayBusinessAndSaleDetail()
         {
             Setup(false);
             POSSale();
-            Form day = Open("pOS营业日报表汇总ToolStripMenuItem_Click", "FormPOSDayBusinessSummary");
+            Form day = Open("toolStripButton8_Click", "FormPOSDayBusinessSummary");
             Assert.Empty(Ui.Run(() => Ui.Call(day, "btPreview_Click", null, EventArgs.Empty)));
             string today = DateTime.Today.ToString("yyyy-MM-dd");
             Assert.Equal(new[] { today + " 01 1 3.5 3.5" }, Rows(Bound(day, "dataSetPOSDayBusinessSummary"), "日期", "POSID", "单据数", "销售金额", "实收金额"));
+            Assert.Equal(1, Listed(day, "reportViewer"));
             Assert.Equal(new[] { "01 3.5" }, Rows(Drill(day, "reportViewer_Drillthrough", "日期", today), "POSID", "销售金额"));
             LocalReport lines = new LocalReport();
             ReportParameter posDay = new ReportParameter("POSID", "01");

@@ -48,8 +48,8 @@ namespace Tests
         }
 
         // Runs the action; each modal window it opens is given to answer (default: close it with
-        // OK / Yes). Returns the texts of the message boxes shown.
-        public static List<string> Run(Action action, Func<Form, bool> answer = null)
+        // OK / Yes; a message box is answered with reply). Returns the texts of the message boxes shown.
+        public static List<string> Run(Action action, Func<Form, bool> answer = null, DialogResult reply = DialogResult.Yes)
         {
             List<string> texts = new List<string>();
             HashSet<Form> seen = new HashSet<Form>();
@@ -65,7 +65,7 @@ namespace Tests
                     if (text != null)
                     {
                         texts.Add((string)text.GetValue(f));
-                        f.DialogResult = DialogResult.Yes;
+                        f.DialogResult = reply;
                         f.Close();
                     }
                     else if (answer == null || !answer(f))

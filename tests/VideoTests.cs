@@ -1,4 +1,5 @@
 using System.Linq;
+using ClassLibraryCommon;
 using System.Windows.Forms;
 using WindowsApplicationMain;
 using WindowsApplicationMain.Video;
@@ -10,6 +11,8 @@ namespace Tests
     public class VideoTests
     {
         // A camera entered in 视频监控参数设置 is listed again when the screen reopens (and in 历史视频录像查阅 on this computer); a bad number is refused.
+        // Marked 开机自动录像 on this computer, it is written into the settings file by the main window's load, which then starts the
+        // recorder (the test runner's folder holds none, so the program says the start failed); leaving asks whether to stop recording.
         [Fact]
         public void CamerasAreSavedAndListedAgain()
         {
@@ -33,6 +36,21 @@ namespace Tests
                 Ui.Call(history, "FormHistory_Activated");
                 Assert.Contains("收银台[]", Ui.Get<ComboBox>(history, "CB1").Items.Cast<object>().Select(i => i.ToString()));
                 history.Close();
+                FormMain next = new FormMain();
+                Assert.Contains("自动录像功能启动失败", Ui.Run(() => Ui.Call(next, "FormMain_Load")).Single());
+                string e = "", total = "", name = "";
+                Assert.True(ClassXML.Read(FormMain.AppConfigFileName, "TotalKinescope", ref total, ref e) && ClassXML.Read(FormMain.AppConfigFileName, "KinescopeName1", ref name, ref e), e);
+                Assert.Equal(("1", "收银台"), (total, name));
+                FormMain.Recording = true; // as if the recorder had started; answered 否, closing starts nothing
+                try
+                {
+                    Assert.Contains("现在停止录像吗", Ui.Run(() => next.Close(), reply: DialogResult.No).Single());
+                }
+                finally
+                {
+                    FormMain.Recording = false;
+                    ClassXML.Write(FormMain.AppConfigFileName, "TotalKinescope", "0", ref e);
+                }
             }
         }
     }

@@ -318,7 +318,7 @@ namespace WindowsApplicationMain
                             {
                                 // The recorder is looked for beside the program executable, not in
                                 // the working directory.
-                                System.Diagnostics.Process.Start(Application.StartupPath + "\\CalneTraKinescope.exe", "start");
+                                System.Diagnostics.Process.Start(System.IO.Path.Combine(Application.StartupPath, "CalneTraKinescope.exe"), "start");
                                 // The flag is set only after Process.Start returns, so StopRecord
                                 // offers to stop only a recorder that was actually launched.
                                 Recording = true;
@@ -365,7 +365,7 @@ namespace WindowsApplicationMain
                     // The "stopImmediately" argument goes to the same recorder executable that
                     // AutoRecord starts with "start". Recording is not reset here, so a later call
                     // asks again.
-                    Process.Start(Application.StartupPath + "\\CalneTraKinescope.exe", "stopImmediately");
+                    Process.Start(System.IO.Path.Combine(Application.StartupPath, "CalneTraKinescope.exe"), "stopImmediately");
                 }
             }
         }

@@ -808,6 +808,14 @@ namespace WindowsApplicationMain
 			商品销售汇总表ToolStripMenuItem_Click(sender,e);
 		}
 
+		/// <summary>
+		/// Like toolStripButton3_Paint: the button follows 商品销售汇总表ToolStripMenuItem's Enabled state.
+		/// </summary>
+		private void toolStripButton6_Paint(object sender, PaintEventArgs e)
+		{
+			toolStripButton6.Enabled = 商品销售汇总表ToolStripMenuItem.Enabled;
+		}
+
 
 	}
 

@@ -168,10 +168,10 @@ namespace WindowsApplicationMain
         private const string ItemTexts =
             "toolStripMenuItem1=资金转账 toolStripMenuItem3=应收款明细账 toolStripMenuItem5=清空账套 toolStripMenuItem6=修改密码 toolStripMenuItem7=数据备份 toolStripMenuItem8=数据恢复 " +
             "业务往来单位toolStripMenuItem=业务往来单位 其他往来单位toolStripMenuItem=其他往来单位 toolStripButtonBack=后退 toolStripButtonForward=前进 " +
-            "toolStripButton3=商品进货 toolStripButton6=销售汇总 toolStripButton8=POS日报 库存账明细表ToolStripMenuItem1=库存账明细表";
+            "toolStripButton3=商品进货 toolStripButton6=销售汇总 toolStripButton8=POS日报 库存账明细表ToolStripMenuItem1=库存账明细表 进货未付单据列表ToolStripMenuItem=进货未付单据列表";
 
-        // 原处理方法挂在分隔线上的菜单项，及处理方法另有其名的菜单项（库存账明细表 → Report库存账明细表）
-        private const string MovedHandlers = "业务往来单位toolStripMenuItem=toolStripMenuItem2 其他往来单位toolStripMenuItem=toolStripMenuItem13 库存账明细表ToolStripMenuItem1=Report库存账明细表ToolStripMenuItem";
+        // 原处理方法挂在分隔线上的菜单项，及处理方法另有其名的菜单项（库存账明细表 → Report库存账明细表，进货未付单据列表 → Report进货单据列表）
+        private const string MovedHandlers = "业务往来单位toolStripMenuItem=toolStripMenuItem2 其他往来单位toolStripMenuItem=toolStripMenuItem13 库存账明细表ToolStripMenuItem1=Report库存账明细表ToolStripMenuItem 进货未付单据列表ToolStripMenuItem=Report进货单据列表ToolStripMenuItem";
 
         private void InitializeComponent()
         {
@@ -280,6 +280,7 @@ namespace WindowsApplicationMain
             this.Text = "管理功能";
             this.WindowState = FormWindowState.Maximized;
             this.Load += new EventHandler(this.FormMain_Load);
+            this.FormClosing += new FormClosingEventHandler(this.FormMain_FormClosing);
         }
 
         private MethodInfo FindHandler(string name)
@@ -299,6 +300,12 @@ namespace WindowsApplicationMain
             HideAD();
             SetMenuPermission(menuStrip1.Items);
             SetToolBarState();
+            AutoRecord();
+        }
+
+        private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            StopRecord();
         }
 
         // 按登录员工的功能权限（员工姓名，功能名称＝菜单文字）设置菜单是否可用；管理员全部可用

@@ -28,7 +28,7 @@ namespace ClassLibraryCommon
                 XmlElement Node = Load(FileName).DocumentElement[Key];
                 if (Node == null)
                 {
-                    ErrorMessage += "配置文件中没有“" + Key + "”项。\n";
+                    ErrorMessage += "配置文件中“" + Key + "”关键字不存在。\n";
                     return false;
                 }
                 Value = Node.InnerText;
@@ -114,7 +114,7 @@ namespace ClassLibraryCommon
                 XmlNodeList Nodes = Doc.GetElementsByTagName(Key);
                 if (Nodes.Count == 0)
                 {
-                    ErrorMessage += "配置文件中没有“" + Key + "”项。\n";
+                    ErrorMessage += "配置文件中“" + Key + "”关键字不存在。\n";
                     return false;
                 }
                 Value = Nodes[0].InnerText;

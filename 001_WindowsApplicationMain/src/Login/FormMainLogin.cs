@@ -1826,7 +1826,7 @@ namespace WindowsApplicationMain.Login
                 totalRecord = int.Parse(totalRecordStr);
                 if (totalRecord > 0)
                 {
-                    System.Diagnostics.Process.Start(Application.StartupPath + "\\CalneTraKinescope.exe", "start");
+                    System.Diagnostics.Process.Start(System.IO.Path.Combine(Application.StartupPath, "CalneTraKinescope.exe"), "start");
                     FormMain.Recording = true;
                 }
             }

@@ -411,8 +411,8 @@ namespace WindowsApplicationMain.StaffInfo
         }
 
         /// <summary>
-        /// The local row is removed only after the delete succeeds in storage. The row that now
-        /// sits at the current index is then selected.
+        /// The local row is removed only after the delete succeeds in storage. The row that is
+        /// current after the removal is then selected.
         /// </summary>
         private void DeleteStaffInfo(string StaffName)
         {
@@ -425,7 +425,7 @@ namespace WindowsApplicationMain.StaffInfo
                 int currentRow = this.dataGridViewList.CurrentCellAddress.Y;
                 if (currentRow >= 0)
                 {
-                    this.dataGridViewList.Rows[currentRow].Selected = true;
+                    this.dataGridViewList.CurrentRow.Selected = true;
                 }
                 message.Hide();
             }

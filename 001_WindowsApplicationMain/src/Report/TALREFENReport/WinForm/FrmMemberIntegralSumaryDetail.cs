@@ -205,8 +205,8 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             localReport_DataSource.Value = this.会员积分明细BindingSource;
             this.reportViewer1.LocalReport.DataSources.Add(localReport_DataSource);
             this.reportViewer1.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.TALREFENReport.Report.ReportMemberIntegralDetail.rdlc";
-            ((System.ComponentModel.ISupportInitialize)(this.dataSetMemberIntegralDetail)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.会员积分明细BindingSource)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataSetMemberIntegralDetail)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.会员积分明细BindingSource)).EndInit();
             this.reportViewer1.Enabled = true;
 
             // A new query always returns to the top level in the wide layout, whatever receipt was

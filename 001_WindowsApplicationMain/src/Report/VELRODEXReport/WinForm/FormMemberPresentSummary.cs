@@ -149,8 +149,8 @@ namespace WindowsApplicationMain.Report.VELRODEXReport.WinForm
             // 指定报表模板文件路径，确保报表按照预设的布局样式进行展示
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.VELRODEXReport.Report.ReportMemberPresentSummary.rdlc";
 
-            ((System.ComponentModel.ISupportInitialize)(this.dataSetMemberPresentReport)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.商品赠送明细LQPReportBindingSource)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataSetMemberPresentReport)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.商品赠送明细LQPReportBindingSource)).EndInit();
 
             // 启用报表查看器控件
             this.reportViewer.Enabled = true;

@@ -206,8 +206,8 @@ namespace WindowsApplicationMain.Report.VELRODEXReport.WinForm
             // 
             // FormPOSDayBusinessSummary
             // 
-            ((System.ComponentModel.ISupportInitialize)(this.dataSetPOSDayBusinessSummary)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.pOS营业日报表汇总BindingSource)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.dataSetPOSDayBusinessSummary)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pOS营业日报表汇总BindingSource)).EndInit();
 
             #endregion
 
