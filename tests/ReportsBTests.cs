@@ -35,7 +35,7 @@ namespace Tests
             return main.MdiChildren.First(f => f.GetType().Name == name);
         }
 
-        // 库存预警表 → 查看: goods whose stock ran out (可乐 after a loss of 5) are listed, the others not; with none, the program's message. 库存明细表 lists the moves with their unit price.
+        // 库存预警表 → 查看: goods whose stock ran out (可乐 after a loss of 5) are listed, the others not; with none, the program's message. 库存明细表 lists the moves with their unit price (a sale's sale price) and cost.
         [Fact]
         public void StockAlertListsTheGoodsThatRanOut()
         {
@@ -48,11 +48,12 @@ namespace Tests
             Assert.True(pal.Load(DateTime.Today.AddDays(-1), DateTime.Today.AddDays(1), ref e) && pal.Add(palID, DateTime.Now, "总仓", "管理员", "", ref e), e);
             Assert.True(((ClassLibraryOperation.PAL.ClassPALDetail)pal.PALDetail[0]).Add(1, "报亏", id[0], "可乐", "瓶", 0, 5m, "损坏", ref e), e);
             Assert.Empty(Ui.Run(() => Ui.Call(alert, "btPreview_Click", null, EventArgs.Empty)));
+            LoginTests.Sale("销售", "张三", "总仓", "管理员", 0m, "", new object[] { id[1], "雪碧", 3.5m, 20m, 3.5m });
             Form detail = Open("库存明细表ToolStripMenuItem_Click", "FormStorageDetailPrint");
             Ui.Call(detail, "FormStorageDetailPrint_Load", null, EventArgs.Empty);
             Ui.Get<DateTimePicker>(detail, "DTFrom").Value = new DateTime(2026, 1, 1);
             Assert.Empty(Ui.Run(() => Ui.Call(detail, "buttonFind_Click", null, EventArgs.Empty)));
-            Assert.Equal(new[] { "库存初始化 可乐 5 2", "库存初始化 雪碧 40 2.5", "库存商品盈亏 可乐 -5 2" }, Ui.Get<DataSet>(detail, "DS").Tables[0].Rows.Cast<DataRow>().Select(r => r["业务分类"] + " " + r["商品名称"] + " " + Convert.ToDecimal(r["数量"]).ToString("0") + " " + Convert.ToDecimal(r["单价"]).ToString("0.##")));
+            Assert.Equal(new[] { "库存初始化 可乐 5 2 2", "库存初始化 雪碧 40 2.5 2.5", "销售单基本信息 雪碧 -20 3.5 2.5", "库存商品盈亏 可乐 -5 2 2" }, Ui.Get<DataSet>(detail, "DS").Tables[0].Rows.Cast<DataRow>().Select(r => r["业务分类"] + " " + r["商品名称"] + " " + Convert.ToDecimal(r["数量"]).ToString("0") + " " + Convert.ToDecimal(r["单价"]).ToString("0.##") + " " + Convert.ToDecimal(r["成本价"]).ToString("0.##")));
             DataRow row = Ui.Get<DataSet>(alert, "showDS").Tables[0].Rows.Cast<DataRow>().Single();
             Assert.Equal(new[] { id[0], "总仓", "0" }, new[] { row["商品内码"].ToString(), row["仓库"].ToString(), Convert.ToDecimal(row["库存数量"]).ToString("0") });
         }
