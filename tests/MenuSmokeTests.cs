@@ -48,8 +48,8 @@ namespace Tests
             FormMain.CreateOperationObjects();
             FormMain main = new FormMain();
             main.Show();
-            // 手机短信 and 帮助 hold no item that does nothing (经营状况短信 and 短信费用对账单, which have no screen, are not placed).
-            Assert.All(main.menuStrip1.Items.OfType<ToolStripMenuItem>().Where(m => m.Text == "手机短信" || m.Text == "帮助").SelectMany(m => Walk(m.DropDownItems)), m => Assert.NotNull(Handler(m)));
+            // No item without a submenu does nothing (经营状况短信 and 短信费用对账单, which have no screen, are not placed).
+            Assert.All(Walk(main.menuStrip1.Items).Where(m => m.DropDownItems.Count == 0), m => Assert.True(Handler(m) != null, m.Text));
             List<string> failures = new List<string>();
             foreach (ToolStripMenuItem item in Walk(main.menuStrip1.Items).ToList())
             {
