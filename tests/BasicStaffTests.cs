@@ -53,7 +53,6 @@ namespace Tests
                 {
                     Ui.Get<TextBox>(f, "textBoxStaffName").Text = "张三";
                     Ui.Get<ComboBox>(f, "comboBoxPost").Text = "售货员";
-                    Ui.Get<TextBox>(f, "textBoxLoginName").Text = "zhangsan";
                     Ui.Get<TextBox>(f, "textBoxPwd1").Text = Ui.Get<TextBox>(f, "textBoxPwd2").Text = "12";
                     Ui.Call(f, "buttonSaveQuit_Click");
                     Ui.Get<TextBox>(f, "textBoxPwd1").Text = Ui.Get<TextBox>(f, "textBoxPwd2").Text = "1234";
@@ -63,6 +62,17 @@ namespace Tests
                     Ui.Call(f, "buttonSaveQuit_Click");
                 });
                 Assert.Equal(new[] { "请检查以下项目：\n“密码”长度不得少于四位。\n" }, texts);
+                texts = Dialog<FormInputStaffInfo>(() => Ui.Call(list, "buttonNew_Click"), f =>
+                {
+                    Ui.Get<ComboBox>(f, "comboBoxPost").Text = "售货员";
+                    foreach (string name in new[] { "张三", "王五" })
+                    {
+                        Ui.Get<TextBox>(f, "textBoxStaffName").Text = name;
+                        Ui.Get<TextBox>(f, "textBoxPwd1").Text = Ui.Get<TextBox>(f, "textBoxPwd2").Text = "5678";
+                        Ui.Call(f, "buttonSaveQuit_Click");
+                    }
+                });
+                Assert.Equal(new[] { "请检查以下项目：\n您输入的员工姓名 “张三” 正在被其他员工使用，请您重新输入。\n" }, texts);
                 DataGridView grid = Ui.Get<DataGridView>(list, "dataGridViewList");
                 Assert.Contains(grid.Rows.Cast<DataGridViewRow>(), r => r.Cells[0].Value.ToString() == "张三");
 
@@ -73,6 +83,7 @@ namespace Tests
                 Assert.True(FormMain.Staff.Load(ref e), e);
                 Assert.Equal("010-1", FormMain.Staff.StaffListDS.Tables[0].Select("员工姓名 = '张三'")[0]["电话"]);
                 Assert.Contains(LoginTests.Login(merchant, "张三", "1234"), t => t.StartsWith("该员工没有任何使用权限"));
+                Assert.Contains(LoginTests.Login(merchant, "王五", "5678"), t => t.StartsWith("该员工没有任何使用权限"));
 
                 TreeNode node = Ui.Get<TreeView>(list, "treeView").Nodes[0].Nodes[0].Nodes[0];
                 node.Checked = true;
@@ -87,7 +98,7 @@ namespace Tests
                 Assert.Empty(LoginTests.Login(merchant, "管理员", "pw1234"));
                 list.SelectRow("张三");
                 Assert.Contains(Ui.Run(() => Ui.Call(list, "buttonDelete_Click")), t => t.Contains("是否删除员工姓名为 “张三”"));
-                Assert.Equal(new[] { "管理员", "李四" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString().Trim()));
+                Assert.Equal(new[] { "管理员", "李四", "王五" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString().Trim()));
                 Assert.Contains(LoginTests.Login(merchant, "张三", "1234"), t => t.Contains("不存在"));
             }
             finally

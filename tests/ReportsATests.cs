@@ -10,11 +10,11 @@ namespace Tests
     [Collection("ui")]
     public class ReportsATests
     {
-        // A fresh merchant with two sales bills of today entered through FormMain.Sell: 可乐 2 x 3.5 to 张三, 可乐 3 x 3 (retail 3.5) + 雪碧 1 x 4 to 李四.
+        // A fresh merchant with two sales bills of today entered through FormMain.Sell: 可乐 (参考进价 2) 2 x 3.5 to 张三, 可乐 3 x 3 (retail 3.5) + 雪碧 1 x 4 to 李四.
         static FormMain Start()
         {
             LoginTests.LoggedIn();
-            string cola = LoginTests.Cola(3.5m);
+            string cola = LoginTests.Cola(3.5m, 2m);
             LoginTests.Sale("销售", "张三", "总仓", "管理员", 7m, "现金", new object[] { cola, "可乐", 3.5m, 2m });
             LoginTests.Sale("销售", "李四", "总仓", "管理员", 13m, "现金", new object[] { cola, "可乐", 3m, 3m, 3.5m }, new object[] { "M2", "雪碧", 4m, 1m });
             FormMain main = new FormMain();
@@ -68,12 +68,11 @@ namespace Tests
             main.Close();
         }
 
-        // 销售毛利汇总表 by merchandise, 销售毛利明细表 and 销售按单毛利表 (drilled to a bill): cost is the average purchase price (可乐 bought at 2), else 0.
+        // 销售毛利汇总表 by merchandise, 销售毛利明细表 and 销售按单毛利表 (drilled to a bill): cost is what the stock ledger booked (可乐 sold with none in stock: its 参考进价 2), else 0.
         [Fact]
         public void SaleProfitReports()
         {
             FormMain main = Start();
-            LoginTests.Purchase(DateTime.Today, "进货", "华联商行", "管理员", 20, "现金", new object[] { FormMain.MerchandiseInfo.ChoosedMerchandiseID, "可乐", 2m, 10m });
             Ui.Call(main, "销售毛利汇总表ToolStripMenuItem_Click");
             Form form = main.MdiChildren.First(f => f.Name == "FormSaleProfitPrint");
             Ui.Call(form, "FormStockPrint_Load", null, EventArgs.Empty);

@@ -76,17 +76,18 @@ namespace Tests
         }
     
         // Sold goods leave the stock at their cost: 商品库存 opens on all goods with what is left, and its 查看明细账 shows
-        // each move with the stock after it and the sale with its cost and profit.
+        // each move with the stock after it and the sale with its cost and profit. 销售毛利明细表 and 净利润汇总表 take each sale at
+        // that cost (成本价 to the cent, 净利润汇总表 with its cents), not at a price of purchases and returns made since.
         [Fact]
         public void SalesLeaveTheStockAtCostInTheStockListAndLedger()
         {
             string[] id = Setup();
-            LoginTests.Purchase(DateTime.Today, "进货", "", "管理员", 900m, "现金", new object[] { id[0], "可乐", 5m, 100m }, new object[] { id[1], "雪碧", 2m, 200m });
+            LoginTests.Purchase(DateTime.Today, "进货", "", "管理员", 902.5m, "现金", new object[] { id[0], "可乐", 5m, 100m }, new object[] { id[1], "雪碧", 2.0125m, 200m });
             LoginTests.Sale("销售", "", "总仓", "管理员", 190m, "现金", new object[] { id[0], "可乐", 8m, 15m, 8m }, new object[] { id[1], "雪碧", 3.5m, 20m, 3.5m });
             FormMerchandiseStorage1 stock = new FormMerchandiseStorage1();
             Assert.Empty(Ui.Run(() => { stock.Show(); Ui.Call(stock, "FormMerchandiseStorage1_Load"); Ui.Call(stock, "FormMerchandiseStorage1_Activated"); }));
             DataGridView list = Ui.Get<DataGridView>(stock, "dataGridViewMerchandiseList");
-            Assert.Equal(new[] { "6901 可乐 85 425", "6902 雪碧 180 360" }, ((DataSet)list.DataSource).Tables[0].Rows.Cast<DataRow>().Select(r => r["商品名称"] + " " + Convert.ToDecimal(r["数量余额"]) + " " + Convert.ToDecimal(r["金额余额"])));
+            Assert.Equal(new[] { "6901 可乐 85 425", "6902 雪碧 180 362.25" }, ((DataSet)list.DataSource).Tables[0].Rows.Cast<DataRow>().Select(r => r["商品名称"] + " " + Convert.ToDecimal(r["数量余额"]) + " " + Convert.ToDecimal(r["金额余额"])));
 
             Ui.Get<ComboBox>(stock, "comboBoxWarehouse").Text = "总仓";
             DataTable ledger = null;
@@ -98,6 +99,20 @@ namespace Tests
             }));
             Assert.Equal(new[] { "100 500  ", "85 425 75 45" }, ledger.Rows.Cast<DataRow>().Select(r => string.Join(" ", new[] { "库存数量", "库存金额", "库存成本", "毛利润" }.Select(c => r[c] is DBNull ? "" : Convert.ToDecimal(r[c]).ToString("0.##")))));
             stock.Close();
+
+            LoginTests.Purchase(DateTime.Today, "退货", "", "管理员", -12m, "现金", new object[] { id[1], "雪碧", 2.4m, -5m });
+            FormMain main = new FormMain();
+            Ui.Call(main, "FormMain_Load");
+            Ui.Call(main, "销售毛利明细表ToolStripMenuItem_Click");
+            Form form = main.MdiChildren.First(f => f.Name == "FormSaleProfitDetailPrint");
+            Assert.Empty(Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
+            Assert.Equal(new[] { "可乐 5 75 45", "雪碧 2.01 40.25 29.75" }, ((DataSet)Ui.Get<BindingSource>(form, "销售毛利BindingSource").DataSource).Tables[0].Rows.Cast<DataRow>().Select(r => r["品名规格"] + " " + r["成本价"] + " " + r["成本金额"] + " " + r["毛利"]));
+            Ui.Call(main, "净利润汇总表ToolStripMenuItem_Click");
+            form = main.MdiChildren.First(f => f.Name == "FormCapitalProfitSummary");
+            Ui.Call(form, "FormCapitalProfitSummary_Load", null, EventArgs.Empty);
+            Assert.Empty(Ui.Run(() => Ui.Call(form, "btPreview_Click", null, EventArgs.Empty)));
+            Assert.Equal(new[] { "销售收入 190", "销售成本 115.25", " 74.75" }, Ui.Get<DataSet>(form, "showDS").Tables[0].Rows.Cast<DataRow>().Select(r => r["二级分类"] + " " + r["金额"]));
+            main.Close();
         }
 
         // Fills a FormStorageInput dialog: merchandise code first, then the other fields by label order.

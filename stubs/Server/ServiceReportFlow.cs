@@ -185,7 +185,7 @@ namespace Server
             }
         }
 
-        // 净利润汇总表: sales less their cost (the goods' average purchase price), other income by category, payouts by category, and the net profit.
+        // 净利润汇总表: sales less their cost (as the stock ledger booked it), other income by category, payouts by category, and the net profit.
         [WebMethod]
         public DataSet GetCapitalProfitSummary(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage)
         {
@@ -193,7 +193,7 @@ namespace Server
             {
                 if (db == null)
                     return new DataSet();
-                DataSet ds = db.Query("SELECT '收入' AS 分类, '主营业务收入' AS 一级分类, '销售收入' AS 二级分类, ifnull(SUM(CASE WHEN 业务类型 = '退货' THEN -金额 ELSE 金额 END), 0) AS 金额 FROM (" + ProfitLines + ") " +
+                DataSet ds = db.Query("SELECT '收入' AS 分类, '主营业务收入' AS 一级分类, '销售收入' AS 二级分类, CAST(ifnull(SUM(CASE WHEN 业务类型 = '退货' THEN -金额 ELSE 金额 END), 0) AS REAL) AS 金额 FROM (" + ProfitLines + ") " +
                     "UNION ALL SELECT '支出', '主营业务成本', '销售成本', ifnull(SUM(CASE WHEN 业务类型 = '退货' THEN -成本金额 ELSE 成本金额 END), 0) FROM (" + ProfitLines + ") " +
                     "UNION ALL SELECT * FROM (SELECT '收入', ifnull(核算类别, '其他业务收入'), 收入分类, SUM(收款金额) FROM 其他收款单 WHERE date(收款日期) >= date(@0) AND date(收款日期) < date(@1) GROUP BY 2, 3 ORDER BY 2, 3) " +
                     "UNION ALL SELECT * FROM (SELECT '支出', ifnull(核算类别, '营业费用'), 支出分类, SUM(付款金额) FROM (SELECT 核算类别, 支出分类, 付款金额, 付款日期 FROM 其他付款单 UNION ALL " +

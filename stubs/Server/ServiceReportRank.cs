@@ -10,7 +10,7 @@ namespace Server
     {
         // Every sales line from StartDate (@0) up to EndDate (@1, the day after the last): the bills of 销售单 (来源 销售单)
         // and the uploaded till receipts that were settled (来源 POS销售单), with the line's cost at the merchandise's
-        // average purchase price (else its 参考进价), as the 销售毛利 reports count it.
+        // average purchase price (else its 参考进价).
         // The merchandise is named as in 商品基本信息 (a till receipt's line carries the name the till showed).
         const string RankLines = "SELECT l.来源, l.仓库, l.员工姓名, l.商品内码, ifnull(g.商品名称, l.商品名称) AS 商品名称, ifnull(g.计量单位, l.计量单位) AS 计量单位, l.销售数量, l.金额, " +
             "round(l.销售数量 * ifnull((SELECT SUM(金额) * 1.0 / SUM(进货数量) FROM 进货单详细信息 WHERE 商品内码 = l.商品内码 AND 进货数量 <> 0), ifnull(g.参考进价, 0)), 2) AS 成本金额 FROM (" +

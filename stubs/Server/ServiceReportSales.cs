@@ -47,13 +47,12 @@ namespace Server
                 "LEFT JOIN 商品类别 c ON c.类别编号 = substr(g.商品类别, 1, 2 * @2) WHERE date(h.销售日期) >= date(@0) AND date(h.销售日期) < date(@1) GROUP BY 1, 2 ORDER BY 1", StartDate, EndDate, Grade);
         }
 
-        // Sales lines with their cost: the merchandise's average purchase price (else its 参考进价).
+        // Sales lines with their cost: the cost the stock ledger booked for the bill's goods (ServerDb.BookStockAtCost).
         const string ProfitLines = "SELECT h.销售单编号, h.销售日期, h.业务类型, ifnull(h.顾客, '') AS 顾客, ifnull(h.收款员, '') AS 收款员, trim(d.商品名称 || ' ' || ifnull(g.规格, '')) AS 品名规格, " +
-            "d.计量单位, d.销售数量, d.销售单价, d.金额, c.成本价, round(c.成本价 * d.销售数量, 2) AS 成本金额, round(d.金额 - c.成本价 * d.销售数量, 2) AS 毛利 " +
+            "d.计量单位, d.销售数量, d.销售单价, d.金额, round(c.成本价, 2) AS 成本价, round(c.成本价 * d.销售数量, 2) AS 成本金额, round(d.金额 - c.成本价 * d.销售数量, 2) AS 毛利 " +
             "FROM 销售单基本信息 h JOIN 销售单详细信息 d ON d.销售单编号 = h.销售单编号 LEFT JOIN 商品基本信息 g ON g.商品内码 = d.商品内码 " +
-            "JOIN (SELECT x.商品内码, ifnull((SELECT SUM(金额) * 1.0 / SUM(进货数量) FROM 进货单详细信息 WHERE 商品内码 = x.商品内码 AND 进货数量 <> 0), " +
-            "ifnull((SELECT 参考进价 FROM 商品基本信息 WHERE 商品内码 = x.商品内码), 0)) AS 成本价 FROM (SELECT DISTINCT 商品内码 FROM 销售单详细信息) x) c ON c.商品内码 = d.商品内码 " +
-            "WHERE date(h.销售日期) >= date(@0) AND date(h.销售日期) < date(@1)";
+            "JOIN (SELECT 单据编号, 商品内码, ifnull(SUM(金额) * 1.0 / SUM(数量), 0) AS 成本价 FROM 商品出入库明细 WHERE 单据类型 = '销售单基本信息' GROUP BY 1, 2) c " +
+            "ON c.单据编号 = h.销售单编号 AND c.商品内码 = d.商品内码 WHERE date(h.销售日期) >= date(@0) AND date(h.销售日期) < date(@1)";
 
         [WebMethod]
         public DataSet GetSaleProfit(string UserInfoString, DateTime StartDate, DateTime EndDate, ref string ErrorMessage)

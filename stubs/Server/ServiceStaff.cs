@@ -23,7 +23,7 @@ namespace Server
         {
             using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
             {
-                if (db == null || Exists(db, "员工姓名", StaffName, ref ErrorMessage, "员工姓名") || (LoginName != "禁止登录" && Exists(db, "登录名称", LoginName, ref ErrorMessage, "登录名称")))
+                if (db == null || Exists(db, "员工姓名", StaffName, ref ErrorMessage, "员工姓名") || (LoginName != "禁止登录" && LoginName != "" && Exists(db, "登录名称", LoginName, ref ErrorMessage, "登录名称")))
                     return false;
                 return db.Execute("INSERT INTO 员工基本信息 (" + Columns + ") VALUES (@0, @1, @2, @3, @4, @5, @6, @7, @8, @9, @10, @11, @12, '是', @13)", db.User.UserID, StaffName, LoginName, Pwd,
                     modifyPermission, selectStaffPermission, modifyDatePermission, Post, Id, Sex, Birthday, Address, Tel, Memo) > 0;
@@ -50,7 +50,7 @@ namespace Server
             using (ServerDb db = ServerDb.Open(UserInfoString, ref ErrorMessage))
             {
                 if (db == null || (StaffName != OldStaffName.Trim() && Exists(db, "员工姓名", StaffName, ref ErrorMessage, "员工姓名"))
-                    || (LoginName != "禁止登录" && Convert.ToInt32(db.Scalar("SELECT COUNT(*) FROM 员工基本信息 WHERE 登录名称 = @0 AND 员工姓名 <> @1", LoginName, OldStaffName)) > 0
+                    || (LoginName != "禁止登录" && LoginName != "" && Convert.ToInt32(db.Scalar("SELECT COUNT(*) FROM 员工基本信息 WHERE 登录名称 = @0 AND 员工姓名 <> @1", LoginName, OldStaffName)) > 0
                         && !Fail(ref ErrorMessage, "登录名称“" + LoginName + "”已经存在。\n")))
                     return false;
                 if (db.Execute("UPDATE 员工基本信息 SET 员工姓名 = @1, 登录名称 = @2, 电话 = @3, 登录密码 = @4, 允许修改单据 = @5, 允许选择经手人 = @6, 允许修改票据时间 = @7, 身份证号 = @8, 性别 = @9, 生日 = @10, 岗位 = @11, 住址 = @12, 备注 = @13 WHERE 员工姓名 = @0",
