@@ -53,6 +53,45 @@ namespace Tests
             }
         }
 
+        // 数据备份 on a new install (the settings file as shipped, no backup made yet), 自动为备份文件命名 unticked: the save
+        // dialog opens in DataBackup and the backup is written to the file chosen there.
+        [Fact]
+        public void BackupToAChosenFileOnANewInstall()
+        {
+            string config = FormMain.AppConfigFileName;
+            string file = System.IO.Path.Combine(System.IO.Path.GetFullPath("DataBackup"), "选定的备份" + Guid.NewGuid().ToString("N") + ".MDB");
+            string folder = null;
+            using (FormMain main = MembersTests.Start())
+                try
+                {
+                    FormMain.AppConfigFileName = System.IO.Path.GetTempFileName();
+                    System.IO.File.Copy(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(FormMain).Assembly.Location), "Application.Config.XML"), FormMain.AppConfigFileName, true);
+                    var texts = Ui.Run(() => Ui.Call(main, "toolStripMenuItem7_Click"), f =>
+                    {
+                        if (f is FormBackupCenter)
+                            f.BeginInvoke(new Action(() => { Ui.Get<CheckBox>(f, "checkBoxAutoName").Checked = false; try { Ui.Call(f, "buttonOK_Click"); } finally { f.Close(); } }));
+                        else if (f.GetType().DeclaringType == typeof(CommonDialog))
+                        {
+                            // Mono's save dialog: its folder box shows where it opened; the name is typed in and Save pressed.
+                            SaveFileDialog dialog = Ui.Get<SaveFileDialog>(f, "owner");
+                            object folders = Ui.Get<object>(dialog, "dirComboBox");
+                            folder = (string)folders.GetType().GetProperty("CurrentFolder").GetValue(folders);
+                            f.BeginInvoke(new Action(() => { Ui.Get<ComboBox>(dialog, "fileNameComboBox").Text = file; Ui.Call(dialog, "OnClickOpenSaveButton"); }));
+                        }
+                        else
+                            return false;
+                        return true;
+                    });
+                    Assert.Equal(System.IO.Path.GetFullPath("DataBackup"), folder);
+                    Assert.Contains(file, texts.Single());
+                    Assert.True(System.IO.File.Exists(file), file);
+                }
+                finally
+                {
+                    FormMain.AppConfigFileName = config;
+                }
+        }
+
         // 从Excel文件导入业务往来单位基本信息: no file name and a file that is no workbook get the program's messages; the
         // workbook's two bargainers are added (listed in 业务往来单位 with their fields), and importing it again reports them as there already.
         [Fact]

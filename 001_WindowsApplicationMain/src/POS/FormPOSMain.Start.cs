@@ -44,6 +44,7 @@ namespace WindowsApplicationMain.POS
             SetPOSID();
             DownLoadBaseInfo();
             Text = "POS销售 - " + POSRunningState.UserID + "/" + POSRunningState.UserName + "（" + POSRunningState.StaffName + "）";
+            timerClock_Tick(this, EventArgs.Empty);
         }
 
         private void FormPOSMain_Activated(object sender, EventArgs e)
