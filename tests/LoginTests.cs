@@ -30,8 +30,9 @@ namespace Tests
             return merchant;
         }
 
-        // Logs in through the login window as the program does, choosing 管理功能 (or the given chooser button); returns the messages shown.
-        public static System.Collections.Generic.List<string> Login(string merchant, string staff, string password, string choice = "buttonManagement")
+        // Logs in through the login window as the program does, choosing 管理功能 (or the given chooser button), with 记住员工 and
+        // 记住密码 as given; returns the messages shown.
+        public static System.Collections.Generic.List<string> Login(string merchant, string staff, string password, string choice = "buttonManagement", bool saveStaff = false, bool savePassword = false)
         {
             FormMain.ApplicationName = "";
             FormMain.loginState = "";
@@ -40,6 +41,8 @@ namespace Tests
             Ui.Set(login, "UserID", merchant);
             Ui.Get<ComboBox>(login, "comboBoxStaffName").Text = staff;
             Ui.Get<TextBox>(login, "textBoxPassword").Text = password;
+            Ui.Get<CheckBox>(login, "checkBoxSaveStaff").Checked = saveStaff;
+            Ui.Get<CheckBox>(login, "checkBoxSavePassword").Checked = savePassword;
             return Ui.Run(() => Ui.Call(login, "buttonLogin_Click"), f =>
             {
                 if (!(f is FormChooseApplication)) return false;
@@ -166,6 +169,43 @@ namespace Tests
             Assert.Contains("密码", Assert.Single(texts));
             Assert.Equal("", FormMain.ApplicationName);
             Assert.NotEqual("已登录", FormMain.loginState);
+        }
+
+        // 记住员工 and 记住密码 with the settings file as shipped: the next start offers the name with its password, a staff member
+        // remembered next is offered beside it, and a login with both boxes unticked forgets that name.
+        [Fact]
+        public void LoginWindowRemembersStaffWithTheShippedSettings()
+        {
+            string config = FormMain.AppConfigFileName, e = "";
+            string merchant = LoggedIn();
+            Assert.True(FormMain.Staff.Load(ref e) && FormMain.Staff.Add("张三", "", "1234", "否", "否", "否", "店员", "", "男", new DateTime(1990, 1, 1), "", "", "是", "", ref e)
+                && FormMain.Staff.UpdateStaffPermissionList("张三", "", new System.Collections.ArrayList { "生财宝 - 管理功能" }, ref e), e);
+            Func<FormMainLogin> start = () =>
+            {
+                FormMainLogin login = new FormMainLogin();
+                Ui.Call(login, "FormMainLogin_Load");
+                Ui.Call(login, "FormMainLogin_Activated");
+                return login;
+            };
+            try
+            {
+                FormMain.AppConfigFileName = System.IO.Path.GetTempFileName();
+                System.IO.File.Copy(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(FormMain).Assembly.Location), "Application.Config.XML"), FormMain.AppConfigFileName, true);
+                Assert.True(ClassLibraryCommon.ClassXML.Write(FormMain.AppConfigFileName, "ServerAddress", Ui.ServerAddress, ref e), e);
+                Assert.Empty(Login(merchant, "管理员", "pw1234", saveStaff: true, savePassword: true));
+                FormMainLogin next = start();
+                Assert.Equal(new object[] { "管理员" }, Ui.Get<ComboBox>(next, "comboBoxStaffName").Items.Cast<object>());
+                Assert.Equal(("管理员", "pw1234"), (Ui.Get<ComboBox>(next, "comboBoxStaffName").Text, Ui.Get<TextBox>(next, "textBoxPassword").Text));
+
+                Assert.Empty(Login(merchant, "张三", "1234", saveStaff: true));
+                Assert.Equal(new object[] { "张三", "管理员" }, Ui.Get<ComboBox>(start(), "comboBoxStaffName").Items.Cast<object>());
+                Assert.Empty(Login(merchant, "张三", "1234"));
+                Assert.Equal(new object[] { "管理员" }, Ui.Get<ComboBox>(start(), "comboBoxStaffName").Items.Cast<object>());
+            }
+            finally
+            {
+                FormMain.AppConfigFileName = config;
+            }
         }
 
         [Fact]
