@@ -58,14 +58,11 @@ namespace Tests
         [Fact]
         public void BackupToAChosenFileOnANewInstall()
         {
-            string config = FormMain.AppConfigFileName;
             string file = System.IO.Path.Combine(System.IO.Path.GetFullPath("DataBackup"), "选定的备份" + Guid.NewGuid().ToString("N") + ".MDB");
             string folder = null;
             using (FormMain main = MembersTests.Start())
-                try
+                Ui.WithShippedSettings(() =>
                 {
-                    FormMain.AppConfigFileName = System.IO.Path.GetTempFileName();
-                    System.IO.File.Copy(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(FormMain).Assembly.Location), "Application.Config.XML"), FormMain.AppConfigFileName, true);
                     var texts = Ui.Run(() => Ui.Call(main, "toolStripMenuItem7_Click"), f =>
                     {
                         if (f is FormBackupCenter)
@@ -85,11 +82,7 @@ namespace Tests
                     Assert.Equal(System.IO.Path.GetFullPath("DataBackup"), folder);
                     Assert.Contains(file, texts.Single());
                     Assert.True(System.IO.File.Exists(file), file);
-                }
-                finally
-                {
-                    FormMain.AppConfigFileName = config;
-                }
+                });
         }
 
         // 从Excel文件导入业务往来单位基本信息: no file name and a file that is no workbook get the program's messages; the

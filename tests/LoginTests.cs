@@ -176,7 +176,7 @@ namespace Tests
         [Fact]
         public void LoginWindowRemembersStaffWithTheShippedSettings()
         {
-            string config = FormMain.AppConfigFileName, e = "";
+            string e = "";
             string merchant = LoggedIn();
             Assert.True(FormMain.Staff.Load(ref e) && FormMain.Staff.Add("张三", "", "1234", "否", "否", "否", "店员", "", "男", new DateTime(1990, 1, 1), "", "", "是", "", ref e)
                 && FormMain.Staff.UpdateStaffPermissionList("张三", "", new System.Collections.ArrayList { "生财宝 - 管理功能" }, ref e), e);
@@ -187,11 +187,8 @@ namespace Tests
                 Ui.Call(login, "FormMainLogin_Activated");
                 return login;
             };
-            try
+            Ui.WithShippedSettings(() =>
             {
-                FormMain.AppConfigFileName = System.IO.Path.GetTempFileName();
-                System.IO.File.Copy(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(FormMain).Assembly.Location), "Application.Config.XML"), FormMain.AppConfigFileName, true);
-                Assert.True(ClassLibraryCommon.ClassXML.Write(FormMain.AppConfigFileName, "ServerAddress", Ui.ServerAddress, ref e), e);
                 Assert.Empty(Login(merchant, "管理员", "pw1234", saveStaff: true, savePassword: true));
                 FormMainLogin next = start();
                 Assert.Equal(new object[] { "管理员" }, Ui.Get<ComboBox>(next, "comboBoxStaffName").Items.Cast<object>());
@@ -201,11 +198,7 @@ namespace Tests
                 Assert.Equal(new object[] { "张三", "管理员" }, Ui.Get<ComboBox>(start(), "comboBoxStaffName").Items.Cast<object>());
                 Assert.Empty(Login(merchant, "张三", "1234"));
                 Assert.Equal(new object[] { "管理员" }, Ui.Get<ComboBox>(start(), "comboBoxStaffName").Items.Cast<object>());
-            }
-            finally
-            {
-                FormMain.AppConfigFileName = config;
-            }
+            });
         }
 
         [Fact]

@@ -20,6 +20,25 @@ namespace Tests
             FormMain.SystemParameter.ServerAddress = ServerAddress;
         }
 
+        // Runs the action with the settings file as the program ships it (a copy of bin/Application.Config.XML, pointed at
+        // the test server), then goes back to the tests' own.
+        public static void WithShippedSettings(Action action)
+        {
+            string config = FormMain.AppConfigFileName, e = "";
+            FormMain.AppConfigFileName = System.IO.Path.GetTempFileName();
+            try
+            {
+                System.IO.File.Copy(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(FormMain).Assembly.Location), "Application.Config.XML"), FormMain.AppConfigFileName, true);
+                if (!ClassLibraryCommon.ClassXML.Write(FormMain.AppConfigFileName, "ServerAddress", ServerAddress, ref e))
+                    throw new Exception(e);
+                action();
+            }
+            finally
+            {
+                FormMain.AppConfigFileName = config;
+            }
+        }
+
         public static object Call(object target, string method, params object[] args)
         {
             MethodInfo m = null;
