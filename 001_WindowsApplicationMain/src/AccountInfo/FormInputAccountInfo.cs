@@ -901,6 +901,10 @@ namespace WindowsApplicationMain.AccountInfo
                                 MessageBox.Show(this, ErrorMessage, "保存资金账户信息失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 e.Cancel = true;
                             }
+                            else
+                            {
+                                WM.Hide();
+                            }
                         }
                         else
                         {
