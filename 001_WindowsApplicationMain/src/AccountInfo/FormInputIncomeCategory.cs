@@ -313,7 +313,8 @@ namespace WindowsApplicationMain.AccountInfo
 
 				LoadSummaryCategoryList("收入");
 				//默认为一级分类选择列表框中的第一项
-				comboBoxSummaryCategory.SelectedIndex=0;
+				if(comboBoxSummaryCategory.Items.Count>0)
+					comboBoxSummaryCategory.SelectedIndex=0;
 
 				//收入分类名称不为空，则是修改
 				if(OperatingIncomeCategoryName!="")
