@@ -195,6 +195,7 @@ namespace WindowsApplicationMain.Amortize
             // as in LoadData.
             DateTime DateTo = cal.AddDays(this.dateTimePickerTo.Value.Date, 1);
             string ErrorMessage = "";
+            this.Loaded = false;
             if (FormMain.Amortize.Load(DateFrom, DateTo, ref ErrorMessage))
             {
                 DS.Clear();
