@@ -336,8 +336,9 @@ namespace WindowsApplicationMain.Amortize
                 this.textBoxAmortizeID.Enabled = true;
                 this.buttonNewAmortizeID_Click(sender, e);
                 // Cleared so that discarding the next entry does not delete the one just
-                // completed.
+                // completed, and so that the next entry is not treated as that one.
                 SavedAmortizeID = "";
+                this.OperatingAmortizeID = "";
                 // ClearInfo and the new ID fire the change handlers, so the flags are reset after
                 // them.
                 this.DataModified = false;
@@ -1903,6 +1904,7 @@ TemAbstract, TemAccount, TemStaff, TemMemo);
                             if (FindTheSame == true)
                             {
                                 ErrorMessage = ErrorMessage + "付款单编号 “" + TemAmortizeID + "” 已经存在，请重新输入一个付款单编号，或让系统自动生成一个付款单编号。" + "\n";
+                                IsSuccess = false;
                                 this.textBoxAmortizeID.SelectAll();
                                 this.textBoxAmortizeID.Focus();
                             }
