@@ -292,7 +292,10 @@ namespace WindowsApplicationMain.BargainerInfo
                 // Index 0 needs at least one item in the combo. Setting it fires
                 // SelectedIndexChanged, which loads the amount for that item unless its text is "-
                 // 请选择 -".
-                this.comboBoxBargainer.SelectedIndex = 0;
+                if (this.comboBoxBargainer.Items.Count > 0)
+                {
+                    this.comboBoxBargainer.SelectedIndex = 0;
+                }
                 this.comboBoxBargainer.Focus();
             }
         }
@@ -466,7 +469,8 @@ namespace WindowsApplicationMain.BargainerInfo
                         this.isUserOpertate = false;
                         // The "0.00" format rounds to two decimals. CheckMember rewrites the box
                         // with the six-decimal format only when the member lookup succeeds.
-                        this.textBoxMoney.Text = this.GetMemberBookInit(FormMain.ChoosedMemberID).ToString("0.00");
+                        this.SavedInitMoney = this.GetMemberBookInit(FormMain.ChoosedMemberID);
+                        this.textBoxMoney.Text = this.SavedInitMoney.ToString("0.00");
                         this.isUserOpertate = true;
                         CheckMember(FormMain.ChoosedMemberID);
                     }
@@ -928,6 +932,7 @@ namespace WindowsApplicationMain.BargainerInfo
                 // Every success path of SaveInitMoney has already parsed this text, so the parse
                 // cannot fail here.
                 this.SavedInitMoney = decimal.Parse(this.textBoxMoney.Text.Trim());
+                this.LastBargainer = "";
                 this.comboBoxBargainer.SelectedIndex = 0;
                 if (this.comboBoxBargainer.Items.Count > 0)
                 {
