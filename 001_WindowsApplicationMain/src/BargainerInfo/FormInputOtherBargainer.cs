@@ -786,7 +786,7 @@ namespace WindowsApplicationMain.BargainerInfo
             FB.StartPosition = FormStartPosition.CenterScreen;
             FB.ShowDialog(this);
 			LoadBankList();
-            ShowBankInList(FormMain.ChoosedPayOutCatagory);
+            ShowBankInList(FormMain.ChoosedBank);
 		}
 
         private void ShowBankInList(string Bank)
