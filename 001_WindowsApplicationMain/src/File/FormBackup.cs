@@ -367,7 +367,7 @@ namespace WindowsApplicationMain.File
 							// Integer division truncates, so the shares can add up to less than
 							// 100: three tables of 1 row give 33 each, 99 in total. The final step
 							// sets the bar to 100.
-							RowPercent[n]=TableRows[n]*100/AllRows;
+							RowPercent[n]=AllRows>0?TableRows[n]*100/AllRows:0;
 						}
 						//开始准备数据
 						for(int n=0;n<TableCount;n++)
