@@ -298,6 +298,7 @@ namespace WindowsApplicationMain.File
 
 		private void Backup(string FileName, int BackupMode)
 		{
+			bool FileCreated = false;
 			try
 			{
                 ClassLibraryUserInfo.ClassUserInfo UserInfo = new ClassLibraryUserInfo.ClassUserInfo(FormMain.SystemParameter.UserInfoString);
@@ -354,6 +355,7 @@ namespace WindowsApplicationMain.File
 						// run. The template is a relative name resolved against the current
 						// directory.
 						System.IO.File.Copy(ModelFileName, FileName);
+						FileCreated = true;
 
 						// 不允许用户中断操作
 						//--------------------------------------------------
@@ -409,6 +411,16 @@ namespace WindowsApplicationMain.File
             
 				buttonCancel.Enabled = true;
 				buttonOK.Enabled = true;
+
+				//删除备份失败形成的文件
+				if (FileCreated)
+				{
+					try
+					{
+						System.IO.File.Delete(FileName);
+					}
+					catch{}
+				}
 			}
 		}
 
