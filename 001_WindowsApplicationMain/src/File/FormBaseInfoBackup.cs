@@ -377,6 +377,7 @@ namespace WindowsApplicationMain.File
 
                         // Tables are copied in list order, and the first table that fails to load
                         // or prepare stops the whole run.
+                        progressBarMain.Value = 0;
                         for (int n = 0; n < i; n++)
                         {
                             labelTableName.Text = "正在备份" + FormMain.Backup.TableNameListDS.Tables[0].Rows[n]["表名"].ToString();
@@ -430,6 +431,8 @@ namespace WindowsApplicationMain.File
                                     catch (System.Exception e)
                                     {
                                         ErrorInfo = e.ToString();
+                                        LocalErrorInfo = true;
+                                        break;
                                     }
 
                                     //表格之下的进度
