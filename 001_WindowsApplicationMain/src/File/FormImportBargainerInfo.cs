@@ -382,6 +382,7 @@ namespace WindowsApplicationMain.File
                 if (count > 0)
                 {
                     int m = 0;
+                    bool anyNamed = false;
                     // Removes rows with a blank name and advances only when a row is kept. The
                     // loop stops before the final row, so a blank last row survives and is skipped
                     // by the name check below.
@@ -412,6 +413,7 @@ namespace WindowsApplicationMain.File
                         string BargainerName = ds.Tables[0].Rows[i]["往来单位名称"].ToString().Trim();
                         if (BargainerName != "")
                         {
+                            anyNamed = true;
                             string ErrorMessage = "";
                             bool exist = this.BargainerNameExist(BargainerName, ref ErrorMessage);
                             // A non-empty ErrorMessage here came from the list reload. The row is
@@ -453,6 +455,11 @@ namespace WindowsApplicationMain.File
                     }
                     this.labelProcessTip.Text = "进度";
                     this.progressBar.Value = 100;
+                    if (!anyNamed)
+                    {
+                        flag = false;
+                        this.EchoMessage("您指定的文件中没有任何有效的数据，请核对您选择的文件是否正确。\n\n");
+                    }
                 }
                 else
                 {
