@@ -521,7 +521,7 @@ namespace WindowsApplicationMain
 						历史视频录像查阅ToolStripMenuItem_Click(sender,e);
 						break;
 					case "仓库调拨汇总表ToolStripMenuItem_Click" :
-						仓库调拨明细表ToolStripMenuItem_Click(sender,e);
+						仓库调拨汇总表ToolStripMenuItem_Click(sender,e);
 						break;
 					case "仓库调拨明细表ToolStripMenuItem_Click" :
 						仓库调拨明细表ToolStripMenuItem_Click(sender,e);
