@@ -1137,6 +1137,8 @@ namespace WindowsApplicationMain
 
 				inputpresentform.ShowDialog(this);
 
+				Loaded = false;
+
 				dataGridViewList.Focus();
 			}
 
