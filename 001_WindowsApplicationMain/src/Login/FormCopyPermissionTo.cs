@@ -35,7 +35,10 @@ namespace WindowsApplicationMain.Login
             LoadStaffList();
 
             //复位所选员工姓名及所选员工数据行号
-            this.comboBoxStaff.SelectedIndex = 0;
+            if (this.comboBoxStaff.Items.Count > 0)
+            {
+                this.comboBoxStaff.SelectedIndex = 0;
+            }
             // Clear the shared name so a value left by an earlier dialog is not reported as this
             // dialog's choice.
             FormMain.ChoosedStaffName = "";
