@@ -538,6 +538,7 @@ namespace WindowsApplicationMain.Login
 
         private void FormLogin_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
+#if DEBUG
             if (e.KeyCode == System.Windows.Forms.Keys.F1)
             {
                 FormMain.SystemParameter.ServerAddress = "127.0.0.1";
@@ -571,10 +572,12 @@ namespace WindowsApplicationMain.Login
                 FormMain.ApplicationName = "POS";
                 this.Close();
             }
+#endif
             if (e.KeyCode == System.Windows.Forms.Keys.F4)
             {
                 this.LocalMode = true;
             }
+#if DEBUG
             if (e.KeyCode == System.Windows.Forms.Keys.F6)
             {
                 if (this.LocalMode)
@@ -649,6 +652,7 @@ namespace WindowsApplicationMain.Login
                 FormMain.DebugMode = false;
                 this.Close();
             }
+#endif
         }
 
         #region 设置网络参数
