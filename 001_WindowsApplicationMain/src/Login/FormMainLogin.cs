@@ -993,8 +993,11 @@ namespace WindowsApplicationMain.Login
                 if(TargetHours < 0)
                 {
                     TargetHours = TargetHours + 24;
-                    MySystemTime.wDay = Convert.ToUInt16(DateTime.Now.Day - 1);
-                    MySystemTime.wDayOfWeek = Convert.ToUInt16((int)(ServerDateTime.DayOfWeek - 1));
+                    DateTime PreviousDay = ServerDateTime.AddDays(-1);
+                    MySystemTime.wYear = Convert.ToUInt16(PreviousDay.Year);
+                    MySystemTime.wMonth = Convert.ToUInt16(PreviousDay.Month);
+                    MySystemTime.wDay = Convert.ToUInt16(PreviousDay.Day);
+                    MySystemTime.wDayOfWeek = Convert.ToUInt16(PreviousDay.DayOfWeek);
                 }
                 else
                 {
@@ -1294,15 +1297,6 @@ namespace WindowsApplicationMain.Login
         /// </summary> 
         private void FormMainLogin_KeyDown(object sender, KeyEventArgs e)
         {
-            // 判断是否进入调试模式（Alt + Control + T）
-            if (e.KeyCode == Keys.T && e.Alt && e.Control)
-            {
-                TestMode = true;
-                FormMain.DebugMode = true;
-                FormMain.loginState = "已登录";
-                return;
-            }
-
             if (TestMode == true)
             {
                 // 测试局域网内管理机 F1
