@@ -59,7 +59,7 @@ namespace WindowsApplicationMain.Login
             for (int i = 0; i < 10; i++)
             {
                 // 如果下载进程没有退出，则等再待片刻（辅助操作系统正常回收线程资源）
-                if (this.threadDownLoad.IsAlive)
+                if (this.threadDownLoad != null && this.threadDownLoad.IsAlive)
                 {
                     Thread.Sleep(300);
                 }
@@ -371,6 +371,10 @@ namespace WindowsApplicationMain.Login
                     }
                     else
                     {
+                        if (curLength > 0)
+                        {
+                            fileSW.Write(fileContent, 0, curLength);
+                        }
                         this.downComplete = true;
                     }
                 }
