@@ -886,6 +886,7 @@ namespace WindowsApplicationMain.Member
             if (WhereDataValid(ref ErrorMessage))
             {
                 //装载符合日期范围的所有的会员扣除积分单
+                FormMain.MemberIntegralDeduct.Loaded = false;  //强制刷新会员扣除积分单
                 if (FormMain.MemberIntegralDeduct.Load(DateTimeFrom, DateTimeTo, ref ErrorMessage))
                 {
                     //填充数据源
