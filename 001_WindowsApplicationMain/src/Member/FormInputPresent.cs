@@ -130,6 +130,11 @@ namespace WindowsApplicationMain.Member
         /// </summary>
         private string SavedMemberPresentID = "";
 
+        /// <summary>
+        /// Set after any successful save of the base info since the dialog opened.
+        /// </summary>
+        private bool BaseInfoStoredSinceOpen = false;
+
         private Label labelTitle;
         private Label label7;
         private TextBox textBoxUsageIntegral;
@@ -605,6 +610,7 @@ namespace WindowsApplicationMain.Member
             this.textBoxMemo.Name = "textBoxMemo";
             this.textBoxMemo.Size = new System.Drawing.Size(645, 21);
             this.textBoxMemo.TabIndex = 180;
+            this.textBoxMemo.TextChanged += new System.EventHandler(this.textBoxMemo_TextChanged);
             // 
             // groupBoxDetailInfo
             // 
@@ -1413,6 +1419,12 @@ namespace WindowsApplicationMain.Member
             this.MemberPresentBaseInfoSaved = false;
         }
 
+        private void textBoxMemo_TextChanged(object sender, System.EventArgs e)
+        {
+            this.DataModified = true;
+            this.MemberPresentBaseInfoSaved = false;
+        }
+
         private void textBoxUseIntegral_TextChanged(object sender, System.EventArgs e)
         {
             this.DataModified = true;
@@ -1726,6 +1738,10 @@ namespace WindowsApplicationMain.Member
                 //将原赠品单编号清空，以使得在作废当前赠品单草稿时，可以删除以前保存的赠品单基本信息
                 this.SavedMemberPresentID = "";
 
+                //当前窗口操作的赠品单恢复为尚未保存的新赠品单
+                this.OperatingMemberPresentID = "";
+                this.OperatingMemberPresentRow = -1;
+
                 comboBoxStaff.Focus();  //将焦点移到经手人编辑框
             }
         }
@@ -1949,6 +1965,8 @@ namespace WindowsApplicationMain.Member
 
                 //将原赠品单编号改变为当前赠品单编号
                 this.SavedMemberPresentID = MemberPresentID;
+
+                this.BaseInfoStoredSinceOpen = true;
             }
             return Return;
         }
@@ -2105,9 +2123,10 @@ namespace WindowsApplicationMain.Member
                 }
                 else    //如果是修改已有赠品单信息
                 {
-                    // Edit mode compares base fields by flag and detail rows against the backup.
-                    // Either difference leads to the prompt.
-                    if (!DataModified && !this.DetailModified())
+                    // Edit mode compares base fields by flag, checks whether the base info was
+                    // stored since opening, and compares detail rows against the backup. Any
+                    // difference leads to the prompt.
+                    if (!DataModified && !BaseInfoStoredSinceOpen && !this.DetailModified())
                     {
                         //如果当前窗口中没有任何更改需要恢复，则直接退出
                     }
@@ -2470,6 +2489,10 @@ namespace WindowsApplicationMain.Member
                 if (ErrorMessage == "")  //如果实际上是该会员欠款
                 {
                     WaitMessageForm.Hide();
+                    this.textBoxMemberID.Text = "";
+                    this.textBoxMemberName.Text = "";
+                    this.textBoxMemberLevel.Text = "";
+                    this.textBoxUsageIntegral.Text = "";
                     MessageBox.Show(this, "该会员目前还有尚未付清的货款，所以不能向该会员派发赠品。", "会员欠款，不能派发赠品", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     this.textBoxMemberID.SelectAll();
                     this.textBoxMemberID.Focus();
