@@ -239,6 +239,7 @@ namespace WindowsApplicationMain.Member
                         else
                         {
                             MessageBox.Show(this, "此赠品尚未设置有效的抵扣积分，现在还不能进行赠送。\n\n您需要使用设置赠品的功能对此赠品抵扣积分进行正确设置之后才能开始赠送此赠品。", "赠品抵扣积分设置无效", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            this.merchandiseNameState = "无效";
                             this.textBoxShortName.SelectAll();
                             this.textBoxShortName.Focus();
                         }
@@ -246,6 +247,7 @@ namespace WindowsApplicationMain.Member
                     else
                     {
                         MessageBox.Show(this, "此商品不是赠品，请核对后重新输入。", "选择商品无效", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        this.merchandiseNameState = "无效";
                         this.textBoxShortName.SelectAll();
                         this.textBoxShortName.Focus();
                     }
@@ -253,6 +255,7 @@ namespace WindowsApplicationMain.Member
                 else
                 {
                     MessageBox.Show(this, "没有找到该商品的赠品信息，请您核对后重新输入或选择赠品。", "获得赠品信息失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    this.merchandiseNameState = "无效";
                     this.textBoxShortName.SelectAll();
                     this.textBoxShortName.Focus();
                 }
