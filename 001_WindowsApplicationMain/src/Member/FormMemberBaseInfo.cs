@@ -1845,7 +1845,7 @@ namespace WindowsApplicationMain.Member
 			//创建日期
 			if (!checkBoxJoinDate.Checked)
 			{
-				DateTime JoinDateFrom = dateTimePickerJoinDateFrom.Value;
+				DateTime JoinDateFrom = dateTimePickerJoinDateFrom.Value.Date;
 				int FromYear = JoinDateFrom.Year;
 				int FromMonth = JoinDateFrom.Month;
 				int FromDay = JoinDateFrom.Day;
@@ -1902,7 +1902,7 @@ namespace WindowsApplicationMain.Member
 			//会员生日
 			if (!checkBoxBirthday.Checked)
 			{
-				DateTime StartDate = dateTimePickerBirtdayFrom.Value;
+				DateTime StartDate = dateTimePickerBirtdayFrom.Value.Date;
 				int FromYear = StartDate.Year;
 				int FromMonth = StartDate.Month;
 				int FromDay = StartDate.Day;
