@@ -390,15 +390,20 @@ namespace WindowsApplicationMain.Member
 
             KeyPreview = true;
 
-            // Without modify permission, both the buttons and their context-menu items are
+            // Without modify permission, the editing buttons and their context-menu items are
             // disabled. The Enter, Delete and double-click paths check buttonModify.Enabled or
             // buttonDelete.Enabled, so they are blocked as well.
             if (!FormMain.currentStaffModifyPermission)
             {
                 buttonModify.Enabled = false;
                 buttonDelete.Enabled = false;
+                buttonMoveUp.Enabled = false;
+                buttonMoveDown.Enabled = false;
+                buttonResetMemberLevelInMemberList.Enabled = false;
                 删除ToolStripMenuItem.Enabled = false;
                 修改ToolStripMenuItem.Enabled = false;
+                上移ToolStripMenuItem.Enabled = false;
+                下移ToolStripMenuItem.Enabled = false;
             }
 
             this.Refresh();
@@ -585,9 +590,9 @@ namespace WindowsApplicationMain.Member
         }
 
         /// <summary>
-        /// Passing false always disables every button. Passing true re-enables Modify and Delete
-        /// only when the staff member has modify permission, so the settings made in Load are not
-        /// undone.
+        /// Passing false always disables every button. Passing true re-enables Modify, Delete, the
+        /// move buttons and the reset button only when the staff member has modify permission, so
+        /// the settings made in Load are not undone.
         /// </summary>
         private void EnableButtons(bool State)
         {
@@ -604,10 +609,10 @@ namespace WindowsApplicationMain.Member
                 buttonDelete.Enabled = State;
             }
 
-            buttonMoveUp.Enabled = State;
-            buttonMoveDown.Enabled = State;
+            buttonMoveUp.Enabled = State && FormMain.currentStaffModifyPermission;
+            buttonMoveDown.Enabled = State && FormMain.currentStaffModifyPermission;
 
-            buttonResetMemberLevelInMemberList.Enabled = State;
+            buttonResetMemberLevelInMemberList.Enabled = State && FormMain.currentStaffModifyPermission;
 
             buttonHelp.Enabled = State;
             buttonClose.Enabled = State;
