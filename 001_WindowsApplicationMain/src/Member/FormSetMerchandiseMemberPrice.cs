@@ -87,7 +87,7 @@ namespace WindowsApplicationMain.Member
             form.ShowDialog();
             if (this.LoadAllMerchandiseMemberPrice())
             {
-                this.treeViewMerchandise.Nodes.RemoveAt(0);
+                this.treeViewMerchandise.Nodes.Clear();
                 this.FillTree();
                 this.treeViewMerchandise.Nodes[0].Expand();
                 // Selecting the root raises AfterSelect. The root carries no item ID, so the item
@@ -98,7 +98,7 @@ namespace WindowsApplicationMain.Member
             }
             else
             {
-                this.treeViewMerchandise.Nodes.RemoveAt(0);
+                this.treeViewMerchandise.Nodes.Clear();
                 this.dataGridViewList.DataSource = null;
                 this.buttonClose.Focus();
             }
