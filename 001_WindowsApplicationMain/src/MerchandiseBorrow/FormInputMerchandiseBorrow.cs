@@ -360,6 +360,8 @@ namespace WindowsApplicationMain.MerchandiseBorrow
                 ClearInfo();
                 buttonNewBorrowID_Click(sender, e);
                 SavedBorrowID = "";
+                OperatingBorrowID = "";
+                OperatingBorrowRow = -1;
                 DataModified = false;
                 BorrowBaseInfoSaved = false;
                 // Re-enables the ID controls that adding a line disabled.
@@ -592,6 +594,7 @@ namespace WindowsApplicationMain.MerchandiseBorrow
                 ParentWindow.AddDS(BaseInfoBorrowID);
                 ParentWindow.SelectRow(BaseInfoBorrowID);
                 OperatingBorrowID = BaseInfoBorrowID;
+                BackupBorrowID = BaseInfoBorrowID;
                 // Runs after ParentWindow.AddDS so that the new slip is already in the list being
                 // searched.
                 OperatingBorrowRow = GetRowNumber(BaseInfoBorrowID);
@@ -1917,13 +1920,13 @@ namespace WindowsApplicationMain.MerchandiseBorrow
         }
 
         /// <summary>
-        /// Sets DataModified only, not BorrowBaseInfoSaved. A memo-only change therefore does not
-        /// trigger the auto-save before line edits or the save in save-and-new. Save-and-close
+        /// Marks the form dirty and the header unsaved, like the other header fields. Save-and-close
         /// always writes.
         /// </summary>
         private void textBoxMemo_TextChanged(object sender, EventArgs e)
         {
             DataModified = true;
+            BorrowBaseInfoSaved = false;
         }
 
         public void SetMoneyText(string MoneyText)
