@@ -789,9 +789,9 @@ namespace WindowsApplicationMain.MerchandiseBorrow
 
 				if (StrTemp == "")
 				{
-					// The name passes if it was decoded or chosen in this dialog, or if the
-					// current item ID exists in the loaded list.
-					if (!(merchandiseNameState == "有效" || FormMain.MerchandiseInfo.MerchandiseIDExist(operatingMerchandiseID)))
+					// The name passes if it was decoded or chosen in this dialog, or if it is
+					// neither unchecked nor invalid and the current item ID exists in the loaded list.
+					if (!(merchandiseNameState == "有效" || (merchandiseNameState != "尚未检查" && merchandiseNameState != "无效" && FormMain.MerchandiseInfo.MerchandiseIDExist(operatingMerchandiseID))))
 					{
 						ErrorInfo = ErrorInfo + "无此商品，商品名称或编码不存在。\n";
 					}
