@@ -1617,7 +1617,7 @@ namespace WindowsApplicationMain.MerchandiseBorrow
 						}
 						else
 						{
-							string CompareString=this.dataGridViewList.Rows[this.dataGridViewList.CurrentCellAddress.Y].Cells["业务类型"].Value as string;
+							string CompareString=this.dataGridViewList.Columns.Contains("业务类型") ? this.dataGridViewList.Rows[this.dataGridViewList.CurrentCellAddress.Y].Cells["业务类型"].Value as string : "借入";
 							DialogResult dlgResult;
 							if(CompareString == "借入")
 							{
