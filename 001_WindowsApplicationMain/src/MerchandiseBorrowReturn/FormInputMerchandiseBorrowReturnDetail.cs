@@ -621,7 +621,7 @@ namespace WindowsApplicationMain.MerchandiseBorrowReturn
                         // Otherwise, for a line being edited, the quantity already entered on this
                         // line is added back. For example, 3 still owed plus 5 on this line shows
                         // 8, so CheckData lets the line be saved again with up to 8.
-                        decimal nr = decimal.Parse(textBoxAmount.Text.Trim()) + notReturnAmount;
+                        decimal nr = backupReturnAmount + notReturnAmount;
                         textBoxNotReturn.Text = nr.ToString("#,##0.######");
                     }
                 }
@@ -871,7 +871,7 @@ namespace WindowsApplicationMain.MerchandiseBorrowReturn
                         // The owed box holds text formatted with thousands separators, such as
                         // "1,234.5". decimal.Parse accepts group separators by default, so it
                         // reads back as 1234.5.
-                        if (decimal.Parse(textBoxAmount.Text.Trim()) > decimal.Parse(textBoxNotReturn.Text.Trim()))
+                        if (decimal.Parse(textBoxAmount.Text.Trim()) > (textBoxNotReturn.Text.Trim() == "" ? 0 : decimal.Parse(textBoxNotReturn.Text.Trim())))
                         {
                             temp = temp + "“还出数量”大于目前拖欠的商品数量，请核实后重新输入要还出的商品数量。\n";
                         }
