@@ -607,6 +607,11 @@ namespace WindowsApplicationMain.MerchandiseBorrowReturn
 				int RowNumber = -1;
 				string VendorName = "";
 				GetRowNumber(BorrowReturnID, ref RowNumber, ref VendorName);
+				if(RowNumber < 0)
+				{
+					this.dataGridViewList.Focus();
+					return;
+				}
 			
 				//装载单据明细信息
 				ClassMerchandiseBorrowReturnDetail BorrowReturnDetailItem = FormMain.MerchandiseBorrowReturn.BorrowReturnDetail[RowNumber] as ClassMerchandiseBorrowReturnDetail;
@@ -937,6 +942,11 @@ namespace WindowsApplicationMain.MerchandiseBorrowReturn
 					int RowNumber = -1;
 					string VendorName = "";
 					GetRowNumber(BorrowReturnID, ref RowNumber, ref VendorName);
+					if(RowNumber < 0)
+					{
+						this.dataGridViewList.Focus();
+						return;
+					}
 			
 					//装载单据明细信息
 					ClassMerchandiseBorrowReturnDetail BorrowReturnDetailItem = FormMain.MerchandiseBorrowReturn.BorrowReturnDetail[RowNumber] as ClassMerchandiseBorrowReturnDetail;
@@ -1042,6 +1052,7 @@ namespace WindowsApplicationMain.MerchandiseBorrowReturn
 			WaitMessageForm.Show();
 			
 			FormMain.MerchandiseBorrowReturn.Loaded = false;
+			this.Loaded = false;
 			RefreshBorrowReturnList();
 			
 			WaitMessageForm.Hide();
@@ -1252,6 +1263,7 @@ namespace WindowsApplicationMain.MerchandiseBorrowReturn
 
 		private void buttonFind_Click(object sender, System.EventArgs e)
 		{
+			this.textBoxMerchandiseName_KeyPress(this.textBoxMerchandiseName, new KeyPressEventArgs((char)13));
 			string ErrorMessage = "";
 			DateTime DateFrom = this.dateTimePickerFindFrom.Value; 
 			DateTime DateTo = this.dateTimePickerFindTo.Value; 
@@ -1288,8 +1300,8 @@ namespace WindowsApplicationMain.MerchandiseBorrowReturn
 		{
 			bool Result = false;
 			// Reuses DSAll only for the same From and To values, compared as full DateTime
-			// including time of day, and only while Loaded is true. New, modify and delete clear
-			// Loaded so the next find reloads.
+			// including time of day, and only while Loaded is true. New, modify, delete and refresh
+			// clear Loaded so the next find reloads.
 			if(this.DataDateFrom == DateFrom && this.DataDateTo == DateTo && this.Loaded)
 			{
 				Result = true;
