@@ -334,6 +334,8 @@ namespace WindowsApplicationMain.MerchandiseLoan
 				ClearInfo();
 				buttonNewLoanID_Click(sender, e);
 				SavedLoanID = "";
+				OperatingLoanID = "";
+				OperatingLoanRow = -1;
 				DataModified = false;
 				LoanBaseInfoSaved = false;
 				textBoxLoanID.Enabled = true;
@@ -561,6 +563,7 @@ namespace WindowsApplicationMain.MerchandiseLoan
 				ParentWindow.AddDS(LoanID);
 				ParentWindow.SelectRow(LoanID);
 				this.OperatingLoanID = LoanID;
+				BackupLoanID = LoanID;
 				this.OperatingLoanRow = GetRowNumber(LoanID);
 				Result = true;
 			}
@@ -643,8 +646,8 @@ namespace WindowsApplicationMain.MerchandiseLoan
 			if (FormMain.MerchandiseLoan.Update(LoanID, LoanDate, Vendor, Money,
 				State, Staff, Memo, ref ErrorMessage))
 			{
-				// The parent row is located by BackupLoanID, the ID the form started with or last
-				// generated.
+				// The parent row is located by BackupLoanID, the ID the form started with, last
+				// generated or last inserted.
 				ParentWindow.UpdateDS(BackupLoanID, LoanID, LoanDate, Vendor, Money,
 				State, Staff, Memo);
 				ParentWindow.SelectRow(LoanID);
@@ -1835,12 +1838,13 @@ namespace WindowsApplicationMain.MerchandiseLoan
 			}
 		}
 		/// <summary>
-		/// Unlike the other header fields, a memo edit leaves LoanBaseInfoSaved unchanged. On its
-		/// own it does not make the detail buttons save the header again.
+		/// Like the other header fields, a memo edit clears LoanBaseInfoSaved, so the header is
+		/// saved again.
 		/// </summary>
 		private void textBoxMemo_TextChanged(object sender, System.EventArgs e)
 		{
 			DataModified = true;
+			LoanBaseInfoSaved = false;
 		}
 		//设置借出单据金额
 		public void SetMoneyText(string MoneyText)
