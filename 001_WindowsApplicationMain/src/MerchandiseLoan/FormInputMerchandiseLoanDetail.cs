@@ -498,11 +498,11 @@ namespace WindowsApplicationMain.MerchandiseLoan
 				ClassLibraryCommon.ClassData.CheckStringLength(ShortName,200,"商品名称",ref ErrorTemp);
 				if(ErrorTemp=="")
 				{
-					// Only an unchecked or invalid name is verified. The check is on
-					// operatingMerchandiseID, not on the typed text.
+					// Only an unchecked or invalid name is verified. The typed text is decoded,
+					// which also sets operatingMerchandiseID when it matches.
 					if(merchandiseNameState!="有效")
 					{
-						if(!FormMain.MerchandiseInfo.MerchandiseIDExist(operatingMerchandiseID))
+						if(!Decode())
 						{
 							ErrorString+="无此商品，商品名称或编码不存在。\n";
 						}
