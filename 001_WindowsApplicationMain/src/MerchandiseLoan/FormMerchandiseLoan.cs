@@ -2401,8 +2401,21 @@ namespace WindowsApplicationMain.MerchandiseLoan
             string MCID = textBoxMerchandiseName.Text.Trim();
             if (MCID != "")
             {
-                // This filters by the ID last resolved by the tree picker or the Enter lookup, not
-                // by the text now in the box. Typing without resolving keeps the previous ID.
+                // This filters by the ID last resolved by the tree picker or the Enter lookup. Text
+                // typed without resolving is looked up here first.
+                if (merchandiseNameState != "有效")
+                {
+                    string MCErrorMessage = "";
+                    operatingMerchandiseID = "";
+                    if (FormMain.MerchandiseInfo.MerchandiseListLoad("是", ref MCErrorMessage))
+                    {
+                        DataRow MCDR = FormMain.MerchandiseInfo.MerchandiseListDecode(MCID, false);
+                        if (MCDR != null)
+                        {
+                            operatingMerchandiseID = MCDR["商品内码"].ToString();
+                        }
+                    }
+                }
                 SelectExpression = SelectExpression + "商品内码='" + EscapeFilterValue(operatingMerchandiseID) + "' AND ";
             }
 
@@ -2476,6 +2489,11 @@ namespace WindowsApplicationMain.MerchandiseLoan
                             " AND 借出数量<=" + AmountToD.ToString() + " AND ";
                     }
                 }
+            }
+
+            if (isSelectForReturn)
+            {
+                SelectExpression = SelectExpression + "债务人='" + EscapeFilterValue(ReturnVendor) + "' AND ";
             }
 
             if (SelectExpression.Length > 0)
