@@ -557,6 +557,8 @@ namespace WindowsApplicationMain.MerchandiseLoanReturn
                 ClearInfo();
                 this.buttonNewLoanReturnID_Click(sender, e);
                 SavedLoanReturnID = "";
+                OperatingLoanReturnID = "";
+                OperatingLoanReturnRow = -1;
 
                 // Reset after ClearInfo and ID generation, whose change handlers set both flags to
                 // true.
@@ -2226,6 +2228,7 @@ namespace WindowsApplicationMain.MerchandiseLoanReturn
         private void textBoxMemo_TextChanged(object sender, EventArgs e)
         {
             DataModified = true;
+            LoanReturnBaseInfoSaved = false;
         }
 
         public void SetMoneyText(string MoneyText)
