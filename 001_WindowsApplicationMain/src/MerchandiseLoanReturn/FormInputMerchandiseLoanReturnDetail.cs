@@ -482,6 +482,10 @@ namespace WindowsApplicationMain.MerchandiseLoanReturn
             textBoxPrice.Text = "";
             textBoxAmount.Text = "";
             textBoxMoney.Text = "";
+            textBoxNotReturn.Text = "";
+            operatingMerchandiseID = "";
+            OperatingLoanID = "";
+            OperatingLoanInnerID = -1;
         }
 
         /// <summary>
@@ -547,6 +551,10 @@ namespace WindowsApplicationMain.MerchandiseLoanReturn
             else if (decimal.Parse(this.textBoxAmount.Text.Trim()) <= 0.0M)
             {
                 ErrorString = ErrorString + "“还入数量”无效。" + "“还入数量”不能为负数或零。" + "\n";
+            }
+            else if (this.textBoxNotReturn.Text.Trim() == "")
+            {
+                ErrorString = ErrorString + "未能获得目前拖欠的商品数量，请先选择要还入的借出单商品。" + "\n";
             }
             else if (decimal.Parse(this.textBoxAmount.Text.Trim()) > decimal.Parse(this.textBoxNotReturn.Text.Trim()))
             {
