@@ -519,6 +519,11 @@ namespace WindowsApplicationMain.MerchandiseLoanReturn
                 int RowNumber = -1;
                 string VendorName = "";
                 GetRowNumber(LoanReturnID, ref RowNumber, ref VendorName);
+                if (RowNumber < 0)
+                {
+                    this.dataGridViewList.Focus();
+                    return;
+                }
                 // The index found in LoanReturnListDS is used directly as an index into
                 // LoanReturnDetail, so the two collections must stay in the same order.
                 ClassMerchandiseLoanReturnDetail LoanReturnDetailItem = (ClassMerchandiseLoanReturnDetail)FormMain.MerchandiseLoanReturn.LoanReturnDetail[RowNumber];                   
@@ -829,6 +834,11 @@ namespace WindowsApplicationMain.MerchandiseLoanReturn
                     int RowNumber = -1;
                     string VendorName = "";
                     GetRowNumber(LoanReturnID, ref RowNumber, ref VendorName);
+                    if (RowNumber < 0)
+                    {
+                        this.dataGridViewList.Focus();
+                        return;
+                    }
                     ClassMerchandiseLoanReturnDetail LoanReturnDetailItem = (ClassMerchandiseLoanReturnDetail)FormMain.MerchandiseLoanReturn.LoanReturnDetail[RowNumber];
                     // The bill is loaded and its warehouse and partner are checked (restored if
                     // needed) even for a delete, before anything is removed.
