@@ -1998,8 +1998,7 @@ namespace WindowsApplicationMain.MerchandiseStorage {
         decimal SellAmount = 0;
         if (FormMain.MerchandiseStorage.GetMerchandiseStorageBalance(Warehouse, merchandiseID, ref Amount, ref SellAmount, ref ErrorMessage)) {
           if (AddPOSSell(Warehouse, merchandiseID, ref Amount, ref ErrorMessage)) {
-            // A failure inside AddPOSSell does not stop the loop; that item is simply not added,
-            // and the ErrorMessage text from that failure stays set.
+            // A failure inside AddPOSSell stops the loop and is reported to the caller.
             if (CheckStorageDetail.MerchandiseInDetailList(merchandiseID) == false) {
               // Filled items start with count 0 and difference equal to minus the book amount.
               // Example: book 5 gives -5 until counted. Both states are "否", so the item is
@@ -2013,6 +2012,9 @@ namespace WindowsApplicationMain.MerchandiseStorage {
                 break;
               }
             }
+          } else {
+            succeed = false;
+            break;
           }
         } else {
           ErrorMessage = ErrorMessage + "错误代码：0603292301。获得当前账面数量失败。\n";
@@ -2089,6 +2091,9 @@ namespace WindowsApplicationMain.MerchandiseStorage {
                 break;
               }
             }
+          } else {
+            Succeed = false;
+            break;
           }
         } else {
           ErrorMessage = ErrorMessage + "错误代码：0603292301。获得当前账面数量失败。\n";
@@ -2156,7 +2161,12 @@ namespace WindowsApplicationMain.MerchandiseStorage {
       if (merchandiseIDs.Count > 0) {
         if (Succeed) {
           if (MerchandiseCheckStorageAccountting(merchandiseIDs, merchandiseNames, ref PALID, ref ErrorMessage)) {
-            MerchandiseMoveToAccounttedList(merchandiseIDs);
+            if (PALID != "") {
+              MerchandiseMoveToAccounttedList(merchandiseIDs);
+            } else {
+              ErrorMessage = ErrorMessage + "未保存盈亏单，相关商品尚未调账。\n";
+              Succeed = false;
+            }
           } else {
             MessageBox.Show(this, ErrorMessage, "自动生成盈亏单失败", MessageBoxButtons.OK, MessageBoxIcon.Information);
             Succeed = false;
