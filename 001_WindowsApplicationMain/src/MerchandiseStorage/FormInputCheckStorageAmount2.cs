@@ -412,6 +412,7 @@ namespace WindowsApplicationMain.MerchandiseStorage
 					}
 					else
 					{
+						this.textBoxStorageBalance.Text = "";
 						MessageBox.Show(this, errorMessage, "获得账面数量失败", MessageBoxButtons.OK, MessageBoxIcon.Information);
 						textBoxMerchandiseName.SelectAll();
 						textBoxMerchandiseName.Focus();
@@ -572,7 +573,13 @@ namespace WindowsApplicationMain.MerchandiseStorage
 			decimal currentAmount = 0;
 					
 			string amount = textBoxAmount.Text.Trim();
-			if (ClassLibraryCommon.ClassData.IsValidNumber(amount))
+			if (this.textBoxStorageBalance.Text.Trim() == "")
+			{
+				errorMessage = errorMessage + "“账面库存”为空，请先选择商品。\n";
+				textBoxMerchandiseName.SelectAll();
+				textBoxMerchandiseName.Focus();
+			}
+			else if (ClassLibraryCommon.ClassData.IsValidNumber(amount))
 			{
 				currentAmount = Convert.ToDecimal(amount);
 				// The recorded figure is read back from the display text, so SetBalanceAndFoucs
