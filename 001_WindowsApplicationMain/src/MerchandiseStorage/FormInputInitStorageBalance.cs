@@ -1617,6 +1617,7 @@ namespace WindowsApplicationMain.MerchandiseStorage
                     newRow = DSUnAccount.Tables[0].NewRow();
 
                     newRow["用户编号"] = RowList[0]["用户编号"];
+                    newRow["商品内码"] = RowList[0]["商品内码"];
                     newRow["仓库"] = RowList[0]["仓库"];
                     newRow["商品名称"] = RowList[0]["商品名称"];
                     newRow["计量单位"] = RowList[0]["计量单位"];
@@ -1761,7 +1762,7 @@ namespace WindowsApplicationMain.MerchandiseStorage
         /// </summary>
         private void dataGridViewList_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            operatingMerchandiseID = dataGridViewList["商品内码", e.RowIndex].Value as string;
+            operatingMerchandiseID = ((DataRowView)dataGridViewList.Rows[e.RowIndex].DataBoundItem)["商品内码"] as string;
             string merchandiseName = FormMain.MerchandiseInfo.GetMerchandiseShowName(operatingMerchandiseID);
             string merchandiseUnit = dataGridViewList["计量单位", e.RowIndex].Value as string;
             
@@ -1832,7 +1833,7 @@ namespace WindowsApplicationMain.MerchandiseStorage
             // Snapshot of the row before editing. CellEndEdit compares against these fields to
             // decide whether anything changed. decimal.Parse uses the current culture and throws
             // on text it cannot read.
-            this.operatingMerchandiseID = dataGridViewList["商品内码", e.RowIndex].Value as string;
+            this.operatingMerchandiseID = ((DataRowView)dataGridViewList.Rows[e.RowIndex].DataBoundItem)["商品内码"] as string;
             this.CurrentRowMerchandiseName = dataGridViewList["商品名称", e.RowIndex].Value as string;
             this.CurrentRowMerchandiseUnit = dataGridViewList["计量单位", e.RowIndex].Value as string;
             this.CurrentRowPrice = decimal.Parse(dataGridViewList["单价", e.RowIndex].Value.ToString());
