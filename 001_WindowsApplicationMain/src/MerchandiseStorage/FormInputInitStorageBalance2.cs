@@ -225,7 +225,10 @@ namespace WindowsApplicationMain.MerchandiseStorage
         /// </summary>
         private void EnableButtons(bool state)
         {
-            dateTimePickerInitDate.Enabled = state;
+            if (FormMain.currentStaffModifyDatePermission)
+            {
+                dateTimePickerInitDate.Enabled = state;
+            }
             if (FormMain.currentSelectStaffPermission)
             {
                 buttonManagementStaff.Enabled = state;
@@ -891,6 +894,7 @@ namespace WindowsApplicationMain.MerchandiseStorage
                     if (!FormMain.currentStaffModifyDatePermission)
                     {
                         dateTimePickerInitDate.Value = FormMain.GetServerDateTime();
+                        dtInitDate = dateTimePickerInitDate.Value;
                     }
                     if (SaveBaseInfo(strWarehouse, dtInitDate, strStaff, ref strErrorMessage))
                     {
