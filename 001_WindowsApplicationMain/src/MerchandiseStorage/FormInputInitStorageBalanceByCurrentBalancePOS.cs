@@ -515,7 +515,7 @@ namespace WindowsApplicationMain.MerchandiseStorage
                 Point p = dataGridViewList.CurrentCellAddress;
                 int Drow = p.Y;
 
-                operatingMerchandiseID = dataGridViewList["商品内码", Drow].Value as string;
+                operatingMerchandiseID = ((DataRowView)dataGridViewList.Rows[Drow].DataBoundItem)["商品内码"] as string;
                 string MerchandiseName = dataGridViewList["商品名称", Drow].Value as string;
 
                 DialogResult Result;
@@ -526,7 +526,7 @@ namespace WindowsApplicationMain.MerchandiseStorage
                     string ErrorInfo = "";
                     if (this.DeleteDetail(WarehouseName, operatingMerchandiseID, MerchandiseName, ref ErrorInfo))
                     {
-                        this.DeleteDS(MerchandiseName);
+                        this.DeleteDS(operatingMerchandiseID);
                         // After a delete, the selection stays on the same index, or moves to the
                         // last row if the deleted row was last. Nothing is selected when the list
                         // becomes empty.
