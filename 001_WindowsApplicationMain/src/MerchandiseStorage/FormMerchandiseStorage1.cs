@@ -561,6 +561,12 @@ namespace WindowsApplicationMain.MerchandiseStorage
                 dataGridViewMerchandiseList.AutoGenerateColumns = false;
                 dataGridViewMerchandiseList.DataSource = DSMerchandise;
                 dataGridViewMerchandiseList.DataMember = DSMerchandise.Tables[0].TableName;
+
+                var strWhereTip = "汇总范围：";
+                strWhereTip += Warehouse == "%" ? "所有店铺或仓库 的 " : Warehouse + " 的 ";
+                labelWhereTip.Text = strWhereTip + "“" + KeyWord + "”";
+                labelTotalMoney.Text = "库存金额合计：" + GetCurrentTotalMoney().ToString("#,##0.00") + "元";
+                labelTotalAmount.Text = "库存数量合计：" + GetCurrentTotalAmount().ToString("0.#######");
             }
             else
             {
