@@ -1909,6 +1909,8 @@ namespace WindowsApplicationMain.MerchandiseTransform
                 // does not delete the record just saved. The flags are reset after the new ID is
                 // generated, because writing the ID fires transformInfoChanged.
                 ClearInfo();
+                OperatingTransformID = "";
+                OperatingTransformRow = -1;
                 BtNewTransformID_Click(sender, e);
                 SavedTransformID = "";
                 DataModified = false;
