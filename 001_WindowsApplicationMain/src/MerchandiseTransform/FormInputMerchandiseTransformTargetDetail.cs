@@ -554,6 +554,7 @@ namespace WindowsApplicationMain.MerchandiseTransform
                         if (Result == true)
                         {
                             ClassTransformDetail ITransformDetail = (ClassTransformDetail)FormMain.MerchandiseTransform.TransformDetail[OperatingTransformRow];
+                            this.ParentWindow.DataModified = true;
                             Decimal TotalMoney = ITransformDetail.TargetTotalMoney();
                             ParentWindow.SetMoneyText(TransformType, TotalMoney.ToString("￥0.00####"));
 
