@@ -137,6 +137,8 @@ namespace WindowsApplicationMain.MobileMessage
                 isManual = false;
             }
 
+            staffPhoneDT.Columns.Add("staffName", System.Type.GetType("System.String"));
+            staffPhoneDT.Columns.Add("phoneID", System.Type.GetType("System.String"));
             //3)加载员工姓名
             if(FormMain.Staff.Load(ref err))
             {
@@ -148,8 +150,6 @@ namespace WindowsApplicationMain.MobileMessage
                 //4)加载 要考勤的员工设置
                 if (FormMain.mobileMessageParameter.loadKQStaff(ref err))
                 {
-                    staffPhoneDT.Columns.Add("staffName", System.Type.GetType("System.String"));
-                    staffPhoneDT.Columns.Add("phoneID", System.Type.GetType("System.String"));
                     for (int i = 0; i < FormMain.mobileMessageParameter.KQStaffDS.Tables[0].Rows.Count; i++)
                     {
                         string st = FormMain.mobileMessageParameter.KQStaffDS.Tables[0].Rows[i]["员工姓名"].ToString();
@@ -174,6 +174,16 @@ namespace WindowsApplicationMain.MobileMessage
                         this.listBoxPhone.SetSelected(0, true);
                     }
                 }
+                else
+                {
+                    MessageBox.Show(this, "加载失败!\n" + err, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    this.Close();
+                }
+            }
+            else
+            {
+                MessageBox.Show(this, "加载失败!\n" + err, "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                this.Close();
             }
 
         }
@@ -602,6 +612,10 @@ namespace WindowsApplicationMain.MobileMessage
                 if (MessageBox.Show("是否保存当前更改?", "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Information) == DialogResult.Yes)
                 {
                     this.btSave_Click(sender, e);
+                    if (isModified)
+                    {
+                        e.Cancel = true;
+                    }
                 }
             }
         }
