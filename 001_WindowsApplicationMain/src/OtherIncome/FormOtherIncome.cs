@@ -894,7 +894,7 @@ namespace WindowsApplicationMain.OtherIncome
                 this.dateTimePickerTo.Enabled = false;
                 this.buttonRefreshOtherIncomeList.Enabled = false;
 
-                // Clearing sets SelectedIndex to 0 on every combo box. It must run after
+                // Clearing sets SelectedIndex to 0 on every filled combo box. It must run after
                 // LoadFinderBaseInfo has filled them, because setting index 0 on an empty ComboBox
                 // throws.
                 this.buttonClear_Click(sender, e);
@@ -924,18 +924,22 @@ namespace WindowsApplicationMain.OtherIncome
         private void LoadFinderBaseInfo()
         {
             this.LoadStaffList();
-            // Index 0 assumes the fill put at least one item, the placeholder, at the top. An
-            // empty list here throws ArgumentOutOfRangeException.
-            this.comboBoxStaff.SelectedIndex = 0;
+            // Index 0 is the placeholder the fill puts at the top. A list left empty by a failed
+            // load keeps no selection.
+            if (this.comboBoxStaff.Items.Count > 0)
+                this.comboBoxStaff.SelectedIndex = 0;
 
             this.LoadBargainerList();
-            this.comboBoxBargainer.SelectedIndex = 0;
+            if (this.comboBoxBargainer.Items.Count > 0)
+                this.comboBoxBargainer.SelectedIndex = 0;
 
             this.LoadAccountList();
-            this.comboBoxAccount.SelectedIndex = 0;
+            if (this.comboBoxAccount.Items.Count > 0)
+                this.comboBoxAccount.SelectedIndex = 0;
 
             this.LoadIncomeCategoryList();
-            this.comboBoxIncomeCategory.SelectedIndex = 0;
+            if (this.comboBoxIncomeCategory.Items.Count > 0)
+                this.comboBoxIncomeCategory.SelectedIndex = 0;
         }
 
         
@@ -1284,11 +1288,15 @@ namespace WindowsApplicationMain.OtherIncome
         // 清除查询条件
         private void buttonClear_Click(object sender, System.EventArgs e)
         {
-            this.comboBoxBargainer.SelectedIndex = 0;
+            if (this.comboBoxBargainer.Items.Count > 0)
+                this.comboBoxBargainer.SelectedIndex = 0;
             comboBoxOperationCategory.SelectedIndex = 0;
-            comboBoxIncomeCategory.SelectedIndex = 0;
-            this.comboBoxStaff.SelectedIndex = 0;
-            this.comboBoxAccount.SelectedIndex = 0;
+            if (comboBoxIncomeCategory.Items.Count > 0)
+                comboBoxIncomeCategory.SelectedIndex = 0;
+            if (this.comboBoxStaff.Items.Count > 0)
+                this.comboBoxStaff.SelectedIndex = 0;
+            if (this.comboBoxAccount.Items.Count > 0)
+                this.comboBoxAccount.SelectedIndex = 0;
 
             this.textBoxMoneyFrom.Text = "";
             this.textBoxMoneyTo.Text = "";
