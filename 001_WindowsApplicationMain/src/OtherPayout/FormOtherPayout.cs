@@ -421,14 +421,15 @@ namespace WindowsApplicationMain.OtherPayout
         private void FormOtherPayout_KeyDown(object sender, KeyEventArgs e)
         {
             // The form sees keys before its controls because KeyPreview is set in Load. Alt+Enter
-            // runs a search with the find panel's current conditions, and a plain Enter moves
-            // focus on as Tab would.
+            // runs a search with the find panel's current conditions while the panel is open, and
+            // a plain Enter moves focus on as Tab would.
             if (e.KeyCode == Keys.Enter)
             {
                 if (e.Alt)
                 {
                     // 查找
-                    buttonFind_Click(sender, e);
+                    if (buttonOpenFind.Text == "关闭查找&F")
+                        buttonFind_Click(sender, e);
                     e.Handled = true;
                 }
                 else
@@ -814,16 +815,16 @@ namespace WindowsApplicationMain.OtherPayout
         private void LoadFinderBaseInfo()
         {
             LoadStaffList();    // 装载经手人信息列表
-            // Each combo box must hold at least one item by now, because setting SelectedIndex to
-            // 0 on an empty list throws.
-            comboBoxStaff.SelectedIndex = 0;
+            // A list that failed to load stays empty, so SelectedIndex is set only when the combo
+            // box has items, because setting it to 0 on an empty list throws.
+            if (comboBoxStaff.Items.Count > 0) comboBoxStaff.SelectedIndex = 0;
             LoadBargainerList();    // 装载收款单位信息列表
-            comboBoxBargainer.SelectedIndex = 0;
+            if (comboBoxBargainer.Items.Count > 0) comboBoxBargainer.SelectedIndex = 0;
             LoadAccountList();  // 装载资金账户信息列表
-            comboBoxAccount.SelectedIndex = 0;
+            if (comboBoxAccount.Items.Count > 0) comboBoxAccount.SelectedIndex = 0;
 
             LoadPayoutCategoryList();   // 装载支出分类列表
-            comboBoxPayoutCategory.SelectedIndex = 0;
+            if (comboBoxPayoutCategory.Items.Count > 0) comboBoxPayoutCategory.SelectedIndex = 0;
             comboBoxOperationCategory.SelectedIndex = 0;
         }
 
@@ -1209,11 +1210,11 @@ namespace WindowsApplicationMain.OtherPayout
 
         private void buttonClear_Click(object sender, EventArgs e)
         {
-            comboBoxBargainer.SelectedIndex = 0;
+            if (comboBoxBargainer.Items.Count > 0) comboBoxBargainer.SelectedIndex = 0;
             comboBoxOperationCategory.SelectedIndex = 0;
-            comboBoxPayoutCategory.SelectedIndex = 0;
-            comboBoxStaff.SelectedIndex = 0;
-            comboBoxAccount.SelectedIndex = 0;
+            if (comboBoxPayoutCategory.Items.Count > 0) comboBoxPayoutCategory.SelectedIndex = 0;
+            if (comboBoxStaff.Items.Count > 0) comboBoxStaff.SelectedIndex = 0;
+            if (comboBoxAccount.Items.Count > 0) comboBoxAccount.SelectedIndex = 0;
             textBoxMoneyFrom.Text = "";
             textBoxMoneyTo.Text = "";
         }
