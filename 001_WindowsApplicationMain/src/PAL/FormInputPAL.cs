@@ -360,6 +360,8 @@ namespace WindowsApplicationMain.PAL
             if (! SaveError)
             {
                 ClearInfo();
+                OperatingPALID = "";
+                OperatingPALRow = -1;
                 buttonNewPALID_Click(sender, e);
                 DataModified = false;
                 // The next slip is not stored yet.
