@@ -1410,6 +1410,7 @@ namespace WindowsApplicationMain.PAL
             if (FormMain.PAL.Delete(PALID, ref ErrorMessage))
             {
                 DeleteDS(PALID);
+                Loaded = false;
                 int Selected = this.dataGridViewList.CurrentCellAddress.Y;
                 if (Selected >= 0)
                 {
@@ -1426,6 +1427,7 @@ namespace WindowsApplicationMain.PAL
         public void AddDS(string PALID)
         {
             DataRow[] foundRows;
+            Loaded = false;
             string filter = "盈亏单编号='" + EscapeFilterValue(PALID) + "'";
             foundRows = FormMain.PAL.PALListDS.Tables[0].Select(filter);
             // Only the first row with this slip number is imported. If none is found, DS is
@@ -1442,6 +1444,7 @@ namespace WindowsApplicationMain.PAL
         /// </summary>
         public void UpdateDS(string OldPALID, string PALID, DateTime PALIDDate, string Warehouse, string Staff, string Memo)
         {
+            Loaded = false;
             for (int i = 0; i < DS.Tables[0].Rows.Count; i++)
             {
                 string VariableIDT = DS.Tables[0].Rows[i]["盈亏单编号"].ToString();
