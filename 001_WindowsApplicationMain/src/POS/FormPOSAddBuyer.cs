@@ -1252,21 +1252,20 @@ namespace WindowsApplicationMain.POS
 				con = new OleDbConnection(FormMain.LocalConnectionString);
 				dirsql = "UPDATE 往来单位基本信息 SET 往来单位简称=?" +
 					", 往来单位编号=?, 往来单位助记码=?" + 
-					", 是否为供货商=?, 应付账款初始化余额=0, 是否为顾客=?" + 
-					", 应收账款初始化余额=0, 是否有资金往来=?, 资金往来初始化余额=0, 是否有商品往来=?" + 
-					", 商品往来初始化余额=0, 负责人=?, 开户行=?" + 
+					", 是否为供货商=?, 是否为顾客=?" + 
+					", 是否有资金往来=?, 是否有商品往来=?" + 
+					", 负责人=?, 开户行=?" + 
 					", 账号=?, 税号=?, 联系电话=?" + 
 					", 传真=?, Email=?" + 
 					", 网址=?, 邮政地址=?, 邮政编码=?" + 
-					", 说明=?, 姓名=?" + 
-					", 性别=?, 入会日期=?, 生日=?" +
-					", 身份证号=?, MSN=?" +
+					", 说明=?" + 
+					", MSN=?" +
 					", QQ=?, 有效='是' WHERE 用户编号=?" +
 					" AND 往来单位名称=?";
 
 				// Parameters follow the SET list and then the WHERE clause, so 用户编号 and 往来单位名称
-				// must be added last. Every update also resets the four initial balances to 0 and
-				// sets 有效 to '是'.
+				// must be added last. Every update also sets 有效 to '是'; the initial balances and
+				// personal fields are left as stored.
 				cmd = new OleDbCommand( dirsql, con );
 				AddParameter(cmd, BargainerName);
 				AddParameter(cmd, BargainerName);
@@ -1286,11 +1285,6 @@ namespace WindowsApplicationMain.POS
 				AddParameter(cmd, Address);
 				AddParameter(cmd, PostCode);
 				AddParameter(cmd, Memo);
-				AddParameter(cmd, Name);
-				AddParameter(cmd, Sex);
-				cmd.Parameters.Add("?", OleDbType.Date).Value = JoinDate.Date;
-				cmd.Parameters.Add("?", OleDbType.Date).Value = Birthday.Date;
-				AddParameter(cmd, ID);
 				AddParameter(cmd, MSN);
 				AddParameter(cmd, QQ);
 				AddParameter(cmd, tUserInfo.UserID);
