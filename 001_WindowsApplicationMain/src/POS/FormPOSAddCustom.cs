@@ -831,7 +831,7 @@ namespace WindowsApplicationMain.POS
             string Email = this.textBoxEmail.Text;
             string MSN = this.textBoxMSN.Text;
             string QQ = this.textBoxQQ.Text;
-            string AidCode = ClassLibraryCommon.ClassData.MakeSpellCode(this.textBoxBargainerName.Text,
+            string AidCode = ClassLibraryCommon.ClassData.MakeSpellCode(BargainerName,
                 false, false, true);
 
             int MaxLen = 20;
@@ -1740,12 +1740,17 @@ ref string ErrorMessage)
                     this.textBoxPostCode1.Text = FormMain.Bargainer.BargainerListDS.Tables[0].Rows[i]["邮政编码"].ToString();
                     this.textBoxQQ.Text = FormMain.Bargainer.BargainerListDS.Tables[0].Rows[i]["QQ"].ToString();
                     this.textBoxTel1.Text = FormMain.Bargainer.BargainerListDS.Tables[0].Rows[i]["联系电话"].ToString();
-                    // DateTime.Parse throws FormatException when the column is empty or DBNull,
-                    // since both turn into "".
-                    this.dateTimePickerBirthday.Value =
-                        DateTime.Parse(FormMain.Bargainer.BargainerListDS.Tables[0].Rows[i]["生日"].ToString());
-                    this.dateTimePickerJoinDate.Value =
-                        DateTime.Parse(FormMain.Bargainer.BargainerListDS.Tables[0].Rows[i]["入会日期"].ToString());
+                    // An empty or DBNull column turns into "", which does not parse; the picker
+                    // then keeps its current value.
+                    DateTime TempDate;
+                    if (DateTime.TryParse(FormMain.Bargainer.BargainerListDS.Tables[0].Rows[i]["生日"].ToString(), out TempDate))
+                    {
+                        this.dateTimePickerBirthday.Value = TempDate;
+                    }
+                    if (DateTime.TryParse(FormMain.Bargainer.BargainerListDS.Tables[0].Rows[i]["入会日期"].ToString(), out TempDate))
+                    {
+                        this.dateTimePickerJoinDate.Value = TempDate;
+                    }
 
                     Result = true;
                     break;
