@@ -1093,11 +1093,9 @@ namespace WindowsApplicationMain.POS
 						printerMode = "58";
 					}
 
-					// Only the printer mode is tested against the value just read; the port
-					// default depends on the parameter object the form already holds, so a freshly
-					// read port is replaced with "LPT1" whenever that earlier value is empty, even
-					// if the server returned one.
-					if (POSParameters.printerPort == "")
+					// The port default, like the printer mode, is tested against the value just
+					// read, so "LPT1" is used only when the server returned no port.
+					if (printPort == "")
 					{
 						printPort = "LPT1";
 					}
