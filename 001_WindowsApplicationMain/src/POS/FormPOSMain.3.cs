@@ -743,9 +743,9 @@ namespace WindowsApplicationMain.POS
         {
             bool result = false;
 
+            OleDbConnection conn = new OleDbConnection(FormMain.LocalConnectionString);
             try
             {
-                OleDbConnection conn = new OleDbConnection(FormMain.LocalConnectionString);
                 OleDbCommand cmd = new OleDbCommand("SELECT 单内序号, 销售单价, 销售数量 FROM POS销售单详细信息 WHERE 用户编号=? AND 销售单编号=?" +
                     " AND 商品内码=?", conn);
                 cmd.Parameters.AddWithValue("?", POSRunningState.UserID ?? "");
@@ -760,6 +760,7 @@ namespace WindowsApplicationMain.POS
                     Amount = dataR.GetDecimal(2);
                     result = true;
                 }
+                dataR.Close();
             }
             catch (OleDbException XcpError)
             {
@@ -770,6 +771,10 @@ namespace WindowsApplicationMain.POS
                         "Source: " + XcpError.Errors[errorNumber].Source + "\n";
                 }
                 ErrorMessage += "错误代码：0712031518。检查销售商品失败。\n";
+            }
+            finally
+            {
+                conn.Close();
             }
 
             return result;
