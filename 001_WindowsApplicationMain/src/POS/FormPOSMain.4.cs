@@ -15,7 +15,7 @@ namespace WindowsApplicationMain.POS
             // multiplication gives a zero subtotal and does not throw.
             decimal Price = 0;
 
-            if (Row < dataGridViewDetail.RowCount) {
+            if (Row >= 0 && Row < dataGridViewDetail.RowCount) {
                 string TempPrice = dataGridViewDetail["销售单价", Row].Value.ToString();
 
                 if (ClassLibraryCommon.ClassData.IsValidNumber(TempPrice)) {
@@ -81,9 +81,9 @@ namespace WindowsApplicationMain.POS
                 string TempPriceString = textBoxPrice.Text.Trim();
 
                 if (ClassLibraryCommon.ClassData.IsValidNumber(TempPriceString)) {
-                    // HasError is true when the price should be applied; it goes false only for a
-                    // negative price. A price refused for being too low still leaves it true, so
-                    // the update below still runs.
+                    // HasError is true when the price should be applied; it goes false for a
+                    // negative price or a price refused for being too low, so the update below
+                    // is skipped.
                     bool HasError = true;
                     decimal Cost = 0;
                     decimal LowestPrice = 0;
@@ -128,6 +128,7 @@ namespace WindowsApplicationMain.POS
                                     MessageBox.Show(this, "您输入的“" + MerchandiseName + "”售价低于管理员设置的最低售价，您不能以现在的价格销售，请重新输入。", "售价无效", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                     textBoxPrice.Text = "";
                                     textBoxPrice.Focus();
+                                    HasError = false;
                                 }
                             }
                         }
