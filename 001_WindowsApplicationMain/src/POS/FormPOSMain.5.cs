@@ -57,7 +57,7 @@ namespace WindowsApplicationMain.POS
                 // 赊账。//
                 string ErrorMessage = "";
                 // The credit label is shown before the dialog opens. buttonPrint_Click reads it to
-                // pick the credit receipt title, and it is hidden again only on success.
+                // pick the credit receipt title, and it is hidden again once the credit ends.
                 labelOnCer.Visible = true;
                 // OnCredit returns true only when the credit dialog closes with Yes; any other
                 // result counts as cancel.
@@ -73,6 +73,7 @@ namespace WindowsApplicationMain.POS
                 else
                 {
                     // 赊账失败或取消赊账//
+                    labelOnCer.Visible = false;
                     if (ErrorMessage != "" && ErrorMessage != "")
                     {
                         // A cancelled dialog leaves ErrorMessage empty, so cancelling shows no
