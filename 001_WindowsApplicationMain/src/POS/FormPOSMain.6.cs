@@ -287,6 +287,7 @@ namespace WindowsApplicationMain.POS
                         {
                             ForceQuit = true;
                             this.Close();
+                            return;
                         }
                         // The wait message is shown again so the next try has it visible. Each
                         // message box is preceded by a Hide.
@@ -304,6 +305,7 @@ namespace WindowsApplicationMain.POS
                     {
                         ForceQuit = true;
                         this.Close();
+                        return;
                     }
                     waitMessage.Show();
                 }
