@@ -1114,13 +1114,14 @@ namespace WindowsApplicationMain.ReceivableIncome
             {
                 // A buyer name of 8 or more characters that passes IsValidInteger is handled as a
                 // member number, not looked up as a customer. For example, "12345678" takes this
-                // path. When the member function is "关闭", only a notice is shown and Result is not
-                // changed here.
+                // path. When the member function is "关闭", a notice is shown and Result becomes
+                // false.
                 if (BargainerName.Length >= 8 && ClassData.IsValidInteger (BargainerName))
                 {
                     if (FormMain.SystemParameter.MemberFunctionState == "关闭")
                     {
                         MessageBox.Show (this, "这张收款单涉及的交款人是一位会员，但您现在尚未启用会员管理功能。\n\n" + "您如果想要修改或删除这张收款单，您需要使用会员管理菜单中的“开通/停用会员管理功能”开启" + "会员管理功能。", "操作无效", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        Result = false;
                     }
                 }
                 else
