@@ -502,6 +502,8 @@ namespace WindowsApplicationMain.Redeploy
                 this.RedeployBaseInfoSaved=false;
                 // Forget the slip just saved, so that discarding the next slip cannot delete it.
                 this.SavedRedeployID="";
+                this.OperatingRedeployID="";
+                this.OperatingRedeployRow=-1;
             }
         }
         
@@ -1746,6 +1748,7 @@ namespace WindowsApplicationMain.Redeploy
         private void comboBoxStaff_TextChanged(object sender, System.EventArgs e)
         {
             this.DataModified=true;
+            this.RedeployBaseInfoSaved=false;
         }
 
         private void dataGridView_Sorted(object sender, System.EventArgs e)
