@@ -244,7 +244,7 @@ using ClassLibraryUserInfo;
                             reportParameters[1] = new Microsoft.Reporting.WinForms.ReportParameter("单类型", "（退货）");
                         }
                         reportParameters[2] = new Microsoft.Reporting.WinForms.ReportParameter("开单日期", tempDRS[0][2].ToString());
-                        reportParameters[3] = new Microsoft.Reporting.WinForms.ReportParameter("付款账户", (string)tempDRS[0][8]);
+                        reportParameters[3] = new Microsoft.Reporting.WinForms.ReportParameter("付款账户", tempDRS[0][8].ToString());
                         reportParameters[4] = new Microsoft.Reporting.WinForms.ReportParameter("打印日期", System.DateTime.Today.Year.ToString() + "-" + System.DateTime.Today.Month.ToString() + "-" + System.DateTime.Today.Day.ToString());
                         reportParameters[5] = new Microsoft.Reporting.WinForms.ReportParameter("供货商名称", (string)tempDRS[0][4]);
                         // Single quotes are doubled so a supplier name containing an apostrophe
@@ -328,7 +328,7 @@ using ClassLibraryUserInfo;
                         // m is the gap between the order amount and the settled amount. If it is
                         // zero the order is settled, if positive something is still owed, and if
                         // negative too much was paid or received.
-                        m = decimal.Parse(y) - decimal.Parse(n);
+                        m = decimal.Parse(y == "" ? "0" : y) - decimal.Parse(n == "" ? "0" : n);
                         if (m == 0)
                         {
                             reason = "已结算";
@@ -360,7 +360,7 @@ using ClassLibraryUserInfo;
                             }
                         }
                         reportParameters[10] = new Microsoft.Reporting.WinForms.ReportParameter("结算状态", reason);
-                        reportParameters[11] = new Microsoft.Reporting.WinForms.ReportParameter("备注", (string)tempDRS[0][17]);
+                        reportParameters[11] = new Microsoft.Reporting.WinForms.ReportParameter("备注", tempDRS[0][17].ToString());
                         reportParameters[12] = new Microsoft.Reporting.WinForms.ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                         reportParameters[13] = new Microsoft.Reporting.WinForms.ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                         userInfo = new ClassLibraryUserInfo.ClassUserInfo(FormMain.SystemParameter.UserInfoString);
