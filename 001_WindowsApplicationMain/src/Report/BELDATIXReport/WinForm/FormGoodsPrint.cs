@@ -649,7 +649,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                             ReportPar[1] = new Microsoft.Reporting.WinForms.ReportParameter("单类型", "（退货）");
                         ReportPar[2] = new Microsoft.Reporting.WinForms.ReportParameter("开单日期", tempDRS[0][2].ToString());
                         // The column is cast directly to string, so it must hold a non-null string
-                        // here. The same applies to columns 4, 9, 17 and 3 below.
+                        // here. The same applies to columns 4, 9 and 3 below.
                         ReportPar[3] = new Microsoft.Reporting.WinForms.ReportParameter("付款账户", (string)tempDRS[0][8]);
                         ReportPar[4] = new Microsoft.Reporting.WinForms.ReportParameter("打印日期", System.DateTime.Today.Year.ToString() + "-" + System.DateTime.Today.Month.ToString() + "-" + System.DateTime.Today.Day.ToString());
                         ReportPar[5] = new Microsoft.Reporting.WinForms.ReportParameter("供货商名称", (string)tempDRS[0][4]);
@@ -713,10 +713,10 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                             skje = ClassLibraryCommon.Money.getMoneyFormatString(skje);
                         }
 
-                        // decimal.Parse needs both strings set, so columns 5 and 7 are expected
-                        // non-null here. For example, amount 1000 with payment 600 leaves 400
+                        // decimal.Parse needs the amount string set, so column 5 is expected
+                        // non-null here. A null payment counts as zero. For example, amount 1000 with payment 600 leaves 400
                         // unpaid, and payment 1200 shows 200 overpaid.
-                        tempdec = decimal.Parse(jfje) - decimal.Parse(skje);
+                        tempdec = decimal.Parse(jfje) - (skje == "" ? 0M : decimal.Parse(skje));
                         if (tempdec == 0M)
                         {
                             strjiesuan = "已结算";
@@ -752,7 +752,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
                         ReportPar[10] = new Microsoft.Reporting.WinForms.ReportParameter("结算状态", strjiesuan);
 
-                        ReportPar[11] = new Microsoft.Reporting.WinForms.ReportParameter("备注", (string)tempDRS[0][17]);
+                        ReportPar[11] = new Microsoft.Reporting.WinForms.ReportParameter("备注", tempDRS[0][17].ToString());
                         ReportPar[12] = new Microsoft.Reporting.WinForms.ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                         ReportPar[13] = new Microsoft.Reporting.WinForms.ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                         ClassLibraryUserInfo.ClassUserInfo userinfo = new ClassLibraryUserInfo.ClassUserInfo(FormMain.SystemParameter.UserInfoString);
