@@ -454,7 +454,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                                 // A result of zero means the slip is settled, a positive result is
                                 // the part still open, and a negative result is an overpayment.
                                 // The sign is flipped before it is printed.
-                                decimal s1 = decimal.Parse(str1) - decimal.Parse(str2);  //欠款数
+                                decimal s1 = decimal.Parse(str1 == "" ? "0" : str1) - decimal.Parse(str2 == "" ? "0" : str2);  //欠款数
                                 if (s1 == 0)
                                     jiesuanzhuangtai = "已结算";
                                 else if (s1 > 0)
@@ -476,7 +476,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                                 }
                                 tempRPS[10] = new Microsoft.Reporting.WinForms.ReportParameter("结算状态", jiesuanzhuangtai);
 
-                                tempRPS[11] = new Microsoft.Reporting.WinForms.ReportParameter("备注", (string)tempDRS[0][17]);
+                                tempRPS[11] = new Microsoft.Reporting.WinForms.ReportParameter("备注", tempDRS[0][17].ToString());
                                 tempRPS[12] = new Microsoft.Reporting.WinForms.ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                                 tempRPS[13] = new Microsoft.Reporting.WinForms.ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                                 ClassLibraryUserInfo.ClassUserInfo tempUser = new ClassLibraryUserInfo.ClassUserInfo(FormMain.SystemParameter.UserInfoString);
