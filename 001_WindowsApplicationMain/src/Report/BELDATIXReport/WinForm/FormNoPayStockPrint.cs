@@ -273,6 +273,12 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                             // fields below are read from the first of them. Single quotes are
                             // doubled, as the DataTable filter syntax requires.
                             tempDRS = this.DS0.Tables[0].Select("进货单编号='" + jhdbh.Replace("'", "''") + "'");
+                            if (tempDRS.Length == 0)
+                            {
+                                waitMessage.Hide();
+                                MessageBox.Show(this, "没有符合条件的数据。", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                                return;
+                            }
                             ReportParameter[] parameters1 = new ReportParameter[19];
                             parameters1[0] = new ReportParameter("商户名", FormMain.SystemParameter.CompanyName);
                             if (tempDRS[0]["业务类型"].ToString().Equals("进货"))
@@ -356,7 +362,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                             // the same way as a purchase. Example: a bill of 500 with 300 paid
                             // gives 200 still open. With 600 paid it gives -100, which the last
                             // branch turns into 100 overpaid.
-                            decimal 总额 = decimal.Parse(进货单金额) - decimal.Parse(付款金额);
+                            decimal 总额 = (进货单金额 == "" ? 0 : decimal.Parse(进货单金额)) - (付款金额 == "" ? 0 : decimal.Parse(付款金额));
                             if (总额 == 0)
                             { 结算状态标志 = "已结算"; }
                             else if (总额 > 0)
@@ -660,10 +666,10 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                 }
                 else
                 {
-                    // At a drilled level the list cannot be refiltered. The box is reassigned from
-                    // the other box's state with the guard off, and a message is shown.
+                    // At a drilled level the list cannot be refiltered. The box is set back to its
+                    // previous state with the guard off, and a message is shown.
                     this.isUserOperate = false;
-                    this.checkBoxOnlyNoPay.Checked = !this.checkBoxOnlyReturn.Checked;
+                    this.checkBoxOnlyNoPay.Checked = !this.checkBoxOnlyNoPay.Checked;
                     this.isUserOperate = true;
                     MessageBox.Show(this, "必须返回报表首层才可执行此操作！", "提示",
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -698,7 +704,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                 else
                 {
                     this.isUserOperate = false;
-                    this.checkBoxOnlyReturn.Checked = !this.checkBoxOnlyNoPay.Checked;
+                    this.checkBoxOnlyReturn.Checked = !this.checkBoxOnlyReturn.Checked;
                     this.isUserOperate = true;
                     MessageBox.Show(this, "必须返回报表首层才可执行此操作！", "提示",
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
