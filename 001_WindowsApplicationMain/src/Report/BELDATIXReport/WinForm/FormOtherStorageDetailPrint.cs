@@ -391,7 +391,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     new ReportParameter("编制单位", FormMain.SystemParameter.CompanyName)
                     ,new ReportParameter("操作员", new ClassUserInfo(FormMain.SystemParameter.UserInfoString).StaffName)
                     ,new ReportParameter("打印日期", DateTime.Today.Year.ToString() + "-" + DateTime.Today.Month.ToString() + "-" + DateTime.Today.Day.ToString())//打印日期
-                    ,new ReportParameter("表名", CB1.Text.Substring(0,CB1.Text.Length -1))
+                    ,new ReportParameter("表名", CB1.Text.Substring(0, Math.Max(0, CB1.Text.Length - 1)))
                     ,new ReportParameter("日期段","起始日期："+DT1.Value.Year.ToString() + "-" +
                         DT1.Value.Month.ToString() + "-" +
                         DT1.Value.Day.ToString() +
