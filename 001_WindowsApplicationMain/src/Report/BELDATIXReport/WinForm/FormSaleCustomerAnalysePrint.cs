@@ -339,6 +339,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             if (date2 < date1)
             {
                 reportViewer.LocalReport.DataSources.Clear();
+                reportViewer.Enabled = false;
                 MessageBox.Show(this, "结束日期应该大于等于起始日期，请重新输入。", "日期范围无效", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
@@ -348,6 +349,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             if (this.CB1.Text.Equals("请选择客户/会员名称"))
             {
                 reportViewer.LocalReport.DataSources.Clear();
+                reportViewer.Enabled = false;
                 MessageBox.Show("请选择客户/会员名称！", "提示信息");
                 return;
             }
