@@ -610,8 +610,8 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     }
 
                     string amount = "";
-                    string dRTetal = "";
-                    string dR = "";
+                    string dRTetal = "0";
+                    string dR = "0";
                     // A leading minus is dropped so only the size of the amount is kept. For
                     // example, -120.50 becomes 120.50 before getMoneyFormatString formats it. 收款金额
                     // below is handled the same way.
@@ -679,7 +679,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
                     }
                     paras[10] = new ReportParameter("结算状态", amount);
-                    paras[11] = new ReportParameter("备注", (string)dS.Tables[0].Rows[0]["备注"]);
+                    paras[11] = new ReportParameter("备注", dS.Tables[0].Rows[0]["备注"].ToString());
                     paras[12] = new ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                     paras[13] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                     ClassUserInfo userinfo = new ClassUserInfo(FormMain.SystemParameter.UserInfoString);
@@ -736,7 +736,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
                         else
                         {
-                            decimal zhekou = temp * 10 / total_decimal;
+                            decimal zhekou = decimal.Parse(dRTetal) * 10 / total_decimal;
                             zhekoustr = "商品总折扣：" + zhekou.ToString("#.#") + "折";
                         }
 
