@@ -858,8 +858,8 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         reportPara[9] = new ReportParameter("金额", "0");
                     }
                     string strSettlement = "";
-                    string strOldFactMoney = "";
-                    string strNewFactMoney = "";
+                    string strOldFactMoney = "0";
+                    string strNewFactMoney = "0";
                     // A leading minus is stripped from both amounts, so the comparison works on
                     // magnitudes and return bills, which may carry negative totals, settle the
                     // same way as sales.
@@ -983,7 +983,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         {
                             // Assumes the sum of retail price times quantity is non-zero; the zero
                             // case is handled above with a fixed text instead of a division.
-                            decimal decDiscount = ((decimal)(decCompareMoney * 10) / decOriginalMoney);
+                            decimal decDiscount = ((decimal)(decimal.Parse(strOldFactMoney) * 10) / decOriginalMoney);
                             strDiscount = "商品总折扣：" + decDiscount.ToString("#.#") + "折";
                         }
                         #endregion
