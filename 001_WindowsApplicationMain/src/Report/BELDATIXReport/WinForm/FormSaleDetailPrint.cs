@@ -661,8 +661,8 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                             "0");
                     }
                     string resultString = "";
-                    string totalMoney = "";//总金额
-                    string actualMoney = "";//实收金额
+                    string totalMoney = "0";//总金额
+                    string actualMoney = "0";//实收金额
 
                     if (tempDataSet.Tables[0].Rows[0]["总金额"] != DBNull.Value)
                     {
@@ -736,7 +736,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     }
 
                     RptParameters[10] = new ReportParameter("结算状态", resultString);
-                    RptParameters[11] = new ReportParameter("备注", (string)tempDataSet.Tables[0].Rows[0]["备注"]);
+                    RptParameters[11] = new ReportParameter("备注", tempDataSet.Tables[0].Rows[0]["备注"].ToString());
 
                     RptParameters[12] = new ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                     RptParameters[13] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
@@ -799,10 +799,10 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         else
                         {
                             // The discount is expressed in tenths (8.5折 is 85 % of price).
-                            // diffMoney is the settlement difference from above, already made
-                            // non-negative. Example: 85 over a list total of 100 gives 8.5, shown
+                            // totalMoney is the bill total from above, taken without its sign.
+                            // Example: 85 over a list total of 100 gives 8.5, shown
                             // as "8.5折".
-                            decimal decRebate = diffMoney * 10 / totalPrice;
+                            decimal decRebate = decimal.Parse(totalMoney) * 10 / totalPrice;
                             saleRebate = "商品总折扣：" + decRebate.ToString("#.#") + "折";
                         }
                         RptParameters[21] = new ReportParameter("折扣信息", saleRebate);
