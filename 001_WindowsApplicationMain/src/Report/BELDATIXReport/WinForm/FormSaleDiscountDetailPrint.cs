@@ -690,14 +690,14 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         else
                         {
                             // From here on, discount is non-negative in every branch. The
-                            // total-discount rate below uses that value.
+                            // total-discount rate below compares the bill total with the list total.
                             discount = discount * (-1);
                             result1Str = "实收货款: " + formatString + " 多收货款: " + Money.getMoneyFormatString(discount.ToString());
                         }
                     }
 
                     reportPara[10] = new ReportParameter("结算状态", result1Str);
-                    reportPara[11] = new ReportParameter("备注", (string)DS0.Tables[0].Rows[0]["备注"]);
+                    reportPara[11] = new ReportParameter("备注", DS0.Tables[0].Rows[0]["备注"].ToString());
                     reportPara[12] = new ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                     reportPara[13] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                     ClassUserInfo reportUserInfo = new ClassUserInfo(FormMain.SystemParameter.UserInfoString);
@@ -742,10 +742,10 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                             result = "商品原价无效";
                         else
                         {
-                            // Expressed on the ten-point scale: a difference of 20 on a list total
-                            // of 200 gives 20 * 10 / 200 = 1, shown as "1折". The "#.#" format
+                            // Expressed on the ten-point scale: a bill total of 180 on a list total
+                            // of 200 gives 180 * 10 / 200 = 9, shown as "9折". The "#.#" format
                             // drops a leading zero, so 0.5 shows as ".5".
-                            decimal mynum = (discount * 10) / discount1;
+                            decimal mynum = (decimal.Parse(resultStr) * 10) / discount1;
                             result = "商品总折扣：" + mynum.ToString("#.#") + "折";
                         }
                         reportPara[21] = new ReportParameter("折扣信息", result);
