@@ -683,7 +683,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
                         else
                         {
-                            Decimal tempResult = moneyGapTemp * 10 / realSaleValue;
+                            Decimal tempResult = Decimal.Parse(tempTotalMoney) * 10 / realSaleValue;
                             resultDISCOUNT = "商品总折扣：" + tempResult.ToString("#.#") + "折";
                         }
 
