@@ -337,6 +337,8 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     // at it again. The report then reads the new rows through the "销售排行" member.
                     this.dataSetSaleOrder = (DataSetSaleOrder)this.DS.Copy();
                     this.销售排行BindingSource.DataSource = this.dataSetSaleOrder;
+                    this.reportViewer.LocalReport.DataSources.Clear();
+                    this.reportViewer.LocalReport.DataSources.Add(new Microsoft.Reporting.WinForms.ReportDataSource("DataSetSaleOrder_销售排行", this.销售排行BindingSource));
                     reportViewer.RefreshReport();
                     // Each path hides the wait message before any message box, so the box is not
                     // left behind it.
