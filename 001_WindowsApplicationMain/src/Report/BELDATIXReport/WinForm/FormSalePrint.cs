@@ -824,7 +824,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm {
                     // received, diff is 20 and the text shows 80 received and 20 still owed. With
                     // 120 received, diff is -20, the sign is flipped, and the text shows 20
                     // overpaid.
-                    decimal diff = decimal.Parse(sPayment) - decimal.Parse(sRecord);
+                    decimal diff = (sPayment.Length > 0 ? decimal.Parse(sPayment) : 0m) - (sRecord.Length > 0 ? decimal.Parse(sRecord) : 0m);
                     // Return bills use the paid-out wording (实付, 未付, 多付). All other bills use the
                     // received wording.
                     if (dsprint.Tables[0].Rows[0]["业务类型"].ToString().Equals("退货")) {
@@ -902,10 +902,10 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm {
                         if (xSum == 0) {
                             tipmsg = "商品原价无效";
                         } else {
-                            // The discount is diff times 10 over xSum. diff 80 over xSum 100 gives
-                            // 8, which prints as "8折". "#.#" keeps at most one decimal, so 8.75
-                            // prints as "8.8".
-                            decimal ztExpression = (diff * 10) / xSum;
+                            // The discount is the bill total times 10 over xSum. A total of 80
+                            // over xSum 100 gives 8, which prints as "8折". "#.#" keeps at most
+                            // one decimal, so 8.75 prints as "8.8".
+                            decimal ztExpression = ((sPayment.Length > 0 ? decimal.Parse(sPayment) : 0m) * 10) / xSum;
                             tipmsg = "商品总折扣：" + ztExpression.ToString("#.#") + "折";
                         }
                         #endregion
