@@ -376,7 +376,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     ReportParameter[] parameters = new ReportParameter[23];//报表参数
                     parameters[0] = new ReportParameter("商户名", FormMain.SystemParameter.CompanyName);
                     parameters[1] = new ReportParameter("开单日期", DS5.Tables[0].Rows[0]["销售日期"].ToString());
-                    // The (string) casts need text in 货款收款账户 and 顾客, as do those on 备注 and 收款员
+                    // The (string) casts need text in 货款收款账户 and 顾客, as does the one on 收款员
                     // below. A DBNull there throws InvalidCastException.
                     parameters[2] = new ReportParameter("收款账户", (string)DS5.Tables[0].Rows[0]["货款收款账户"]);
                     parameters[3] = new ReportParameter("打印日期", System.DateTime.Today.Year + "-" + System.DateTime.Today.Month + "-" + System.DateTime.Today.Day);
@@ -485,7 +485,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         parameters[9] = new ReportParameter("金额", "0");
                     }
                     string totalMoney = "";
-                    string receiveMoney = "";
+                    string receiveMoney = "0";
                     string resultString = "";
                     if (DS5.Tables[0].Rows[0]["总金额"] != DBNull.Value)
                     {
@@ -513,8 +513,9 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
                         receiveMoney = ClassLibraryCommon.Money.getMoneyFormatString(receiveMoney);//精度控制
                     }
-                    // Both amounts must be present, since a DBNull column leaves its string empty
-                    // and decimal.Parse throws. Total 120.00 and received 100.00 give 20, shown as
+                    // The total must be present, since a DBNull total leaves its string empty and
+                    // decimal.Parse throws. A DBNull received amount counts as 0. Total 120.00 and
+                    // received 100.00 give 20, shown as
                     // still owed. Received 150.00 gives −30, which is flipped to 30 and shown as
                     // overpaid.
                     decimal result = decimal.Parse(totalMoney) - decimal.Parse(receiveMoney);
@@ -560,7 +561,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
                     }
                     parameters[10] = new ReportParameter("结算状态", resultString);
-                    parameters[11] = new ReportParameter("备注", (string)DS5.Tables[0].Rows[0]["备注"]);
+                    parameters[11] = new ReportParameter("备注", DS5.Tables[0].Rows[0]["备注"].ToString());
                     parameters[12] = new ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                     parameters[13] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
 
