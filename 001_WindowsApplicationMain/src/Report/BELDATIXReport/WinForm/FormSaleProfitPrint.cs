@@ -740,8 +740,8 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     // amount and salePrice are the absolute values of the bill total and the
                     // amount received, made by dropping a leading minus sign. This lets one
                     // subtraction serve both sales and returns.
-                    string salePrice = "";
-                    string amount = "";
+                    string salePrice = "0";
+                    string amount = "0";
                     if (DS2.Tables[0].Rows[0]["总金额"] != DBNull.Value)
                     {
                         if (DS2.Tables[0].Rows[0]["总金额"].ToString().Substring(0, 1).Equals("-"))
@@ -807,7 +807,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
                     }
                     rpag[10] = new ReportParameter("结算状态", strMessage);
-                    rpag[11] = new ReportParameter("备注", (string)DS2.Tables[0].Rows[0]["备注"]);
+                    rpag[11] = new ReportParameter("备注", DS2.Tables[0].Rows[0]["备注"].ToString());
                     //默认的处理方式
                     rpag[12] = new ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                     rpag[13] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
