@@ -748,12 +748,12 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                                 }
                                 strShishou = ClassLibraryCommon.Money.getMoneyFormatString(strShishou);
                             }
-                            // Both columns must be non-null here, because an empty string makes
+                            // A null column counts as 0, because an empty string would make
                             // decimal.Parse throw. The difference is due minus paid. Due 100 and
                             // paid 80 give 20, so the status reads "实收货款: 80 未收货款: 20", with the
                             // amounts formatted by getMoneyFormatString. Paid 120 gives -20, which
                             // is flipped to 20 and shown as 多收货款.
-                            decimal subShiShou = decimal.Parse(strYingshou) - decimal.Parse(strShishou);
+                            decimal subShiShou = (strYingshou.Length > 0 ? decimal.Parse(strYingshou) : 0m) - (strShishou.Length > 0 ? decimal.Parse(strShishou) : 0m);
                             // For a return (退货) the same arithmetic is worded as money paid out
                             // (付) rather than received (收).
                             if (tempDRS[0][3].ToString().Equals("退货"))
