@@ -817,7 +817,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                               }
                               string resultmessage = "";
                               string x6 = "";
-                              string x7 = "";
+                              string x7 = "0";
                               // A leading minus is dropped, so both amounts are compared as
                               // magnitudes whatever sign the row stores.
                               if (tempDRS[0][6] != System.DBNull.Value)
@@ -887,7 +887,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                                   }
                               }
                               rp[10] = new ReportParameter("结算状态", resultmessage);
-                              rp[11] = new ReportParameter("备注", (string)tempDRS[0][17]);
+                              rp[11] = new ReportParameter("备注", tempDRS[0][17].ToString());
                               rp[12] = new ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                               rp[13] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                               ClassLibraryUserInfo.ClassUserInfo Classuserinfo = new ClassLibraryUserInfo.ClassUserInfo(FormMain.SystemParameter.UserInfoString);
