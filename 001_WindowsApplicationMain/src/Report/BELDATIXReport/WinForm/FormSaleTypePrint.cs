@@ -342,6 +342,8 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     classWaitMessage.Hide();
                     MessageBox.Show(this, "错误代码：0705241031。装载商品销售信息失败!\n" + strException, "提示",
                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    e.Cancel = true;
+                    return;
                 }
                 else
                 {
@@ -785,11 +787,11 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
                         PaymentMoney = ClassLibraryCommon.Money.getMoneyFormatString(PaymentMoney);
                     }
-                    // Both strings must parse as decimals. An empty string is left here when
-                    // either column is DBNull. A receivable of 100 and a payment of 80 gives 20
+                    // The receivable string must parse as a decimal. An empty payment string, left
+                    // when its column is DBNull, counts as 0. A receivable of 100 and a payment of 80 gives 20
                     // outstanding. A payment of 120 gives -20, which the branches below flip to 20
                     // and report as overpaid.
-                    decimal differences = decimal.Parse(ReceivableMoney) - decimal.Parse(PaymentMoney);
+                    decimal differences = decimal.Parse(ReceivableMoney) - (PaymentMoney == "" ? 0 : decimal.Parse(PaymentMoney));
                     // Return bills word the settlement as paid out (付) and sales bills as received
                     // (收). The zero, positive and negative split is the same in both.
                     if (dataSet.Tables[0].Rows[0]["业务类型"].ToString().Equals("退货"))
@@ -873,7 +875,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
                         else
                         {
-                            decimal discount = differences * 10 / totalNoDiscountMoney;
+                            decimal discount = decimal.Parse(ReceivableMoney) * 10 / totalNoDiscountMoney;
                             discountInfo = "商品总折扣：" + discount.ToString("#.#") + "折";
                         }
                         reportPara[21] = new ReportParameter("折扣信息", discountInfo);
