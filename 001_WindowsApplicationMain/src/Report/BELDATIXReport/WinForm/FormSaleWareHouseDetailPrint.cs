@@ -631,8 +631,8 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     }
 
                     string returnMess;
-                    string strMoney = "";
-                    string strMoney1 = "";
+                    string strMoney = "0";
+                    string strMoney1 = "0";
                     // Signs are stripped so both amounts compare as magnitudes. A total of −120
                     // with −100 received gives 120 − 100 = 20 still owed.
                     if (DS.Tables[0].Rows[0]["总金额"] != DBNull.Value)
@@ -691,7 +691,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
                     }
                     para[10] = new ReportParameter("结算状态", returnMess);
-                    para[11] = new ReportParameter("备注", (string)(DS.Tables[0].Rows[0]["备注"]));
+                    para[11] = new ReportParameter("备注", DS.Tables[0].Rows[0]["备注"].ToString());
                     para[12] = new ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                     para[13] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                     ClassLibraryUserInfo.ClassUserInfo p_Info = new ClassLibraryUserInfo.ClassUserInfo(FormMain.SystemParameter.UserInfoString);
@@ -755,7 +755,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         {
                             // The rate is in tenths, as 折: 80 against a list of 100 gives 8, shown
                             // as 8折, and 7.26 is shown as 7.3.
-                            decimal all_discount_rate = totalMoney * 10 / (Total_Price_Before_Discount);
+                            decimal all_discount_rate = decimal.Parse(strMoney1) * 10 / (Total_Price_Before_Discount);
                             Discount_message = "商品总折扣：" + all_discount_rate.ToString("#.#") + "折";
                         }
                         para[21] = new ReportParameter("折扣信息", Discount_message);
