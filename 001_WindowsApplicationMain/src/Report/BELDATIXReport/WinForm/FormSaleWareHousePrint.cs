@@ -751,8 +751,8 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     }
 
                     string infoStr = "";
-                    string totalMoney = "";
-                    string receMoney = "";
+                    string totalMoney = "0";
+                    string receMoney = "0";
                     if (tempDS.Tables[0].Rows[0]["总金额"] != System.DBNull.Value)
                     {
                         // A leading minus sign is stripped, so total and received are compared as
@@ -819,13 +819,13 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
                     }
                     paraS[10] = new ReportParameter("结算状态", infoStr);
-                    paraS[11] = new ReportParameter("备注", (string)tempDS.Tables[0].Rows[0]["备注"]);
+                    paraS[11] = new ReportParameter("备注", tempDS.Tables[0].Rows[0]["备注"].ToString());
 
                     paraS[12] = new ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                     paraS[13] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                     ClassLibraryUserInfo.ClassUserInfo cui = new ClassLibraryUserInfo.ClassUserInfo(FormMain.SystemParameter.UserInfoString);
                     paraS[14] = new ReportParameter("制单人", cui.StaffName);
-                    paraS[15] = new ReportParameter("经手人", (string)tempDS.Tables[0].Rows[0]["收款员"]);
+                    paraS[15] = new ReportParameter("经手人", tempDS.Tables[0].Rows[0]["收款员"].ToString());
                     if (tempDS.Tables[0].Rows[0]["业务类型"].ToString().Equals("退货"))
                     {
                         paraS[16] = new ReportParameter("单类型", "(退货)");
@@ -874,7 +874,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
                         else
                         {
-                            decimal returnZK = remainBalance * 10 / totalBasePrice;
+                            decimal returnZK = decimal.Parse(totalMoney) * 10 / totalBasePrice;
                             returnStr = "商品总折扣：" + returnZK.ToString("#.#") + "折";
                         }
                         paraS[21] = new ReportParameter("折扣信息", returnStr);
