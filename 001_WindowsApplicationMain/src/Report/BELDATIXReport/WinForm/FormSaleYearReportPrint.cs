@@ -144,6 +144,8 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         // BindingSource is what gives the report its new rows before the refresh.
                         this.dataSetSaleYearReport = (DataSetSaleYearReport) this.DS.Copy();
                         this.销售年报BindingSource.DataSource = this.dataSetSaleYearReport;
+                        this.reportViewer.LocalReport.DataSources.Clear();
+                        this.reportViewer.LocalReport.DataSources.Add(new ReportDataSource("DataSetSaleYearReport_销售年报", this.销售年报BindingSource));
                         this.reportViewer.RefreshReport();
                         message.Hide();
                     }
