@@ -295,7 +295,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                             tempReportParameter[2] = new ReportParameter("开单日期", tempDRS[0][2].ToString());
                             //进销单 开单日期
 
-                            tempReportParameter[3] = new ReportParameter("付款账户", (string)tempDRS[0][8]);
+                            tempReportParameter[3] = new ReportParameter("付款账户", tempDRS[0][8].ToString());
                             //进销单 付款账户
 
                             tempReportParameter[4] = new ReportParameter("打印日期", System.DateTime.Today.Year.ToString() + "-" + System.DateTime.Today.Month.ToString() + "-" + System.DateTime.Today.Day.ToString());
@@ -391,7 +391,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                             // magnitudes just as a purchase does. Amount 500 with 300 settled
                             // leaves 200 (outstanding); amount 500 with 600 settled gives -100,
                             // which is flipped to 100 and shown as overpaid.
-                            decimal TêmpLeft = decimal.Parse(TêmpMore) - decimal.Parse(TêmpLittle);
+                            decimal TêmpLeft = decimal.Parse(TêmpMore == "" ? "0" : TêmpMore) - decimal.Parse(TêmpLittle == "" ? "0" : TêmpLittle);
 
                             if (TêmpLeft == 0)
                             {
@@ -424,7 +424,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                             tempReportParameter[10] = new ReportParameter("结算状态", TêmpState);
 
 
-                            tempReportParameter[11] = new ReportParameter("备注", (string)tempDRS[0][17]);
+                            tempReportParameter[11] = new ReportParameter("备注", tempDRS[0][17].ToString());
 
                             tempReportParameter[12] = new ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
 
