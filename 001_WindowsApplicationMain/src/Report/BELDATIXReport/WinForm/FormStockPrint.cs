@@ -464,7 +464,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         string settleStatus = "";
 
                         string total = "";
-                        string pay = "";
+                        string pay = "0";
 
                         // The sign is stripped so return slips, stored negative, are compared by
                         // magnitude. For example, total -150.00 and paid -100.00 become 150 and
@@ -535,7 +535,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
 
                         Parameter2[10] = new ReportParameter("结算状态", settleStatus);
-                        Parameter2[11] = new ReportParameter("备注", (String)tempDRS[0][17]);
+                        Parameter2[11] = new ReportParameter("备注", tempDRS[0][17].ToString());
                         Parameter2[12] = new ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                         Parameter2[13] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
 
