@@ -230,7 +230,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 
                             parameters[2] = new ReportParameter("开单日期", tempDRS[0][2].ToString());
                             // The (string) casts throw InvalidCastException on DBNull, so columns
-                            // 8, 4, 17 and 3 must be non-null. Column 9 must also be non-null
+                            // 8, 4 and 3 must be non-null. Column 9 must also be non-null
                             // unless it holds the placeholder handler.
                             parameters[3] = new ReportParameter("付款账户", (string)tempDRS[0][8]);
 
@@ -331,12 +331,12 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                             }
 
 
-                            // Columns 5 and 7 must both be non-null here: a DBNull leaves its
-                            // string empty, and Decimal.Parse rejects an empty string. Example
+                            // A DBNull in column 5 or 7 leaves its string empty, which is taken
+                            // as 0 here. Example
                             // before formatting: total 1000, paid 600 gives 400, shown as unpaid
                             // or not yet received; paid 1200 gives -200, flipped to 200 and shown
                             // as overpaid.
-                            decimal JSJE = Decimal.Parse(strShopMoney) - Decimal.Parse(strCurrentMoney);
+                            decimal JSJE = Decimal.Parse(strShopMoney == "" ? "0" : strShopMoney) - Decimal.Parse(strCurrentMoney == "" ? "0" : strCurrentMoney);
 
                             if (JSJE == 0)
                             {
@@ -370,7 +370,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                             }
                             parameters[10] = new ReportParameter("结算状态", strJSZT);
 
-                            parameters[11] = new ReportParameter("备注", (string)tempDRS[0][17]);
+                            parameters[11] = new ReportParameter("备注", tempDRS[0][17].ToString());
                             parameters[12] = new ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                             parameters[13] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
 
