@@ -240,9 +240,9 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm {
                         else
                             parameters1[1] = new Microsoft.Reporting.WinForms.ReportParameter("单类型", "（退货）");
                         parameters1[2] = new Microsoft.Reporting.WinForms.ReportParameter("开单日期", tempDRS[0][2].ToString());
-                        // The direct string casts here and below require these columns to hold
+                        // The direct string casts below require these columns to hold
                         // strings. A DBNull value makes the cast throw.
-                        parameters1[3] = new Microsoft.Reporting.WinForms.ReportParameter("付款账户", (string)tempDRS[0][8]);
+                        parameters1[3] = new Microsoft.Reporting.WinForms.ReportParameter("付款账户", tempDRS[0][8].ToString());
                         parameters1[4] = new Microsoft.Reporting.WinForms.ReportParameter("打印日期", System.DateTime.Today.Year.ToString() + "-" + System.DateTime.Today.Month.ToString() + "-" + System.DateTime.Today.Day.ToString());
                         parameters1[5] = new Microsoft.Reporting.WinForms.ReportParameter("供货商名称", (string)tempDRS[0][4]);
                         // The supplier's phone and address come from the list loaded in
@@ -279,7 +279,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm {
                         }
                         string PayStatus = "";
                         string payTotal = "";
-                        string payFact = "";
+                        string payFact = "0";
                         if (tempDRS[0][5] != System.DBNull.Value) {
                             // The leading minus sign is dropped, so the total and the paid amount
                             // are compared as magnitudes. Both columns must be non-empty for
@@ -320,7 +320,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm {
                                 PayStatus = "已收货款: " + payFact + " 多收货款: " + Money.getMoneyFormatString(LeftMoney.ToString());
                         }
                         parameters1[10] = new Microsoft.Reporting.WinForms.ReportParameter("结算状态", PayStatus);
-                        parameters1[11] = new Microsoft.Reporting.WinForms.ReportParameter("备注", (string)tempDRS[0][17]);
+                        parameters1[11] = new Microsoft.Reporting.WinForms.ReportParameter("备注", tempDRS[0][17].ToString());
                         parameters1[12] = new Microsoft.Reporting.WinForms.ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                         parameters1[13] = new Microsoft.Reporting.WinForms.ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                         ClassUserInfo User = new ClassUserInfo(FormMain.SystemParameter.UserInfoString);
