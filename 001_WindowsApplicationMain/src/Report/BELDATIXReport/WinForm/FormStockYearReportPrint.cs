@@ -14,9 +14,11 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
     {
         private DataSet DS = new DataSet();
         private DataSet DS0 = new DataSet();
+        private System.Collections.Generic.List<ReportDataSource> reportSources;
         public FormStockYearReportPrint()
         {
             InitializeComponent();
+            reportSources = new System.Collections.Generic.List<ReportDataSource>(reportViewer.LocalReport.DataSources);
             this.Text = "进货年报表";
             // The viewer has a fixed width of 750 and is centred when the form is wider. Its
             // height leaves 70 px for the toolbar row, and the same layout runs again on resize.
@@ -287,6 +289,13 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         // reads the new rows.
                         dataSetStockYearReport = (DataSetStockYearReport)DS.Copy();
                         this.进货年报BindingSource.DataSource = dataSetStockYearReport;
+                        if (this.reportViewer.LocalReport.DataSources.Count == 0)
+                        {
+                            foreach (ReportDataSource rds in reportSources)
+                            {
+                                this.reportViewer.LocalReport.DataSources.Add(rds);
+                            }
+                        }
 
                         this.reportViewer.RefreshReport();
                         cw.Hide();
