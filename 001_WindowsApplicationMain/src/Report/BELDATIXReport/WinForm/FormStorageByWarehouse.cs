@@ -246,9 +246,10 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                 this.FirstActive = false;
 
                 LoadWarehouseList();//仓库列表
-                // The list must hold at least one item here. The first item is replaced by "全部仓库",
+                // The first item, if any, is replaced by "全部仓库",
                 // and that text is what goes to the server and into the 仓库名 parameter.
-                CB1.Items.RemoveAt(0);
+                if (CB1.Items.Count > 0)
+                    CB1.Items.RemoveAt(0);
                 CB1.Items.Insert(0, "全部仓库");
                 CB1.SelectedIndex = 0;
             }
