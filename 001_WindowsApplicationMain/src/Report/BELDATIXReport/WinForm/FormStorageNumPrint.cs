@@ -2363,7 +2363,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         String discountString = "";
                         if (MoneySum3 != 0)
                         {
-                            decimal discountd = tempD * 10 / MoneySum3;
+                            decimal discountd = Decimal.Parse(temp1) * 10 / MoneySum3;
                             // #.# rounds to one decimal and drops a trailing zero, so 8.46 prints
                             // as 8.5 and 8 prints as 8.
                             discountString = "商品总折扣：" + discountd.ToString("#.#") + "折";
