@@ -634,9 +634,12 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                 }
                 LoadWarehouseList();
                 // The first item put in by FillComboBox is swapped for the all-warehouses entry,
-                // which becomes the default selection. This requires CB1 to hold at least one
-                // item.
-                CB1.Items.RemoveAt(0);
+                // which becomes the default selection. When CB1 holds no item, the entry is only
+                // added.
+                if (CB1.Items.Count > 0)
+                {
+                    CB1.Items.RemoveAt(0);
+                }
                 CB1.Items.Insert(0,"全部仓库");
                 CB1.SelectedIndex = 0;
                 WaitMessage.Hide();
