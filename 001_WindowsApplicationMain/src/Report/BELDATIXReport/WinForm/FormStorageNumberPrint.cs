@@ -743,7 +743,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 
                                             decimal se4;
 
-                                            se4 = decimal.Parse(se1) - decimal.Parse(se2);
+                                            se4 = (se1 == "" ? 0 : decimal.Parse(se1)) - (se2 == "" ? 0 : decimal.Parse(se2));
 
                                             // se4 is total minus paid. Zero means settled,
                                             // positive means an amount still open, and negative
@@ -911,7 +911,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                                             para[4] = new ReportParameter("出货仓库", tempDRS[0][4].ToString());
                                             //购货单位名称
                                             para[5] = new ReportParameter("购货单位名称", (string)tempDRS[0][5]);
-                                            DataRow[] drs = FormMain.Bargainer.BargainerListDS.Tables[0].Select("往来单位名称='" + tempDRS[0][4] + "'");
+                                            DataRow[] drs = FormMain.Bargainer.BargainerListDS.Tables[0].Select("往来单位名称='" + tempDRS[0][5] + "'");
                                             if (drs.Length > 0)
                                             {
                                                 //购货单位电话
@@ -1005,7 +1005,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                                             // applies: zero is settled, positive is open, negative
                                             // is over and flipped for display. 退货 rows use pay
                                             // wording and all other rows use receive wording.
-                                            se4 = decimal.Parse(se1) - decimal.Parse(se2);
+                                            se4 = (se1 == "" ? 0 : decimal.Parse(se1)) - (se2 == "" ? 0 : decimal.Parse(se2));
 
                                             if (tempDRS[0][3].ToString().Equals("退货"))
                                             {
@@ -1043,7 +1043,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 
                                             para[10] = new ReportParameter("结算状态", ss);
                                             //备注
-                                            para[11] = new ReportParameter("备注", (string)tempDRS[0][17]);
+                                            para[11] = new ReportParameter("备注", tempDRS[0][17].ToString());
                                             //电话
                                             para[12] = new ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                                             //地址
@@ -1695,7 +1695,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 
                                             st1 = "";
 
-                                            if (paraValue1.Equals("POS退货"))
+                                            if (paraValue1.Equals("POS退货入库"))
                                             {
                                                 st1 = "(退货)";
                                             }
