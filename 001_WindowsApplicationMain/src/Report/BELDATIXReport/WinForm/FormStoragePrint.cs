@@ -2057,7 +2057,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
                     }
                     ap[10] = new ReportParameter("结算状态", js);
-                    ap[11] = new ReportParameter("备注", (string)aDataSet.Tables[0].Rows[0]["备注"]);
+                    ap[11] = new ReportParameter("备注", aDataSet.Tables[0].Rows[0]["备注"].ToString());
                     ap[12] = new ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                     ap[13] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                     ClassUserInfo aUserInfo1 = new ClassUserInfo(FormMain.SystemParameter.UserInfoString);
@@ -2114,7 +2114,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
                         else
                         {
-                            decimal exdc = aDecimal * 10 / yjzj;
+                            decimal exdc = decimal.Parse(fze) * 10 / yjzj;
                             exin = "商品总折扣：" + exdc.ToString("#.#") + "折";
                         }
                         ap[21] = new ReportParameter("折扣信息", exin);
