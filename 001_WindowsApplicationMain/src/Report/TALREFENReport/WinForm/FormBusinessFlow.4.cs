@@ -569,7 +569,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                         // example, a total of 100.00 with 60.00 paid gives 40.00 outstanding,
                         // while 60.00 paid against 100.00 owed the other way round gives -40.00,
                         // shown as 40.00 overpaid.
-                        decimal dec = decimal.Parse(strMoney) - decimal.Parse(strPayMoney);
+                        decimal dec = decimal.Parse(strMoney == "" ? "0" : strMoney) - decimal.Parse(strPayMoney == "" ? "0" : strPayMoney);
                         if (dec == 0)
                         {
                             strValue = "已结算";
@@ -604,7 +604,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                         }
                         paras[10] = new Microsoft.Reporting.WinForms.ReportParameter("结算状态", strValue);
                         //end ====================结算状态===============================================            
-                        paras[11] = new Microsoft.Reporting.WinForms.ReportParameter("备注", (string)dsJHDInfo.Tables[0].Rows[0]["备注"]);
+                        paras[11] = new Microsoft.Reporting.WinForms.ReportParameter("备注", dsJHDInfo.Tables[0].Rows[0]["备注"].ToString());
                         paras[12] = new Microsoft.Reporting.WinForms.ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                         paras[13] = new Microsoft.Reporting.WinForms.ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                         ClassUserInfo clessUser = new ClassUserInfo(FormMain.SystemParameter.UserInfoString);
