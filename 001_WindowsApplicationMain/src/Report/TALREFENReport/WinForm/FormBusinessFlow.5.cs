@@ -35,7 +35,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             // blank-default block below.
             if (ClassLibraryOperation.Report.ClassReport.LoadTXFKDByID(FormMain.SystemParameter.ServerAddress, FormMain.SystemParameter.UserInfoString, paraValue, ref refData, ref MuchData, ref e) == true)
             {
-                if (e == "")
+                if (e == "" && refData.Tables.Count > 0 && refData.Tables[0].Rows.Count > 0)
                 {
                     #region       
                     // index marks that real data was bound. It is set before any row access, so an
@@ -47,8 +47,8 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     ReportParameter[] parameters = new ReportParameter[17];
                     parameters[0] = new ReportParameter("商户名", FormMain.SystemParameter.CompanyName);
                     parameters[1] = new ReportParameter("单号", paraValue);
-                    // This assumes the first table has at least one row. Unlike drillToFKD, there
-                    // is no row-count check, so an empty result throws here.
+                    // The first table is known to have at least one row here, because the check
+                    // above sends an empty result to the default block.
                     parameters[2] = new ReportParameter("开单日期", refData.Tables[0].Rows[0]["付款日期"].ToString());
                     parameters[3] = new ReportParameter("账户", refData.Tables[0].Rows[0]["支出账户"].ToString());
                     parameters[4] = new ReportParameter("打印日期", System.DateTime.Now.ToShortDateString());
@@ -195,7 +195,8 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     #endregion
                 }
             }
-            // The blank defaults run when the load fails or e is not empty. They keep the report
+            // The blank defaults run when the load fails, e is not empty, or no header row is
+            // returned. They keep the report
             // renderable, and every one of the 17 parameters needs a value.
             if (index==false )
             {
@@ -254,7 +255,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             // There is no detail dataset here. Only the header record is loaded.
             if (ClassLibraryOperation.Report.ClassReport.LoadYBFKDByID(FormMain.SystemParameter.ServerAddress,FormMain.SystemParameter.UserInfoString,paraValue,ref refData,ref e)==true)
             {
-                if (e == "")
+                if (e == "" && refData.Tables.Count > 0 && refData.Tables[0].Rows.Count > 0)
                 {
                     #region       
                     // index follows the same rule as in drillToTXFKD: once set, a later failure
