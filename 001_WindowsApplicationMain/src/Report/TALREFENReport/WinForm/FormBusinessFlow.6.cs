@@ -27,13 +27,13 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     ReportParameter[] reP = new ReportParameter[23];
                     reP[0] = new ReportParameter("商户名", FormMain.SystemParameter.CompanyName);
                     reP[1] = new ReportParameter("开单日期", ds.Tables[0].Rows[0]["销售日期"].ToString());
-                    reP[2] = new ReportParameter("收款账户", (string)ds.Tables[0].Rows[0]["货款收款账户"]);
+                    reP[2] = new ReportParameter("收款账户", ds.Tables[0].Rows[0]["货款收款账户"].ToString());
                     // The print date is built from its parts with no zero padding, so the 3rd of a
                     // month prints its day as 3, not 03. This differs from ToShortDateString,
                     // which the receipt method uses.
                     reP[3] = new ReportParameter("打印日期",System.DateTime.Today.Year.ToString()+"-"+System.DateTime.Today.Month.ToString()+"-"+System.DateTime.Today.Day.ToString());
                     reP[4] = new ReportParameter("出货仓库", ds.Tables[0].Rows[0]["仓库"].ToString());
-                    reP[5] = new ReportParameter("购货单位名称", (string)ds.Tables[0].Rows[0]["顾客"]);
+                    reP[5] = new ReportParameter("购货单位名称", ds.Tables[0].Rows[0]["顾客"].ToString());
                     
                     //加载往来单位信息
                     str = "";
@@ -132,8 +132,8 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
 
                     #region 结算状态
                     string strJSZT = "";//结算状态
-                    string strSaleMoney = "";  //总金额
-                    string strMoneyOut = "";   //收款金额
+                    string strSaleMoney = "0";  //总金额
+                    string strMoneyOut = "0";   //收款金额
                     if (ds.Tables[0].Rows[0]["总金额"] != DBNull.Value)
                     {
                         // A leading minus is stripped so both totals are compared as magnitudes.
@@ -205,13 +205,13 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     #endregion
 
                     reP[10] = new ReportParameter("结算状态", strJSZT);
-                    reP[11] = new ReportParameter("备注", (string)ds.Tables[0].Rows[0]["备注"]);
+                    reP[11] = new ReportParameter("备注", ds.Tables[0].Rows[0]["备注"].ToString());
                     reP[12] = new ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                     reP[13] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                     ClassLibraryUserInfo.ClassUserInfo ui = new ClassLibraryUserInfo.ClassUserInfo(FormMain.SystemParameter.UserInfoString);
                     reP[14] = new ReportParameter("制单人", ui.StaffName);
 
-                    reP[15] = new ReportParameter("经手人", (string)ds.Tables[0].Rows[0]["收款员"]);
+                    reP[15] = new ReportParameter("经手人", ds.Tables[0].Rows[0]["收款员"].ToString());
                     // The 业务类型 value 退货 switches the labels to return wording, sets the account to
                     // payment and the warehouse to stock-in, and suppresses the discount line.
                     if (ds.Tables[0].Rows[0]["业务类型"].ToString().Equals("退货"))
@@ -271,7 +271,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                             // The ratio is scaled by 10 so that it reads in the 折 convention,
                             // where 8.5 means 85 percent. The "#.#" format keeps one decimal at
                             // most and drops a leading zero, so 0.5 prints as .5.
-                            decimal decZK = dvalue * 10 / decLSJZJ;
+                            decimal decZK = decimal.Parse(strSaleMoney) * 10 / decLSJZJ;
                             strZKXX = "商品总折扣：" + (decZK).ToString("#.#") + "折";
                         }
                         reP[21] = new ReportParameter("折扣信息", strZKXX);
