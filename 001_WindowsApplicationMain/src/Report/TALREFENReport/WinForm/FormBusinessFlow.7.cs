@@ -49,7 +49,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                 }
             }
            
-            if (ds.Tables[0].Rows.Count > 0)
+            if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
             {                
                 // The report definition expects exactly these fifteen named parameters, so each
                 // slot from 0 to 14 must be filled before SetParameters is called.
@@ -97,7 +97,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     parameters[9] = new ReportParameter("金额", "0");
                 }
                
-                if (businessType == "收应收货款") {
+                if (businessType == "收应收款") {
                     parameters[10] = new ReportParameter("摘要", ds.Tables[0].Rows[0]["摘要"].ToString());
                 }
                 else {
