@@ -2280,7 +2280,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     }
                 }
             }
-            if (tempSKD.Tables[0].Rows.Count > 0)
+            if (tempSKD.Tables.Count > 0 && tempSKD.Tables[0].Rows.Count > 0)
             {
                 Microsoft.Reporting.WinForms.ReportParameter[] ParaArray = new Microsoft.Reporting.WinForms.ReportParameter[15];
                 ParaArray[0] = new Microsoft.Reporting.WinForms.ReportParameter("商户名", FormMain.SystemParameter.CompanyName);
@@ -2331,7 +2331,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     ParaArray[8] = new Microsoft.Reporting.WinForms.ReportParameter("金额大写", "");
                     ParaArray[9] = new Microsoft.Reporting.WinForms.ReportParameter("金额", "0");
                 }
-                if (businessType == "收应收货款")
+                if (businessType == "收未收售货款" || businessType == "收应收货款 - 销售收入")
                 {
                     ParaArray[10] = new Microsoft.Reporting.WinForms.ReportParameter("摘要", tempSKD.Tables[0].Rows[0]["摘要"].ToString());
                 }
