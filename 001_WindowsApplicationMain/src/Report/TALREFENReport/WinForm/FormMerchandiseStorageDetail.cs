@@ -1040,7 +1040,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
 
                     // Same magnitude difference as for purchases: a total of 300 with 250 received
                     // gives 50 outstanding.
-                    decimal thdxs = decimal.Parse(tszje) - decimal.Parse(tsxssj);
+                    decimal thdxs = (tszje == "" ? 0M : decimal.Parse(tszje)) - (tsxssj == "" ? 0M : decimal.Parse(tsxssj));
 
                     // 退货 uses paid wording and sales use received wording. Both give 已结清 on zero.
                     if ((String)ds.Tables[0].Rows[0]["业务类型"] == "退货")
@@ -1124,7 +1124,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                         {
                             // Scaled by 10 to the 折 scale, so 85 over a retail total of 100 gives
                             // 8.5折.
-                            decimal sphdk = thdxs * 10 / spzmj;
+                            decimal sphdk = (tszje == "" ? 0M : decimal.Parse(tszje)) * 10 / spzmj;
                             // The #.# format keeps at most one decimal and drops a leading zero:
                             // 8.75 prints 8.8, 0.5 prints .5, and 0 prints nothing.
                             zhekouxinxi = "商品总折扣：" + sphdk.ToString("#.#") + "折";
@@ -1632,7 +1632,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                 paraArray[5] = new ReportParameter("往来单位地址", "");
                 paraArray[6] = new ReportParameter("金额大写", "");
                 paraArray[7] = new ReportParameter("金额", "0.00");
-                paraArray[8] = new ReportParameter("备注", (string)ds.Tables[0].Rows[0]["备注"]);
+                paraArray[8] = new ReportParameter("备注", "");
                 paraArray[9] = new ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                 paraArray[10] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                 ClassLibraryUserInfo.ClassUserInfo UserInfo = new ClassLibraryUserInfo.ClassUserInfo(FormMain.SystemParameter.UserInfoString);
@@ -1793,7 +1793,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                 paraArray[5] = new ReportParameter("往来单位地址", "");
                 paraArray[6] = new ReportParameter("金额大写", "");
                 paraArray[7] = new ReportParameter("金额", "0.00");
-                paraArray[8] = new ReportParameter("备注", (string)ds.Tables[0].Rows[0]["备注"]);
+                paraArray[8] = new ReportParameter("备注", "");
                 paraArray[9] = new ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                 paraArray[10] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                 ClassLibraryUserInfo.ClassUserInfo UserInfo = new ClassLibraryUserInfo.ClassUserInfo(FormMain.SystemParameter.UserInfoString);
@@ -1954,7 +1954,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                 paraArray[5] = new ReportParameter("往来单位地址", "");
                 paraArray[6] = new ReportParameter("金额大写", "");
                 paraArray[7] = new ReportParameter("金额", "0.00");
-                paraArray[8] = new ReportParameter("备注", (string)ds.Tables[0].Rows[0]["备注"]);
+                paraArray[8] = new ReportParameter("备注", "");
                 paraArray[9] = new ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                 paraArray[10] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                 ClassLibraryUserInfo.ClassUserInfo UserInfo = new ClassLibraryUserInfo.ClassUserInfo(FormMain.SystemParameter.UserInfoString);
@@ -2115,7 +2115,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                 paraArray[5] = new ReportParameter("往来单位地址", "");
                 paraArray[6] = new ReportParameter("金额大写", "");
                 paraArray[7] = new ReportParameter("金额", "0.00");
-                paraArray[8] = new ReportParameter("备注", (string)ds.Tables[0].Rows[0]["备注"]);
+                paraArray[8] = new ReportParameter("备注", "");
                 paraArray[9] = new ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                 paraArray[10] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                 ClassLibraryUserInfo.ClassUserInfo UserInfo = new ClassLibraryUserInfo.ClassUserInfo(FormMain.SystemParameter.UserInfoString);
@@ -2612,6 +2612,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                                 MessageBox.Show(this, "您输入的商品名称或编码无效，请核对后重新输入。",
                                     "商品名称或编码无效", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 merchandiseNameState = "无效";
+                                operatingMerchandiseID = "";
                                 // Focus returns to the box with the text selected so the user can
                                 // retype, and the state stays 无效.
                                 textBoxMerchandiseShortName.SelectAll();
