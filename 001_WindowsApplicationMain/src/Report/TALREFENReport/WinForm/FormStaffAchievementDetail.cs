@@ -446,8 +446,9 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                 else
                 {
                     waitMessage.Hide();
-                    this.reportViewer.LocalReport.DataSources.Clear();
+                    localReport.DataSources.Clear();
                     MessageBox.Show(this, strError, "装载管理端收应收款信息失败", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
                 }
             }
             else if (businessType == "POS收应收款")
@@ -464,8 +465,9 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                 else
                 {
                     waitMessage.Hide();
-                    this.reportViewer.LocalReport.DataSources.Clear();
+                    localReport.DataSources.Clear();
                     MessageBox.Show(this, strError, "装载POS收应收款信息失败", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
                 }
             }
 
@@ -712,7 +714,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     // as a positive figure. For example, a total of 100 with 80 paid gives 20
                     // still owed, and 120 paid gives 20 overpaid. Both strings come from
                     // Money.getMoneyFormatString and must stay readable by decimal.Parse.
-                    decimal dcmSHTemp = decimal.Parse(strBillMoney) - decimal.Parse(strPayMoney);
+                    decimal dcmSHTemp = decimal.Parse(strBillMoney.Length > 0 ? strBillMoney : "0") - decimal.Parse(strPayMoney.Length > 0 ? strPayMoney : "0");
                     // Returns use the paid-out wording (实付, 未付, 多付), and all other bills use the
                     // received wording (实收, 未收, 多收); the arithmetic is the same for both.
                     if ((dsBill.Tables[0].Rows[0]["业务类型"].ToString().Equals("退货")))
@@ -805,7 +807,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                         }
                         else
                         {
-                            decimal decimalZKTemp = ((decimal)decimalSale) * 10 / decimalZP;
+                            decimal decimalZKTemp = decimal.Parse(strBillMoney.Length > 0 ? strBillMoney : "0") * 10 / decimalZP;
                             // The "#.#" format keeps at most one decimal and drops a trailing
                             // zero, so 8.0 shows as "8".
                             strZK = "商品总折扣：" + decimalZKTemp.ToString("#.#") + "折";
