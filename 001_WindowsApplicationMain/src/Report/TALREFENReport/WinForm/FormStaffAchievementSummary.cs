@@ -853,7 +853,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                         else
                         {
                             decimal tmpDecimalDisCount = 0;
-                            tmpDecimalDisCount =iTmpPayOrSaleMoney * 10 / DecimalOriginalMoneySumForDiscount;
+                            tmpDecimalDisCount =decimal.Parse(sTmpSaleMoney) * 10 / DecimalOriginalMoneySumForDiscount;
                             disMessage = "商品总折扣：" + tmpDecimalDisCount.ToString("#.#") + "折";
                         }
 
