@@ -834,8 +834,12 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             // after trimming, ignoring case. If nothing matches, the selection is left unchanged.
             if (BargainerName.Length >= 8 && ClassData.IsValidNumber(BargainerName) == true)
             {
-                comboBoxCustomer.SelectedIndex = comboBoxCustomer.FindString(BargainerName);
-                comboBoxCustomer.SelectedText = comboBoxCustomer.SelectedItem.ToString();
+                int index = comboBoxCustomer.FindString(BargainerName);
+                if (index >= 0)
+                {
+                    comboBoxCustomer.SelectedIndex = index;
+                    comboBoxCustomer.SelectedText = comboBoxCustomer.SelectedItem.ToString();
+                }
             }
             else
             {
