@@ -1143,7 +1143,8 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                         localDS.Tables[0].ImportRow(selectRows[j]);
                     }
                     // The partner's last row is imported with the balances it was loaded with.
-                    localDS.Tables[0].ImportRow(selectRows[selectRows.Length - 1]);
+                    if (selectRows.Length > 1)
+                        localDS.Tables[0].ImportRow(selectRows[selectRows.Length - 1]);
 
                     // Together with the loop's own i++, this moves i to the first row after this
                     // partner's block. Example: at i = 0 with 4 rows, i becomes 3, then 4. This
@@ -1218,6 +1219,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     w.Hide();
                     reportViewer.LocalReport.DataSources.Clear();
                     MessageBox.Show(this, paraWords, "装载管理端收应收款信息失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    return;
                 }
             }
             else if ("POS收应收款".Equals(businessType))
@@ -1233,6 +1235,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     w.Hide();
                     reportViewer.LocalReport.DataSources.Clear();
                     MessageBox.Show(this, paraWords, "装载POS收应收款信息失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    return;
                 }
             }
             if (loadDS.Tables[0].Rows.Count > 0)
@@ -1537,7 +1540,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     reportParameters[10] = new ReportParameter("结算状态", strBill);
                     #endregion
 
-                    reportParameters[11] = new ReportParameter("备注", (String)loadDS.Tables[0].Rows[0]["备注"]);
+                    reportParameters[11] = new ReportParameter("备注", loadDS.Tables[0].Rows[0]["备注"].ToString());
 
                     reportParameters[12] = new ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                     reportParameters[13] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
@@ -1597,7 +1600,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                         }
                         else
                         {
-                            Decimal discount = decSettle * 10 / sumOriginal;
+                            Decimal discount = decimal.Parse(strAmount) * 10 / sumOriginal;
                             // "#.#" keeps one decimal and drops a leading zero. Example: 8.56
                             // shows as "8.6" and 0.5 as ".5".
                             paraWords = "商品总折扣：" + discount.ToString("#.#") + "折";
