@@ -842,9 +842,9 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                         }
                         actuallyReceiveMoney = Money.getMoneyFormatString(actuallyReceiveMoney);
                     }
-                    // Both strings must parse here. When 总金额 or 收款金额 is DBNull the string stays
-                    // empty, and decimal.Parse throws FormatException.
-                    decimal needReceiveMoney = decimal.Parse(totalMoney) - decimal.Parse(actuallyReceiveMoney);
+                    // When 总金额 or 收款金额 is DBNull the string stays empty and counts as 0.
+                    decimal billTotal = totalMoney.Length > 0 ? decimal.Parse(totalMoney) : 0;
+                    decimal needReceiveMoney = billTotal - (actuallyReceiveMoney.Length > 0 ? decimal.Parse(actuallyReceiveMoney) : 0);
 
                     // A 退货 bill uses 付 wording because money goes back to the customer. A sale
                     // uses 收 wording.
@@ -884,7 +884,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                         }
                     }
                     reportParameter[10] = new ReportParameter("结算状态", strStateStatus);
-                    reportParameter[11] = new ReportParameter("备注", (string)resDS.Tables[0].Rows[0]["备注"]);
+                    reportParameter[11] = new ReportParameter("备注", resDS.Tables[0].Rows[0]["备注"].ToString());
                     reportParameter[12] = new ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                     reportParameter[13] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                     //制单人
@@ -941,10 +941,10 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                         }
                         else
                         {
-                            // discount = needReceiveMoney × 10 ÷ list total, so 32 against 40
+                            // discount = bill total × 10 ÷ list total, so 32 against 40
                             // gives 8, shown as 8折. The '#.#' format prints 8.5 as 8.5 and 0 as an
                             // empty string.
-                            decimal discount = needReceiveMoney * 10 / actualSaleMoneyIntotal;
+                            decimal discount = billTotal * 10 / actualSaleMoneyIntotal;
                             tipMessage = "商品总折扣：" + discount.ToString("#.#") + "折";
                         }
                         reportParameter[21] = new ReportParameter("折扣信息", tipMessage);
