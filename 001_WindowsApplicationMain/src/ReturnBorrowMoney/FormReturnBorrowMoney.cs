@@ -1133,11 +1133,14 @@ namespace WindowsApplicationMain.ReturnBorrowMoney
 			//防止回车键将光标转换到按钮上，导致发生不愿意出现的结果。
 			if (e.KeyCode == Keys.Return)
 			{
-                // Alt+Enter runs the find and marks the key handled. Plain Enter is turned into
-                // Tab so it never presses the focused button.
+                // Alt+Enter runs the find while the find panel is open and marks the key handled.
+                // Plain Enter is turned into Tab so it never presses the focused button.
                 if (e.Alt)
                 {
-                    buttonFind_Click(sender, e);
+                    if (buttonOpenFind.Text == "关闭查找&F")
+                    {
+                        buttonFind_Click(sender, e);
+                    }
                     //防止出现响铃
                     e.Handled = true;
                     return;
