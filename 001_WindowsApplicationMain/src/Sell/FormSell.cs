@@ -1218,6 +1218,7 @@ namespace WindowsApplicationMain.Sell
 		{
 			FormInputSell FormInputTemp = new FormInputSell(this,"");
 			FormInputTemp.ShowDialog(this);
+			Loaded = false;
 
 			dataGridViewList.Focus();
 		}
@@ -2024,7 +2025,7 @@ namespace WindowsApplicationMain.Sell
             {
 				// A single quote is doubled so that user text cannot end the DataTable expression
 				// literal. LIKE with % on both sides matches the text anywhere in the field.
-				Filter = Filter + "销售单编号 LIKE '%" + TempSellID.Replace("'", "''") + "%' AND ";
+				Filter = Filter + "销售单编号 LIKE '%" + EscapeLikeWildcards(TempSellID).Replace("'", "''") + "%' AND ";
             }
 			//“客户”条件
 			string TempBuyer = this.comboBoxBuyer.Text.Trim();
@@ -2032,7 +2033,7 @@ namespace WindowsApplicationMain.Sell
 			// text.
 			if (TempBuyer != "- 请选择 -"  && TempBuyer != "- 请输入或选择 -"  && TempBuyer != "")
 			{
-				Filter = Filter + "顾客 like '%" + TempBuyer.Replace("'", "''") + "%' AND ";
+				Filter = Filter + "顾客 like '%" + EscapeLikeWildcards(TempBuyer).Replace("'", "''") + "%' AND ";
 			}
 			//“账户”条件
 			string TempAccount = this.comboBoxAccount.Text.Trim();
@@ -2101,7 +2102,7 @@ namespace WindowsApplicationMain.Sell
             string TempMemo = this.textBoxMemoKeyword.Text.Trim();
             if (TempMemo != "")
             {
-				Filter = Filter + "备注 LIKE '%" + TempMemo.Replace("'", "''") + "%' AND ";
+				Filter = Filter + "备注 LIKE '%" + EscapeLikeWildcards(TempMemo).Replace("'", "''") + "%' AND ";
             }
 			//商品名称条件
 			string TempMerchandiseName = this.textBoxMerchandiseName.Text.Trim();
@@ -2178,6 +2179,23 @@ namespace WindowsApplicationMain.Sell
 					this.DS.Tables[0].ImportRow(Rows[Counter]);
 				}
 			}
+		}
+
+		private static string EscapeLikeWildcards(string value)
+		{
+			System.Text.StringBuilder Builder = new System.Text.StringBuilder(value.Length);
+			foreach (char C in value)
+			{
+				if (C == '*' || C == '%' || C == '[' || C == ']')
+				{
+					Builder.Append('[').Append(C).Append(']');
+				}
+				else
+				{
+					Builder.Append(C);
+				}
+			}
+			return Builder.ToString();
 		}
 
 		private bool ExistInDS(string sellID,System.Data.DataSet DS)
