@@ -430,6 +430,8 @@ namespace WindowsApplicationMain.Stock
                     // slip, if the user chooses to discard. Clearing it here keeps the slip just
                     // saved from being deleted when the window is later closed.
                     SavedStockID = "";                          // 清空刚刚保存过的进货单编号字符串
+                    OperatingStockID = "";
+                    OperatingStockRow = -1;
                     DataModified = false;
                     StockBaseInfoSaved = false;
                     UserModifiedPaiedMoney = false;
@@ -2200,8 +2202,8 @@ namespace WindowsApplicationMain.Stock
                 if (OperationSucceed)
                 {
                     StockID = BackupStockID;
-                    string RecordType = "进货";
-                    string ArrearageType = "付款状态";
+                    string RecordType = checkBoxReturn.Checked ? "退货" : "进货";
+                    string ArrearageType = (BackupMoney == BackupPaiedMoney) ? "已结算" : "";
                     string Vendor = BackupVendor;
                     DateTime StockDate = BackupStockDate;
                     string FundAccount = BackupAccount;
@@ -2680,6 +2682,7 @@ namespace WindowsApplicationMain.Stock
         private void textBoxMemo_TextChanged(object sender, EventArgs e)
         {
             DataModified = true;
+            StockBaseInfoSaved = false;
         }
 
 
