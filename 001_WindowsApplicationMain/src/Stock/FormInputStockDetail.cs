@@ -1398,6 +1398,7 @@ namespace WindowsApplicationMain.Stock
                 // This must follow the Text assignment, whose TextChanged handler sets the state
                 // back to "尚未检查".
                 merchandiseNameState = "有效";
+                getMerchandiseSellInfo();
 
                 DefaultCategory = FormMain.MerchandiseInfo.GetMerchandiseCategoryCode(operatingMerchandiseID);
                 
