@@ -707,6 +707,7 @@ namespace WindowsApplicationMain.Stock
 
       // 装载进货单列表
       FormMain.Stock.Loaded = false;
+      Loaded = false;
       RefreshStockList();
 
       //关闭等候指示
@@ -1659,8 +1660,10 @@ namespace WindowsApplicationMain.Stock
       ///商品全称
       string MerchandiseName = textBoxMerchandiseName.Text.Trim();
       // The text only decides whether the filter applies; the match uses operatingMerchandiseID,
-      // set by the chooser button or by Enter in the name box. Text typed without either matches
-      // whatever ID was last stored, and after a failed lookup that is "".
+      // set by the chooser button or by Enter in the name box. Text not yet resolved is looked up
+      // here first, and after a failed lookup the ID is "".
+      if (MerchandiseName != "" && merchandiseNameState != "有效")
+        textBoxMerchandiseName_KeyPress(textBoxMerchandiseName, new KeyPressEventArgs((char)Keys.Enter));
       if (MerchandiseName != "")
         SQLWhereAdd += "商品内码='" + EscapeFilterValue(operatingMerchandiseID) + "' AND ";
 
