@@ -135,8 +135,9 @@ namespace WindowsApplicationMain.WarehouseInfo
 
         private void textBoxWarehouseName_Leave(object sender, EventArgs e)
         {
-            // Copies the short name into the empty full-name box, but never the reserved name.
-            if (textBoxFullName.Text == "" && textBoxWarehouseName.Text.Trim() != "我的店铺") 
+            // Copies the short name into the full-name box when that box is empty or the name was
+            // edited by the user, but never the reserved name.
+            if ((textBoxFullName.Text == "" || textBoxWarehouseName.Modified) && textBoxWarehouseName.Text.Trim() != "我的店铺") 
             {
                 textBoxFullName.Text = textBoxWarehouseName.Text;
             }
