@@ -89,9 +89,9 @@ namespace WindowsApplicationMain.video
         private void setposition()
         {
             // This stacks the combo, label and grid with two 6-pixel gaps (the 12) and centres
-            // them vertically. Example: Top 0, Height 470, combo 20, grid 339, label 12 gives
+            // them vertically. Example: Height 470, combo 20, grid 339, label 12 gives
             // (470-20-339-12-12)/2 = 43.
-            this.CB1.Top = (this.Top + this.Height - this.CB1.Height - this.DG1.Height - 12 -this.lblFileName.Height) / 2;
+            this.CB1.Top = (this.Height - this.CB1.Height - this.DG1.Height - 12 -this.lblFileName.Height) / 2;
             this.lblFileName.Top = this.CB1.Top + this.CB1.Height + 6;
             this.DG1.Top = this.lblFileName.Top + this.lblFileName.Height + 6;
             this.lblFileName.Left = (this.Width - this.DG1.Width) / 2;
