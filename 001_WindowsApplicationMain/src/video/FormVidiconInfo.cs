@@ -854,7 +854,7 @@ namespace WindowsApplicationMain.Video
                         if (!ClassLibraryCommon.ClassXML.Write(FormMain.AppConfigFileName, false, "KinescopeSavePath" + TotalNum.ToString(), FormMain.Video.VideoListDS.Tables[0].Rows[i]["保存路径"].ToString(), ref errStr)) return false;
                         if (!ClassLibraryCommon.ClassXML.Write(FormMain.AppConfigFileName, false, "KinescopeTimeInterval" + TotalNum.ToString(), FormMain.Video.VideoListDS.Tables[0].Rows[i]["录像时间间隔"].ToString(), ref errStr)) return false;
 
-                        if (!ClassLibraryCommon.ClassXML.Write(FormMain.AppConfigFileName, false, "KinescopeMaintenanceType", FormMain.Video.VideoListDS.Tables[0].Rows[i]["录像维护方式"].ToString(), ref errStr)) return false;
+                        if (!ClassLibraryCommon.ClassXML.Write(FormMain.AppConfigFileName, false, "KinescopeMaintenanceType" + TotalNum.ToString(), FormMain.Video.VideoListDS.Tables[0].Rows[i]["录像维护方式"].ToString(), ref errStr)) return false;
                         if (!ClassLibraryCommon.ClassXML.Write(FormMain.AppConfigFileName, false, "KinescopeMaintenanceTime" + TotalNum.ToString(), FormMain.Video.VideoListDS.Tables[0].Rows[i]["维护时间"].ToString(), ref errStr)) return false;
                         if (!ClassLibraryCommon.ClassXML.Write(FormMain.AppConfigFileName, false, "KinescopeMaintenanceCapacity" + TotalNum.ToString(), FormMain.Video.VideoListDS.Tables[0].Rows[i]["维护容量"].ToString(), ref errStr)) return false;
 
