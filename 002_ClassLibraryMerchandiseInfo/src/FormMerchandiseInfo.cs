@@ -234,7 +234,8 @@ namespace ClassLibraryMerchandiseInfo {
                 Point targetPoint = this.treeViewCategory.PointToClient(new Point(e.X, e.Y));
 
                 TreeNode targetNode = treeViewCategory.GetNodeAt(targetPoint);
-                if(targetNode.Name == merchandiseTreeRootNodeName) {
+                if (targetNode == null) {
+                } else if(targetNode.Name == merchandiseTreeRootNodeName) {
                     MessageBox.Show(this, "商品不能直接属于商品分类树的根节点，商品只能被放置在某一个商品分类中。", "操作无效 ", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 } else {
                     string text = e.Data.GetData(DataFormats.Text).ToString();
@@ -250,6 +251,7 @@ namespace ClassLibraryMerchandiseInfo {
                 Point targetPoint = this.treeViewCategory.PointToClient(new Point(e.X, e.Y));
                 TreeNode targetNode = treeViewCategory.GetNodeAt(targetPoint);
                 TreeNode draggedNode = (TreeNode)e.Data.GetData(typeof(TreeNode));
+                if (targetNode == null) return;
 
                 // ContainsNode is true when targetNode lies anywhere below draggedNode. Moving or
                 // merging a category onto itself or into its own branch would make it its own
@@ -344,7 +346,9 @@ namespace ClassLibraryMerchandiseInfo {
         /// "030503".
         /// </summary>
         private void UpdateTreeNodeName(TreeNode currentTreeNode, String oldName, String newName) {
-            currentTreeNode.Name = currentTreeNode.Name.Replace(oldName, newName);
+            if (currentTreeNode.Name.StartsWith(oldName, StringComparison.Ordinal)) {
+                currentTreeNode.Name = newName + currentTreeNode.Name.Substring(oldName.Length);
+            }
             TreeNodeCollection childNodes = currentTreeNode.Nodes;
             foreach (TreeNode childNode in childNodes) {
                 UpdateTreeNodeName(childNode, oldName, newName);
