@@ -59,6 +59,7 @@ namespace ClassLibraryOperation.Amortize
 						// The old rows are cleared before the call. If the call fails, the table
 						// is left empty and Loaded is false.
 						AmortizeListDS.Clear();
+						RowCount = 0;
                         AmortizeListDS.Merge( WS.GetAmortizeList(UserInfoString, FromDate, BeforeDate, ref ErrorMessage) );
                         // The server reports failure only through ErrorMessage, so success means
                         // it is still empty after the call. The caller must pass in an empty
