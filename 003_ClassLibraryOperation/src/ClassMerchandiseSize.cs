@@ -86,6 +86,7 @@ namespace ClassLibraryOperation
 					// Cleared before Merge so that a reload replaces the rows instead of adding to
 					// them.
 					MerchandiseSizeListDS.Clear();
+					RowCount = 0;
 					MerchandiseSizeListDS.Merge(MerchandiseSizeService.GetMerchandiseSize (
 						UserInfoString, ref ErrorMessage));
 				
