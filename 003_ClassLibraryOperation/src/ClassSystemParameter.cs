@@ -271,9 +271,9 @@ namespace ClassLibraryOperation
                 {
                     if (ParameterDS.Tables[0].Rows[i]["参数名称"].ToString().Trim().ToUpper() == ParameterName.Trim().ToUpper())
                     {
-                        // int.Parse throws on empty or non-numeric text, and the exception is not
-                        // caught here. For example, a 参数值 of "13" returns 13, while "13位" throws.
-                        ParameterValue = int.Parse(ParameterDS.Tables[0].Rows[i]["参数值"].ToString());
+                        // Empty or non-numeric text gives 0. For example, a 参数值 of "13" returns
+                        // 13, while "13位" returns 0.
+                        int.TryParse(ParameterDS.Tables[0].Rows[i]["参数值"].ToString(), out ParameterValue);
                         break;
                     }
                 }
@@ -721,7 +721,7 @@ namespace ClassLibraryOperation
 
             localErrorMessage = "";
             // Through the int getter this returns 0 when the parameter is absent. A non-numeric
-            // value throws out of this method, because nothing here catches it.
+            // value also gives 0.
             this.BarCodeLength = this.GetBarCodeLength(ref localErrorMessage);
             if (localErrorMessage != "")
             {
