@@ -65,6 +65,7 @@ namespace ClassLibraryOperation.Member
                     // Clear empties the old rows but keeps the schema. Without it, Merge would add
                     // the fresh rows to the previous load's rows.
                     MemberBaseInfoListDS.Clear();
+                    RowCount = 0;
                     MemberBaseInfoListDS.Merge(wsMemberBaseInfo.GetMemberBaseInfo(UserInfoString, ref ErrorMessage));
                     // Success is judged only by ErrorMessage being empty after the call. The
                     // caller must pass in an empty string: leftover text from an earlier call
@@ -713,7 +714,7 @@ namespace ClassLibraryOperation.Member
                 }
                 catch (Exception Err)
                 {
-                    Loaded = false;
+                    MemberIntegralBookLoaded = false;
                     ErrorMessage = ErrorMessage + Err.Message;
                     ErrorMessage = ErrorMessage + "错误代码：0703241129。装载会员积分明细账失败。\n";
                 }
