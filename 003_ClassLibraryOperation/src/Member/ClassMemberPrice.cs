@@ -64,6 +64,7 @@ namespace ClassLibraryOperation.Member
 					// Clear before Merge, or rows from the previously loaded item would stay mixed
 					// in.
 					MemberPriceListDS.Clear();
+					RowCount = 0;
 					MemberPriceListDS.Merge(WSMP.GetMemberPrice(UserInfoString,merchandiseID,ref ErrorMessage));
 					// Success is judged only by ErrorMessage being empty after the call, so
 					// callers should pass in an empty string.
@@ -180,9 +181,21 @@ namespace ClassLibraryOperation.Member
 					if(WSMP.DeleteMemberPrice(UserInfoString,merchandiseID,MemberLevel,ref ErrorMessage))
 					{
 						// The row is removed only after the server confirms the delete.
-						// AllMemberPriceListDS is left unchanged here.
+						// The matching row in AllMemberPriceListDS is removed too.
 						this.MemberPriceListDS.Tables[0].Rows.RemoveAt(Index);
 						RowCount = this.MemberPriceListDS.Tables[0].Rows.Count;
+						if(AllMemberPriceListDS.Tables.Count>0)
+						{
+							for(int i = 0;i<this.AllMemberPriceListDS.Tables[0].Rows.Count;i++)
+							{
+								if(this.AllMemberPriceListDS.Tables[0].Rows[i]["会员等级"].ToString().ToUpper()==MemberLevel.ToUpper()&&this.AllMemberPriceListDS.Tables[0].Rows[i]["商品内码"].ToString().ToUpper()==merchandiseID.ToUpper())
+								{
+									this.AllMemberPriceListDS.Tables[0].Rows.RemoveAt(i);
+									AllRowCount = this.AllMemberPriceListDS.Tables[0].Rows.Count;
+									break;
+								}
+							}
+						}
 						flag =  true;
 					}				
 					else
