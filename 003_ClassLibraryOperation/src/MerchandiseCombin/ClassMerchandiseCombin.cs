@@ -20,10 +20,11 @@ namespace ClassLibraryOperation.MerchandiseCombin
         private String ServerAddress = "";
         private String UserInfoString = "";
         /// <summary>
-        /// Loaded, StartDate and EndDate together decide whether Load can reuse the rows it already
-        /// holds.
+        /// Loaded, StartDate, EndDate and LoadedWarehouse together decide whether Load can reuse the
+        /// rows it already holds.
         /// </summary>
         public Boolean Loaded;
+        private String LoadedWarehouse = "";
         public DateTime StartDate;
         public DateTime EndDate;
         /// <summary>
@@ -51,9 +52,9 @@ namespace ClassLibraryOperation.MerchandiseCombin
         public Boolean Load(String Warehouse, DateTime FromDate, DateTime BeforeDate, ref String ErrorMessage)
         {
             Boolean ReturnValue = false;
-            // A repeated call with the same date range returns true straight from the cached rows
-            // and makes no service call.
-            if (Loaded && StartDate == FromDate && EndDate == BeforeDate)
+            // A repeated call with the same warehouse and date range returns true straight from the
+            // cached rows and makes no service call.
+            if (Loaded && StartDate == FromDate && EndDate == BeforeDate && LoadedWarehouse == Warehouse)
             {
                 ReturnValue = true;
             }
@@ -75,6 +76,7 @@ namespace ClassLibraryOperation.MerchandiseCombin
                     // previous range instead of adding to it. The rows are gone even if the call
                     // then fails, which is why Loaded is reset on failure.
                     CombinListDS.Clear();
+                    RowCount = 0;
                     CombinListDS.Merge(TheServiceMerchandiseCombin.GetCombinList(UserInfoString, Warehouse, FromDate, BeforeDate, ref ErrorMessage));
                     // Success is judged only by ErrorMessage staying empty, so callers must pass
                     // an empty string in. Any earlier text would make a good load count as a
@@ -86,6 +88,7 @@ namespace ClassLibraryOperation.MerchandiseCombin
                         ReturnValue = true;
                         StartDate = FromDate;
                         EndDate = BeforeDate;
+                        LoadedWarehouse = Warehouse;
                     }
                     else
                     {
@@ -401,6 +404,8 @@ namespace ClassLibraryOperation.MerchandiseCombin
             // The list is cleared before any request, so it is empty if the proxy cannot even be
             // created. An empty CombinList returns true with an empty cache.
             CombinListDS.Clear();
+            RowCount = 0;
+            Loaded = false;
             try
             {
                 ServiceMerchandiseCombin.ServiceMerchandiseCombin TheServiceMerchandiseCombin = new ServiceMerchandiseCombin.ServiceMerchandiseCombin();
