@@ -16,9 +16,10 @@ namespace ClassLibraryOperation.MerchandiseSplit
         private string ServerAddress = "";
         private string UserInfoString = "";
         /// <summary>
-        /// Set only by a successful Load. LoadByArray fills the same DataSet without touching it.
+        /// Set only by a successful Load. LoadByArray fills the same DataSet and clears it.
         /// </summary>
         public bool Loaded;                            //装载狀态
+        private string LoadedWarehouse = "";
         public DataSet SplitListDS = new DataSet();    //所属拆分单的DataSet
         public DateTime StartDate;
         public DateTime EndDate;
@@ -40,9 +41,9 @@ namespace ClassLibraryOperation.MerchandiseSplit
             //装载所有拆分单的信息
             bool OK = false;
 
-            // Only the dates are compared here, not Warehouse, so a repeat call with the same
-            // range returns the rows already held without asking the server.
-            if ((Loaded) && (StartDate == FromDate) && (EndDate == BeforeDate))
+            // The warehouse and dates are compared here, so a repeat call with the same
+            // warehouse and range returns the rows already held without asking the server.
+            if ((Loaded) && (LoadedWarehouse == Warehouse) && (StartDate == FromDate) && (EndDate == BeforeDate))
             {
                 OK = true;
             }
@@ -77,6 +78,7 @@ namespace ClassLibraryOperation.MerchandiseSplit
                         OK = true;
                         StartDate = FromDate;
                         EndDate = BeforeDate;
+                        LoadedWarehouse = Warehouse;
                     }
                     else
                     {
@@ -335,6 +337,8 @@ namespace ClassLibraryOperation.MerchandiseSplit
             // The DataSet is emptied before the loop, so the result holds only the IDs in
             // SplitList. An empty list leaves it with no rows.
             SplitListDS.Clear();
+            RowCount = 0;
+            Loaded = false;
 
             try
             {
