@@ -161,6 +161,7 @@ namespace ClassLibraryOperation.MerchandiseStorage
 
 					// refresh goods table
 					MerchandiseStorageBalanceListDS.Clear();
+					MerchandiseStorageListLoaded = false;
 
 					// The cache is cleared before the call. LoadedWarehouse and the loaded flag
 					// are set only when ErrorMessage comes back empty.
@@ -345,6 +346,7 @@ namespace ClassLibraryOperation.MerchandiseStorage
 
 					// refresh goods table
 					MerchandiseStorageBalanceListDS.Clear();
+					MerchandiseStorageListLoaded = false;
 
 					MerchandiseStorageBalanceListDS.Merge(webServiceMerchandiseStorage.GetMerchandiseStorageBalanceList(this.UserInfoString,Warehouse,ref ErrorMessage));
 					if(ErrorMessage=="")
