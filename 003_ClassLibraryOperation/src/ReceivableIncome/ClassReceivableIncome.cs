@@ -394,14 +394,14 @@ namespace ClassLibraryOperation.ReceivableIncome
                 else if(BusinessTypeString.IndexOf("收")>=0)
                 {
                     string temp=FoundRows[i]["应收金额"].ToString();
-                    if(decimal.Parse(temp)==0)
+                    if(!FoundRows[i].IsNull("应收金额") && decimal.Parse(temp)==0)
                     {
                         FoundRows[i]["应收金额"]=System.DBNull.Value;
                     }
                 }
                 else  
                 {
-                    if(decimal.Parse(FoundRows[i]["收款金额"].ToString())==0)
+                    if(!FoundRows[i].IsNull("收款金额") && decimal.Parse(FoundRows[i]["收款金额"].ToString())==0)
                     {
                         FoundRows[i]["收款金额"]=System.DBNull.Value;
                     }
