@@ -992,8 +992,11 @@ namespace ClassLibraryOperation.Staff
 
 				Is = Service.UpdateStaffPermissionList(UserInfoString, StaffName, LoginName, ListString, ref ErrorMessage);
 
-				// 防止在例外处理句柄时跳出，因此有此附加语句
-				Is = true;
+				// 服务器返回失败时，补充错误信息
+				if (!Is)
+				{
+					ErrorMessage = ErrorMessage + "更新员工权限列表失败。\n";
+				}
 			}
 			catch(Exception ep)
 			{
