@@ -32,7 +32,7 @@ namespace ClassLibraryOperation.Virement
             bool flag = false;
             // A repeat request for the same date range is served from the local copy without
             // calling the server, and ErrorMessage is left untouched. SetServerAddress and
-            // SetUserInfoString do not reset Loaded, so the old copy is still returned afterwards.
+            // SetUserInfoString reset Loaded, so the next call fetches from the server again.
             if ((this.Loaded && (this.StartDate == FromDate)) && (this.EndDate == BeforeDate))
             {
                 return true;
@@ -50,6 +50,7 @@ namespace ClassLibraryOperation.Virement
                 // then throws, the copy stays empty while StartDate and EndDate keep their old
                 // values.
                 this.VirementListDS.Clear();
+                this.RowCount = 0;
                 this.VirementListDS.Merge(virement.GetVirementList(this.UserInfoString, FromDate, BeforeDate, ref ErrorMessage));
                 // Success is judged only by the service returning an empty message, not by the
                 // content of the DataSet.
@@ -282,11 +283,13 @@ namespace ClassLibraryOperation.Virement
         public void SetUserInfoString(string UIS)
         {
             this.UserInfoString = UIS;
+            this.Loaded = false;
         }
 
         public void SetServerAddress(string SA)
         {
             this.ServerAddress = SA;
+            this.Loaded = false;
         }
     }
 }
