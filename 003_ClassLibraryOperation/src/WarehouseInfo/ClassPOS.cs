@@ -1483,7 +1483,29 @@ namespace ClassLibraryOperation.WarehouseInfo
                 // The staff filter is part of the update, so only rows of this cashier or this
                 // closing staff member are marked. 是否已记账='否' in the key limits the update to rows
                 // not yet marked.
-                Returned = LocalUpdate(localConnectionString, TableName, "用户编号", userID, "收款员",staffName, "是否已记账", "否", "是否已记账", "是", ref ErrorMessage);
+                // Open sales ('未结账') are not uploaded, so they are not marked either.
+                OleDbCommand MyCommand = new OleDbCommand("UPDATE " + TableName + " SET 是否已记账=? WHERE 用户编号=? AND 收款员=? AND 是否已记账=? AND 结账状态<>'未结账'", new OleDbConnection(localConnectionString));
+                MyCommand.Parameters.AddWithValue("@UpdateValue", "是");
+                MyCommand.Parameters.AddWithValue("@KeyData1", userID ?? "");
+                MyCommand.Parameters.AddWithValue("@KeyData2", staffName ?? "");
+                MyCommand.Parameters.AddWithValue("@KeyData3", "否");
+                try
+                {
+                    MyCommand.Connection.Open();
+                    MyCommand.ExecuteNonQuery();
+                    MyCommand.Connection.Close();
+                    Returned = true;
+                }
+                catch (OleDbException ee)
+                {
+                    for (int i = 0; i < ee.Errors.Count; i++)
+                    {
+                        ErrorMessage +=
+                         "Index #" + i + "\n" +
+                         "Message: " + ee.Errors[i].Message + "\n" +
+                         "Source: " + ee.Errors[i].Source + "\n";
+                    }
+                }
             }
             else if (TableName == "POS日结账记录")
             {
