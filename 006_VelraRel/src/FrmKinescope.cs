@@ -470,8 +470,8 @@ namespace VelraRel
 		private bool checkFile(ref KinescopeInfo paraKinescope)
 		{
 			bool iReturn = true;
-			// A newly created folder has nothing to clean, so maintenance is skipped. The scan
-			// waits for the next call.
+			// A newly created folder has nothing to clean, so maintenance is skipped and only an
+			// empty file table is built.
 			DirectoryInfo directoryInfo = new DirectoryInfo(paraKinescope.KinescopeSavePath);
 			//判断该目录是否存在，如果不存在则先创建要求的文件夹.
 			if (!directoryInfo.Exists)
@@ -479,6 +479,10 @@ namespace VelraRel
 				try
 				{
 					directoryInfo.Create();
+					if (paraKinescope.fileInfoDS.Tables.Count==0)
+					{
+						createDS(ref paraKinescope.fileInfoDS);
+					}
 					//录像保存文件夹
 					paraKinescope.isCheckedFile = true;
 				}
@@ -623,6 +627,7 @@ namespace VelraRel
 					// The total drops only when the delete succeeds, so a file that cannot be
 					// deleted still counts against the quota.
 					paraKinescope.totalFileLen = paraKinescope.totalFileLen - fileLen;
+					newDataRow[i].Table.Rows.Remove(newDataRow[i]);
 				}
 				catch{}
 
