@@ -794,6 +794,10 @@ namespace WindowsApplicationMain.MerchandiseBorrowReturn
             textBoxPrice.Text = "";
             textBoxAmount.Text = "";
             textBoxMoney.Text = "";
+            textBoxNotReturn.Text = "";
+            operatingMerchandiseID = "";
+            OperatingBorrowID = "";
+            OperatingBorrowInnerID = -1;
 
         }
 
