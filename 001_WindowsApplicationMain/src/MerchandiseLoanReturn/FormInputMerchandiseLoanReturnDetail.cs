@@ -292,11 +292,11 @@ namespace WindowsApplicationMain.MerchandiseLoanReturn
                     else
                     {
                         // When editing an existing line, the owed quantity shown is the quantity
-                        // already in the amount box plus what getNotReturnAmount reports. For
-                        // example, 5 entered and 3 reported shows 8, so CheckData then accepts up
+                        // stored on this line plus what getNotReturnAmount reports. For
+                        // example, 5 stored and 3 reported shows 8, so CheckData then accepts up
                         // to 8 on re-save. A line picked through setMerchandiseInfo shows the
                         // reported amount unchanged.
-                        decimal validNotReturnAmount = decimal.Parse(textBoxAmount.Text.Trim()) + notReturnAmount;
+                        decimal validNotReturnAmount = backupReturnAmount + notReturnAmount;
                         this.textBoxNotReturn.Text = validNotReturnAmount.ToString("#,##0.######");
                     }
                 }
