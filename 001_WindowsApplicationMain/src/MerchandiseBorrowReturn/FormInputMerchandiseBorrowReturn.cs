@@ -1065,6 +1065,8 @@ namespace WindowsApplicationMain.MerchandiseBorrowReturn
 				// after them leaves the fresh slip clean. SavedBorrowReturnID is emptied so that
 				// abandoning the next slip does not delete the one just saved.
 				SavedBorrowReturnID = "";
+				OperatingBorrowReturnID = "";
+				OperatingBorrowReturnRow = -1;
 				DataModified = false;
 				BorrowReturnBaseInfoSaved = false;
 
@@ -1321,6 +1323,7 @@ namespace WindowsApplicationMain.MerchandiseBorrowReturn
 					ParentWindow.AddDS(Number);
 					ParentWindow.SelectRow(Number);
 					OperatingBorrowReturnID = Number;
+					BackupBorrowReturnID = Number;
 					// Detail objects are indexed by this row of the global header list, so it must
 					// be looked up again after the new header is added. Every later detail call
 					// uses it. It is refreshed only when a parent window exists.
@@ -2624,10 +2627,10 @@ namespace WindowsApplicationMain.MerchandiseBorrowReturn
 		/// </summary>
 		private void textBoxMemo_TextChanged(object sender, EventArgs e)
 		{
-			// Only DataModified is set here. A memo change by itself does not make item editing
-			// save the header first. It is still written by save-and-close, which always calls
-			// SaveBorrowReturnBaseInfo.
+			// Like the other header fields, a memo change marks the header unsaved, so it is saved
+			// again.
 			DataModified = true;
+			BorrowReturnBaseInfoSaved = false;
 		}
 		/// <summary>
 		/// 设置总金额编辑框控件的值
