@@ -822,6 +822,7 @@ namespace WindowsApplicationMain.MerchandiseLoanReturn
                     ParentWindow.SelectRow(StrLoanReturnID);
 
                     OperatingLoanReturnID = StrLoanReturnID;
+                    BackupLoanReturnID = StrLoanReturnID;
                     OperatingLoanReturnRow = GetRowNumber(StrLoanReturnID);
                 }
 
