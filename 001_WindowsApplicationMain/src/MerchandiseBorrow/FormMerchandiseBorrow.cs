@@ -1516,6 +1516,11 @@ namespace WindowsApplicationMain.MerchandiseBorrow
 				// The index returned refers to BorrowListDS rows. BorrowDetail is indexed in the
 				// same order, and the next line relies on that.
 				GetRowNumber(BorrowID,ref RowNumber,ref VendorName);
+				if (RowNumber<0)
+				{
+					this.dataGridViewList.Focus();
+					return;
+				}
 				ClassMerchandiseBorrowDetail BorrowDetailItem=(ClassMerchandiseBorrowDetail)FormMain.MerchandiseBorrow.BorrowDetail[RowNumber];
 
 				if (BorrowDetailItem.Load(ref ErrorMessage))
@@ -1949,6 +1954,11 @@ namespace WindowsApplicationMain.MerchandiseBorrow
                         int RowNumber = -1;
                         string VendorName = "";
                         GetRowNumber(BorrowID, ref RowNumber, ref VendorName);
+                        if (RowNumber < 0)
+                        {
+                            this.dataGridViewList.Focus();
+                            return;
+                        }
                         ClassMerchandiseBorrowDetail BorrowDetailItem = (ClassMerchandiseBorrowDetail)FormMain.MerchandiseBorrow.BorrowDetail[RowNumber];
 
                         if (BorrowDetailItem.Load(ref ErrorMessage))
@@ -2052,6 +2062,7 @@ namespace WindowsApplicationMain.MerchandiseBorrow
 			ClassWaitMessage frmWaitMessage=new ClassWaitMessage("正在装载数据，请稍候......");
 			frmWaitMessage.Show();
 			FormMain.MerchandiseBorrow.Loaded=false;
+			this.Loaded=false;
 			RefreshBorrowList();
 			frmWaitMessage.Hide();
 			this.EnableButtons(true);
@@ -2280,6 +2291,7 @@ namespace WindowsApplicationMain.MerchandiseBorrow
 
 		private void buttonFind_Click(object sender, System.EventArgs e)
 		{
+			this.textBoxMerchandiseName_KeyPress(this.textBoxMerchandiseName,new KeyPressEventArgs('\r'));
 			string ErrorMessage="";
 			DateTime Date_From,Date_To;
 			Date_From=this.dateTimePickerFindFrom.Value;
@@ -2473,6 +2485,10 @@ namespace WindowsApplicationMain.MerchandiseBorrow
 					ToTmp=TmpVal;
 				}
 				FilterStr=FilterStr+"借入数量>="+FromTmp.ToString()+" AND 借入数量<="+ToTmp.ToString()+" AND ";
+			}
+			if (this.isSelectForReturn)
+			{
+				FilterStr=FilterStr+"债务人='"+EscapeFilterValue(this.ReturnVendor)+"' AND ";
 			}
 
 			// Every clause ends in " AND " (five characters), which is cut off here. For example,
@@ -2769,6 +2785,11 @@ namespace WindowsApplicationMain.MerchandiseBorrow
                 int RowNumber = -1;
                 string VendorName = "";
                 GetRowNumber(BorrowID, ref RowNumber, ref VendorName);
+                if (RowNumber < 0)
+                {
+                    this.dataGridViewList.Focus();
+                    return;
+                }
                 ClassMerchandiseBorrowDetail BorrowDetailItem = (ClassMerchandiseBorrowDetail)FormMain.MerchandiseBorrow.BorrowDetail[RowNumber];
 
                 if (BorrowDetailItem.Load(ref ErrorMessage))
