@@ -1532,6 +1532,11 @@ namespace WindowsApplicationMain.MerchandiseLoan
                 int RowNumber = -1;
                 string VendorName = "";
                 GetRowNumber(LoanID, ref RowNumber, ref VendorName);
+                if (RowNumber < 0)
+                {
+                    dataGridViewList.Focus();
+                    return;
+                }
                 ClassMerchandiseLoanDetail DetailItem
                     = (ClassMerchandiseLoanDetail)FormMain.MerchandiseLoan.LoanDetail[RowNumber];
                 if (DetailItem.Load(ref ErrorMessage))
@@ -1945,6 +1950,11 @@ namespace WindowsApplicationMain.MerchandiseLoan
                         int RowNumber = -1;
                         string VendorName = "";
                         GetRowNumber(LoanID, ref RowNumber, ref VendorName);
+                        if (RowNumber < 0)
+                        {
+                            dataGridViewList.Focus();
+                            return;
+                        }
                         ClassMerchandiseLoanDetail DetailItem
                             = (ClassMerchandiseLoanDetail)FormMain.MerchandiseLoan.LoanDetail[RowNumber];
                         if (DetailItem.Load(ref ErrorMessage))
@@ -2044,6 +2054,7 @@ namespace WindowsApplicationMain.MerchandiseLoan
             ClassWaitMessage WM = new ClassWaitMessage("正在装载数据，请稍候......");
             WM.Show();
             FormMain.MerchandiseLoan.Loaded = false;
+            Loaded = false;
             RefreshLoanList();
             WM.Hide();
             EnableButtons(true);
@@ -2794,6 +2805,11 @@ namespace WindowsApplicationMain.MerchandiseLoan
                 int RowNumber = -1;
                 string VendorName = "";
                 GetRowNumber(LoanID, ref RowNumber, ref VendorName);
+                if (RowNumber < 0)
+                {
+                    dataGridViewList.Focus();
+                    return;
+                }
                 ClassMerchandiseLoanDetail DetailItem
                     = (ClassMerchandiseLoanDetail)FormMain.MerchandiseLoan.LoanDetail[RowNumber];
                 if (DetailItem.Load(ref ErrorMessage))
