@@ -934,6 +934,7 @@ namespace WindowsApplicationMain.MerchandiseLoanReturn
             ClassWaitMessage.Show();
             // Clears the shared Loaded flag so the list is fetched again rather than reused.
             FormMain.MerchandiseLoanReturn.Loaded = false;
+            Loaded = false;
             this.RefreshLoanReturnList();
             ClassWaitMessage.Hide();
             EnableButtons(true);
@@ -1131,6 +1132,7 @@ namespace WindowsApplicationMain.MerchandiseLoanReturn
 
         private void buttonFind_Click(object sender, EventArgs e)
         {
+            this.textBoxMerchandiseName_KeyPress(this.textBoxMerchandiseName, new KeyPressEventArgs('\r'));
             string ErrorMessage = "";
             DateTime DateFrom = this.dateTimePickerFindFrom.Value;
             DateTime DateTo = this.dateTimePickerFindTo.Value;
