@@ -108,6 +108,39 @@ namespace Tests
             main.Dispose();
         }
     
+        // 新增 stores the header before the line dialog opens; the dialog is closed without a line.
+        [Fact]
+        public void MemoTypedAfterTheHeaderWasStoredIsKeptBySaveAndNew()
+        {
+            string e = "", bid = null;
+            Setup();
+            FormMain main = new FormMain();
+            Ui.Call(main, "商品借入ToolStripMenuItem_Click");
+            var list = (FormMerchandiseBorrow)main.MdiChildren.Single(f => f.Name == "FormMerchandiseBorrow");
+            Ui.Call(list, "FormMerchandiseBorrow_Activated");
+            Ui.Run(() => Ui.Call(list, "buttonNew_Click"), f =>
+            {
+                if (f is FormInputMerchandiseBorrow input)
+                {
+                    Ui.Call(input, "FormInputMerchandiseBorrow_Activated");
+                    bid = Ui.Get<TextBox>(input, "textBoxBorrowID").Text;
+                    Ui.Get<ComboBox>(input, "comboBoxVendor").Text = "华联商行";
+                    input.BeginInvoke((Action)(() =>
+                    {
+                        Ui.Call(input, "buttonNewDetail_Click");
+                        Ui.Get<TextBox>(input, "textBoxMemo").Text = "月底归还";
+                        Ui.Call(input, "buttonSaveNew_Click");
+                        input.Close();
+                    }));
+                    return true;
+                }
+                return false;
+            });
+            Assert.True(FormMain.MerchandiseBorrow.Load(DateTime.Today, DateTime.Today, ref e), e);
+            Assert.Equal("月底归还", FormMain.MerchandiseBorrow.BorrowListDS.Tables[0].Select("借入单编号='" + bid + "'").Single()["备注"]);
+            main.Dispose();
+        }
+
         [Fact]
         public void ReturnStartedFromTheBorrowListCannotExceedWhatIsOut()
         {
@@ -133,10 +166,17 @@ namespace Tests
                     Ui.Call(d, "FormInputMerchandiseBorrowReturnDetail_Activated");
                     d.BeginInvoke((Action)(() =>
                     {
-                        foreach (string amount in new[] { "20", "4" })
+                        // "+": the warehouse is picked again after typing, which refreshes the owed figure.
+                        foreach (string amount in new[] { "20", "+20", "4" })
                         {
-                            Ui.Get<TextBox>(d, "textBoxAmount").Text = amount;
+                            Ui.Get<TextBox>(d, "textBoxAmount").Text = amount.TrimStart('+');
                             Ui.Call(d, "textBoxAmount_Leave");
+                            if (amount.StartsWith("+"))
+                            {
+                                ComboBox warehouse = Ui.Get<ComboBox>(d, "comboBoxWarehouse");
+                                warehouse.SelectedIndex = 0;
+                                warehouse.SelectedIndex = warehouse.FindStringExact("总仓");
+                            }
                             Ui.Call(d, "buttonSaveClose_Click");
                         }
                     }));
@@ -144,7 +184,7 @@ namespace Tests
                 }
                 return false;
             });
-            Assert.Contains(texts, t => t.Contains("“还出数量”大于目前拖欠的商品数量"));
+            Assert.Equal(2, texts.Count(t => t.Contains("“还出数量”大于目前拖欠的商品数量")));
             Assert.Equal(6m, Stock(id));
             DataGridView grid = Ui.Get<DataGridView>(list, "dataGridViewList");
             Assert.Equal("部分归还", grid.Rows[0].Cells["归还状态"].Value);
