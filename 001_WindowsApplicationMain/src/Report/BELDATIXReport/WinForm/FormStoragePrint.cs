@@ -2335,10 +2335,10 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                 }
                 LoadWarehouseList();
                 // Replaces the first entry filled by FillComboBox with 全部仓库 and selects it; that
-                // text is what the loaders receive as the warehouse filter. CB1 must hold at least
-                // one item here, because RemoveAt(0) on an empty list throws
-                // ArgumentOutOfRangeException.
-                CB1.Items.RemoveAt(0);
+                // text is what the loaders receive as the warehouse filter. When the list failed to
+                // load, CB1 holds no item and 全部仓库 is only added.
+                if (CB1.Items.Count > 0)
+                    CB1.Items.RemoveAt(0);
                 CB1.Items.Insert(0, "全部仓库");
                 CB1.SelectedIndex = 0;
                 aClassWaitMessage.Hide();
