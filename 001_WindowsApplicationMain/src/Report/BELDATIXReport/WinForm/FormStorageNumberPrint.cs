@@ -1964,7 +1964,8 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                 // The first entry FillComboBox places in CB1 is replaced by 全部仓库 and selected. The
                 // loaders receive CB1.Text.Trim(), so they get 全部仓库 until another warehouse is
                 // picked.
-                CB1.Items.RemoveAt(0);
+                if (CB1.Items.Count > 0)
+                    CB1.Items.RemoveAt(0);
                 CB1.Items.Insert(0, "全部仓库");
                 CB1.SelectedIndex = 0;
                 frm.Hide();
