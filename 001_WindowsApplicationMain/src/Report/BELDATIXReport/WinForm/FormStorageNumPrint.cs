@@ -2597,10 +2597,10 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     MessageBox.Show(this, errorInfo, "装载供货商基本信息失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
                 LoadWarehouseList();
-                // Expects FillComboBox to have added at least one item, and RemoveAt(0) throws on
-                // an empty list. Item 0 is replaced with 全部仓库 and selected. The loads receive that
-                // text when no single warehouse is chosen.
-                CB1.Items.RemoveAt(0);
+                // Item 0, if any (none when the list failed to load), is replaced with 全部仓库 and
+                // selected. The loads receive that text when no single warehouse is chosen.
+                if (CB1.Items.Count > 0)
+                    CB1.Items.RemoveAt(0);
                 CB1.Items.Insert(0, "全部仓库");
                 CB1.SelectedIndex = 0;
                 classWaitMessage.Hide();
