@@ -804,7 +804,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                         }
                         else
                         {
-                            decimal zhekoulv = noPayment * 10 / yuanjiazonghe;
+                            decimal zhekoulv = decimal.Parse(totalMoneyStr) * 10 / yuanjiazonghe;
                             zhekou = "商品总折扣：" + zhekoulv.ToString("#.#") + "折";
                         }
                         reportParameters[21] = new ReportParameter("折扣信息", zhekou);
