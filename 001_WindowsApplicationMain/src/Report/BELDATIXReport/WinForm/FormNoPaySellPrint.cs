@@ -864,10 +864,10 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
                         else
                         {
-                            // The discount is expressed in tenths. For example, calcAmount 80 over
+                            // The discount is expressed in tenths. For example, a bill total of 80 over
                             // totalPrice 100 gives 8, shown as "8折", and 7.26 shows as "7.3". A
                             // zero result formats as an empty string under "#.#".
-                            decimal calcDiscount = calcAmount * 10 / totalPrice;
+                            decimal calcDiscount = decimal.Parse(strTotalAmount) * 10 / totalPrice;
                             strTotalDiscount = "商品总折扣：" + calcDiscount.ToString("#.#") + "折";
                         }
                         RptParameters[21] = new ReportParameter("折扣信息", strTotalDiscount);
