@@ -140,7 +140,7 @@ namespace Tests
             main.Close();
         }
 
-        // 进货年报表: one row for this month.
+        // 进货年报表: one row for this month; after a range without bills, the month is shown again.
         [Fact]
         public void YearReportSumsByMonth()
         {
@@ -148,6 +148,16 @@ namespace Tests
             Form form = Open(main, "进货年报表", "FormStockYearReportPrint");
             DataRow month = Shown(form, "进货年报BindingSource").Rows.Cast<DataRow>().Single();
             Assert.Equal(DateTime.Today.ToString("yyyy-MM") + " 3 18 43", month["月份"] + " " + month["单据数"] + " " + Convert.ToDecimal(month["进货数量"]) + " " + Convert.ToDecimal(month["进货金额"]));
+            DateTimePicker from = Ui.Get<DateTimePicker>(form, "DT1"), to = Ui.Get<DateTimePicker>(form, "DT2");
+            DateTime start = from.Value;
+            from.Value = DateTime.Today.AddDays(1);
+            to.Value = DateTime.Today.AddDays(2);
+            Assert.Equal(new[] { "没有符合条件的数据。" }, Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
+            from.Value = start;
+            to.Value = DateTime.Today;
+            Assert.Empty(Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
+            Assert.Same(Ui.Get<BindingSource>(form, "进货年报BindingSource"), Ui.Get<ReportViewer>(form, "reportViewer").LocalReport.DataSources.Single().Value);
+            Assert.Equal(43m, Total(Shown(form, "进货年报BindingSource"), "进货金额"));
             main.Close();
         }
 
