@@ -69,7 +69,9 @@ namespace Tests
             LocalReport bill = Ui.Drill(form, "单号", sale, "销售");
             Assert.Equal("可乐 4 12", Rows((DataTable)bill.DataSources[0].Value, "商品名称", "销售数量", "金额"));
             Assert.Equal("可乐 10 20", Rows((DataTable)Ui.Drill(form, "单号", purchase, "进货").DataSources[0].Value, "商品名称", "进货数量", "金额"));
-            Assert.Equal(2m, decimal.Parse(Ui.Drill(form, "单号", receipt, "收应收款").GetParameters().First(p => p.Name == "金额").Values[0]));
+            LocalReport skd = Ui.Drill(form, "单号", receipt, "收应收款");
+            Assert.Equal(2m, decimal.Parse(skd.GetParameters().First(p => p.Name == "金额").Values[0]));
+            Assert.Equal("", skd.GetParameters().First(p => p.Name == "摘要").Values[0]);
             Assert.Equal(30m, decimal.Parse(Ui.Drill(form, "单号", "JC1", "资金借出").GetParameters().First(p => p.Name == "金额").Values[0]));
             Ui.Get<DateTimePicker>(form, "DTFrom").Value = DateTime.Today.AddDays(2);
             Assert.Equal(new[] { "结束日期不应该小于起始日期！" }, Ui.Run(() => Ui.Call(form, "btPreview_Click", null, EventArgs.Empty)));
@@ -139,6 +141,7 @@ namespace Tests
             Assert.Equal("可乐 10 20", Rows((DataTable)bill.DataSources[0].Value, "商品名称", "进货数量", "金额"));
             bill = Ui.Drill(form, "单号", sale, "销售出库");
             Assert.Equal("可乐 4 12", Rows((DataTable)bill.DataSources[0].Value, "商品名称", "销售数量", "金额"));
+            Assert.Equal("商品总折扣：10折", bill.GetParameters().First(p => p.Name == "折扣信息").Values[0]);
             main.Close();
         }
 
