@@ -675,7 +675,8 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                         }
 
                         //期末余额在DataRow集合的最后一个位置
-                        localDS.Tables[0].ImportRow(datarow[datarow.Length - 1]);
+                        if (datarow.Length > 1)
+                            localDS.Tables[0].ImportRow(datarow[datarow.Length - 1]);
                     }
                     // This skips the rest of the current partner's rows. It relies on each
                     // partner's rows being adjacent in the source table; otherwise the same
