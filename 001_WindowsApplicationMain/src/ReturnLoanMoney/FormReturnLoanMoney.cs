@@ -508,7 +508,8 @@ namespace WindowsApplicationMain.ReturnLoanMoney
             {
                 if (e.Alt)
                 {
-                    buttonFind_Click(sender, e);
+                    if (this.buttonOpenFind.Text == "关闭查找&F")
+                        buttonFind_Click(sender, e);
                     e.Handled = true;
                     return;
                 }
