@@ -605,7 +605,8 @@ namespace WindowsApplicationMain.BorrowMoney
                 // into Tab to move to the next field.
                 if (e.Alt)                            // 执行查找
                 {
-                    buttonFind_Click(sender, e);
+                    if (buttonOpenFind.Text == "关闭查找&F")
+                        buttonFind_Click(sender, e);
                     e.Handled = true;
                 }
                 else                                    //执行向下跳格键的功能
