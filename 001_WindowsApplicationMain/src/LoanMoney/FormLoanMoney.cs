@@ -578,7 +578,8 @@ namespace WindowsApplicationMain.LoanMoney
             {
                 if (e.Alt == true)
                 {
-                    buttonFind_Click(sender, e);
+                    if (buttonOpenFind.Text == "关闭查找&F")
+                        buttonFind_Click(sender, e);
                     e.Handled = true;
                 }
                 else
