@@ -396,7 +396,8 @@ namespace WindowsApplicationMain.DuePayout
             {
                 if (e.Alt)          //Alt+Enter 
                 {
-                    buttonFind_Click(sender, e);
+                    if (buttonOpenFind.Text == "关闭查找&F")
+                        buttonFind_Click(sender, e);
                     e.Handled = true;
                 }
                 else
