@@ -1164,8 +1164,9 @@ namespace WindowsApplicationMain.Member
             {
                 if (e.Alt == true) //查找
                 {
-                    // Alt+Enter runs the search whether or not the panel is open.
-                    buttonFind_Click(sender, (EventArgs)e);
+                    // Alt+Enter runs the search only while the panel is open.
+                    if (this.buttonOpenFind.Text == "关闭查找&F")
+                        buttonFind_Click(sender, (EventArgs)e);
                     e.Handled = true;
                 }
                 else
