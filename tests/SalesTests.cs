@@ -107,6 +107,44 @@ namespace Tests
             main.Close();
         }
 
+        // 商品进货 → 新增 → 保存并新增: the next bill, given the number of the bill just saved, is refused as a duplicate and does not overwrite it.
+        [Fact]
+        public void PurchaseSaveAndNewRefusesTheNumberJustSaved()
+        {
+            LoginTests.LoggedIn();
+            BasicData();
+            FormMain main = Main();
+            Ui.Call(main, "商品进货ToolStripMenuItem_Click");
+            FormStock list = (FormStock)main.MdiChildren.First(f => f.Name == "FormStock");
+            Ui.Call(list, "FormStock_Activated");
+            FormInputStock input = new FormInputStock(list, "");
+            input.Show();
+            Ui.Call(input, "FormInputStock_Activated");
+            Ui.Get<ComboBox>(input, "comboBoxVendor").Text = "华联商行";
+            Ui.Get<ComboBox>(input, "comboBoxAccount").Text = "工行";
+            Assert.Empty(Ui.Run(() => Ui.Call(input, "buttonNewDetail_Click"), f => f is FormInputStockDetail && f.BeginInvoke((Action)(() =>
+            {
+                Ui.Call(f, "FormInputStockDetail_Activated");
+                Ui.Get<TextBox>(f, "textBoxShortName").Text = "6901";
+                Ui.Call(f, "textBoxShortName_Leave");
+                Ui.Get<ComboBox>(f, "comboBoxWarehouse").SelectedItem = "总仓";
+                Ui.Get<TextBox>(f, "textBoxPrice").Text = "2.5";
+                Ui.Get<TextBox>(f, "textBoxAmount").Text = "40";
+                Ui.Call(f, "buttonSaveClose_Click");
+                f.Close();
+            })) != null));
+            string id = Ui.Get<TextBox>(input, "textBoxStockID").Text;
+            Assert.Empty(Ui.Run(() => Ui.Call(input, "buttonSaveNew_Click")));
+            Ui.Get<TextBox>(input, "textBoxStockID").Text = id;
+            Assert.Contains(Ui.Run(() => Ui.Call(input, "buttonSaveClose_Click")), t => t.Contains("“" + id + "” 已经存在"));
+            Ui.Run(() => input.Close());
+            string e = "";
+            Assert.True(FormMain.Stock.Load(DateTime.Today, DateTime.Today.AddDays(1), ref e), e);
+            DataRow saved = FormMain.Stock.StockListDS.Tables[0].Select("进货单编号 = '" + id + "'").Single();
+            Assert.Equal(("华联商行", 100m), (saved["供货商"].ToString(), Convert.ToDecimal(saved["总金额"])));
+            main.Close();
+        }
+
         // 商品销售 → 新增 → 新增商品: a sales bill entered through the screens is saved, raises the customer's receivable, and is found again on reopening.
         [Fact]
         public void SalesBillEnteredOnTheScreens()
@@ -155,6 +193,30 @@ namespace Tests
             string e = "";
             Assert.True(list.DeleteSell(id, "张三", "销售", ref e), e);
             Assert.Equal((0m, 0m), (Balance("张三"), Stock(mid)));
+            main.Close();
+        }
+
+        // 商品销售 → 查找, then 新增 a bill: the same find again lists the new bill.
+        [Fact]
+        public void SalesFindAfterNewListsTheNewBill()
+        {
+            LoginTests.LoggedIn();
+            string mid = BasicData();
+            FormMain main = Main();
+            Ui.Call(main, "商品销售ToolStripMenuItem_Click");
+            FormSell list = (FormSell)main.MdiChildren.First(f => f.Name == "FormSell");
+            Ui.Call(list, "FormSell_Activated");
+            Ui.Call(list, "buttonOpenFind_Click");
+            Assert.Contains("没有找到符合条件的任何信息。", Ui.Run(() => Ui.Call(list, "buttonFind_Click")));
+            string id = null;
+            Ui.Run(() => Ui.Call(list, "buttonNew_Click"), f => f is FormInputSell && f.BeginInvoke((Action)(() =>
+            {
+                id = LoginTests.Sale("销售", "张三", "总仓", "管理员", 35m, "工行", new object[] { mid, "可乐", 3.5m, 10m, 3.5m });
+                f.Close();
+            })) != null);
+            Assert.NotNull(id);
+            Assert.Empty(Ui.Run(() => Ui.Call(list, "buttonFind_Click")));
+            Assert.Equal(new[] { id }, Ui.Get<DataSet>(list, "DS").Tables[0].Rows.Cast<DataRow>().Select(r => r["销售单编号"].ToString()));
             main.Close();
         }
 
