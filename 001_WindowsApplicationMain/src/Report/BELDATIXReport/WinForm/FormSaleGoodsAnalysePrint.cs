@@ -254,6 +254,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             if (endtime < fromtime)
             {
                 this.reportViewer.LocalReport.DataSources.Clear();
+                this.reportViewer.Enabled = false;
                 MessageBox.Show(this, "结束日期应该大于等于起始日期，请重新输入。", "日期范围无效", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
@@ -262,6 +263,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             if (this.CB1.Text.Equals("请选择商品") || this.CB1.Text.Trim() == "")
             {
                 this.reportViewer.LocalReport.DataSources.Clear();
+                this.reportViewer.Enabled = false;
                 MessageBox.Show("请选择商品简称！", "提示信息");
                 return;
             }
