@@ -170,6 +170,8 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                 this.dataSetStorageType = (DataSetStorageType)DS.Copy();
                 // The DataMember stays "商品库存汇总表", so that table of the new set feeds the report.
                 this.商品库存汇总表BindingSource.DataSource = this.dataSetStorageType;
+                reportViewer.LocalReport.DataSources.Clear();
+                reportViewer.LocalReport.DataSources.Add(new ReportDataSource("DataSetStorageType_商品库存汇总表", this.商品库存汇总表BindingSource));
                 
                 this.reportViewer.RefreshReport();
 
