@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using Microsoft.Reporting.WinForms;
 using WindowsApplicationMain;
 using Xunit;
 
@@ -24,7 +25,10 @@ namespace Tests
 
         static decimal Total(DataTable t, string column) { return t.Rows.Cast<DataRow>().Sum(r => Convert.ToDecimal(r[column])); }
 
-        // 商品销售汇总表: the lines of the month's bills, drilled to one merchandise's lines and to one bill.
+        static string Parameter(LocalReport report, string name) { return report.GetParameters().Single(p => p.Name == name).Values[0]; }
+
+        // 商品销售汇总表: the lines of the month's bills, drilled to one merchandise's lines and to one bill
+        // (李四's settled bill, 13 against 11.5 at its lines' retail prices 3 x 3.5 + 1 x 1: 商品总折扣 11.3折).
         [Fact]
         public void SaleSummaryShowsTheBillsLines()
         {
@@ -37,12 +41,15 @@ namespace Tests
             DataTable cola = (DataTable)Ui.Drill(form, "品名规格", "可乐").DataSources[0].Value;
             Assert.Equal((2, 16m), (cola.Rows.Count, Total(cola, "金额")));
             string id = rows.Rows[1]["销售单编号"].ToString();
-            DataTable bill = (DataTable)Ui.Drill(form, "单号", id).DataSources[0].Value;
+            LocalReport drilled = Ui.Drill(form, "单号", id);
+            DataTable bill = (DataTable)drilled.DataSources[0].Value;
             Assert.Equal((2, 13m), (bill.Rows.Count, Total(bill, "金额")));
+            Assert.Equal("商品总折扣：11.3折", Parameter(drilled, "折扣信息"));
             main.Close();
         }
 
-        // 商品销售明细表 lists the same lines; 商品类别销售表 sums them by category, drilled to a category's lines; 销售年报表 by month.
+        // 商品销售明细表 lists the same lines; 商品类别销售表 sums them by category, drilled to a category's lines; 销售年报表 by month,
+        // also after a query of a month without bills.
         [Fact]
         public void SaleDetailAndCategoryReports()
         {
@@ -62,7 +69,14 @@ namespace Tests
             Assert.Equal((2, 16m), (food.Rows.Count, Total(food, "金额")));
             Ui.Call(main, "销售年报表ToolStripMenuItem_Click");
             form = main.MdiChildren.First(f => f.Name == "FormSaleYearReportPrint");
+            DateTime start = Ui.Get<DateTimePicker>(form, "DT1").Value;
+            Ui.Get<DateTimePicker>(form, "DT1").Value = start.AddYears(1);
+            Ui.Get<DateTimePicker>(form, "DT2").Value = start.AddYears(1);
+            Assert.Contains("没有符合条件的数据", Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)).Single());
+            Ui.Get<DateTimePicker>(form, "DT1").Value = start;
+            Ui.Get<DateTimePicker>(form, "DT2").Value = DateTime.Today;
             Assert.Equal(new string[0], Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
+            Assert.Same(Ui.Get<BindingSource>(form, "销售年报BindingSource"), Ui.Get<ReportViewer>(form, "reportViewer").LocalReport.DataSources.Single().Value);
             DataRow month = ((DataSet)Ui.Get<BindingSource>(form, "销售年报BindingSource").DataSource).Tables[0].Rows.Cast<DataRow>().Single();
             Assert.Equal(DateTime.Today.ToString("yyyy-MM") + " 2 6 20", month["月份"] + " " + month["单据数"] + " " + Convert.ToDecimal(month["销售数量"]) + " " + Convert.ToDecimal(month["销售金额"]));
             main.Close();
@@ -95,7 +109,7 @@ namespace Tests
             main.Close();
         }
 
-        // 销售货品折扣汇总表 and 明细表 list the line sold under its retail price, with its discount.
+        // 销售货品折扣汇总表 and 明细表 list the line sold under its retail price, with its discount; its bill shows 商品总折扣 11.3折 (13 against 11.5 at retail).
         [Fact]
         public void SaleDiscountReports()
         {
@@ -107,6 +121,7 @@ namespace Tests
                 Assert.Equal(new string[0], Ui.Run(() => Ui.Call(form, "button1_Click", null, EventArgs.Empty)));
                 DataRow row = ((DataSet)Ui.Get<BindingSource>(form, "销售折扣表BindingSource").DataSource).Tables[0].Rows.Cast<DataRow>().Single();
                 Assert.Equal("李四 可乐 3 1.5", row["顾客"] + " " + row["商品名称"] + " " + Convert.ToDecimal(row["销售数量"]) + " " + Convert.ToDecimal(row["折扣金额"]));
+                Assert.Equal("商品总折扣：11.3折", Parameter(Ui.Drill(form, "单号", row["销售单编号"].ToString()), "折扣信息"));
             }
             main.Close();
         }
