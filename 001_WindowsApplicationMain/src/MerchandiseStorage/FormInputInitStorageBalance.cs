@@ -1850,7 +1850,7 @@ namespace WindowsApplicationMain.MerchandiseStorage
             {
                 int OperatingRow = dataGridViewList.CurrentCellAddress.Y;
 
-                operatingMerchandiseID = dataGridViewList["商品内码", OperatingRow].Value as string;
+                operatingMerchandiseID = ((DataRowView)dataGridViewList.Rows[OperatingRow].DataBoundItem)["商品内码"] as string;
 
                 string MerchandiseName = dataGridViewList["商品名称", OperatingRow].Value as string;
 
@@ -1876,7 +1876,7 @@ namespace WindowsApplicationMain.MerchandiseStorage
                     {
                         if (dataGridViewList.Rows[i].Selected)
                         {
-                            tempMerchandiseID = dataGridViewList["商品内码", i].Value.ToString();
+                            tempMerchandiseID = ((DataRowView)dataGridViewList.Rows[i].DataBoundItem)["商品内码"].ToString();
                             MerchandiseIDList.Add(tempMerchandiseID);
 
                             MerchandiseName = dataGridViewList["商品名称", i].Value.ToString();
