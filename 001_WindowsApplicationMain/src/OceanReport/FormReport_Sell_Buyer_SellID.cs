@@ -91,9 +91,10 @@ namespace WindowsApplicationMain.OceanReport
                 LoadBuyerList();
                 WaitMessageForm.Hide();
                 
-                // Needs at least one item, because an empty list makes this throw. Selecting
+                // Skipped when the list is empty, since index 0 would then throw. Selecting
                 // raises SelectedIndexChanged, which may run the report at once.
-                comboBoxBuyer.SelectedIndex = 0;
+                if (comboBoxBuyer.Items.Count > 0)
+                    comboBoxBuyer.SelectedIndex = 0;
                 comboBoxBuyer.Focus();
             }
         }
