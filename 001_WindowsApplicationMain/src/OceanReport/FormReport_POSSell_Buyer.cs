@@ -50,7 +50,8 @@ namespace WindowsApplicationMain.OceanReport
                 WaitMessageForm.Show();
                 LoadBuyerList();
                 WaitMessageForm.Hide();
-                comboBoxBuyer.SelectedIndex = 0;
+                if (comboBoxBuyer.Items.Count > 0)
+                    comboBoxBuyer.SelectedIndex = 0;
                 comboBoxBuyer.Focus();
             }
         }
