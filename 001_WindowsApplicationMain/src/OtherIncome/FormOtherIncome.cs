@@ -547,7 +547,8 @@ namespace WindowsApplicationMain.OtherIncome
                 if (e.Alt)
                 {
                     e.Handled = true;
-                    buttonFind_Click(sender, e);
+                    if (this.buttonOpenFind.Text == "关闭查找&F")
+                        buttonFind_Click(sender, e);
                     return;
                 }
                 SendKeys.Send("{TAB}");
