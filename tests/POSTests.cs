@@ -81,6 +81,24 @@ namespace Tests
             Quit(pos);
         }
 
+        // A price below the goods' 最低售价, with no low-price password set, is refused: the line keeps its price.
+        [Fact]
+        public void PriceBelowTheLowestPriceIsRefused()
+        {
+            LoginTests.LoggedIn();
+            SalesTests.BasicData();
+            string e = "";
+            DataRow row = FormMain.MerchandiseInfo.MerchandiseListDS.Tables[0].NewRow();
+            row["商品名称"] = "雪碧"; row["商品编号"] = "6902"; row["商品类别"] = "01"; row["计量单位"] = "瓶"; row["零售价"] = 3.5m; row["最低售价"] = 3m;
+            Assert.True(FormMain.MerchandiseInfo.MerchandiseListAdd(row, ref e), e);
+            FormPOSMain pos = SalesTests.OpenPOS();
+            SalesTests.Scan(pos, "6902");
+            Ui.Get<TextBox>(pos, "textBoxPrice").Text = "2";
+            Assert.Contains(Ui.Run(() => Ui.Call(pos, "PressEnterInPrice")), t => t.Contains("您不能以现在的价格销售"));
+            Assert.Equal((3.5m, "3.50"), (Convert.ToDecimal(Ui.Get<DataGridView>(pos, "dataGridViewDetail")["销售单价", 0].Value), Ui.Get<Label>(pos, "labelSum").Text));
+            Quit(pos);
+        }
+
         // C-F2设置收款机编号 (after the user is confirmed) binds this computer to the terminal; C-F3下载销售用数据 then takes that terminal's settings.
         [Fact]
         public void POSNumberSetAndDownloadTakeTheTerminalsSettings()
