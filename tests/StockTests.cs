@@ -159,6 +159,34 @@ namespace Tests
             Assert.Equal("FrmPALPrint", print?.GetType().Name);
         }
     
+        // 保存并新增 starts a new bill: an ID already used is refused, not saved over that bill.
+        [Fact]
+        public void ProfitAndLossBillSaveNewStartsAFreshBill()
+        {
+            string[] id = Setup();
+            FormPAL list = new FormPAL("", null, null);
+            Ui.Call(list, "FormPAL_Load");
+            Assert.Empty(Ui.Run(() => Ui.Call(list, "FormPAL_Activated")));
+            FormInputPAL bill = new FormInputPAL(list, "");
+            Ui.Call(bill, "FormInputPAL_Load");
+            Ui.Call(bill, "FormInputPAL_Activated");
+            Ui.Get<ComboBox>(bill, "comboBoxWarehouse").Text = "总仓";
+            string palID = Ui.Get<TextBox>(bill, "textBoxPALID").Text;
+            Ui.Get<TextBox>(bill, "textBoxMemo").Text = "第一张";
+            Assert.Empty(Ui.Run(() => Ui.Call(bill, "buttonNewDetail_Click"), Fill("6901", "报亏", "5", "损坏")));
+            Assert.Empty(Ui.Run(() => Ui.Call(bill, "buttonSaveNew_Click")));
+            Assert.NotEqual(palID, Ui.Get<TextBox>(bill, "textBoxPALID").Text);
+            Ui.Get<TextBox>(bill, "textBoxPALID").Text = palID;
+            Ui.Get<TextBox>(bill, "textBoxMemo").Text = "第二张";
+            Assert.Contains(Ui.Run(() => Ui.Call(bill, "buttonSaveClose_Click")), t => t.Contains("已经存在"));
+            string e = "";
+            FormMain.PAL.Loaded = false;
+            Assert.True(FormMain.PAL.Load(DateTime.Today, DateTime.Today.AddDays(1), ref e), e);
+            Assert.Equal("第一张", FormMain.PAL.PALListDS.Tables[0].Select("盈亏单编号 = '" + palID + "'")[0]["说明"]);
+            Ui.Set(bill, "AllDataSaved", true);
+            bill.Close();
+        }
+
         [Fact]
         public void TransferMovesStockBetweenWarehousesAndIsReopenedAndPrinted()
         {
