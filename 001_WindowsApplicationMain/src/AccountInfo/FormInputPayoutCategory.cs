@@ -63,10 +63,13 @@ namespace WindowsApplicationMain.AccountInfo
                 this.FirstActive = false;
 
                 LoadSummaryCategoryList("支出");
-                // Setting SelectedIndex to 0 requires the combo box to hold at least one item. If
-                // loading the list failed and left it empty, this line throws. It also fires
+                // Setting SelectedIndex to 0 requires the combo box to hold at least one item, so it
+                // is skipped when loading the list failed and left it empty. It also fires
                 // SelectedIndexChanged, which fills the category note.
-                this.comboBoxSummaryCategory.SelectedIndex = 0;
+                if (this.comboBoxSummaryCategory.Items.Count > 0)
+                {
+                    this.comboBoxSummaryCategory.SelectedIndex = 0;
+                }
 
                 ClassWaitMessage WM = new ClassWaitMessage("正在装载数据，请稍候......");
                 WM.Show();
