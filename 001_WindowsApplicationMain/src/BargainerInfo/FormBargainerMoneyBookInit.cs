@@ -707,7 +707,8 @@ namespace WindowsApplicationMain.BargainerInfo
             {
                 WaitMessage.Hide();
                 this.isUserOpertate = false;
-                this.textBoxMoney.Text = this.GetMemberBookInit(BargainerName).ToString("0.00####");
+                this.SavedInitMoney = this.GetMemberBookInit(BargainerName);
+                this.textBoxMoney.Text = this.SavedInitMoney.ToString("0.00####");
                 this.isUserOpertate = true;
             }
             else
