@@ -227,6 +227,7 @@ namespace WindowsApplicationMain
 				// included. If the picker shows the 30th, the query runs up to the 31st.
 				System.DateTime DataDateTo = dateTimePickerTo.Value.AddDays(1);
 				string ErrorMessage = "";
+				Loaded = false;
 				if (FormMain.MerchandiseTransform.Load(DataDateFrom, DataDateTo, ref ErrorMessage))
 				{
 					this.showDS.Clear();
