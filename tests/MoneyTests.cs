@@ -203,5 +203,53 @@ namespace Tests
                 .Select(r => Convert.ToDateTime(r["付款日期"]).ToString("yyyy-MM-dd") + " " + Convert.ToDecimal(r["付款金额"]).ToString("0.00")));
             Assert.Equal(-30m, Balance("工行"));
         }
+
+        // After 保存并新增, the next amortized payment typed with the number just saved is refused,
+        // and the saved one keeps its amount.
+        [Fact]
+        public void AmortizeNumberJustSavedIsRefusedForTheNext()
+        {
+            LoggedIn();
+            FormMain main = new FormMain();
+            main.Show();
+            try
+            {
+                Ui.Run(() => Ui.Call(main, "摊销付款ToolStripMenuItem_Click"));
+                Form input = Input(main.MdiChildren.Single(f => f.Name == "FormAmortize"), "Amortize", "", -1);
+                string id = "";
+                Action fill = () =>
+                {
+                    Ui.Get<ComboBox>(input, "comboBoxBargainer").Text = "华联商行";
+                    Ui.Get<ComboBox>(input, "comboBoxAccount").Text = "工行";
+                    Ui.Get<ComboBox>(input, "comboBoxPayoutCategory").Text = "水电";
+                };
+                Assert.Empty(Ui.Run(() =>
+                {
+                    Ui.Call(input, "buttonNewAmortizeID_Click");
+                    id = Ui.Get<TextBox>(input, "textBoxAmortizeID").Text;
+                    fill();
+                    Ui.Get<TextBox>(input, "textBoxMoney").Text = "30";
+                }));
+                Assert.Empty(Ui.Run(() => Ui.Call(input, "buttonAutoNewPlan_Click"), f =>
+                {
+                    Ui.Get<TextBox>(f, "textBoxMonthes").Text = "3";
+                    Ui.Call(f, "buttonOK_Click");
+                    return true;
+                }));
+                Assert.Empty(Ui.Run(() => Ui.Call(input, "buttonSaveNew_Click")));
+                Assert.NotEqual(id, Ui.Get<TextBox>(input, "textBoxAmortizeID").Text);
+
+                Ui.Get<TextBox>(input, "textBoxAmortizeID").Text = id;
+                fill();
+                Ui.Get<TextBox>(input, "textBoxMoney").Text = "50";
+                Assert.Contains(Ui.Run(() => Ui.Call(input, "buttonSaveClose_Click")), t => t.Contains("“" + id + "” 已经存在"));
+                input.Dispose();
+                string e = "";
+                FormMain.Amortize.Loaded = false;
+                Assert.True(FormMain.Amortize.Load(DateTime.Today, DateTime.Today.AddDays(1), ref e), e);
+                Assert.Equal(30m, Convert.ToDecimal(FormMain.Amortize.AmortizeListDS.Tables[0].Select("摊销付款单编号='" + id + "'").Single()["付款金额"]));
+            }
+            finally { main.Dispose(); }
+        }
     }
 }
