@@ -251,5 +251,42 @@ namespace Tests
             }
             finally { main.Dispose(); }
         }
+
+        // A payment found in the find panel is deleted without the program's 准备数据失败 message when
+        // the same find is run again after 刷新 reloaded the list for other dates.
+        [Fact]
+        public void AmortizeFoundAgainAfterARefreshIsDeleted()
+        {
+            LoggedIn();
+            string e = "";
+            DateTime old = DateTime.Today.AddDays(-60);
+            Assert.True(FormMain.Amortize.Load(DateTime.Today, DateTime.Today, ref e) && FormMain.Amortize.Add("TY1", old, "华联商行", "水电", "管理费用", 30m, "", "工行", "", "", ref e), e);
+            FormMain main = new FormMain();
+            main.Show();
+            try
+            {
+                Ui.Run(() => Ui.Call(main, "摊销付款ToolStripMenuItem_Click"));
+                Form list = main.MdiChildren.Single(f => f.Name == "FormAmortize");
+                Ui.Get<DateTimePicker>(list, "dateTimePickerFrom").Value = DateTime.Today.AddDays(-7);
+                Ui.Get<DateTimePicker>(list, "dateTimePickerTo").Value = DateTime.Today;
+                DataGridView grid = Ui.Get<DataGridView>(list, "dataGridViewList");
+                Action find = () =>
+                {
+                    Ui.Call(list, "buttonOpenFind_Click");
+                    Ui.Get<DateTimePicker>(list, "dateTimePickerFindFrom").Value = old.AddDays(-30);
+                    Ui.Get<DateTimePicker>(list, "dateTimePickerFindTo").Value = DateTime.Today;
+                    Assert.Empty(Ui.Run(() => Ui.Call(list, "buttonFind_Click")));
+                    Assert.Equal("TY1", grid.Rows.Cast<DataGridViewRow>().Single().Cells[0].Value.ToString());
+                    Ui.Call(list, "buttonOpenFind_Click");
+                };
+                find();
+                Assert.Empty(Ui.Run(() => Ui.Call(list, "buttonRefreshAmortizeList_Click")));
+                find();
+                Ui.Call(list, "SelectRow", "TY1");
+                Assert.Equal(new[] { "是否删除" }, Ui.Run(() => Ui.Call(list, "buttonDelete_Click")).Select(t => t.Substring(0, 4)));
+                Assert.False(FormMain.Amortize.AmortizeIDExist("TY1", ref e), e);
+            }
+            finally { main.Dispose(); }
+        }
     }
 }
