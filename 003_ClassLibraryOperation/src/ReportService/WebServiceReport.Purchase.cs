@@ -1,4 +1,4 @@
-// WebServiceReport: the web methods of the purchase reports (GetStockDetailListByVendor is in WebServiceReport.2.cs).
+// WebServiceReport: the web methods of the purchase reports (GetStockDetailListByVendor is in WebServiceReport.Events.cs).
 namespace ClassLibraryOperation.ReportService {
     using System;
     using System.Data;
