@@ -415,7 +415,7 @@ namespace WindowsApplicationMain
                             }
                             else
                             {
-                                if (!ClassLibraryCommon.ClassXML.Write(AppConfigFileName, true, "DevCompany" + TotalKinescope.ToString(), VideoListDS.Tables[0].Rows[i]["设备生产厂家"].ToString().ToString(), ref ErrorMessage)) return false;
+                                if (!ClassLibraryCommon.ClassXML.Write(AppConfigFileName, true, "DevCompany" + TotalKinescope.ToString(), VideoListDS.Tables[0].Rows[i]["设备生产厂家"].ToString(), ref ErrorMessage)) return false;
                             }
 
                             if (!ClassLibraryCommon.ClassXML.Write(AppConfigFileName, false, "DevType" + TotalKinescope.ToString(), VideoListDS.Tables[0].Rows[i]["设备类型"].ToString(), ref ErrorMessage)) return false;
