@@ -99,13 +99,13 @@ namespace WindowsApplicationMain.Login
 					else
 					{
 						MyWaitMessage.Hide();
-						MessageBox.Show((IWin32Window)this, ErrorMessage, "装载员工基本信息列表失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+						MessageBox.Show(this, ErrorMessage, "装载员工基本信息列表失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					}
 				}
 				else
 				{
 					MyWaitMessage.Hide();
-					MessageBox.Show((IWin32Window)this, ErrorMessage, "装载员工权限列表失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+					MessageBox.Show(this, ErrorMessage, "装载员工权限列表失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				}
 			}
 		}
@@ -243,7 +243,7 @@ namespace WindowsApplicationMain.Login
 					// newly selected staff.
 					if (PermissionModified && LastStaffName != "")
 					{
-						DialogResult dr = MessageBox.Show((IWin32Window)this, "您修改的“" + LastStaffName + "”的权限设置尚未保存，是否保存？", "是否保存", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+						DialogResult dr = MessageBox.Show(this, "您修改的“" + LastStaffName + "”的权限设置尚未保存，是否保存？", "是否保存", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 						if (dr == DialogResult.Yes)
 						{
 							SavePermission(LastStaffName);
@@ -310,7 +310,7 @@ namespace WindowsApplicationMain.Login
 				}
 				else
 				{				 
-					MessageBox.Show((IWin32Window)this, ErrorMessage, "装载权限基本信息失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+					MessageBox.Show(this, ErrorMessage, "装载权限基本信息失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					IsOK = false;
 				}
 			}
@@ -434,7 +434,7 @@ namespace WindowsApplicationMain.Login
 					string StaffName = GetCurrentStaffName();
 					if (StaffName.Trim() == "管理员")
 					{
-						MessageBox.Show((IWin32Window)this, "您不能修改管理员的权限。", "操作无效", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+						MessageBox.Show(this, "您不能修改管理员的权限。", "操作无效", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
 						PermissionTreeRefreshing = true;
 						e.Node.Checked = true;
@@ -442,7 +442,7 @@ namespace WindowsApplicationMain.Login
 					}
 					else
 					{
-						MessageBox.Show((IWin32Window)this, "您不能授予禁止登录的员工使用任何功能的权限。\n\n如果您想要设置该员工的权限，请先使用员工基本信息功能为该员工设置登录名称和密码允许其登录。", "授权无效", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+						MessageBox.Show(this, "您不能授予禁止登录的员工使用任何功能的权限。\n\n如果您想要设置该员工的权限，请先使用员工基本信息功能为该员工设置登录名称和密码允许其登录。", "授权无效", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
 						PermissionTreeRefreshing = true;
 						e.Node.Checked = false;
@@ -534,7 +534,7 @@ namespace WindowsApplicationMain.Login
 			}
 			else
 			{
-				MessageBox.Show((IWin32Window)this, "请您先选择需要修改的员工，修改其权限之后再做保存。", "选择无效", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				MessageBox.Show(this, "请您先选择需要修改的员工，修改其权限之后再做保存。", "选择无效", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
 		}
 
@@ -583,7 +583,7 @@ namespace WindowsApplicationMain.Login
 				// again about the same edits.
 				PermissionModified = false;
 				MyWaitMessage.Hide();
-				MessageBox.Show((IWin32Window)this, ErrorMessage, "保存员工权限信息失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				MessageBox.Show(this, ErrorMessage, "保存员工权限信息失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
 		}
 
@@ -644,7 +644,7 @@ namespace WindowsApplicationMain.Login
 			else
 			{
 				MyWaitMessage.Hide();
-				MessageBox.Show((IWin32Window)this, ErrorMessage, "装载员工权限列表失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				MessageBox.Show(this, ErrorMessage, "装载员工权限列表失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
 		}
 
@@ -704,7 +704,7 @@ namespace WindowsApplicationMain.Login
 			if (StaffName != "")
 			{				
 				FormCopyPermissionTo FormWindow = new FormCopyPermissionTo();
-				FormWindow.ShowDialog((IWin32Window)this);
+				FormWindow.ShowDialog(this);
 				// An empty name means the dialog closed without a choice.
 				if (FormMain.ChoosedStaffName != "")
 				{
@@ -712,7 +712,7 @@ namespace WindowsApplicationMain.Login
 					// Compared untrimmed, unlike the checks on the current row.
 					if (LoginName != "禁止登录")
 					{
-						DialogResult dr = MessageBox.Show((IWin32Window)this, "您要将" + StaffName + "所有权限设置复制到" + FormMain.ChoosedStaffName + "，这个操作的结果是让" + FormMain.ChoosedStaffName + "拥有与" + StaffName + "相同的权限。\n\n请注意：" + FormMain.ChoosedStaffName + "原来有具有的权限将被清除。复制操作立即生效并且不能恢复。\n\n请确认是否进行复制？", "请确认复制", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+						DialogResult dr = MessageBox.Show(this, "您要将" + StaffName + "所有权限设置复制到" + FormMain.ChoosedStaffName + "，这个操作的结果是让" + FormMain.ChoosedStaffName + "拥有与" + StaffName + "相同的权限。\n\n请注意：" + FormMain.ChoosedStaffName + "原来有具有的权限将被清除。复制操作立即生效并且不能恢复。\n\n请确认是否进行复制？", "请确认复制", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 						if (dr == DialogResult.Yes)
 						{
 							CopyPermission(StaffName, FormMain.ChoosedStaffName);
@@ -720,13 +720,13 @@ namespace WindowsApplicationMain.Login
 					}
 					else
 					{
-						MessageBox.Show((IWin32Window)this, "您选择的员工没有登录系统的权限，不能对其授予使用任何功能的权限。\n\n如果您想要为该员工设置系统功能的使用权限，请先使用员工基本信息功能为该员工设置登录名称和密码允许其登录。", "选择无效", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+						MessageBox.Show(this, "您选择的员工没有登录系统的权限，不能对其授予使用任何功能的权限。\n\n如果您想要为该员工设置系统功能的使用权限，请先使用员工基本信息功能为该员工设置登录名称和密码允许其登录。", "选择无效", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					}
 				}
 			}
 			else
 			{
-				MessageBox.Show((IWin32Window)this, "请先选择作为复制源的员工。", "选择无效", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				MessageBox.Show(this, "请先选择作为复制源的员工。", "选择无效", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				dataGridViewList.Focus();
 			}
 		}
@@ -768,7 +768,7 @@ namespace WindowsApplicationMain.Login
 			{
 				PermissionModified = false;
 				MyWaitMessage.Hide();
-				MessageBox.Show((IWin32Window)this, ErrorMessage, "复制员工权限信息失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				MessageBox.Show(this, ErrorMessage, "复制员工权限信息失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
 		}
 

@@ -1150,7 +1150,7 @@ namespace WindowsApplicationMain.Member
             {
                 if (this.buttonModify.Enabled == true)
                 {
-                    buttonModify_Click(sender, (EventArgs)e);
+                    buttonModify_Click(sender, e);
                 }
             }
         }
@@ -1166,7 +1166,7 @@ namespace WindowsApplicationMain.Member
                 {
                     // Alt+Enter runs the search only while the panel is open.
                     if (this.buttonOpenFind.Text == "关闭查找&F")
-                        buttonFind_Click(sender, (EventArgs)e);
+                        buttonFind_Click(sender, e);
                     e.Handled = true;
                 }
                 else

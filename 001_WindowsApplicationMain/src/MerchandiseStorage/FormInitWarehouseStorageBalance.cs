@@ -465,7 +465,7 @@ namespace WindowsApplicationMain.MerchandiseStorage
                 // UpdateDS and DeleteDS edit only this copy. GetRowNumber and AddDS still read the
                 // shared InitStorageBalanceListDS, so that table stays the reference for row
                 // positions.
-                DS = (DataSet)FormMain.InitStorageBalance.InitStorageBalanceListDS.Copy();
+                DS = FormMain.InitStorageBalance.InitStorageBalanceListDS.Copy();
                 // Only the three designer columns are shown, bound by DataPropertyName to 仓库, 经手人
                 // and 初始化日期. Other columns in the table, such as 用户编号, stay hidden.
                 dataGridViewList.AutoGenerateColumns = false;
@@ -1124,7 +1124,7 @@ namespace WindowsApplicationMain.MerchandiseStorage
                 {
                     // The report gets a copy of the detail list, so report processing does not
                     // touch the cached detail data.
-                    initDetailDS = (DataSet)(initStorageBalanceDetail.InitStorageBalanceDetailListDS.Copy());
+                    initDetailDS = initStorageBalanceDetail.InitStorageBalanceDetailListDS.Copy();
                     WaitMessageForm.Hide();
                     ShowReport(WarehouseName, InitDate.ToLongDateString(), StaffName, initDetailDS);
                 }

@@ -110,7 +110,7 @@ namespace WindowsApplicationMain.OceanReport
                 form.MinimizeBox = false;
                 form.WindowState = FormWindowState.Normal;
                 form.StartPosition = FormStartPosition.CenterScreen;
-                form.ShowDialog((IWin32Window)this);
+                form.ShowDialog(this);
 
                 //重新装入往来单位列表
                 LoadBuyerList();
@@ -120,7 +120,7 @@ namespace WindowsApplicationMain.OceanReport
             }
             else
             {
-                MessageBox.Show((IWin32Window)this,
+                MessageBox.Show(this,
                      "您没有使用业务往来单位基本信息管理功能的权限。",
                      "拒绝访问",
                      MessageBoxButtons.OK,
@@ -151,7 +151,7 @@ namespace WindowsApplicationMain.OceanReport
             string SellerName = comboBoxBuyer.Text.Trim();
             if (SellerName == "- 请选择 -" || SellerName == "")
             {
-                MessageBox.Show((IWin32Window)this,
+                MessageBox.Show(this,
                     "请您选择您要查看的客户。",
                     "客户无效",
                     MessageBoxButtons.OK,
@@ -211,7 +211,7 @@ namespace WindowsApplicationMain.OceanReport
                 {
                     // When nothing matches, the viewer keeps the report it showed before.
                     WaitMessageForm.Hide();
-                    MessageBox.Show((IWin32Window)this,
+                    MessageBox.Show(this,
                     "没有符合条件的数据。",
                     "提示信息",
                     MessageBoxButtons.OK,
@@ -221,7 +221,7 @@ namespace WindowsApplicationMain.OceanReport
             else
             {
                 WaitMessageForm.Hide();
-                MessageBox.Show((IWin32Window)this,
+                MessageBox.Show(this,
                     ErrorString,
                     "装载客户明细账失败",
                     MessageBoxButtons.OK,
@@ -244,7 +244,7 @@ namespace WindowsApplicationMain.OceanReport
                 // combo box is not refilled and keeps its previous items.
                 ErrorString += "错误代码：0608141850。装载客户信息列表失败。\n";
 
-                MessageBox.Show((IWin32Window)this,
+                MessageBox.Show(this,
                 ErrorString,
                 "装载客户信息列表失败",
                 MessageBoxButtons.OK,

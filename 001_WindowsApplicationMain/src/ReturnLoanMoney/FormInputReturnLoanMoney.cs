@@ -967,7 +967,7 @@ namespace WindowsApplicationMain.ReturnLoanMoney
 				// not the local clock or the value shown when the form opened.
 				if (!FormMain.currentStaffModifyDatePermission)
 				{
-					dateTimePickerReturnLoanMoneyDate.Value = (DateTime)FormMain.GetServerDateTime();
+					dateTimePickerReturnLoanMoneyDate.Value = FormMain.GetServerDateTime();
 				}
                 // An empty OperatingReturnLoanMoneyID means this form creates a new slip.
                 // Otherwise it updates the slip with that ID.
@@ -1325,7 +1325,7 @@ namespace WindowsApplicationMain.ReturnLoanMoney
                     string Name = DR["往来单位名称"].ToString();
                     comboBoxBargainer.Text = Name;
                 }
-                else if (this.ActiveControl == (Control)buttonCancel || this.ActiveControl == (Control)buttonManagementBargainer)
+                else if (this.ActiveControl == buttonCancel || this.ActiveControl == buttonManagementBargainer)
                 {
                     comboBoxBargainer.SelectedIndex = 1;
                 }
@@ -1354,7 +1354,7 @@ namespace WindowsApplicationMain.ReturnLoanMoney
             }
             // The check is skipped when leaving for Cancel, so an invalid handler name cannot
             // block closing the form.
-            if (this.ActiveControl != (Control)buttonCancel)
+            if (this.ActiveControl != buttonCancel)
             {
                 this.CheckStaff();
             }

@@ -119,7 +119,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                 sDate2 = iYear.ToString("0000") + "/" + iMonth2.ToString("00") + "/01";
                 dt2 = Convert.ToDateTime(sDate2);
                 System.Globalization.Calendar calendar = System.Globalization.CultureInfo.InvariantCulture.Calendar;
-                dtTo = (System.DateTime)calendar.AddDays(dt2, -1);
+                dtTo = calendar.AddDays(dt2, -1);
 
                 DTTo.Value = dtTo;
 

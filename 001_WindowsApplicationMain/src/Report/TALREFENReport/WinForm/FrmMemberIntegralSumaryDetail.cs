@@ -425,8 +425,8 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     string memberid = this.memberIntegralDetail.Tables[0].Rows[j]["会员编号"].ToString().Replace("'", "''");
                     // The balance test looks only at the member's 期末结存 row; a member with no such
                     // row, or one whose 总积分余额 is 0, counts as zero-balance and is skipped whole.
-                    DataRow[] reZeroNow = ((DataTable)this.memberIntegralDetail.Tables[0]).Select("会员编号='" + memberid + "' and 业务类型='期末结存' and 总积分余额<>0");
-                    DataRow[] re = ((DataTable)this.memberIntegralDetail.Tables[0]).Select("会员编号='" + memberid + "'");
+                    DataRow[] reZeroNow = this.memberIntegralDetail.Tables[0].Select("会员编号='" + memberid + "' and 业务类型='期末结存' and 总积分余额<>0");
+                    DataRow[] re = this.memberIntegralDetail.Tables[0].Select("会员编号='" + memberid + "'");
                     if (reZeroNow.Length > 0)//找的到说明是非零的会员
                     {
                         // A member with two rows or fewer counts as having no activity in the
@@ -468,8 +468,8 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                 for (int j = 0; j < this.memberIntegralDetail.Tables[0].Rows.Count; j++)
                 {
                     string memberid = this.memberIntegralDetail.Tables[0].Rows[j]["会员编号"].ToString().Replace("'", "''");
-                    DataRow[] reZeroNow = ((DataTable)this.memberIntegralDetail.Tables[0]).Select("会员编号='" + memberid + "' and 业务类型='期末结存' and 总积分余额<>0");
-                    DataRow[] re = ((DataTable)this.memberIntegralDetail.Tables[0]).Select("会员编号='" + memberid + "'");
+                    DataRow[] reZeroNow = this.memberIntegralDetail.Tables[0].Select("会员编号='" + memberid + "' and 业务类型='期末结存' and 总积分余额<>0");
+                    DataRow[] re = this.memberIntegralDetail.Tables[0].Select("会员编号='" + memberid + "'");
                     if (reZeroNow.Length > 0)//找的到说明是非零的会员
                     {
                         for (int i = 0; i < re.Length; i++)
@@ -498,7 +498,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                 for (int j = 0; j < this.memberIntegralDetail.Tables[0].Rows.Count; j++)
                 {
                     string memberid = this.memberIntegralDetail.Tables[0].Rows[j]["会员编号"].ToString().Replace("'", "''");
-                    DataRow[] re = ((DataTable)this.memberIntegralDetail.Tables[0]).Select("会员编号='" + memberid + "'");
+                    DataRow[] re = this.memberIntegralDetail.Tables[0].Select("会员编号='" + memberid + "'");
                     if (re.Length > 2)//那么找到的再检索出会员的其他业务数量是否大于2，大于2说明有发生额
                     {
                         for (int i = 0; i < re.Length; i++)
