@@ -13,8 +13,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.DS
 
         public override System.Data.DataSet Clone()
         {
-            DataSetXSDWithPrice DS = new DataSetXSDWithPrice();
-            return DS;
+            return new DataSetXSDWithPrice();
         }
 
         void System.ComponentModel.ISupportInitialize.BeginInit() { }
