@@ -9,5 +9,5 @@ curl -sf -o /dev/null http://127.0.0.1:8080/SCBE00V2007Service/ServiceUser.asmx?
   MONO_MANAGED_WATCHER=disabled mono bin/Server/bin/Server.dll 8080 "$PWD/data" > data/server.log 2>&1 &
   for i in $(seq 1 60); do curl -sf -o /dev/null http://127.0.0.1:8080/SCBE00V2007Service/ServiceUser.asmx?WSDL && break; sleep 1; done
 }
-export FONTCONFIG_FILE="$PWD/001_WindowsApplicationMain/fonts.conf"
+export FONTCONFIG_FILE="$PWD/WindowsApplicationMain/fonts.conf"
 cd bin && LANG=zh_CN.UTF-8 MONO_IOMAP=all exec mono WindowsApplicationMain.exe
