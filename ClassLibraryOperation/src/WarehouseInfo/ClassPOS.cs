@@ -619,13 +619,14 @@ namespace ClassLibraryOperation.WarehouseInfo
         }
 
         //修改本地数据的某一列
-        public bool LocalUpdate(string LocalConnectionString, string TableName, string KeyColumnName1, string KeyData1, string KeyColumnName2, string KeyData2, string KeyColumnName3, string KeyData3, string UpdateColumnName, string UpdateValue, ref string ErrorMessage)
+        public bool LocalUpdate(string LocalConnectionString, string TableName, string KeyColumnName1, string KeyData1, string KeyColumnName2, string KeyData2, string KeyColumnName3, string KeyData3, string UpdateColumnName, string UpdateValue, ref string ErrorMessage, string ExtraCondition = "")
         {
             bool Returned = false;
             OleDbConnection MyConnection = new OleDbConnection(LocalConnectionString);
             // The update is built from three key columns plus one target column. The four "?"
             // markers are bound in the order value, key 1, key 2, key 3.
-            OleDbCommand MyCommand = new OleDbCommand("UPDATE " + TableName + " SET " + UpdateColumnName + "=? WHERE " + KeyColumnName1 + "=? AND " + KeyColumnName2 + "=? AND " + KeyColumnName3 + "=?", MyConnection);
+            // ExtraCondition, when given, is appended to the WHERE clause as it stands.
+            OleDbCommand MyCommand = new OleDbCommand("UPDATE " + TableName + " SET " + UpdateColumnName + "=? WHERE " + KeyColumnName1 + "=? AND " + KeyColumnName2 + "=? AND " + KeyColumnName3 + "=?" + ExtraCondition, MyConnection);
             // Null values are bound as empty strings, so a null key matches only empty cells
             // rather than failing.
             MyCommand.Parameters.AddWithValue("@UpdateValue", UpdateValue ?? "");
@@ -1484,28 +1485,7 @@ namespace ClassLibraryOperation.WarehouseInfo
                 // closing staff member are marked. 是否已记账='否' in the key limits the update to rows
                 // not yet marked.
                 // Open sales ('未结账') are not uploaded, so they are not marked either.
-                OleDbCommand MyCommand = new OleDbCommand("UPDATE " + TableName + " SET 是否已记账=? WHERE 用户编号=? AND 收款员=? AND 是否已记账=? AND 结账状态<>'未结账'", new OleDbConnection(localConnectionString));
-                MyCommand.Parameters.AddWithValue("@UpdateValue", "是");
-                MyCommand.Parameters.AddWithValue("@KeyData1", userID ?? "");
-                MyCommand.Parameters.AddWithValue("@KeyData2", staffName ?? "");
-                MyCommand.Parameters.AddWithValue("@KeyData3", "否");
-                try
-                {
-                    MyCommand.Connection.Open();
-                    MyCommand.ExecuteNonQuery();
-                    MyCommand.Connection.Close();
-                    Returned = true;
-                }
-                catch (OleDbException ee)
-                {
-                    for (int i = 0; i < ee.Errors.Count; i++)
-                    {
-                        ErrorMessage +=
-                         "Index #" + i + "\n" +
-                         "Message: " + ee.Errors[i].Message + "\n" +
-                         "Source: " + ee.Errors[i].Source + "\n";
-                    }
-                }
+                Returned = LocalUpdate(localConnectionString, TableName, "用户编号", userID, "收款员", staffName, "是否已记账", "否", "是否已记账", "是", ref ErrorMessage, " AND 结账状态<>'未结账'");
             }
             else if (TableName == "POS日结账记录")
             {
