@@ -68,6 +68,21 @@ namespace Tests
         }
 
         [Fact]
+        public void MerchantRenameNeedsTheAdministratorPassword()
+        {
+            string merchant = LoginTests.LoggedIn("pw12");
+            using (FormChangeUserID form = new FormChangeUserID())
+            {
+                Ui.Call(form, "FormChangeUserID_Load");
+                Ui.Get<TextBox>(form, "textBoxNewID").Text = merchant + "新";
+                Ui.Get<TextBox>(form, "textBoxAdminPassword").Text = "wrong";
+                Assert.Contains(Ui.Run(() => Ui.Call(form, "buttonOK_Click")), t => t.StartsWith("登录密码错误"));
+                Ui.Get<TextBox>(form, "textBoxAdminPassword").Text = "pw12";
+                Assert.Contains(Ui.Run(() => Ui.Call(form, "buttonOK_Click")), t => t.StartsWith("修改商户名称成功"));
+            }
+        }
+
+        [Fact]
         public void WindowMenuArrangesWindowsAndGoesBackAndForward()
         {
             LoginTests.LoggedIn("pw12");

@@ -333,8 +333,9 @@ namespace WindowsApplicationMain.Login
 					FormMain.SystemParameter.ServerAddress);
 				serviceUser.Url = sURL;
 
+				userInfo.Password = textBoxAdminPassword.Text.Trim();
 				if (serviceUser.ChangeUserID(
-					FormMain.SystemParameter.UserInfoString, sNewID, ref sMessage))
+					userInfo.GetUserInfoString(), sNewID, ref sMessage))
 				{
 					classWaitMessage.Hide();
 					MessageBox.Show(this, 
