@@ -514,7 +514,7 @@ namespace WindowsApplicationMain.Login
 
         public string GetServerAddress()
         {
-            string AppConfigFile = "http://www.serverconfig.example/ServerAddress.CFG.XML";
+            string AppConfigFile = "https://www.serverconfig.example/ServerAddress.CFG.XML";
             string ErrorMessage = "";
             string Value = FormMain.SystemParameter.ServerAddress;
             if (Value == "")
