@@ -1353,7 +1353,7 @@ namespace WindowsApplicationMain.Login
                     }
                     else
                     {
-                        FormMain.SystemParameter.ServerAddress = GetServerAddress("http://www.calnetra.example/ServerAddress.CFG.XML");
+                        FormMain.SystemParameter.ServerAddress = GetServerAddress("https://www.calnetra.example/ServerAddress.CFG.XML");
                     }
 
                     ClassUserInfo MyClassUserInfo = new ClassUserInfo(); // 设置用户信息字符串
@@ -1373,7 +1373,7 @@ namespace WindowsApplicationMain.Login
 
                 if (e.KeyCode == Keys.F7)
                 {
-                    FormMain.SystemParameter.ServerAddress = GetServerAddress("http://www.calnetra.example/ServerAddress.CFG.XML");
+                    FormMain.SystemParameter.ServerAddress = GetServerAddress("https://www.calnetra.example/ServerAddress.CFG.XML");
 
                     ClassUserInfo MyClassUserInfo = new ClassUserInfo(); // 设置用户信息字符串
                     MyClassUserInfo.UserID = "示例商户";
@@ -1869,12 +1869,12 @@ namespace WindowsApplicationMain.Login
 
                     if (updateAbstract == "服务器连接失败")
                     {
-                        FormMain.SystemParameter.ServerAddress = GetServerAddress("http://www.calnetra.example/ServerAddress.CFG.XML");
+                        FormMain.SystemParameter.ServerAddress = GetServerAddress("https://www.calnetra.example/ServerAddress.CFG.XML");
                         newVersion = ExistNewVersion(ref versionID, ref forceUpdate, ref updateAbstract);
 
                         if (updateAbstract == "服务器连接失败")
                         {
-                            FormMain.SystemParameter.ServerAddress = GetServerAddress("http://backup.calnetra.example/ServerAddress.CFG.XML");
+                            FormMain.SystemParameter.ServerAddress = GetServerAddress("https://backup.calnetra.example/ServerAddress.CFG.XML");
                             newVersion = ExistNewVersion(ref versionID, ref forceUpdate, ref updateAbstract);
 
                             if (updateAbstract == "服务器连接失败")
