@@ -202,6 +202,63 @@ namespace Tests
             }
         }
 
+        // CopyFiles runs expand from, and installs into, the folder of the program it runs in (Application.StartupPath): a small
+        // program compiled into a folder of its own runs FormCopyFiles.MoveFiles there, printing the texts of its message boxes.
+        const string CopyFilesDriver = @"using System; using System.Reflection; using System.Windows.Forms;
+            class D { static void Main(string[] a) {
+                Console.OutputEncoding = System.Text.Encoding.UTF8;
+                AppDomain.CurrentDomain.AssemblyResolve += (s, e) => Assembly.LoadFrom(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(a[0]), new AssemblyName(e.Name).Name + "".dll""));
+                Form f = (Form)Activator.CreateInstance(Assembly.LoadFrom(a[0]).GetType(""CopyFiles.FormCopyFiles""));
+                Timer t = new Timer { Interval = 50 };
+                t.Tick += delegate { foreach (Form m in Application.OpenForms) if (m.Modal && m.Visible) { Console.WriteLine(m.GetType().GetField(""msgbox_text"", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(m)); m.Close(); return; } };
+                t.Start();
+                f.Show();
+                f.GetType().GetMethod(""MoveFiles"", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, null);
+                f.Close();
+            } }";
+
+        [Fact]
+        public void CopyFilesReportsNoSuccessAfterAFailedStep()
+        {
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "copyfiles-" + Guid.NewGuid().ToString("N")), download = System.IO.Path.Combine(dir, "DownloadTemp");
+            System.IO.Directory.CreateDirectory(download);
+            try
+            {
+                System.IO.File.Copy("expand", System.IO.Path.Combine(dir, "expand"));
+                var compiled = new Microsoft.CSharp.CSharpCodeProvider().CompileAssemblyFromSource(new System.CodeDom.Compiler.CompilerParameters(new[] { "System.dll", "System.Windows.Forms.dll" }, System.IO.Path.Combine(dir, "driver.exe")) { GenerateExecutable = true }, CopyFilesDriver);
+                Assert.Empty(compiled.Errors);
+                Func<string> run = () =>
+                {
+                    using (var p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "driver.exe \"" + System.IO.Path.GetFullPath("CopyFiles.exe") + "\"") { WorkingDirectory = dir, UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = System.Text.Encoding.UTF8 }))
+                    {
+                        bool exited = p.WaitForExit(60000);
+                        if (!exited) p.Kill();
+                        Assert.True(exited);
+                        Assert.Equal(0, p.ExitCode);
+                        return p.StandardOutput.ReadToEnd();
+                    }
+                };
+                // A damaged cabinet: expand fails, the download is kept.
+                System.IO.File.WriteAllText(System.IO.Path.Combine(download, "update.cab"), "MSCF damaged");
+                string texts = run();
+                Assert.Contains("解压缩下载的文件失败", texts);
+                Assert.DoesNotContain("升级成功", texts);
+                Assert.True(System.IO.File.Exists(System.IO.Path.Combine(download, "update.cab")));
+
+                // The installed file cannot be deleted (a folder of that name): the update stops there.
+                System.IO.File.Delete(System.IO.Path.Combine(download, "update.cab"));
+                System.IO.File.WriteAllText(System.IO.Path.Combine(download, "新功能.txt"), "新版本");
+                System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dir, "新功能.txt"));
+                texts = run();
+                Assert.Contains("删除 ", texts);
+                Assert.DoesNotContain("升级成功", texts);
+            }
+            finally
+            {
+                System.IO.Directory.Delete(dir, true);
+            }
+        }
+
         [Fact]
         public void UserPermissionsAreSavedAndCopiedToAnotherStaff()
         {

@@ -166,6 +166,8 @@ namespace CopyFiles
 					// 最多等待10分钟，如果超时则退出
 					if(p.WaitForExit(600000))
 					{
+						if(p.ExitCode != 0)
+							throw new Exception("解压缩下载的文件失败，错误代码：" + p.ExitCode);
 						// 首先删掉下载文件夹
 						diDownload.Delete(true);
 
@@ -179,6 +181,9 @@ namespace CopyFiles
 
 								string tempFileName = Path.Combine(tempPath, filename);
 								string movedFileName = Path.Combine(Application.StartupPath, filename);
+								string backupFileName = File.Exists(movedFileName) ? movedFileName + ".bak" : null;
+								if(backupFileName != null)
+									File.Copy(movedFileName, backupFileName, true);
 								try
 								{
 									System.IO.File.Delete(movedFileName);									
@@ -187,6 +192,7 @@ namespace CopyFiles
 								{
 									MessageBox.Show(this, "删除 " + movedFileName + " 文件失败，请将以下错误信息反馈给示例公司（QQ：10000000 或 MSN：support@mail.example。），我们将尽快解决此问题，为您提供更加优质的服务。\n\n错误信息：\n\n" + e.Message + "\n\n\n您可以从示例官方网站的下载处下载最新版本的生财宝程序，重新安装即可继续使用。", "升级失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 									Close();
+									return;
 								}
 
 								try
@@ -195,9 +201,14 @@ namespace CopyFiles
 								}
 								catch(Exception e)
 								{
+									if(backupFileName != null)
+										File.Copy(backupFileName, movedFileName, true);
 									MessageBox.Show(this, "移动 " + tempFileName + " 文件失败，请将以下错误信息反馈给示例公司（QQ：10000000 或 MSN：support@mail.example。），我们将尽快解决此问题，为您提供更加优质的服务。\n\n错误信息：\n\n" + e.Message + "\n\n\n您可以从示例官方网站的下载处下载最新版本的生财宝程序，重新安装即可继续使用。", "升级失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 									Close();
+									return;
 								}
+								if(backupFileName != null)
+									File.Delete(backupFileName);
 							}
 						}
 
