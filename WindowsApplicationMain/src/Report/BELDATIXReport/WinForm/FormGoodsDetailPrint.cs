@@ -477,6 +477,7 @@ using ClassLibraryUserInfo;
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportGoodsDetail.rdlc";
             ((System.ComponentModel.ISupportInitialize)(this.商品进货信息BindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSetStockDetail)).EndInit();
+            this.ResumeLayout(false);
             reportViewer.Enabled = true;
             reportParameter = new Microsoft.Reporting.WinForms.ReportParameter[5];
             reportParameter[0] = new Microsoft.Reporting.WinForms.ReportParameter("商品名称", "");
