@@ -864,6 +864,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportGoods.rdlc";
             ((System.ComponentModel.ISupportInitialize)(this.商品进货信息BindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSetStockDetail)).EndInit();
+            this.ResumeLayout(false);
 
             ReportParameter[0] = new Microsoft.Reporting.WinForms.ReportParameter("编制单位", FormMain.SystemParameter.CompanyName);
             ClassLibraryUserInfo.ClassUserInfo userinfo = new ClassLibraryUserInfo.ClassUserInfo(FormMain.SystemParameter.UserInfoString);
