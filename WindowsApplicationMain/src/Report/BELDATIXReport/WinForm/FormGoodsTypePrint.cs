@@ -662,6 +662,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 
                 ((System.ComponentModel.ISupportInitialize)(this.商品类别进货信息BindingSource)).EndInit();
                 ((System.ComponentModel.ISupportInitialize)(this.dataSetStockType)).EndInit();
+                this.ResumeLayout(false);
 
                 this.reportViewer.Enabled = true;
 
