@@ -760,7 +760,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 
                     // Total minus received: with a total of 100, 60 received gives 40 outstanding,
                     // and 120 received gives -20, shown as 20 overpaid.
-                    calcAmount = decimal.Parse(strTotalAmount) - decimal.Parse(strResiduePayAmount);
+                    calcAmount = decimal.Parse(strTotalAmount == "" ? "0" : strTotalAmount) - decimal.Parse(strResiduePayAmount == "" ? "0" : strResiduePayAmount);
 
                     // Return bills use paid and overpaid wording; sales use received wording. The
                     // arithmetic is the same.
@@ -867,7 +867,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                             // The discount is expressed in tenths. For example, a bill total of 80 over
                             // totalPrice 100 gives 8, shown as "8折", and 7.26 shows as "7.3". A
                             // zero result formats as an empty string under "#.#".
-                            decimal calcDiscount = decimal.Parse(strTotalAmount) * 10 / totalPrice;
+                            decimal calcDiscount = decimal.Parse(strTotalAmount == "" ? "0" : strTotalAmount) * 10 / totalPrice;
                             strTotalDiscount = "商品总折扣：" + calcDiscount.ToString("#.#") + "折";
                         }
                         RptParameters[21] = new ReportParameter("折扣信息", strTotalDiscount);
@@ -1007,6 +1007,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportNoPaySell.rdlc";
             ((System.ComponentModel.ISupportInitialize)(this.商品销售信息BindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSetSell)).EndInit();
+            this.ResumeLayout(false);
 
             // Enables printing for this and later clicks.
             this.reportViewer.Enabled = true;
