@@ -499,6 +499,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportNoPaystock.rdlc";
             ((System.ComponentModel.ISupportInitialize)(this.进货单基本信息BindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSetStock)).EndInit();
+            this.ResumeLayout(false);
             #endregion
             this.reportViewer.Enabled = true;
             ReportParameter[] parameters1 = new ReportParameter[4];
