@@ -148,6 +148,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportOtherStorage.rdlc";
             ((System.ComponentModel.ISupportInitialize)(this.其他仓库库存表BindingSource)).EndInit();
             this.dataSetDiaobo.EndInit();
+            this.ResumeLayout(false);
             LoadReportData();
         }
 
