@@ -302,6 +302,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 
             ((System.ComponentModel.ISupportInitialize)this.销售分析BindingSource).EndInit();
             this.dataSetSaleAnalyse.EndInit();
+            this.ResumeLayout(false);
 
             reportViewer.Enabled = true;
 
