@@ -506,10 +506,10 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     ReportParameter[] paras = new ReportParameter[23];
                     paras[0] = new ReportParameter("商户名", FormMain.SystemParameter.CompanyName);
                     paras[1] = new ReportParameter("开单日期", dS.Tables[0].Rows[0]["销售日期"].ToString());
-                    paras[2] = new ReportParameter("收款账户", (string)dS.Tables[0].Rows[0]["货款收款账户"]);
+                    paras[2] = new ReportParameter("收款账户", dS.Tables[0].Rows[0]["货款收款账户"].ToString());
                     paras[3] = new ReportParameter("打印日期", (System.DateTime.Today.Year.ToString() + "-" + System.DateTime.Today.Month.ToString() + "-" + System.DateTime.Today.Day.ToString()));
                     paras[4] = new ReportParameter("出货仓库", dS.Tables[0].Rows[0]["仓库"].ToString());
-                    paras[5] = new ReportParameter("购货单位名称", (string)dS.Tables[0].Rows[0]["顾客"]);
+                    paras[5] = new ReportParameter("购货单位名称", dS.Tables[0].Rows[0]["顾客"].ToString());
 
                     //购货单位信息
                     error_Renamed = "";
@@ -684,7 +684,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     paras[13] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                     ClassUserInfo userinfo = new ClassUserInfo(FormMain.SystemParameter.UserInfoString);
                     paras[14] = new ReportParameter("制单人", userinfo.StaffName);
-                    paras[15] = new ReportParameter("经手人", (string)dS.Tables[0].Rows[0]["收款员"]);
+                    paras[15] = new ReportParameter("经手人", dS.Tables[0].Rows[0]["收款员"].ToString());
 
                     //单据类型，单据标题，账户类型
                     if (dS.Tables[0].Rows[0]["业务类型"].ToString().Equals("退货"))
@@ -851,6 +851,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportSaleCustomerDetail.rdlc";
             ((System.ComponentModel.ISupportInitialize)this.商品销售信息BindingSource).EndInit();
             this.dataSetSell.EndInit();
+            this.ResumeLayout(false);
             reportViewer.Enabled = true;
 
             ReportParameter[] paras = new ReportParameter[5];
