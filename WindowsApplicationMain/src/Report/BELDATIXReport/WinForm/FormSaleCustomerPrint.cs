@@ -1096,6 +1096,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportSaleCustomer.rdlc";
             ((System.ComponentModel.ISupportInitialize)(this.商品销售信息BindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSetSell)).EndInit();
+            this.ResumeLayout(false);
             this.reportViewer.Enabled = true;
             // The array order differs from Load, but SetParameters matches parameters by name, so
             // only the names matter.
