@@ -554,11 +554,11 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     ReportParameter[] RptParameters = new ReportParameter[23];
                     RptParameters[0] = new ReportParameter("商户名", FormMain.SystemParameter.CompanyName);
                     RptParameters[1] = new ReportParameter("开单日期", tempDataSet.Tables[0].Rows[0]["销售日期"].ToString());
-                    RptParameters[2] = new ReportParameter("收款账户", (string)tempDataSet.Tables[0].Rows[0]["货款收款账户"]);
+                    RptParameters[2] = new ReportParameter("收款账户", tempDataSet.Tables[0].Rows[0]["货款收款账户"].ToString());
                     RptParameters[3] = new ReportParameter("打印日期", DateTime.Today.Year.ToString() + "-" +
                         DateTime.Today.Month.ToString() + "-" + DateTime.Today.Day.ToString());
                     RptParameters[4] = new ReportParameter("出货仓库", tempDataSet.Tables[0].Rows[0]["仓库"].ToString());
-                    RptParameters[5] = new ReportParameter("购货单位名称", (string)tempDataSet.Tables[0].Rows[0]["顾客"]);
+                    RptParameters[5] = new ReportParameter("购货单位名称", tempDataSet.Tables[0].Rows[0]["顾客"].ToString());
 
                     error = "";
                     // Both lists are reloaded before the lookup. && skips the member load after a
@@ -743,7 +743,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     ClassLibraryUserInfo.ClassUserInfo myInfo = new ClassLibraryUserInfo.ClassUserInfo(
                         FormMain.SystemParameter.UserInfoString);
                     RptParameters[14] = new ReportParameter("制单人", myInfo.StaffName);
-                    RptParameters[15] = new ReportParameter("经手人", (string)tempDataSet.Tables[0].Rows[0]["收款员"]);
+                    RptParameters[15] = new ReportParameter("经手人", tempDataSet.Tables[0].Rows[0]["收款员"].ToString());
 
                     if (tempDataSet.Tables[0].Rows[0]["业务类型"].ToString().Equals("退货"))
                     {
@@ -917,6 +917,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportSaleDetail.rdlc";
             ((System.ComponentModel.ISupportInitialize)(this.商品销售信息BindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSetSell)).EndInit();
+            this.ResumeLayout(false);
 
             this.reportViewer.Enabled = true;
             ReportParameter[] RptParameters = new ReportParameter[5];
