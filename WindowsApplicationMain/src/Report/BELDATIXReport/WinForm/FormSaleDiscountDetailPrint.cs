@@ -555,12 +555,10 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     ReportParameter[] reportPara = new ReportParameter[23];
                     reportPara[0] = new ReportParameter("商户名", FormMain.SystemParameter.CompanyName);
                     reportPara[1] = new ReportParameter("开单日期", DS0.Tables[0].Rows[0]["销售日期"].ToString());
-                    // These direct string casts require non-null values in 货款收款账户 and 顾客, as do 备注
-                    // and 收款员 further down.
-                    reportPara[2] = new ReportParameter("收款账户", (string)DS0.Tables[0].Rows[0]["货款收款账户"]);
+                    reportPara[2] = new ReportParameter("收款账户", DS0.Tables[0].Rows[0]["货款收款账户"].ToString());
                     reportPara[3] = new ReportParameter("打印日期", DateTime.Today.Year + "-" + DateTime.Today.Month + "-" + DateTime.Today.Day);
                     reportPara[4] = new ReportParameter("出货仓库", DS0.Tables[0].Rows[0]["仓库"].ToString());
-                    reportPara[5] = new ReportParameter("购货单位名称", (string)DS0.Tables[0].Rows[0]["顾客"]);
+                    reportPara[5] = new ReportParameter("购货单位名称", DS0.Tables[0].Rows[0]["顾客"].ToString());
 
                     err = "";
                     // The customer and member lists are reloaded on every drill, so the contact
@@ -655,10 +653,9 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         formatString = Money.getMoneyFormatString(result1Str);
                     }
 
-                    // Both 总金额 and 收款金额 must be non-null here, because an empty string does not
-                    // parse. Example: a total of -120 and a received amount of -100 give 120 - 100
+                    // An empty 总金额 or 收款金额, left by a DBNull, counts as 0. Example: a total of -120 and a received amount of -100 give 120 - 100
                     // = 20, which falls in the "未付" branch for a return.
-                    decimal discount = decimal.Parse(resultStr) - decimal.Parse(formatString);
+                    decimal discount = decimal.Parse(resultStr == "" ? "0" : resultStr) - decimal.Parse(formatString == "" ? "0" : formatString);
                     // Returns are worded as paid or owed to the customer, and sales as received or
                     // owed by the customer. A zero difference means settled.
                     if (DS0.Tables[0].Rows[0]["业务类型"].ToString().Equals("退货"))
@@ -702,7 +699,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     reportPara[13] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                     ClassUserInfo reportUserInfo = new ClassUserInfo(FormMain.SystemParameter.UserInfoString);
                     reportPara[14] = new ReportParameter("制单人", reportUserInfo.StaffName);
-                    reportPara[15] = new ReportParameter("经手人", (string)DS0.Tables[0].Rows[0]["收款员"]);
+                    reportPara[15] = new ReportParameter("经手人", DS0.Tables[0].Rows[0]["收款员"].ToString());
                     if (DS0.Tables[0].Rows[0]["业务类型"].ToString().Equals("退货"))
                     {
                         reportPara[16] = new ReportParameter("单类型", "(退货)");
@@ -745,7 +742,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                             // Expressed on the ten-point scale: a bill total of 180 on a list total
                             // of 200 gives 180 * 10 / 200 = 9, shown as "9折". The "#.#" format
                             // drops a leading zero, so 0.5 shows as ".5".
-                            decimal mynum = (decimal.Parse(resultStr) * 10) / discount1;
+                            decimal mynum = (decimal.Parse(resultStr == "" ? "0" : resultStr) * 10) / discount1;
                             result = "商品总折扣：" + mynum.ToString("#.#") + "折";
                         }
                         reportPara[21] = new ReportParameter("折扣信息", result);
@@ -854,6 +851,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportSaleDiscountDetail.rdlc";
             ((ISupportInitialize)(this.销售折扣表BindingSource)).EndInit();
             ((ISupportInitialize)(this.dataSetSaleDiscount)).EndInit();
+            this.ResumeLayout(false);
 
             // Parameters can only be set after the report definition above is assigned.
             reportViewer.Enabled = true;
