@@ -475,12 +475,10 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     Microsoft.Reporting.WinForms.ReportParameter[] para3 = new Microsoft.Reporting.WinForms.ReportParameter[23];
                     para3[0] = new Microsoft.Reporting.WinForms.ReportParameter("商户名", FormMain.SystemParameter.CompanyName);
                     para3[1] = new Microsoft.Reporting.WinForms.ReportParameter("开单日期", DS5.Tables[0].Rows[0]["销售日期"].ToString());
-                    // These direct casts need the columns to be non-null strings, because a DBNull
-                    // value cannot be cast to string.
-                    para3[2] = new Microsoft.Reporting.WinForms.ReportParameter("收款账户", (string)DS5.Tables[0].Rows[0]["货款收款账户"]);
+                    para3[2] = new Microsoft.Reporting.WinForms.ReportParameter("收款账户", DS5.Tables[0].Rows[0]["货款收款账户"].ToString());
                     para3[3] = new Microsoft.Reporting.WinForms.ReportParameter("打印日期", System.DateTime.Today.Year.ToString() + "-" + System.DateTime.Today.Month.ToString() + "-" + System.DateTime.Today.Day.ToString());
                     para3[4] = new Microsoft.Reporting.WinForms.ReportParameter("出货仓库", DS5.Tables[0].Rows[0]["仓库"].ToString());
-                    para3[5] = new Microsoft.Reporting.WinForms.ReportParameter("购货单位名称", (string)DS5.Tables[0].Rows[0]["顾客"]);
+                    para3[5] = new Microsoft.Reporting.WinForms.ReportParameter("购货单位名称", DS5.Tables[0].Rows[0]["顾客"].ToString());
                     errorInformation = "";
                     DataRow[] DRcustom = null;
                     #region 顾客详细信息
@@ -592,9 +590,8 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         else { tempRealTotalMoney = DS5.Tables[0].Rows[0]["收款金额"].ToString(); }
                         tempRealTotalMoney = Money.getMoneyFormatString(tempRealTotalMoney);
                     }
-                    // Both amounts must be non-null and must format into strings Decimal.Parse can
-                    // read. An empty string here throws.
-                    Decimal moneyGapTemp = Decimal.Parse(tempTotalMoney) - Decimal.Parse(tempRealTotalMoney);
+                    // An amount left empty by a DBNull counts as 0.
+                    Decimal moneyGapTemp = Decimal.Parse(tempTotalMoney == "" ? "0" : tempTotalMoney) - Decimal.Parse(tempRealTotalMoney == "" ? "0" : tempRealTotalMoney);
                     // Returns word the state as money paid out (实付/未付/多付), and sales word it as
                     // money received (实收/未收/多收). A zero gap is 已结清 either way.
                     if (DS5.Tables[0].Rows[0]["业务类型"].ToString().Equals("退货"))
@@ -632,12 +629,12 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
                     }
                     para3[10] = new Microsoft.Reporting.WinForms.ReportParameter("结算状态", payState);
-                    para3[11] = new Microsoft.Reporting.WinForms.ReportParameter("备注", (string)DS5.Tables[0].Rows[0]["备注"]);
+                    para3[11] = new Microsoft.Reporting.WinForms.ReportParameter("备注", DS5.Tables[0].Rows[0]["备注"].ToString());
                     para3[12] = new Microsoft.Reporting.WinForms.ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                     para3[13] = new Microsoft.Reporting.WinForms.ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                     ClassUserInfo objectUserInfo = new ClassUserInfo(FormMain.SystemParameter.UserInfoString);
                     para3[14] = new Microsoft.Reporting.WinForms.ReportParameter("制单人", objectUserInfo.StaffName);
-                    para3[15] = new Microsoft.Reporting.WinForms.ReportParameter("经手人", (string)DS5.Tables[0].Rows[0]["收款员"]);
+                    para3[15] = new Microsoft.Reporting.WinForms.ReportParameter("经手人", DS5.Tables[0].Rows[0]["收款员"].ToString());
                     if (DS5.Tables[0].Rows[0]["业务类型"].ToString().Equals("退货"))
                     {
                         para3[16] = new Microsoft.Reporting.WinForms.ReportParameter("单类型", "(退货)");
@@ -683,7 +680,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
                         else
                         {
-                            Decimal tempResult = Decimal.Parse(tempTotalMoney) * 10 / realSaleValue;
+                            Decimal tempResult = Decimal.Parse(tempTotalMoney == "" ? "0" : tempTotalMoney) * 10 / realSaleValue;
                             resultDISCOUNT = "商品总折扣：" + tempResult.ToString("#.#") + "折";
                         }
 
@@ -808,6 +805,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportSaleDiscount.rdlc";
             ((System.ComponentModel.ISupportInitialize)(this.销售折扣表BindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSetSaleDiscount)).EndInit();
+            this.ResumeLayout(false);
             this.reportViewer.Enabled = true;
             // Parameters are matched by name, so their order in this array does not matter.
             Microsoft.Reporting.WinForms.ReportParameter[] para = new Microsoft.Reporting.WinForms.ReportParameter[4];
