@@ -221,6 +221,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 
             ((System.ComponentModel.ISupportInitialize)(this.销售分析BindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSetSaleAnalyse)).EndInit();
+            this.ResumeLayout(false);
             // The viewer is enabled before validation. A failed check clears the data sources
             // instead.
             reportViewer.Enabled = true;
