@@ -730,15 +730,13 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm {
                     #region 第一栏
                     reportPara[0] = new ReportParameter("商户名", FormMain.SystemParameter.CompanyName);
                     reportPara[1] = new ReportParameter("开单日期", dsprint.Tables[0].Rows[0]["销售日期"].ToString());
-                    // The (string) casts here and on 顾客, 备注 and 收款员 need non-null values. A DBNull
-                    // value throws InvalidCastException.
-                    reportPara[2] = new ReportParameter("收款账户", (string)dsprint.Tables[0].Rows[0]["货款收款账户"]);
+                    reportPara[2] = new ReportParameter("收款账户", dsprint.Tables[0].Rows[0]["货款收款账户"].ToString());
                     reportPara[3] = new ReportParameter("打印日期", DateTime.Today.Year.ToString() + "-" + DateTime.Today.Month.ToString() + "-" + DateTime.Today.Day.ToString());
                     reportPara[4] = new ReportParameter("出货仓库", dsprint.Tables[0].Rows[0]["仓库"].ToString());
                     #endregion
 
                     #region 第二栏
-                    reportPara[5] = new ReportParameter("购货单位名称", (string)dsprint.Tables[0].Rows[0]["顾客"]);
+                    reportPara[5] = new ReportParameter("购货单位名称", dsprint.Tables[0].Rows[0]["顾客"].ToString());
 
                     msg = "";
                     // Phone and address fall back to blank when either list fails to load, or when
@@ -847,7 +845,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm {
                         }
                     }
                     reportPara[10] = new ReportParameter("结算状态", bbal);
-                    reportPara[11] = new ReportParameter("备注", (string)dsprint.Tables[0].Rows[0]["备注"]);
+                    reportPara[11] = new ReportParameter("备注", dsprint.Tables[0].Rows[0]["备注"].ToString());
                     #endregion
 
                     #region 第三栏
@@ -855,7 +853,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm {
                     reportPara[13] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                     ClassUserInfo staffinfo = new ClassUserInfo(FormMain.SystemParameter.UserInfoString);
                     reportPara[14] = new ReportParameter("制单人", staffinfo.StaffName);
-                    reportPara[15] = new ReportParameter("经手人", (string)dsprint.Tables[0].Rows[0]["收款员"]);
+                    reportPara[15] = new ReportParameter("经手人", dsprint.Tables[0].Rows[0]["收款员"].ToString());
                     #endregion
 
                     #endregion
