@@ -376,12 +376,10 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     ReportParameter[] parameters = new ReportParameter[23];//报表参数
                     parameters[0] = new ReportParameter("商户名", FormMain.SystemParameter.CompanyName);
                     parameters[1] = new ReportParameter("开单日期", DS5.Tables[0].Rows[0]["销售日期"].ToString());
-                    // The (string) casts need text in 货款收款账户 and 顾客, as does the one on 收款员
-                    // below. A DBNull there throws InvalidCastException.
-                    parameters[2] = new ReportParameter("收款账户", (string)DS5.Tables[0].Rows[0]["货款收款账户"]);
+                    parameters[2] = new ReportParameter("收款账户", DS5.Tables[0].Rows[0]["货款收款账户"].ToString());
                     parameters[3] = new ReportParameter("打印日期", System.DateTime.Today.Year + "-" + System.DateTime.Today.Month + "-" + System.DateTime.Today.Day);
                     parameters[4] = new ReportParameter("出货仓库", DS5.Tables[0].Rows[0]["仓库"].ToString());
-                    parameters[5] = new ReportParameter("购货单位名称", (string)DS5.Tables[0].Rows[0]["顾客"]);
+                    parameters[5] = new ReportParameter("购货单位名称", DS5.Tables[0].Rows[0]["顾客"].ToString());
                                         strError = "";
                     // Both lists are loaded again on every drill. If either load fails, phone and
                     // address print blank.
@@ -513,12 +511,11 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
                         receiveMoney = ClassLibraryCommon.Money.getMoneyFormatString(receiveMoney);//精度控制
                     }
-                    // The total must be present, since a DBNull total leaves its string empty and
-                    // decimal.Parse throws. A DBNull received amount counts as 0. Total 120.00 and
+                    // A DBNull total or received amount counts as 0. Total 120.00 and
                     // received 100.00 give 20, shown as
                     // still owed. Received 150.00 gives −30, which is flipped to 30 and shown as
                     // overpaid.
-                    decimal result = decimal.Parse(totalMoney) - decimal.Parse(receiveMoney);
+                    decimal result = decimal.Parse(totalMoney == "" ? "0" : totalMoney) - decimal.Parse(receiveMoney);
                     // Returns use payment wording (实付/未付/多付) and sales use receipt wording
                     // (实收/未收/多收). A zero difference prints "已结清" either way.
                     if (DS5.Tables[0].Rows[0]["业务类型"].ToString().Equals("退货"))
@@ -568,7 +565,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     ClassUserInfo p_ClassUserInfo = new ClassUserInfo(FormMain.SystemParameter.UserInfoString);
                     parameters[14] = new ReportParameter("制单人", p_ClassUserInfo.StaffName);
 
-                    parameters[15] = new ReportParameter("经手人", (string)DS5.Tables[0].Rows[0]["收款员"]);
+                    parameters[15] = new ReportParameter("经手人", DS5.Tables[0].Rows[0]["收款员"].ToString());
 
                     // Returns get payment and inbound labels and an empty discount text. Sales get
                     // receipt and outbound labels plus the discount.
@@ -624,7 +621,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
                         else
                         {
-                            Decimal dsd = (decimal.Parse(totalMoney) *new Decimal(10))/ actualPriceCount ;
+                            Decimal dsd = (decimal.Parse(totalMoney == "" ? "0" : totalMoney) *new Decimal(10))/ actualPriceCount ;
                             // "#.#" drops trailing and leading zeros, so 8.0 prints "8" and 0.5
                             // prints ".5".
                             discounts = "商品总折扣：" + dsd.ToString("#.#") + "折";
@@ -745,6 +742,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 
             ((System.ComponentModel.ISupportInitialize)this.销售毛利BindingSource).EndInit();
             this.dataSetSaleProfit.EndInit();
+            this.ResumeLayout(false);
             this.reportViewer.Enabled = true;
 
             //报表参数
