@@ -635,12 +635,12 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     ReportParameter[] rpag = new ReportParameter[23];
                     rpag[0] = new ReportParameter("商户名", FormMain.SystemParameter.CompanyName);
                     rpag[1] = new ReportParameter("开单日期", DS2.Tables[0].Rows[0]["销售日期"].ToString());
-                    rpag[2] = new ReportParameter("收款账户", (string)DS2.Tables[0].Rows[0]["货款收款账户"]);
+                    rpag[2] = new ReportParameter("收款账户", DS2.Tables[0].Rows[0]["货款收款账户"].ToString());
 
                     rpag[3] = new ReportParameter("打印日期", DateTime.Today.Year.ToString() + "-" + DateTime.Today.Month.ToString() + "-" + DateTime.Today.Day.ToString());
                     rpag[4] = new ReportParameter("出货仓库", DS2.Tables[0].Rows[0]["仓库"].ToString());
 
-                    rpag[5] = new ReportParameter("购货单位名称", (string)DS2.Tables[0].Rows[0]["顾客"]);
+                    rpag[5] = new ReportParameter("购货单位名称", DS2.Tables[0].Rows[0]["顾客"].ToString());
                     //购货联系电话
                     errInfo = "";
                     // Customer phone and address come from the member list or the trading-partner
@@ -814,7 +814,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 
                     ClassLibraryUserInfo.ClassUserInfo cu = new ClassLibraryUserInfo.ClassUserInfo(FormMain.SystemParameter.UserInfoString);
                     rpag[14] = new ReportParameter("制单人", cu.StaffName);
-                    rpag[15] = new ReportParameter("经手人", (string)DS2.Tables[0].Rows[0]["收款员"]);
+                    rpag[15] = new ReportParameter("经手人", DS2.Tables[0].Rows[0]["收款员"].ToString());
                     if (DS2.Tables[0].Rows[0]["业务类型"].ToString().Equals("退货"))
                     {
                         rpag[16] = new ReportParameter("单类型", "(退货)");
