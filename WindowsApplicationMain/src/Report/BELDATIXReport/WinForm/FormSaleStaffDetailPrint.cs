@@ -926,6 +926,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportSaleStaffDetail.rdlc";
 			((System.ComponentModel.ISupportInitialize)(this.商品销售信息BindingSource)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.dataSetSell)).EndInit();
+			this.ResumeLayout(false);
 			this.reportViewer.Enabled=true;
 			Microsoft.Reporting.WinForms.ReportParameter[] rptParams = new Microsoft.Reporting.WinForms.ReportParameter[5];
 			rptParams[0]= new Microsoft.Reporting.WinForms.ReportParameter("员工","");
