@@ -850,7 +850,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                               // cha = 60.00, shown as 60.00 still outstanding. A cha of 0 reads
                               // "已结清", and a negative cha is turned positive and shown as the
                               // amount overpaid.
-                              decimal cha = decimal.Parse(x6) - decimal.Parse(x7);
+                              decimal cha = decimal.Parse(x6 == "" ? "0" : x6) - decimal.Parse(x7);
                               // Returns ("退货") use the paid/unpaid wording and all other orders
                               // use the received/unreceived wording. The arithmetic is the same
                               // for both.
@@ -1009,6 +1009,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportSaleStaff.rdlc";
             ((System.ComponentModel.ISupportInitialize)this.商品销售信息BindingSource).EndInit();
             this.dataSetSell.EndInit();
+            this.ResumeLayout(false);
             reportViewer.Enabled = true;
 
             //设置报表参数
