@@ -662,12 +662,10 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     ReportParameter[] reportPara = new ReportParameter[23];
                     reportPara[0] = new ReportParameter("商户名", FormMain.SystemParameter.CompanyName);
                     reportPara[1] = new ReportParameter("开单日期", dataSet.Tables[0].Rows[0]["销售日期"].ToString());
-                    // Columns read with a direct string cast must not be DBNull; a DBNull there
-                    // throws InvalidCastException.
-                    reportPara[2] = new ReportParameter("收款账户", (string)dataSet.Tables[0].Rows[0]["货款收款账户"]);
+                    reportPara[2] = new ReportParameter("收款账户", dataSet.Tables[0].Rows[0]["货款收款账户"].ToString());
                     reportPara[3] = new ReportParameter("打印日期", DateTime.Today.Year + "-" + DateTime.Today.Month + "-" + DateTime.Today.Day);
                     reportPara[4] = new ReportParameter("出货仓库", dataSet.Tables[0].Rows[0]["仓库"].ToString());
-                    reportPara[5] = new ReportParameter("购货单位名称", (string)dataSet.Tables[0].Rows[0]["顾客"]);
+                    reportPara[5] = new ReportParameter("购货单位名称", dataSet.Tables[0].Rows[0]["顾客"].ToString());
                     //获得往来单位信息
                     strException = "";
                     // Partner and member lists are reloaded on each bill drill. If either load
@@ -787,11 +785,11 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
                         PaymentMoney = ClassLibraryCommon.Money.getMoneyFormatString(PaymentMoney);
                     }
-                    // The receivable string must parse as a decimal. An empty payment string, left
+                    // An empty receivable or payment string, left
                     // when its column is DBNull, counts as 0. A receivable of 100 and a payment of 80 gives 20
                     // outstanding. A payment of 120 gives -20, which the branches below flip to 20
                     // and report as overpaid.
-                    decimal differences = decimal.Parse(ReceivableMoney) - (PaymentMoney == "" ? 0 : decimal.Parse(PaymentMoney));
+                    decimal differences = (ReceivableMoney == "" ? 0 : decimal.Parse(ReceivableMoney)) - (PaymentMoney == "" ? 0 : decimal.Parse(PaymentMoney));
                     // Return bills word the settlement as paid out (付) and sales bills as received
                     // (收). The zero, positive and negative split is the same in both.
                     if (dataSet.Tables[0].Rows[0]["业务类型"].ToString().Equals("退货"))
@@ -827,12 +825,12 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
                     }
                     reportPara[10] = new ReportParameter("结算状态", strPayResult);//结算状态
-                    reportPara[11] = new ReportParameter("备注", (string)dataSet.Tables[0].Rows[0]["备注"]);
+                    reportPara[11] = new ReportParameter("备注", dataSet.Tables[0].Rows[0]["备注"].ToString());
                     reportPara[12] = new ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                     reportPara[13] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                     ClassLibraryUserInfo.ClassUserInfo cls = new ClassLibraryUserInfo.ClassUserInfo(FormMain.SystemParameter.UserInfoString);
                     reportPara[14] = new ReportParameter("制单人", cls.StaffName);
-                    reportPara[15] = new ReportParameter("经手人", (string)dataSet.Tables[0].Rows[0]["收款员"]);
+                    reportPara[15] = new ReportParameter("经手人", dataSet.Tables[0].Rows[0]["收款员"].ToString());
                     if (dataSet.Tables[0].Rows[0]["业务类型"].ToString().Equals("退货"))
                     {
                         reportPara[16] = new ReportParameter("单类型", "(退货)");
@@ -875,7 +873,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
                         else
                         {
-                            decimal discount = decimal.Parse(ReceivableMoney) * 10 / totalNoDiscountMoney;
+                            decimal discount = (ReceivableMoney == "" ? 0 : decimal.Parse(ReceivableMoney)) * 10 / totalNoDiscountMoney;
                             discountInfo = "商品总折扣：" + discount.ToString("#.#") + "折";
                         }
                         reportPara[21] = new ReportParameter("折扣信息", discountInfo);
@@ -989,6 +987,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportSaleType.rdlc";
             ((System.ComponentModel.ISupportInitialize)(this.商品类别进货信息BindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSetStockType)).EndInit();
+            this.ResumeLayout(false);
             //初始化报表参数
             this.reportViewer.Enabled = true;     //查询后允许打印
 
