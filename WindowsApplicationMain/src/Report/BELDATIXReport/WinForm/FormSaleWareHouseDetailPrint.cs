@@ -536,10 +536,10 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     ReportParameter[] para = new ReportParameter[23];//参数带入
                     para[0] = new ReportParameter("商户名", FormMain.SystemParameter.CompanyName);
                     para[1] = new ReportParameter("开单日期", DS.Tables[0].Rows[0]["销售日期"].ToString());
-                    para[2] = new ReportParameter("收款账户", (string)(DS.Tables[0].Rows[0]["货款收款账户"]));
+                    para[2] = new ReportParameter("收款账户", DS.Tables[0].Rows[0]["货款收款账户"].ToString());
                     para[3] = new ReportParameter("打印日期", String.Concat(DateTime.Today.Year.ToString(), "-", DateTime.Today.Month.ToString(), "-", DateTime.Today.Day.ToString()));
                     para[4] = new ReportParameter("出货仓库", DS.Tables[0].Rows[0]["仓库"].ToString());
-                    para[5] = new ReportParameter("购货单位名称", (string)(DS.Tables[0].Rows[0]["顾客"]));
+                    para[5] = new ReportParameter("购货单位名称", DS.Tables[0].Rows[0]["顾客"].ToString());
                     strMessage = "";
 
                     //载入往来单位数组
@@ -696,7 +696,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     para[13] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                     ClassLibraryUserInfo.ClassUserInfo p_Info = new ClassLibraryUserInfo.ClassUserInfo(FormMain.SystemParameter.UserInfoString);
                     para[14] = new ReportParameter("制单人", p_Info.StaffName);
-                    para[15] = new ReportParameter("经手人", (string)(DS.Tables[0].Rows[0]["收款员"]));
+                    para[15] = new ReportParameter("经手人", DS.Tables[0].Rows[0]["收款员"].ToString());
                     // Return bills switch the labels to 付款 and 入库 and carry no discount text.
                     if (DS.Tables[0].Rows[0]["业务类型"].ToString().Equals("退货"))
                     {
@@ -880,6 +880,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportSaleWareHouseDetail.rdlc";
             ((System.ComponentModel.ISupportInitialize)(this.商品销售信息BindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSetSell)).EndInit();
+            this.ResumeLayout(false);
             this.reportViewer.Enabled = true;
 
             //一次查询
