@@ -663,11 +663,11 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     ReportParameter[] paraS = new ReportParameter[23];
                     paraS[0] = new ReportParameter("商户名", FormMain.SystemParameter.CompanyName);
                     paraS[1] = new ReportParameter("开单日期", tempDS.Tables[0].Rows[0]["销售日期"].ToString());
-                    paraS[2] = new ReportParameter("收款账户", (string)tempDS.Tables[0].Rows[0]["货款收款账户"]);
+                    paraS[2] = new ReportParameter("收款账户", tempDS.Tables[0].Rows[0]["货款收款账户"].ToString());
                     paraS[3] = new ReportParameter("打印日期", System.DateTime.Today.Year.ToString() + "-" + System.DateTime.Today.Month.ToString() + "-" + System.DateTime.Today.Day.ToString());
                     paraS[4] = new ReportParameter("出货仓库", tempDS.Tables[0].Rows[0]["仓库"].ToString());
 
-                    paraS[5] = new ReportParameter("购货单位名称", (string)tempDS.Tables[0].Rows[0]["顾客"]);
+                    paraS[5] = new ReportParameter("购货单位名称", tempDS.Tables[0].Rows[0]["顾客"].ToString());
                     error = "";
                     // Both lists are reloaded on each drill. If either load fails, phone and
                     // address stay blank.
@@ -993,6 +993,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportSaleWareHouse.rdlc";
             ((System.ComponentModel.ISupportInitialize)(this.商品销售信息BindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSetSell)).EndInit();
+            this.ResumeLayout(false);
             this.reportViewer.Enabled = true;
             // Slots are filled out of name order, which works because SetParameters matches
             // parameters by name, not by position.
