@@ -568,6 +568,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 
             ((System.ComponentModel.ISupportInitialize)(this.商品进货信息BindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSetStockDetail)).EndInit();
+            this.ResumeLayout(false);
 
             reportViewer.Enabled = true;
             #region //报表参数处理
