@@ -653,6 +653,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.Reportstock.rdlc";
             ((System.ComponentModel.ISupportInitialize)(this.进货单基本信息BindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSetStock)).EndInit();
+            this.ResumeLayout(false);
             this.reportViewer.Enabled = true;
 
             ReportParameter[] Parameter = new ReportParameter[4];
