@@ -520,6 +520,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             ((System.ComponentModel.ISupportInitialize)this.商品进货信息BindingSource).EndInit();
 
             this.dataSetStockDetail.EndInit();
+            this.ResumeLayout(false);
 
             this.reportViewer.Enabled = true;
             ReportParameter[] parameters = new ReportParameter[5];
