@@ -418,7 +418,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm {
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportstockStaff.rdlc";
             ((System.ComponentModel.ISupportInitialize)(this.员工进货基本信息BindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSetStockStaff)).EndInit();
-            this.SuspendLayout();
+            this.ResumeLayout(false);
             reportViewer.Enabled = true;
 
             Microsoft.Reporting.WinForms.ReportParameter[] parameters = new Microsoft.Reporting.WinForms.ReportParameter[4];
