@@ -106,6 +106,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 
             ((System.ComponentModel.ISupportInitialize)this.商品库存汇总表BindingSource).EndInit();
             this.dataSetStorageType.EndInit();
+            this.ResumeLayout(false);
 
             LoadReportData();
         }
