@@ -1312,7 +1312,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                                         parameters[9] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                                         ClassLibraryUserInfo.ClassUserInfo classUserInfo = new ClassLibraryUserInfo.ClassUserInfo(FormMain.SystemParameter.UserInfoString);
                                         parameters[10] = new ReportParameter("制单人", classUserInfo.StaffName);
-                                        parameters[11] = new ReportParameter("经手人", (string)DS8.Tables[0].Rows[0]["经手人"]);
+                                        parameters[11] = new ReportParameter("经手人", DS8.Tables[0].Rows[0]["经手人"].ToString());
                                         parameters[12] = new ReportParameter("单号", paraValue);
                                         localReport.SetParameters(parameters);
 
@@ -2162,10 +2162,10 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     ReportParameter[] parameters = new ReportParameter[23];
                     parameters[0] = new ReportParameter("商户名", FormMain.SystemParameter.CompanyName);
                     parameters[1] = new ReportParameter("开单日期", dataSet.Tables[0].Rows[0]["销售日期"].ToString());
-                    parameters[2] = new ReportParameter("收款账户", (string)dataSet.Tables[0].Rows[0]["货款收款账户"]);
+                    parameters[2] = new ReportParameter("收款账户", dataSet.Tables[0].Rows[0]["货款收款账户"].ToString());
                     parameters[3] = new ReportParameter("打印日期", System.DateTime.Today.Year.ToString() + "-" + System.DateTime.Today.Month.ToString() + "-" + System.DateTime.Today.Day.ToString());
                     parameters[4] = new ReportParameter("出货仓库", dataSet.Tables[0].Rows[0]["仓库"].ToString());
-                    parameters[5] = new ReportParameter("购货单位名称", (string)dataSet.Tables[0].Rows[0]["顾客"]);
+                    parameters[5] = new ReportParameter("购货单位名称", dataSet.Tables[0].Rows[0]["顾客"].ToString());
                     // Cleared so that the partner and member loads below start with an empty
                     // message.
                     message = "";
@@ -2276,7 +2276,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
                         temp2 = ClassLibraryCommon.Money.getMoneyFormatString(temp2);
                     }
-                    decimal tempD = Decimal.Parse(temp1) - Decimal.Parse(temp2);
+                    decimal tempD = Decimal.Parse(temp1 == "" ? "0" : temp1) - Decimal.Parse(temp2 == "" ? "0" : temp2);
                     // Returns use paying wording (实付, 未付, 多付); sales use receiving wording (实收,
                     // 未收, 多收). On a sale, total 200 and received 150 give 实收货款: 150 未收货款: 50.
                     if (dataSet.Tables[0].Rows[0]["业务类型"].ToString().Equals("退货"))//退货
@@ -2312,12 +2312,12 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
                     }
                     parameters[10] = new ReportParameter("结算状态", temp);
-                    parameters[11] = new ReportParameter("备注", (string)dataSet.Tables[0].Rows[0]["备注"]);
+                    parameters[11] = new ReportParameter("备注", dataSet.Tables[0].Rows[0]["备注"].ToString());
                     parameters[12] = new ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                     parameters[13] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                     ClassLibraryUserInfo.ClassUserInfo classUserInfo = new ClassLibraryUserInfo.ClassUserInfo(FormMain.SystemParameter.UserInfoString);
                     parameters[14] = new ReportParameter("制单人", classUserInfo.StaffName);
-                    parameters[15] = new ReportParameter("经手人", (string)dataSet.Tables[0].Rows[0]["收款员"]);
+                    parameters[15] = new ReportParameter("经手人", dataSet.Tables[0].Rows[0]["收款员"].ToString());
                     if (dataSet.Tables[0].Rows[0]["业务类型"].ToString().Equals("退货"))//退货
                     {
                         parameters[16] = new ReportParameter("单类型", "(退货)");
@@ -2363,7 +2363,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         String discountString = "";
                         if (MoneySum3 != 0)
                         {
-                            decimal discountd = Decimal.Parse(temp1) * 10 / MoneySum3;
+                            decimal discountd = Decimal.Parse(temp1 == "" ? "0" : temp1) * 10 / MoneySum3;
                             // #.# rounds to one decimal and drops a trailing zero, so 8.46 prints
                             // as 8.5 and 8 prints as 8.
                             discountString = "商品总折扣：" + discountd.ToString("#.#") + "折";
@@ -2480,6 +2480,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 
             ((System.ComponentModel.ISupportInitialize)(库存数量表BindingSource)).EndInit();
             dataSetStorageChange.EndInit();
+            this.ResumeLayout(false);
 
             // Enabling here also unlocks btnprint_Click, even when the date check or the load
             // below fails.
