@@ -484,6 +484,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportStorageNumDetail.rdlc";
             ((System.ComponentModel.ISupportInitialize)(this.库存数量表BindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSetStorageChange)).EndInit();
+            this.ResumeLayout(false);
 
             reportViewer.Enabled = true;
 
