@@ -1570,7 +1570,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                                             ClassUserInfo ui = new ClassUserInfo(FormMain.SystemParameter.UserInfoString);
                                             para[10] = new ReportParameter("制单人", ui.StaffName);
                                             //经手人
-                                            para[11] = new ReportParameter("经手人", (string)DS8.Tables[0].Rows[0]["经手人"]);
+                                            para[11] = new ReportParameter("经手人", DS8.Tables[0].Rows[0]["经手人"].ToString());
                                             //单号
                                             para[12] = new ReportParameter("单号", paraValue);
 
@@ -1815,6 +1815,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
 
             ((System.ComponentModel.ISupportInitialize)(this.库存汇总表BindingSource)).EndInit();
             this.dataSetStorageSum.EndInit();
+            this.ResumeLayout(false);
 
             // Parameters are set before the range check, so the header shows the chosen range even
             // when the query is then refused.
