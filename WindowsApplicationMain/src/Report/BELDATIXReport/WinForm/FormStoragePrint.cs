@@ -1058,12 +1058,11 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                                     ap8[9] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                                     ClassUserInfo aUserInfo = new ClassUserInfo(FormMain.SystemParameter.UserInfoString);
                                     ap8[10] = new ReportParameter("制单人", aUserInfo.StaffName);
-                                    ap8[11] = new ReportParameter("经手人", (string)DS8.Tables[0].Rows[0]["经手人"]);
+                                    ap8[11] = new ReportParameter("经手人", DS8.Tables[0].Rows[0]["经手人"].ToString());
                                     ap8[12] = new ReportParameter("单号", selectValue);
                                     localReport.SetParameters(ap8);
                                     // Rows go into a fresh DataSetMemberPresent. Copying by name
-                                    // requires all eight columns in DS8, and 经手人 must be a
-                                    // non-null string for the cast above.
+                                    // requires all eight columns in DS8.
                                     DataSetMemberPresent tempDS9 = new DataSetMemberPresent();
                                     for (Int32 i9 = 0; i9 < DS8.Tables[0].Rows.Count; i9++)
                                     {
@@ -1907,11 +1906,10 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     ReportParameter[] ap = new ReportParameter[23];
                     ap[0] = new ReportParameter("商户名", FormMain.SystemParameter.CompanyName);
                     ap[1] = new ReportParameter("开单日期", aDataSet.Tables[0].Rows[0]["销售日期"].ToString());
-                    // The casts on 货款收款账户 and 顾客 require non-null string columns.
-                    ap[2] = new ReportParameter("收款账户", (string)aDataSet.Tables[0].Rows[0]["货款收款账户"]);
+                    ap[2] = new ReportParameter("收款账户", aDataSet.Tables[0].Rows[0]["货款收款账户"].ToString());
                     ap[3] = new ReportParameter("打印日期", System.DateTime.Today.Year + "-" + System.DateTime.Today.Month + "-" + System.DateTime.Today.Day);
                     ap[4] = new ReportParameter("出货仓库", aDataSet.Tables[0].Rows[0]["仓库"].ToString());
-                    ap[5] = new ReportParameter("购货单位名称", (string)aDataSet.Tables[0].Rows[0]["顾客"]);
+                    ap[5] = new ReportParameter("购货单位名称", aDataSet.Tables[0].Rows[0]["顾客"].ToString());
                     // Cleared so that from here on only list-load errors land in sErrorMessage.
                     // Such a failure leaves the buyer's phone and address blank without a message.
                     sErrorMessage = "";
@@ -2021,7 +2019,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
                         zfe = ClassLibraryCommon.Money.getMoneyFormatString(zfe);
                     }
-                    decimal aDecimal = decimal.Parse(fze) - decimal.Parse(zfe);
+                    decimal aDecimal = decimal.Parse(fze == "" ? "0" : fze) - decimal.Parse(zfe == "" ? "0" : zfe);
                     // For 退货 the shop pays money back, so the wording is 实付/未付/多付. For any other
                     // type it is 实收/未收/多收.
                     if (aDataSet.Tables[0].Rows[0]["业务类型"].ToString().Equals("退货"))
@@ -2062,7 +2060,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                     ap[13] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                     ClassUserInfo aUserInfo1 = new ClassUserInfo(FormMain.SystemParameter.UserInfoString);
                     ap[14] = new ReportParameter("制单人", aUserInfo1.StaffName);
-                    ap[15] = new ReportParameter("经手人", (string)aDataSet.Tables[0].Rows[0]["收款员"]);
+                    ap[15] = new ReportParameter("经手人", aDataSet.Tables[0].Rows[0]["收款员"].ToString());
                     // Return bills get the (退货) suffix, the 付款 account, the 入库 direction and no
                     // discount text.
                     if (aDataSet.Tables[0].Rows[0]["业务类型"].ToString().Equals("退货"))
@@ -2114,7 +2112,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
                         }
                         else
                         {
-                            decimal exdc = decimal.Parse(fze) * 10 / yjzj;
+                            decimal exdc = decimal.Parse(fze == "" ? "0" : fze) * 10 / yjzj;
                             exin = "商品总折扣：" + exdc.ToString("#.#") + "折";
                         }
                         ap[21] = new ReportParameter("折扣信息", exin);
@@ -2217,6 +2215,7 @@ namespace WindowsApplicationMain.Report.BELDATIXReport.WinForm
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.BELDATIXReport.Report.ReportStorage.rdlc";
             ((System.ComponentModel.ISupportInitialize)(this.库存汇总表BindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSetStorageSum)).EndInit();
+            this.ResumeLayout(false);
             reportViewer.Enabled = true;
             // 
             // 设置表头
