@@ -42,9 +42,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     pp1[9] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                     ClassUserInfo tmpClassUser = new ClassUserInfo(FormMain.SystemParameter.UserInfoString);
                     pp1[10] = new ReportParameter("制单人", tmpClassUser.StaffName);
-                    // This direct cast throws if the handler column is DBNull, whereas the fields
-                    // around it use ToString, which turns DBNull into an empty string.
-                    pp1[11] = new ReportParameter("经手人", (string)tmpdsReport.Tables[0].Rows[0]["经手人"]);
+                    pp1[11] = new ReportParameter("经手人", tmpdsReport.Tables[0].Rows[0]["经手人"].ToString());
                     pp1[12] = new ReportParameter("单号", paraValue);
                     pp1[13] = new ReportParameter("备注", tmpdsReport.Tables[0].Rows[0]["备注"].ToString());
                     localReport.SetParameters(pp1);
