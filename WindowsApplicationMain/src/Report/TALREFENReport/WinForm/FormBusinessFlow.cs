@@ -540,6 +540,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
 
             ((System.ComponentModel.ISupportInitialize)(this.经营状况流水信息BindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSetBussinessFlow)).EndInit();
+            this.ResumeLayout(false);
 
             reportViewer.Enabled = true;
 
