@@ -477,6 +477,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.TALREFENReport.Report.ReportCapitalFlowSummary.rdlc";
             ((System.ComponentModel.ISupportInitialize)(this.现金流汇总表BindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSetCapitalFlowSummary)).EndInit();
+            this.ResumeLayout(false);
             this.reportViewer.Enabled = true;
             // A fresh preview starts from the summary, so the short business-type labels apply
             // again until an account detail is opened.
@@ -1816,12 +1817,12 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     Microsoft.Reporting.WinForms.ReportParameter[] ParaArray = new Microsoft.Reporting.WinForms.ReportParameter[23];
                     ParaArray[0] = new Microsoft.Reporting.WinForms.ReportParameter("商户名", FormMain.SystemParameter.CompanyName);
                     ParaArray[1] = new Microsoft.Reporting.WinForms.ReportParameter("开单日期", dataSetToManageSaleBill.Tables[0].Rows[0]["销售日期"].ToString());
-                    ParaArray[2] = new Microsoft.Reporting.WinForms.ReportParameter("收款账户", (string)dataSetToManageSaleBill.Tables[0].Rows[0]["货款收款账户"]);
+                    ParaArray[2] = new Microsoft.Reporting.WinForms.ReportParameter("收款账户", dataSetToManageSaleBill.Tables[0].Rows[0]["货款收款账户"].ToString());
                     // Month and day are not zero-padded, so month 3 day 5 prints as "-3-5" after
                     // the year.
                     ParaArray[3] = new Microsoft.Reporting.WinForms.ReportParameter("打印日期", DateTime.Today.Year.ToString() + "-" + DateTime.Today.Month.ToString() + "-" + DateTime.Today.Day.ToString());
                     ParaArray[4] = new Microsoft.Reporting.WinForms.ReportParameter("出货仓库", dataSetToManageSaleBill.Tables[0].Rows[0]["仓库"].ToString());
-                    ParaArray[5] = new Microsoft.Reporting.WinForms.ReportParameter("购货单位名称", (string)dataSetToManageSaleBill.Tables[0].Rows[0]["顾客"]);
+                    ParaArray[5] = new Microsoft.Reporting.WinForms.ReportParameter("购货单位名称", dataSetToManageSaleBill.Tables[0].Rows[0]["顾客"].ToString());
                     // Cleared so the lookups below start without the bill load's error text.
                     strERR = "";
                     if (FormMain.Bargainer.Load("%", "是", "%", "%", ref strERR) && FormMain.MemberBaseInfo.Load(ref strERR))
@@ -1928,9 +1929,8 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                         }
                         MoneyReceived = ClassLibraryCommon.Money.getMoneyFormatString(MoneyReceived);
                     }
-                    // Both 总金额 and 收款金额 must be non-null here; an empty string makes decimal.Parse
-                    // throw.
-                    decimal RetValue = decimal.Parse(Money) - decimal.Parse(MoneyReceived);
+                    // An empty 总金额 or 收款金额, left by a DBNull, counts as 0.
+                    decimal RetValue = decimal.Parse(Money == "" ? "0" : Money) - decimal.Parse(MoneyReceived == "" ? "0" : MoneyReceived);
                     // A return pays money out, so its status speaks of paid and unpaid amounts; a
                     // sale speaks of received and unreceived. Example: total 200 and received 150
                     // give RetValue 50, shown as 150 received and 50 still to receive.
@@ -1967,12 +1967,12 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                         }
                     }
                     ParaArray[10] = new Microsoft.Reporting.WinForms.ReportParameter("结算状态", Status);
-                    ParaArray[11] = new Microsoft.Reporting.WinForms.ReportParameter("备注", (string)dataSetToManageSaleBill.Tables[0].Rows[0]["备注"]);
+                    ParaArray[11] = new Microsoft.Reporting.WinForms.ReportParameter("备注", dataSetToManageSaleBill.Tables[0].Rows[0]["备注"].ToString());
                     ParaArray[12] = new Microsoft.Reporting.WinForms.ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                     ParaArray[13] = new Microsoft.Reporting.WinForms.ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                     ClassLibraryUserInfo.ClassUserInfo userInfo = new ClassLibraryUserInfo.ClassUserInfo(FormMain.SystemParameter.UserInfoString);
                     ParaArray[14] = new Microsoft.Reporting.WinForms.ReportParameter("制单人", userInfo.StaffName);
-                    ParaArray[15] = new Microsoft.Reporting.WinForms.ReportParameter("经手人", (string)dataSetToManageSaleBill.Tables[0].Rows[0]["收款员"]);
+                    ParaArray[15] = new Microsoft.Reporting.WinForms.ReportParameter("经手人", dataSetToManageSaleBill.Tables[0].Rows[0]["收款员"].ToString());
                     if (dataSetToManageSaleBill.Tables[0].Rows[0]["业务类型"].ToString().Equals("退货"))
                     {
                         ParaArray[16] = new Microsoft.Reporting.WinForms.ReportParameter("单类型", "(退货)");
@@ -2025,7 +2025,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                             // The discount is on the tenths scale used by 折. A total of 80 against
                             // retail 100 gives 80 × 10 / 100 = 8, printed "商品总折扣：8折"; a total of
                             // 85 gives "8.5折".
-                            decimal Z = decimal.Parse(Money) * 10 / sumyuanjia;
+                            decimal Z = decimal.Parse(Money == "" ? "0" : Money) * 10 / sumyuanjia;
                             Zhekou = "商品总折扣：" + Z.ToString("#.#") + "折";
                         }
                         ParaArray[21] = new Microsoft.Reporting.WinForms.ReportParameter("折扣信息", Zhekou);
