@@ -402,6 +402,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                 this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.TALREFENReport.Report.ReportMerchandiseStorageDetail.rdlc";
                 ((System.ComponentModel.ISupportInitialize)this.商品库存明细账均价BindingSource).EndInit();
                 this.dataSetMerchandiseStorageDetail.EndInit();
+                this.ResumeLayout(false);
 
                 this.reportViewer.Enabled = true;
 
@@ -905,12 +906,12 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     ReportParameter[] paraArray = new ReportParameter[23];
                     paraArray[0] = new ReportParameter("商户名", FormMain.SystemParameter.CompanyName);
                     paraArray[1] = new ReportParameter("开单日期", ds.Tables[0].Rows[0]["销售日期"].ToString());
-                    paraArray[2] = new ReportParameter("收款账户", (string)ds.Tables[0].Rows[0]["货款收款账户"]);
+                    paraArray[2] = new ReportParameter("收款账户", ds.Tables[0].Rows[0]["货款收款账户"].ToString());
                     // Month and day are not zero-padded here, unlike the yyyy-MM-dd dates used
                     // elsewhere in this form.
                     paraArray[3] = new ReportParameter("打印日期", DateTime.Today.Year.ToString() + "-" + DateTime.Today.Month.ToString() + "-" + DateTime.Today.Day.ToString());
                     paraArray[4] = new ReportParameter("出货仓库", (string)ds.Tables[0].Rows[0]["仓库"]);
-                    paraArray[5] = new ReportParameter("购货单位名称", (string)ds.Tables[0].Rows[0]["顾客"]);
+                    paraArray[5] = new ReportParameter("购货单位名称", ds.Tables[0].Rows[0]["顾客"].ToString());
 
                     ErrorMessage = "";
 
@@ -1077,12 +1078,12 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     }
 
                     paraArray[10] = new ReportParameter("结算状态", settlementState);
-                    paraArray[11] = new ReportParameter("备注", (string)ds.Tables[0].Rows[0]["备注"]);
+                    paraArray[11] = new ReportParameter("备注", ds.Tables[0].Rows[0]["备注"].ToString());
                     paraArray[12] = new ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                     paraArray[13] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                     ClassLibraryUserInfo.ClassUserInfo UserInfo = new ClassLibraryUserInfo.ClassUserInfo(FormMain.SystemParameter.UserInfoString);
                     paraArray[14] = new ReportParameter("制单人", UserInfo.StaffName);
-                    paraArray[15] = new ReportParameter("经手人", (string)ds.Tables[0].Rows[0]["收款员"]);
+                    paraArray[15] = new ReportParameter("经手人", ds.Tables[0].Rows[0]["收款员"].ToString());
 
                     // Without a total, the discount line shows 冲红.
                     if (ds.Tables[0].Rows[0]["总金额"] != (object)System.DBNull.Value)
@@ -1187,7 +1188,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                         newDataRow["销售单价"] = ds.Tables[0].Rows[i]["销售单价"];
                         newDataRow["销售数量"] = ds.Tables[0].Rows[i]["销售数量"];
                         newDataRow["金额"] = ds.Tables[0].Rows[i]["金额"];
-                        newDataRow["备注"] = (string)ds.Tables[0].Rows[i]["备注"];
+                        newDataRow["备注"] = ds.Tables[0].Rows[i]["备注"].ToString();
                         showDS.Tables[0].Rows.Add(newDataRow);
                     }
 
@@ -2164,7 +2165,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     paraArray[9] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                     ClassLibraryUserInfo.ClassUserInfo UserInfo = new ClassLibraryUserInfo.ClassUserInfo(FormMain.SystemParameter.UserInfoString);
                     paraArray[10] = new ReportParameter("制单人", UserInfo.StaffName);
-                    paraArray[11] = new ReportParameter("经手人", (string)ds.Tables[0].Rows[0]["经手人"]);
+                    paraArray[11] = new ReportParameter("经手人", ds.Tables[0].Rows[0]["经手人"].ToString());
                     paraArray[12] = new ReportParameter("单号", paraValue);
                     paraArray[13] = new ReportParameter("备注", ds.Tables[0].Rows[0]["备注"].ToString());
 
