@@ -237,6 +237,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
 
             ((System.ComponentModel.ISupportInitialize)(this.dataSetStaffAchievementDetail)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.员工业绩明细表BindingSource)).EndInit();
+            this.ResumeLayout(false);
 
             reportViewer.Enabled = true;
 
