@@ -205,6 +205,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             this.reportViewer.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.TALREFENReport.Report.ReportStaffAchievementSummay.rdlc";
             ((System.ComponentModel.ISupportInitialize)(this.dataSetStaffAchievementSummary)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.员工业绩汇总表BindingSource)).EndInit();
+            this.ResumeLayout(false);
             this.reportViewer.Enabled = true;
             // Reset also empties the drillthrough stack, so the depth counter restarts at the
             // summary level to stay in step with reportViewer_Back.
@@ -637,12 +638,10 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     ReportParameter[] paraList = new ReportParameter[23];
                     paraList[0] = new ReportParameter("商户名", FormMain.SystemParameter.CompanyName);
                     paraList[1] = new ReportParameter("开单日期", dsTmp1.Tables[0].Rows[0]["销售日期"].ToString());
-                    // The direct (string) casts here and on 顾客, 备注 and 收款员 require those columns
-                    // to hold strings, not DBNull.
-                    paraList[2] = new ReportParameter("收款账户", (string)dsTmp1.Tables[0].Rows[0]["货款收款账户"]);
+                    paraList[2] = new ReportParameter("收款账户", dsTmp1.Tables[0].Rows[0]["货款收款账户"].ToString());
                     paraList[3] = new ReportParameter("打印日期", System.DateTime.Today.Year.ToString() + "-" + System.DateTime.Today.Month.ToString() + "-" + System.DateTime.Today.Day.ToString());
                     paraList[4] = new ReportParameter("出货仓库", dsTmp1.Tables[0].Rows[0]["仓库"].ToString());
-                    paraList[5] = new ReportParameter("购货单位名称", (string)dsTmp1.Tables[0].Rows[0]["顾客"]);
+                    paraList[5] = new ReportParameter("购货单位名称", dsTmp1.Tables[0].Rows[0]["顾客"].ToString());
                     string strTmp1="";
                     // If either list fails to load, the phone and address stay blank and the bill
                     // is still shown.
@@ -759,10 +758,9 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     }
                     // Both amounts are first reduced to magnitudes by stripping a leading minus
                     // sign, so sales and returns are compared the same way. A total of -120 with
-                    // -100 collected gives 120 - 100 = 20, which is reported as still owed. Both
-                    // 总金额 and 收款金额 must be non-null here, or an empty string reaches
-                    // decimal.Parse.
-                    decimal iTmpPayOrSaleMoney =decimal.Parse(sTmpSaleMoney)-decimal.Parse(sTmpPayMoney);
+                    // -100 collected gives 120 - 100 = 20, which is reported as still owed. An
+                    // empty 总金额 or 收款金额, left by a DBNull, counts as 0.
+                    decimal iTmpPayOrSaleMoney =decimal.Parse(sTmpSaleMoney == "" ? "0" : sTmpSaleMoney)-decimal.Parse(sTmpPayMoney == "" ? "0" : sTmpPayMoney);
                     if (dsTmp1.Tables[0].Rows[0]["业务类型"].ToString().Equals("退货"))
                     {
                         if (iTmpPayOrSaleMoney == 0)
@@ -796,12 +794,12 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                         }
                     }
                     paraList[10] = new ReportParameter("结算状态", strTmpError);
-                    paraList[11] = new ReportParameter("备注", (string)dsTmp1.Tables[0].Rows[0]["备注"]);
+                    paraList[11] = new ReportParameter("备注", dsTmp1.Tables[0].Rows[0]["备注"].ToString());
                     paraList[12] = new ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                     paraList[13] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                     ClassLibraryUserInfo.ClassUserInfo OperatorUserInfo = new ClassLibraryUserInfo.ClassUserInfo(FormMain.SystemParameter.UserInfoString);
                     paraList[14] = new ReportParameter("制单人", OperatorUserInfo.StaffName);
-                    paraList[15] = new ReportParameter("经手人", (string)dsTmp1.Tables[0].Rows[0]["收款员"]);
+                    paraList[15] = new ReportParameter("经手人", dsTmp1.Tables[0].Rows[0]["收款员"].ToString());
                     if (dsTmp1.Tables[0].Rows[0]["业务类型"].ToString().Equals("退货"))
                     {
                         paraList[16] = new ReportParameter("单类型", "(退货)");
@@ -853,7 +851,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                         else
                         {
                             decimal tmpDecimalDisCount = 0;
-                            tmpDecimalDisCount =decimal.Parse(sTmpSaleMoney) * 10 / DecimalOriginalMoneySumForDiscount;
+                            tmpDecimalDisCount =decimal.Parse(sTmpSaleMoney == "" ? "0" : sTmpSaleMoney) * 10 / DecimalOriginalMoneySumForDiscount;
                             disMessage = "商品总折扣：" + tmpDecimalDisCount.ToString("#.#") + "折";
                         }
 
