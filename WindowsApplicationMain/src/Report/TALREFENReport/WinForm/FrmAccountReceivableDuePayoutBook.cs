@@ -433,6 +433,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
 
             ((System.ComponentModel.ISupportInitialize)(this.dataSetAccountReceivableDuePayoutBook)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.应收应付对账单信息BindingSource)).EndInit();
+            this.ResumeLayout(false);
 
             this.reportViewer.Enabled = true;
             this.reportViewerPrint.Enabled = true;
