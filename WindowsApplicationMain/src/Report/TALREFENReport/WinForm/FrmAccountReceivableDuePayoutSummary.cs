@@ -696,6 +696,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             this.应收应付款汇总信息BindingSource.DataSource = this.dataSetAccountReceivableDuePayoutSummary;
             ((System.ComponentModel.ISupportInitialize)(this.dataSetAccountReceivableDuePayoutSummary)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.应收应付款汇总信息BindingSource)).EndInit();
+            this.ResumeLayout(false);
             
             reportViewer.Enabled = true;
             // The detail cache belongs to the previous date range. Clearing this flag makes the
@@ -1500,9 +1501,9 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
 
                     // Total minus paid: zero means settled, positive means still outstanding, and
                     // negative means overpaid, with the sign flipped for display. Example: 500 and
-                    // 300 give 未收货款 200. Both values must be present, because an empty string left
-                    // by a null cell makes decimal.Parse throw.
-                    decimal decSettle = decimal.Parse(strAmount) - decimal.Parse(strPay);
+                    // 300 give 未收货款 200. An empty string left
+                    // by a null cell counts as 0.
+                    decimal decSettle = decimal.Parse(strAmount == "" ? "0" : strAmount) - decimal.Parse(strPay == "" ? "0" : strPay);
                     // Return bills use the wording for paying out (付); sales use the wording for
                     // receiving (收).
                     if (loadDS.Tables[0].Rows[0]["业务类型"].ToString().Equals("退货"))
@@ -1600,7 +1601,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                         }
                         else
                         {
-                            Decimal discount = decimal.Parse(strAmount) * 10 / sumOriginal;
+                            Decimal discount = decimal.Parse(strAmount == "" ? "0" : strAmount) * 10 / sumOriginal;
                             // "#.#" keeps one decimal and drops a leading zero. Example: 8.56
                             // shows as "8.6" and 0.5 as ".5".
                             paraWords = "商品总折扣：" + discount.ToString("#.#") + "折";
