@@ -175,6 +175,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
 
             ((System.ComponentModel.ISupportInitialize)(this.会员积分汇总BindingSource)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSetMemberIntegralSummay)).EndInit();
+            this.ResumeLayout(false);
             this.reportViewer.Enabled = true;
 
             // After Reset the viewer is back at the top level, so the depth counter and the
@@ -746,13 +747,11 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     ReportParameter[] reportParameter = new ReportParameter[23];
                     reportParameter[0] = new ReportParameter("商户名", FormMain.SystemParameter.CompanyName);
                     reportParameter[1] = new ReportParameter("开单日期", resDS.Tables[0].Rows[0]["销售日期"].ToString());
-                    // A direct string cast needs a non-null value. DBNull in 货款收款账户, 顾客, 备注 or 收款员
-                    // makes the cast throw InvalidCastException.
-                    reportParameter[2] = new ReportParameter("收款账户", (string)resDS.Tables[0].Rows[0]["货款收款账户"]);
+                    reportParameter[2] = new ReportParameter("收款账户", resDS.Tables[0].Rows[0]["货款收款账户"].ToString());
                     // Parts are not zero-padded, so month 3 and day 5 come out as year-3-5.
                     reportParameter[3] = new ReportParameter("打印日期", DateTime.Today.Year.ToString() + "-" + DateTime.Today.Month.ToString() + "-" + DateTime.Today.Day.ToString());
                     reportParameter[4] = new ReportParameter("出货仓库", resDS.Tables[0].Rows[0]["仓库"].ToString());
-                    reportParameter[5] = new ReportParameter("购货单位名称", (string)resDS.Tables[0].Rows[0]["顾客"]);
+                    reportParameter[5] = new ReportParameter("购货单位名称", resDS.Tables[0].Rows[0]["顾客"].ToString());
 
                     //根据往来单位名称 从往来单位信息列表中得到该单位地址和电话
                     strErrMsg = "";
@@ -890,7 +889,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     //制单人
                     ClassUserInfo userInfo = new ClassUserInfo(FormMain.SystemParameter.UserInfoString);
                     reportParameter[14] = new ReportParameter("制单人",userInfo.StaffName);
-                    reportParameter[15] = new ReportParameter("经手人", (string)resDS.Tables[0].Rows[0]["收款员"]);
+                    reportParameter[15] = new ReportParameter("经手人", resDS.Tables[0].Rows[0]["收款员"].ToString());
                     if (resDS.Tables[0].Rows[0]["业务类型"].ToString().Equals("退货"))
                     {
                         reportParameter[16] = new ReportParameter("单类型", "(退货)");
@@ -1153,8 +1152,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     //制单人
                     ClassUserInfo userInfo = new ClassUserInfo(FormMain.SystemParameter.UserInfoString);
                     reportParameter[10] = new ReportParameter("制单人",userInfo.StaffName);
-                    // This cast needs a non-null 经手人, or it throws InvalidCastException.
-                    reportParameter[11] = new ReportParameter("经手人", (string)resDS.Tables[0].Rows[0]["经手人"]);
+                    reportParameter[11] = new ReportParameter("经手人", resDS.Tables[0].Rows[0]["经手人"].ToString());
                     reportParameter[12] = new ReportParameter("单号", paraValue);
                     reportParameter[13] = new ReportParameter("备注", resDS.Tables[0].Rows[0]["备注"].ToString());
                     localReport.SetParameters(reportParameter);
