@@ -207,6 +207,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
             this.reportViewer1.LocalReport.ReportEmbeddedResource = "WindowsApplicationMain.Report.TALREFENReport.Report.ReportMemberIntegralDetail.rdlc";
             ((System.ComponentModel.ISupportInitialize)(this.dataSetMemberIntegralDetail)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.会员积分明细BindingSource)).EndInit();
+            this.ResumeLayout(false);
             this.reportViewer1.Enabled = true;
 
             // A new query always returns to the top level in the wide layout, whatever receipt was
@@ -614,7 +615,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     //仓库及往来单位信息
                     reportParameters[0] = new ReportParameter("商户名", FormMain.SystemParameter.CompanyName);
                     reportParameters[1] = new ReportParameter("开单日期", DS.Tables[0].Rows[0]["销售日期"].ToString());
-                    reportParameters[2] = new ReportParameter("收款账户", (string)(DS.Tables[0].Rows[0]["货款收款账户"]));
+                    reportParameters[2] = new ReportParameter("收款账户", DS.Tables[0].Rows[0]["货款收款账户"].ToString());
                     // Date parts are not zero-padded, so the third day of the fifth month prints
                     // as year-5-3.
                     reportParameters[3] = new ReportParameter("打印日期",
@@ -622,7 +623,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                         System.DateTime.Today.Month.ToString() + "-" +
                         System.DateTime.Today.Day.ToString());
                     reportParameters[4] = new ReportParameter("出货仓库", DS.Tables[0].Rows[0]["仓库"].ToString());
-                    reportParameters[5] = new ReportParameter("购货单位名称", (string)(DS.Tables[0].Rows[0]["顾客"]));
+                    reportParameters[5] = new ReportParameter("购货单位名称", DS.Tables[0].Rows[0]["顾客"].ToString());
                     paraMsg = "";
                     if (FormMain.MemberBaseInfo.Load(ref paraMsg))
                     {
@@ -707,7 +708,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                         receiveMoneyStr = ClassLibraryCommon.Money.getMoneyFormatString(receiveMoneyStr);
                     }
                     //保存为负
-                    decimal noPayment = decimal.Parse(totalMoneyStr) - decimal.Parse(receiveMoneyStr);
+                    decimal noPayment = decimal.Parse(totalMoneyStr == "" ? "0" : totalMoneyStr) - decimal.Parse(receiveMoneyStr == "" ? "0" : receiveMoneyStr);
 
                     // Return bills use paid/overpaid wording (实付/未付/多付); other bills use received
                     // wording (实收/未收/多收). noPayment is 0 when settled, above 0 when short and
@@ -745,12 +746,12 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                         }
                     }
                     reportParameters[10] = new ReportParameter("结算状态", payment);
-                    reportParameters[11] = new ReportParameter("备注", (string)(DS.Tables[0].Rows[0]["备注"]));
+                    reportParameters[11] = new ReportParameter("备注", DS.Tables[0].Rows[0]["备注"].ToString());
                     reportParameters[12] = new ReportParameter("电话", FormMain.SystemParameter.CompanyTel);
                     reportParameters[13] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                     ClassUserInfo UserInfo = new ClassUserInfo(FormMain.SystemParameter.UserInfoString);
                     reportParameters[14] = new ReportParameter("制单人", UserInfo.StaffName);
-                    reportParameters[15] = new ReportParameter("经手人", (string)(DS.Tables[0].Rows[0]["收款员"]));
+                    reportParameters[15] = new ReportParameter("经手人", DS.Tables[0].Rows[0]["收款员"].ToString());
                     //根据状态设置终端
                     if (DS.Tables[0].Rows[0]["业务类型"].ToString().Equals("退货"))
                     {
@@ -804,7 +805,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                         }
                         else
                         {
-                            decimal zhekoulv = decimal.Parse(totalMoneyStr) * 10 / yuanjiazonghe;
+                            decimal zhekoulv = decimal.Parse(totalMoneyStr == "" ? "0" : totalMoneyStr) * 10 / yuanjiazonghe;
                             zhekou = "商品总折扣：" + zhekoulv.ToString("#.#") + "折";
                         }
                         reportParameters[21] = new ReportParameter("折扣信息", zhekou);
@@ -1025,7 +1026,7 @@ namespace WindowsApplicationMain.Report.TALREFENReport.WinForm
                     reportParameters[9] = new ReportParameter("地址", FormMain.SystemParameter.CompanyAddress);
                     ClassUserInfo UserInfo = new ClassUserInfo(FormMain.SystemParameter.UserInfoString);
                     reportParameters[10] = new ReportParameter("制单人", UserInfo.StaffName);
-                    reportParameters[11] = new ReportParameter("经手人", (string)(DS.Tables[0].Rows[0]["经手人"]));
+                    reportParameters[11] = new ReportParameter("经手人", DS.Tables[0].Rows[0]["经手人"].ToString());
                     reportParameters[12] = new ReportParameter("单号", paraValue);
                     reportParameters[13] = new ReportParameter("备注", DS.Tables[0].Rows[0]["备注"].ToString());
                     localReport.SetParameters(reportParameters);
