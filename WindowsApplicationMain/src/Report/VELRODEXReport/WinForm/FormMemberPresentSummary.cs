@@ -151,6 +151,7 @@ namespace WindowsApplicationMain.Report.VELRODEXReport.WinForm
 
             ((System.ComponentModel.ISupportInitialize)(this.dataSetMemberPresentReport)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.商品赠送明细LQPReportBindingSource)).EndInit();
+            this.ResumeLayout(false);
 
             // 启用报表查看器控件
             this.reportViewer.Enabled = true;
