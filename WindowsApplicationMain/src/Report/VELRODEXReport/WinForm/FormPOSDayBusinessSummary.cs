@@ -208,6 +208,7 @@ namespace WindowsApplicationMain.Report.VELRODEXReport.WinForm
             // 
             ((System.ComponentModel.ISupportInitialize)(this.dataSetPOSDayBusinessSummary)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pOS营业日报表汇总BindingSource)).EndInit();
+            this.ResumeLayout(false);
 
             #endregion
 
