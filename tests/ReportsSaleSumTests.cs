@@ -82,6 +82,9 @@ namespace Tests
             CheckBox noPay = Ui.Get<CheckBox>(form, "checkBoxOnlyNoPay");
             Assert.Contains("必须返回报表首层", Ui.Run(() => noPay.Checked = true).Single());
             Assert.False(noPay.Checked);
+            CheckBox returns = Ui.Get<CheckBox>(form, "checkBoxOnlyReturn");
+            Assert.Contains("必须返回报表首层", Ui.Run(() => returns.Checked = true).Single());
+            Assert.False(returns.Checked);
             main.Close();
         }
 

@@ -58,6 +58,15 @@ namespace Tests
             return main.MdiChildren.First(f => f.GetType().Name == name);
         }
 
+        // Whether the form still lays itself out (a query that leaves its layout suspended makes this false).
+        static bool LaysOut(Form form)
+        {
+            bool done = false;
+            form.Layout += (s, e) => done = true;
+            form.PerformLayout();
+            return done;
+        }
+
         // Drills the viewer of form through to a report with the given parameters (name, value, ...); returns its first data table.
         static DataTable Drill(Form form, string handler, params string[] parameters)
         {
@@ -191,6 +200,7 @@ namespace Tests
             Assert.Equal(new[] { "00000001 期初结存 100", "00000001 赠送积分 150", "00000001 扣除积分 130", "00000001 期末结存 130", "00000002 期初结存 0", "00000002 期末结存 0" },
                 Rows(Bound(form, "dataSetMemberIntegralDetail"), "会员编号", "业务类型", "可用积分余额"));
             Assert.Equal(6, Listed(form, "reportViewer1"));
+            Assert.True(LaysOut(form));
             Ui.Get<CheckBox>(form, "checkBoxZeroChange").Checked = true;
             Assert.Equal(4, Bound(form, "dataSetMemberIntegralDetail").Rows.Count);
         }
@@ -212,6 +222,7 @@ namespace Tests
             Assert.Empty(Ui.Run(() => Ui.Call(sum, "btPreview_Click", null, EventArgs.Empty)));
             Assert.Equal(new[] { id + " 王五 水杯 2 60" }, Rows(Bound(sum, "dataSetMemberPresentReport"), "赠品单编号", "会员姓名", "商品名称", "数量", "抵扣积分小计"));
             Assert.Equal(1, Listed(sum, "reportViewer"));
+            Assert.True(LaysOut(sum));
             Assert.Single(Drill(sum, "reportViewer1_Drillthrough", "商品名", "水杯").Rows);
             Form detail = Open("会员赠品明细表ToolStripMenuItem1_Click", "FormMemberPresentDetail");
             Assert.Empty(Ui.Run(() => Ui.Call(detail, "btPreview_Click", null, EventArgs.Empty)));
@@ -258,6 +269,7 @@ namespace Tests
             string today = DateTime.Today.ToString("yyyy-MM-dd");
             Assert.Equal(new[] { today + " 01 1 3.5 3.5" }, Rows(Bound(day, "dataSetPOSDayBusinessSummary"), "日期", "POSID", "单据数", "销售金额", "实收金额"));
             Assert.Equal(1, Listed(day, "reportViewer"));
+            Assert.True(LaysOut(day));
             Assert.Equal(new[] { "01 3.5" }, Rows(Drill(day, "reportViewer_Drillthrough", "日期", today), "POSID", "销售金额"));
             LocalReport lines = new LocalReport();
             ReportParameter posDay = new ReportParameter("POSID", "01");
